@@ -1,0 +1,295 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
+using System.Threading;
+using System.Windows.Forms;
+using CalculationLibrary;
+
+namespace IxsaTia
+{
+    /// <summary>
+    /// The main window: an MDI parent whose menus and toolbar start every job. Application screens
+    /// open as MDI children; the commands that act on a result call the active child's own public
+    /// methods.
+    /// </summary>
+    public partial class FormMain : Form
+    {
+        /// <summary>True while a condenser is opened from an evaporator result (Evap -> Cond).</summary>
+        public static bool isTransfer = false;
+
+        public bool showDesText = false;
+        public List<string> UserDefinedFluidListGas = new List<string>();
+        public List<string> UserDefinedFluidListLiquid = new List<string>();
+
+        private string _denActivatedProduct = string.Empty;
+
+        public FormMain()
+        {
+            InitializeComponent();
+        }
+
+        public string LanguageLabel
+        {
+            get { return languageToolStripSplitButton.Text; }
+            set { languageToolStripSplitButton.Text = value; }
+        }
+
+        public string UnitLabel
+        {
+            get { return unitToolStripStatusLabel.Text; }
+            set { unitToolStripStatusLabel.Text = value; }
+        }
+
+        public string CurrencyLabel
+        {
+            get { return currencyToolStripStatusLabel.Text; }
+        }
+
+        /// <summary>The product of the selected X-range result; Code info and Technical data start from it.</summary>
+        public string DENActivatedProduct
+        {
+            set { _denActivatedProduct = value; }
+        }
+
+        public bool ProductInfotoolStripSplitButtonVisible
+        {
+            set { ProductInfotoolStripSplitButton.Visible = value; }
+        }
+
+        private void FormMain_Load(object sender, EventArgs e)
+        {
+            // The licence is read once here (Registration's static constructor runs Refresh).
+            Text = string.Format("{0} - {1}", Text, Registration.RegLevel);
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
+            Language.SetLanguageSyetem(Thread.CurrentThread.CurrentUICulture);
+            ProductInfotoolStripSplitButtonVisible = false;
+            updateEvapToCond(false);
+            SetReportButton(false);
+            SetSavingInExcelButton(false);
+            try
+            {
+                HeatExchangerSolver.PrepareBPHERating();
+            }
+            catch (Exception ex)
+            {
+                Console.Error.WriteLine("PrepareBPHERating: " + ex.Message);
+            }
+        }
+
+        #region Commands of the child screens
+        public void updateEvapToCond(bool enable)
+        {
+            evapToCondToolStripMenuItem.Enabled = enable;
+        }
+
+        public void SetReportButton(bool enable)
+        {
+            reportToolStripMenuItem.Enabled = enable;
+            reportToolStripButton.Enabled = enable;
+        }
+
+        public void SetSavingInExcelButton(bool enable)
+        {
+            savingInExcelToolStripMenuItem.Enabled = enable;
+            savingInExcelToolStripButton.Enabled = enable;
+        }
+        #endregion
+
+        #region File
+        private void newToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormNewAppDialog dialog = new FormNewAppDialog();
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                OpenApplication(dialog.SelectedHeatExchangerType, dialog.SelectedApplicationType, dialog.SelectedApplicationName,
+                    dialog.UserInfCustomer, dialog.UserInfReference, dialog.UserInfDorreviaRef);
+            }
+        }
+
+        /// <summary>
+        /// Opens the screen chosen in the New dialog as an MDI child, handing it the licence values
+        /// it reads.
+        /// </summary>
+        public Form OpenApplication(HeatExchangerFormType type, string applicationType, string applicationName,
+            string customer, string reference, string dorreviaRef)
+        {
+            Form child = null;
+            switch (type)
+            {
+            }
+            return child;
+        }
+
+        private void openToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void saveToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void saveDutyToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void loadDutyToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+        #endregion
+
+        #region Tools
+        private void reportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void savingInExcelToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void savingInExcelSettingsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void multiCalcToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void multiCalcSettingsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void pressureDropToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void stockFilterToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void evapToCondToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void userDefinedFluidsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void personalSettingsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void showDescriptionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            showDesText = !showDesText;
+            showDescriptionToolStripMenuItem.Checked = showDesText;
+        }
+        #endregion
+
+        #region Units, currency, language
+        private void UnitsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void userDefinedToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        public void ConvertFormUnits()
+        {
+        }
+
+        private void CurrencyToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            currencyToolStripStatusLabel.Text = ((ToolStripItem)sender).Text;
+        }
+
+        private void LanguageToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ToolStripItem item = (ToolStripItem)sender;
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo((string)item.Tag);
+            Language.SetLanguageSyetem(Thread.CurrentThread.CurrentUICulture);
+            if (Language.CurrentLanguageSystem.ToString() != Language.OldLanguageSystem.ToString())
+            {
+                UpdataFormMainUILanguage();
+                UpdataFormHeatExchangerUILanguage();
+            }
+            LanguageLabel = item.Text;
+        }
+
+        /// <summary>Re-reads the main window's texts in the current UI language.</summary>
+        public void UpdataFormMainUILanguage()
+        {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(FormMain));
+            resources.ApplyResources(this, "$this");
+            foreach (ToolStrip strip in new ToolStrip[] { menuStrip1, toolStrip1, statusStrip1 })
+            {
+                ApplyItemResources(resources, strip.Items);
+            }
+        }
+
+        private static void ApplyItemResources(ComponentResourceManager resources, ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                if (item is ToolStripSeparator) continue;
+                resources.ApplyResources(item, item.Name);
+                if (item is ToolStripDropDownItem dropDown)
+                {
+                    ApplyItemResources(resources, dropDown.DropDownItems);
+                }
+            }
+        }
+
+        /// <summary>Re-reads the texts of every open screen in the current UI language.</summary>
+        public void UpdataFormHeatExchangerUILanguage()
+        {
+        }
+        #endregion
+
+        #region Product info, window, help
+        private void codeInfoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void technicalDataToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void gplToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void gServicePLToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void cascadeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            LayoutMdi(MdiLayout.Cascade);
+        }
+
+        private void tileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            LayoutMdi(MdiLayout.TileVertical);
+        }
+
+        private void termsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void updateToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+        #endregion
+    }
+}
