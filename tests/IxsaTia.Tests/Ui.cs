@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace IxsaTia.Tests
+{
+    /// <summary>
+    /// Runs test steps on one UI thread, as the program's own thread runs its windows, and answers
+    /// the modal dialogs a command opens.
+    /// </summary>
+    public static class Ui
+    {
+        private static readonly BlockingCollection<Action> Steps = new BlockingCollection<Action>();
+
+        static Ui()
+        {
+            Thread thread = new Thread(() => { foreach (Action step in Steps.GetConsumingEnumerable()) step(); });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        public static void Run(Action action)
+        {
+            Exception error = null;
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                Steps.Add(() =>
+                {
+                    try { action(); }
+                    catch (Exception ex) { error = ex; }
+                    finally { done.Set(); }
+                });
+                done.Wait();
+            }
+            if (error != null) throw new Exception("UI step failed: " + error.Message, error);
+        }
+
+        /// <summary>Lets the windows handle their pending messages.</summary>
+        public static void Pump()
+        {
+            for (int i = 0; i < 5; i++) { Application.DoEvents(); Thread.Sleep(10); }
+        }
+
+        /// <summary>
+        /// Runs answer on the first open form of type T once it shows (e.g. inside the modal loop of
+        /// a command), then goes on; answer is expected to close the form.
+        /// </summary>
+        public static void WhenShown<T>(Action<T> answer) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            DateTime until = DateTime.Now.AddSeconds(30);
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null && DateTime.Now < until) return;
+                timer.Stop();
+                timer.Dispose();
+                if (form != null) answer(form);
+            };
+            timer.Start();
+        }
+    }
+}
