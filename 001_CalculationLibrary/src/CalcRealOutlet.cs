@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ELDANOR.Common;
 using System.Data.SQLite;
 using System.Data.Common;
 using System.Data.Sql;

@@ -101,7 +101,7 @@ namespace CalculationLibrary
             // For series units the count goes to the second unit argument, and for parallel units
             // it goes to the first. Both start at 1 so the side not multiplied stays at a single
             // unit.
-            if (Inputs.UnitConnection == NPConnection.Series)
+            if (Inputs.UnitConnection == UnitConnectionType.Series)
             {
                 UnitNum2 = Inputs.UnitConnectNumber;
             }
@@ -974,7 +974,7 @@ namespace CalculationLibrary
                     // before rating. amStand selects Europe when it is 1 and NAM when it is 0.
                     if (StandMPHE_Am || StandMPHE)//只选择STD板片
                     {
-                        Inputs.DENTypeCode = RCQuery.getStockDanCode(amStand == 0 ? "NAM" : "Europe", tmpInputs.AppType.Substring(0, 1), Inputs.PlateType, isAmmonia, Inputs.PlateNumber, tmpInputs.ProfileType);
+                        Inputs.DENTypeCode = RCQuery.getStockLanvodexCode(amStand == 0 ? "NAM" : "Europe", tmpInputs.AppType.Substring(0, 1), Inputs.PlateType, isAmmonia, Inputs.PlateNumber, tmpInputs.ProfileType);
                         Inputs.stockConn = RCQuery.getStockConn(amStand == 0 ? "NAM" : "Europe", tmpInputs.AppType.Substring(0, 1), Inputs.PlateType, isAmmonia, Inputs.PlateNumber, tmpInputs.ProfileType);
                     }
 

@@ -65,7 +65,7 @@ namespace CalculationLibrary
             int UnitNumber1 = 1;
             int UnitNumber2 = 1;
 
-            if (Inputs.UnitConnection == PlateHeatExchangerInputs.ConnectType.PARALLEL)
+            if (Inputs.UnitConnection == UnitConnectionType.Parallel)
             {
                 UnitNumber2 = Inputs.UnitConnectNumber;
             }
@@ -149,7 +149,7 @@ namespace CalculationLibrary
                 else
                 {
                     //Check if plate number is over than maximum no.
-                    if (Inputs.CalcMode != PlateHeatExchangerInputs.PerfomanceCalcType.Rating && Inputs.PlateNumber > Inputs.PNumberMax)
+                    if (Inputs.CalcMode != CalculationMode.RatingMode && Inputs.PlateNumber > Inputs.PNumberMax)
                     {
                         OutputsList[0].Status = SelectionStatus.Warning;
                     }
@@ -926,7 +926,7 @@ namespace CalculationLibrary
                     }
                     if (enableNamStock || StockFlag)
                     {
-                        Inputs.DENTypeCode = querylib.getStockDanCode(stockRegion, Inputs_org.AppType.Substring(0, 1), Inputs.PlateType, containsCPclaim, Inputs.PlateNumber, Inputs_org.ProfileType);
+                        Inputs.DENTypeCode = querylib.getStockLanvodexCode(stockRegion, Inputs_org.AppType.Substring(0, 1), Inputs.PlateType, containsCPclaim, Inputs.PlateNumber, Inputs_org.ProfileType);
                         Inputs.stockConn = querylib.getStockConn(stockRegion, Inputs_org.AppType.Substring(0, 1), Inputs.PlateType, containsCPclaim, Inputs.PlateNumber, Inputs_org.ProfileType);
                     }
 

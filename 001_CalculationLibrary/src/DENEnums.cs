@@ -6,7 +6,14 @@ namespace CalculationLibrary
     public enum DENCalcMode
     {
         DENPreCalc = 0,
-        DENNew2AC = 2
+        DENNew2AC = 2,
+        // One-unit requests run the DENPreCalc paths (TailorModeCalc.DesignCalc, RatingCalc,
+        // PerformanceCalc); two-unit (2AC) requests run the DENNew2AC paths.
+        PlateMode = DENPreCalc,
+        Ratio = DENPreCalc,
+        AllPlatesGiven_Max35 = DENPreCalc,
+        Ratio2AC = DENNew2AC,
+        PlateSizeMode = DENNew2AC
     };
 
     /// <summary>

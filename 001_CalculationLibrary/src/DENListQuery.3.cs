@@ -668,6 +668,134 @@ namespace CalculationLibrary
             return resultList;
         }
 
+        /// <summary>
+        /// Plate types (PlateType column) of the products that pass every filter that is not
+        /// "Auto". groupType resolves XBXG to XB or XG; passNum 0 admits every pass, otherwise
+        /// the product name must end in "-{passNum}".
+        /// </summary>
+        public List<string> getPlateListOrg(bool iseQCalc, bool isStandard, string appID, string heatExchangerType, string groupType, int passNum, string plateMaterial, string hexType, string productType, string maxOpress, string maxOtemp, string minOtemp, string conType, string conSize, string plateThickness, string approveType, string gasketMaterial, string gasketAttachment, string plantName, string deConcept, bool concernPrice, int wPrice)
+        {
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            string queryCondition = getPlateListCondition(parameters, iseQCalc, isStandard, appID, heatExchangerType, groupType, passNum, plateMaterial, productType, maxOpress, maxOtemp, minOtemp, conType, conSize, plateThickness, approveType, gasketMaterial, gasketAttachment, plantName, deConcept, true, concernPrice, wPrice);
+            return readFirstColumn(string.Format("select distinct PlateType{0} Order by PlateType ASC", queryCondition), parameters);
+        }
+
+        /// <summary>
+        /// The plate types of getPlateListOrg with their pass as suffix, "XB51-1", "XB51-2". For
+        /// passNum 0 the single-pass plates come first, then the two-pass plates.
+        /// </summary>
+        public List<string> getPlatePassList(bool iseQCalc, bool isStandard, string appID, string heatExchangerType, string groupType, int passNum, string plateMaterial, string hexType, string productType, string maxOpress, string maxOtemp, string minOtemp, string conType, string conSize, string plateThickness, string approveType, string gasketMaterial, string gasketAttachment, string plantName, string deConcept, bool concernPrice, int wPrice)
+        {
+            List<string> resultList = new List<string>();
+            for (int pass = 1; pass <= 2; pass++)
+            {
+                if (passNum == 0 || passNum == pass)
+                {
+                    List<string> plateList = getPlateListOrg(iseQCalc, isStandard, appID, heatExchangerType, groupType, pass, plateMaterial, hexType, productType, maxOpress, maxOtemp, minOtemp, conType, conSize, plateThickness, approveType, gasketMaterial, gasketAttachment, plantName, deConcept, concernPrice, wPrice);
+                    resultList.AddRange(plateList.Select(p => string.Format("{0}-{1}", p, pass)));
+                }
+            }
+            return resultList;
+        }
+
+        /// <summary>
+        /// Channel types of one plate type: the text between the plate type and the next "-" of
+        /// each product name, so "XB51H-1" gives "H" and "XB51LH-1" gives "LH" (for SB plates the
+        /// part before "-SB" is the plate type).
+        /// </summary>
+        public List<string> getChannelList(bool iseQCalc, bool isStandard, string appID, string heatExchangerType, string plateType, int passNum, string plateMaterial, string hexType, string productType, string maxOpress, string maxOtemp, string minOtemp, string conType, string conSize, string plateThickness, string approveType, string gasketMaterial, string gasketAttachment, string plantName, string deConcept, bool concernApp, bool concernPrice, int wPrice)
+        {
+            List<string> resultList = new List<string>();
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            string backtrName = getBackTRName(plateType);
+            string queryCondition = getPlateListCondition(parameters, iseQCalc, isStandard, appID, heatExchangerType, plateType, passNum, plateMaterial, productType, maxOpress, maxOtemp, minOtemp, conType, conSize, plateThickness, approveType, gasketMaterial, gasketAttachment, plantName, deConcept, concernApp, concernPrice, wPrice);
+            List<string> productList = readFirstColumn(string.Format("select distinct ProductName{0} and PlateType = {1} Order by ProductName ASC", queryCondition, addParameter(parameters, "@plateType", backtrName)), parameters);
+            string baseName = backtrName.Contains("-SB") ? backtrName.Substring(0, backtrName.IndexOf("-SB")) : backtrName;
+            foreach (string productName in productList)
+            {
+                int end = productName.IndexOf('-', Math.Min(baseName.Length, productName.Length));
+                if (productName.StartsWith(baseName) && end > baseName.Length)
+                {
+                    resultList.Add(productName.Substring(baseName.Length, end - baseName.Length));
+                }
+            }
+            return resultList.Distinct().ToList();
+        }
+
+        /// <summary>
+        /// " from {filter table} where ..." for the plate and channel lists, with the same
+        /// application, product flag, concept and pressure rules as the option lists above.
+        /// productType, when given, is a plate type.
+        /// </summary>
+        private string getPlateListCondition(Dictionary<string, object> parameters, bool iseQCalc, bool isStandard, string appID, string heatExchangerType, string groupType, int passNum, string plateMaterial, string productType, string maxOpress, string maxOtemp, string minOtemp, string conType, string conSize, string plateThickness, string approveType, string gasketMaterial, string gasketAttachment, string plantName, string deConcept, bool concernApp, bool concernPrice, int wPrice)
+        {
+            string filterTable = getFilterTable(isStandard, plantName, heatExchangerType, groupType);
+            StringBuilder queryCondition = new StringBuilder();
+            queryCondition.Append(string.Format(" from {0} where ProductName like {1}", filterTable, addParameter(parameters, "@passName", passNum == 0 ? "%" : "%-" + passNum)));
+            // ST tables carry the eQ/HEX product flags; plant tables the price flag.
+            queryCondition.Append(filterTable.StartsWith("ST") ? (iseQCalc ? " and iseQProduct = 1" : " and isHexProduct = 1") : (concernPrice ? string.Format(" and wPrice = '{0}'", wPrice) : ""));
+            queryCondition.Append((!iseQCalc && concernApp) ? string.Format(" and AppID like '%;' || {0} || ';%'", addParameter(parameters, "@appID", appID)) : "");
+            queryCondition.Append((isStandard && concernApp) ? string.Format(" and (DorreviaCode in (select DorreviaCode from HEXRangeCodeNumber where AppID ={0}) or ProductName in (select ProductName from HEXRangeCodeNumber where AppID ={0}))", addParameter(parameters, "@appID", appID)) : "");
+            if (!iseQCalc)
+            {
+                if (deConcept == "Obsolete" || deConcept == "A" || deConcept == "Service")
+                {
+                    queryCondition.Append(string.Format(" and DEConcept = '{0}'", deConcept));
+                }
+                else if (deConcept == "B")
+                {
+                    queryCondition.Append(" and (DEConcept = 'A' or DEConcept = 'B')");
+                }
+                else if (deConcept == "C")
+                {
+                    queryCondition.Append(" and (DEConcept = 'A' or DEConcept = 'B' or DEConcept = 'C')");
+                }
+            }
+            if (maxOpress != "Auto" && maxOpress != null && maxOpress != "Auto/Auto")
+            {
+                int[] mvalues = getMaxOpressValue(maxOpress);
+                if (filterTable.Contains("XB"))
+                {
+                    queryCondition.Append(string.Format(" and MaxOpress >= {0} and MaxOpress2 >= {1}", mvalues[0], mvalues[1]));
+                }
+                else
+                {
+                    queryCondition.Append(string.Format(" and MaxOpress >= {0}", Math.Max(mvalues[0], mvalues[1])));
+                }
+            }
+            queryCondition.Append(maxOtemp != "Auto" ? string.Format(" and MaxOtemp >= {0}", addParameter(parameters, "@maxTemp", maxOtemp)) : "");
+            queryCondition.Append(minOtemp != "Auto" ? string.Format(" and MinOtemp <= {0}", addParameter(parameters, "@minTemp", minOtemp)) : "");
+            queryCondition.Append(productType != "Auto" ? string.Format(" and PlateType = {0}", addParameter(parameters, "@productType", getBackTRName(productType))) : "");
+            queryCondition.Append(plateMaterial != "Auto" ? string.Format(" and PlateMaterial = {0}", addParameter(parameters, "@plateMaterial", plateMaterial)) : "");
+            queryCondition.Append(plateThickness != "Auto" ? string.Format(" and PlateThickness = {0}", addParameter(parameters, "@plateThickness", plateThickness)) : "");
+            queryCondition.Append(conType != "Auto" ? string.Format(" and ConType = {0}", addParameter(parameters, "@connType", conType)) : "");
+            queryCondition.Append(conSize != "Auto" ? string.Format(" and ConSize = {0}", addParameter(parameters, "@connSize", conSize)) : "");
+            queryCondition.Append(approveType != "Auto" ? string.Format(" and ApproveType = {0}", addParameter(parameters, "@approveType", approveType)) : "");
+            queryCondition.Append(gasketMaterial != "Auto" ? string.Format(" and GasketMaterial = {0}", addParameter(parameters, "@gasketMaterial", gasketMaterial)) : "");
+            queryCondition.Append(gasketAttachment != "Auto" ? string.Format(" and GasketAttachment = {0}", addParameter(parameters, "@gasketAttachment", gasketAttachment)) : "");
+            return queryCondition.ToString();
+        }
+
+        /// <summary> Runs the query and returns the non-empty values of its first column. </summary>
+        private List<string> readFirstColumn(string sql, Dictionary<string, object> parameters)
+        {
+            List<string> resultList = new List<string>();
+            IDbConnection con = Helper.GetConnection();
+            if (con.State == ConnectionState.Closed) { con.Open(); }
+            IDbCommand dbcmd = con.CreateCommand();
+            dbcmd.CommandText = sql;
+            dbcmd.CommandType = CommandType.Text;
+            addParameters(dbcmd, parameters);
+            IDataReader read = dbcmd.ExecuteReader();
+            while (read.Read())
+            {
+                if (read[0].ToString() != "") resultList.Add(read[0].ToString());
+            }
+            read.Close();
+            dbcmd.Dispose();
+            return resultList;
+        }
+
         private static string addParameter(Dictionary<string, object> parameters, string name, object value)
         {
             parameters[name] = value ?? string.Empty;

@@ -603,6 +603,86 @@ namespace CalculationLibrary
             return plateNumberList;
         }
 
+        //获取板片数量的上下限 {max, min}
+        /// <summary>
+        /// Catalogue products (ST tables) give the largest and smallest plate total of the rows
+        /// that pass the same filters as getPlateTypeNp, plus the plate thickness. Plant products
+        /// take the limits from tmMaxMin (Maxpn, Minpn) for the plant, pressure and thickness.
+        /// No matching row leaves {0, 0}.
+        /// </summary>
+        public int[] getPlateNumberMaxMin(bool iseQCalc, bool isStandard, string appID, string heatExchangerType, string productName, string conSize, string conType, string deConcept, string maxOpress, string plateThickness, string plantName)
+        {
+            int[] maxMin = new int[2];
+            string tableName = getFilterTable(isStandard, plantName, heatExchangerType, productName);
+            int[] maxOpressValue = getMaxOpressValue(maxOpress);
+            StringBuilder sql = new StringBuilder();
+            if (tableName.StartsWith("ST"))
+            {
+                string pnSum = productName.Contains("LH") ? "LPN + HPN" : "PNPass1 + PNPass2";
+                sql.Append(string.Format("select max({0}), min({0}) from {1} where ProductName = @productName", pnSum, tableName));
+                sql.Append(" and (DorreviaCode in (select DorreviaCode from HEXRangeCodeNumber where AppID = @appID) or ProductName in (select ProductName from HEXRangeCodeNumber where AppID = @appID))");
+                sql.Append(iseQCalc ? " and iseQProduct = 1" : " and isHexProduct = 1");
+                if (!conSize.Contains("Auto") && productName.Contains("XB")) { sql.Append(" and ConSize = @conSize"); }
+                if (!conType.Contains("Auto") && productName.Contains("XB")) { sql.Append(" and ConType = @conType"); }
+                if (deConcept != "Auto" && !iseQCalc)
+                {
+                    if (deConcept == "B")
+                    {
+                        sql.Append(" and (DEConcept = 'B' or DEConcept = 'A')");
+                    }
+                    else if (deConcept == "C")
+                    {
+                        sql.Append(" and (DEConcept = 'C' or DEConcept = 'B' or DEConcept = 'A')");
+                    }
+                    else
+                    {
+                        sql.Append(" and DEConcept = @deConcept");
+                    }
+                }
+                if (productName.Contains("XB"))
+                {
+                    sql.Append(string.Format(" and MaxOpress >= {0} and MaxOpress2 >= {1}", maxOpressValue[0], maxOpressValue[1]));
+                }
+                else
+                {
+                    sql.Append(string.Format(" and MaxOpress >= {0}", Math.Max(maxOpressValue[0], maxOpressValue[1])));
+                }
+            }
+            else
+            {
+                sql.Append("select max(Maxpn), min(Minpn) from tmMaxMin where ProductName = @productName and Plant = @plantName");
+                sql.Append(string.Format(" and MaxOpress >= {0}", Math.Max(maxOpressValue[0], maxOpressValue[1])));
+            }
+            if (plateThickness != "Auto" && plateThickness != "")
+            {
+                sql.Append(" and PlateThickness = @plateThickness");
+            }
+
+            IDbConnection myConnection = Helper.GetConnection();
+            if (myConnection.State == ConnectionState.Closed)
+            { myConnection.Open(); };
+            IDbCommand myCommand = myConnection.CreateCommand();
+            myCommand.CommandText = sql.ToString();
+            myCommand.CommandType = CommandType.Text;
+            addQueryParameter(myCommand, "@appID", appID);
+            addQueryParameter(myCommand, "@conSize", conSize);
+            addQueryParameter(myCommand, "@conType", conType);
+            addQueryParameter(myCommand, "@deConcept", deConcept);
+            addQueryParameter(myCommand, "@productName", getBackTRName(productName));
+            addQueryParameter(myCommand, "@plantName", plantName);
+            addQueryParameter(myCommand, "@plateThickness", plateThickness);
+            IDataReader reader = myCommand.ExecuteReader();
+            // The aggregates always give one row; with no match both values are NULL and read as "".
+            if (reader.Read() && reader[0].ToString() != "")
+            {
+                maxMin[0] = Convert.ToInt32(reader[0].ToString());
+                maxMin[1] = reader[1].ToString() != "" ? Convert.ToInt32(reader[1].ToString()) : 0;
+            }
+            reader.Close();
+            myCommand.Dispose();
+            return maxMin;
+        }
+
         /// <summary>
         /// Finds the smallest configuration in which each pass is at least as large as requested,
         /// and the total is at least their sum.
@@ -1167,6 +1247,60 @@ namespace CalculationLibrary
             return value;
         }
 
+        //由板型、通道和流程组成产品名
+        /// <summary>
+        /// Product name = plate type + channel + "-" + pass, e.g. "XB51", "H", 1 gives "XB51H-1".
+        /// For SB plates the channel goes before "-SB": "X10-SB2", "H", 3 gives "X10H-SB2-3".
+        /// getItemsFromResultsHexName reads these names back.
+        /// </summary>
+        public string getProductName(string plateType, string channelType, int passNum)
+        {
+            string productName = plateType.Contains("-SB") ? plateType.Insert(plateType.IndexOf("-SB"), channelType) : plateType + channelType;
+            return string.Format("{0}-{1}", productName, passNum);
+        }
+
+        /// <summary>
+        /// Maps a plate code or product name to its family: XB for an "XB" prefix or any code
+        /// containing "M-062X", then XGC, XGS, and XG for everything else.
+        /// </summary>
+        public string heatType(string plateType)
+        {
+            string heatType = "";
+            if (plateType.Substring(0, 2) == "XB" || plateType.Contains("M-062X"))
+            {
+                heatType = "XB";
+            }
+            else if (plateType.Substring(0, 3) == "XGC")
+            {
+                heatType = "XGC";
+            }
+            else if (plateType.Substring(0, 3) == "XGS")
+            {
+                heatType = "XGS";
+            }
+            else
+            {
+                heatType = "XG";
+            }
+            return heatType;
+        }
+
+        /// <summary>
+        /// Splits the design pressure text "side1/side2" in bar into {side1, side2}. A single
+        /// value counts for both sides; "Auto" or an empty side gives 0, i.e. no limit.
+        /// </summary>
+        public int[] getMaxOpressValue(string maxOpress)
+        {
+            int[] maxOpressValue = new int[2];
+            string[] values = (maxOpress ?? "").Split('/');
+            for (int i = 0; i < 2; i++)
+            {
+                string value = values[Math.Min(i, values.Length - 1)].Trim();
+                maxOpressValue[i] = (value == "" || value.Contains("Auto")) ? 0 : (int)Math.Ceiling(strHelp.stringConverttoDouble(value));
+            }
+            return maxOpressValue;
+        }
+
         //将TR作为XG进行输出Bom
         public string getBackTRName(string productName)
         {
@@ -1233,16 +1367,6 @@ namespace CalculationLibrary
             // Only the exact text "G 1" gives 20. Every other size, including null, gives 25.
             value = connSize == "G 1" ? 20 : 25;
             return value;
-        }
-
-        //为命令添加查询参数
-        private static void addQueryParameter(IDbCommand command, string name, object value)
-        {
-            IDbDataParameter parameter = command.CreateParameter();
-            parameter.ParameterName = name;
-            // Null values are bound as "" so a parameter never carries a null value.
-            parameter.Value = value ?? "";
-            command.Parameters.Add(parameter);
         }
         #endregion
     }

@@ -51,7 +51,7 @@ namespace CalculationLibrary
             Side2UnitNum = 1;
             // In a parallel connection the unit count is applied to side 2; in any other
             // connection it is applied to side 1.
-            if (Inputs.UnitConnection == ConnectionType.Parallel)
+            if (Inputs.UnitConnection == UnitConnectionType.Parallel)
                 Side2UnitNum = Inputs.UnitConnectNumber;
             else
                 Side1UnitNum = Inputs.UnitConnectNumber;
@@ -151,7 +151,7 @@ namespace CalculationLibrary
                 {
                     // In a performance calculation a plate count above PNumberMax does not raise a
                     // warning.
-                    if (Inputs.CalcMode != CalculationRequest.PerformanceCalculation)
+                    if (Inputs.CalcMode != CalculationMode.PerformanceMode)
                     {
                         if (Inputs.PlateNumber > Inputs.PNumberMax)
                             OutputsList[0].Status = SelectionStatus.Warning;
@@ -890,7 +890,7 @@ namespace CalculationLibrary
                     if (Std_MPHE_OnlyApp || Inputs.PlateType.Contains("H55-EP")) pLocation = "Europe";
                     if (NAM_Std_OnlyApp == true || Std_MPHE_OnlyApp || Inputs.PlateType.Contains("H55-EP"))
                     {
-                        Inputs.DENTypeCode = listQuery.getStockDanCode(pLocation, _Inputs.AppType.Substring(0, 1), Inputs.PlateType, RefApp, Inputs.PlateNumber, _Inputs.ProfileType);
+                        Inputs.DENTypeCode = listQuery.getStockLanvodexCode(pLocation, _Inputs.AppType.Substring(0, 1), Inputs.PlateType, RefApp, Inputs.PlateNumber, _Inputs.ProfileType);
                         Inputs.stockConn = listQuery.getStockConn(pLocation, _Inputs.AppType.Substring(0, 1), Inputs.PlateType, RefApp, Inputs.PlateNumber, _Inputs.ProfileType);
                     }
 

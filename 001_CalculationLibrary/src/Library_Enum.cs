@@ -4,7 +4,8 @@ namespace CalculationLibrary
     {
         DesignMode,
         RatingMode,
-        PerformanceMode
+        PerformanceMode,
+        MTD
     };
 
     /// <summary>
@@ -45,5 +46,13 @@ namespace CalculationLibrary
     {
         Parallel = 0,
         Series = 1
+    };
+
+    /// <summary>
+    /// Index of each field in the TauCalculation auto-field flags (Tbo = 3, q = 6).
+    /// </summary>
+    public enum CalculationField
+    {
+        Tai, Tao, Tbi, Tbo, m1, m2, q
     };
 }

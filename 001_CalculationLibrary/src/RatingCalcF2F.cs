@@ -1269,7 +1269,7 @@ namespace CalculationLibrary
 
             // Parallel units count on the second fluid's unit number and series units on the
             // first. The other stays 1.
-            if (inputsTM.UnitConnection == UnitConnection.Parallel)
+            if (inputsTM.UnitConnection == UnitConnectionType.Parallel)
             {
                 UnitNumF2 = inputsTM.UnitConnectNumber;
             }
@@ -1439,7 +1439,7 @@ namespace CalculationLibrary
                     // Plates are channels plus one. For example, channels 5+5+0+0 give 11 plates,
                     // which is compared against PNumberMax. Going over it only downgrades to a
                     // warning; the result is still kept.
-                    if(inputsTM.CalcMode != HECalculationMode.DesignNewPH && (inputsTM.chP1S1 + inputsTM.chP1S2 + inputsTM.chP2S1 + inputsTM.chP2S2 + 1) > inputsTM.PNumberMax)
+                    if(inputsTM.CalcMode != CalculationMode.DesignMode && (inputsTM.chP1S1 + inputsTM.chP1S2 + inputsTM.chP2S1 + inputsTM.chP2S2 + 1) > inputsTM.PNumberMax)
                     {
                         OutputsList[0].Status = SelectionStatus.Warning;
                     }

@@ -106,7 +106,7 @@ namespace CalculationLibrary
             plate_per_port2 = 1;
             // The parallel-unit count goes to the side-2 port argument for an outside connection,
             // and to the side-1 port argument otherwise. The other argument stays 1.
-            if (Inputs.UnitConnection == SinglePhaseHeatExchangerInputs.UnitConnect.OutConnect)
+            if (Inputs.UnitConnection == UnitConnectionType.Parallel)
             {
                 plate_per_port2 = Inputs.UnitConnectNumber;
             }
@@ -233,7 +233,7 @@ namespace CalculationLibrary
                     // The plate-count limit is only a warning, and it is not raised in Performance
                     // mode. Here it counts both plate totals. The refrigerant variants compare
                     // only Inputs.PlateNumber.
-                    if (Inputs.CalcMode != SelectionModeEnum.Performance && PlateNum1 + PlateNum2 > Inputs.PNumberMax)  // 一般模式检查板片不能过多
+                    if (Inputs.CalcMode != CalculationMode.PerformanceMode && PlateNum1 + PlateNum2 > Inputs.PNumberMax)  // 一般模式检查板片不能过多
                     {
                         OutputsList[0].Status = SelectionStatus.Warning;
                     }
@@ -353,7 +353,7 @@ namespace CalculationLibrary
 
             plate_per_port1 = 1;
             plate_per_port2 = 1;
-            if (Inputs.UnitConnection == SinglePhaseHeatExchangerInputs.UnitConnect.OutConnect)
+            if (Inputs.UnitConnection == UnitConnectionType.Parallel)
             {
                 plate_per_port2 = Inputs.UnitConnectNumber;
             }
@@ -462,7 +462,7 @@ namespace CalculationLibrary
                 }
                 else
                 {
-                    if (Inputs.CalcMode != SelectionModeEnum.Performance && Inputs.PlateNumber > Inputs.PNumberMax)  // 一般模式检查不能过多
+                    if (Inputs.CalcMode != CalculationMode.PerformanceMode && Inputs.PlateNumber > Inputs.PNumberMax)  // 一般模式检查不能过多
                     {
                         OutputsList[0].Status = SelectionStatus.Warning;
                     }
@@ -568,7 +568,7 @@ namespace CalculationLibrary
 
             plate_per_port1 = 1;
             plate_per_port2 = 1;
-            if (Inputs.UnitConnection == SinglePhaseHeatExchangerInputs.UnitConnect.OutConnect)
+            if (Inputs.UnitConnection == UnitConnectionType.Parallel)
             {
                 plate_per_port2 = Inputs.UnitConnectNumber;
             }
@@ -690,7 +690,7 @@ namespace CalculationLibrary
                 }
                 else
                 {
-                    if (Inputs.CalcMode != SelectionModeEnum.Performance && Inputs.PlateNumber > Inputs.PNumberMax)  // 一般模式检查板片不能过多
+                    if (Inputs.CalcMode != CalculationMode.PerformanceMode && Inputs.PlateNumber > Inputs.PNumberMax)  // 一般模式检查板片不能过多
                     {
                         OutputsList[0].Status = SelectionStatus.Warning;
                     }
@@ -1846,7 +1846,7 @@ namespace CalculationLibrary
                     // 根据板片更新样本库存信息
                     if (bGasketed || bNAMgasketed)
                     {
-                        Inputs.DENTypeCode = rcListQuery.getStockDanCode(regionName, tmpInputs.AppType.Substring(0, 1), Inputs.PlateType, bHighPressRef, Inputs.PlateNumber, tmpInputs.ProfileType);
+                        Inputs.DENTypeCode = rcListQuery.getStockLanvodexCode(regionName, tmpInputs.AppType.Substring(0, 1), Inputs.PlateType, bHighPressRef, Inputs.PlateNumber, tmpInputs.ProfileType);
                         Inputs.stockConn = rcListQuery.getStockConn(regionName, tmpInputs.AppType.Substring(0, 1), Inputs.PlateType, bHighPressRef, Inputs.PlateNumber, tmpInputs.ProfileType);
                     }
 

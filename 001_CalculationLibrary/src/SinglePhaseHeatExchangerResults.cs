@@ -1,6 +1,4 @@
-using DispTranslation;
 using System.Collections.Generic;
-using SmartForm;
 
 namespace CalculationLibrary
 {
