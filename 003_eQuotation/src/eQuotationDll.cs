@@ -15,6 +15,8 @@ namespace eQuotation
         RCListQuery query_RC = new RCListQuery();
         RefListQuery query_Ref = new RefListQuery();
         BriListQuery query_Bri = new BriListQuery();
+        DENCharacteristicsQuery query_DENCh = new DENCharacteristicsQuery();
+        DENAccessoriesQuery query_DENAcc = new DENAccessoriesQuery();
 
         private readonly string[] highPressFluidList = new string[] { "R410A.mix", "R32" };
 
@@ -43,7 +45,7 @@ namespace eQuotation
 
             switch (inputs.CalcMode)
             {
-                case CalculationMode.Design: //设计计算
+                case CalculationMode.DesignMode: //设计计算
                     //检查输入
                     checkHeatExchangerInputs(inputs, true);
                     // Design validates the caller's inputs directly, with channel splitting
@@ -57,7 +59,7 @@ namespace eQuotation
                     SinglePhaseHeatExchangerObj.DesignCalc(50);
                     break;
 
-                case CalculationMode.Ratings: //校核计算
+                case CalculationMode.RatingMode: //校核计算
                     //根据heatExchangerName,将其分成PlateType: Plate type Channel type #/#
                     //比如heatExchangerName是XG10-H-2-20，将其中XG10赋值到PlateType，H赋值到ChannelType，2赋值到PassNumber1和PassNumber2，20/0赋值到PlateNumber和PlateNumber2
                     setRatingPerformanceInputs(inputs);
@@ -131,7 +133,7 @@ namespace eQuotation
                         //垂直板
                         if (ss.PlateType.Contains("XG30"))
                         {
-                            l = query_DEN.getconnLSPlateM(inputs.AppType, inputs.HeatExchangerType.ToString(), productName, "PlateMaterial", pn, pn2);
+                            l = query_DEN.getconnLSPlateM(true, inputs.AppType, inputs.HeatExchangerType.ToString(), productName, "PlateMaterial", pn, pn2);
                             if (l.Count() > 1)
                             {
                                 // With several options, the copy takes the last option that
@@ -150,7 +152,7 @@ namespace eQuotation
                         List<string> vt;
                         if (ss.PlateType.Contains("XB12"))
                         {
-                            l = query_DEN.getconnLSPlateM(inputs.AppType, inputs.HeatExchangerType.ToString(), productName, "ConSize", pn, pn2);
+                            l = query_DEN.getconnLSPlateM(true, inputs.AppType, inputs.HeatExchangerType.ToString(), productName, "ConSize", pn, pn2);
                             if (l.Count() > 1)
                             {
                                 foreach (string loc in l)
@@ -163,7 +165,7 @@ namespace eQuotation
                             node = ss.PlateNumber.ToString();
                             if (ss.PlateNumber2 != 0) node = node + "/" + ss.PlateNumber2.ToString();
                             vt = new List<string>();
-                            vt = query_DEN.getPlateNumberList(inputs.AppType, inputs.HeatExchangerType.ToString(), productName, inputs.allowedAsyPlates, shallowCopy.connSize, "C", "Thread");
+                            vt = query_DEN.getPlateNumberList(true, inputs.AppType, inputs.HeatExchangerType.ToString(), productName, inputs.allowedAsyPlates, shallowCopy.connSize, "C", "Thread", "Auto", "Auto", true, true, false);
                             // An XB12 copy is dropped when its plate count, written as n or n/m,
                             // is not offered with the new connection size.
                             if (vt.Contains(node) == false) continue;
@@ -173,8 +175,8 @@ namespace eQuotation
                         if (SinglePhaseHeatExchangerObj.OutputsList[0].isstandardCalc)
                         {
                             (shallowCopy as CalculationLibrary.HeatExchangerResults).TotalCost = ((CalculationLibrary.HeatExchangerResults)SinglePhaseHeatExchangerObj.OutputsList[0]).UnitNumber
-                                * query_DEN.getStandardCost(inputs.AppType, inputs.HeatExchangerType.ToString(), pType, chType, side1PassNumber,
-                                pn, pn2, shallowCopy.plateMaterial, shallowCopy.connType, shallowCopy.connSize, (ss as CalculationLibrary.HeatExchangerResults).connL);
+                                * query_DEN.getStandardCost(true, inputs.AppType, inputs.HeatExchangerType.ToString(), pType, chType, side1PassNumber,
+                                pn, pn2, shallowCopy.plateMaterial, shallowCopy.connType, shallowCopy.connSize, (ss as CalculationLibrary.HeatExchangerResults).connL, shallowCopy.maxOpress, shallowCopy.DEConcept);
                         }
                         SinglePhaseHeatExchangerObj.OutputsList.Add(shallowCopy);
                     }
@@ -354,8 +356,8 @@ namespace eQuotation
             }
             else
             {
-                int pnmin = query_DEN.getPlateNumberMaxMin(SinglePhaseHeatExchangerObj.Inputs.isstandardCalc, SinglePhaseHeatExchangerObj.Inputs.AppType, SinglePhaseHeatExchangerObj.Inputs.compType, productName, SinglePhaseHeatExchangerObj.Inputs.conSize, SinglePhaseHeatExchangerObj.Inputs.conType, SinglePhaseHeatExchangerObj.Inputs.deConcept, "Minpn", SinglePhaseHeatExchangerObj.Inputs.maxOpress, SinglePhaseHeatExchangerObj.Inputs.plateThickness);
-                int pnmax = query_DEN.getPlateNumberMaxMin(SinglePhaseHeatExchangerObj.Inputs.isstandardCalc, SinglePhaseHeatExchangerObj.Inputs.AppType, SinglePhaseHeatExchangerObj.Inputs.compType, productName, SinglePhaseHeatExchangerObj.Inputs.conSize, SinglePhaseHeatExchangerObj.Inputs.conType, SinglePhaseHeatExchangerObj.Inputs.deConcept, "Maxpn", SinglePhaseHeatExchangerObj.Inputs.maxOpress, SinglePhaseHeatExchangerObj.Inputs.plateThickness);
+                int pnmin = query_DEN.getPlateNumberMaxMin(true, SinglePhaseHeatExchangerObj.Inputs.isstandardCalc, SinglePhaseHeatExchangerObj.Inputs.AppType, SinglePhaseHeatExchangerObj.Inputs.compType, productName, SinglePhaseHeatExchangerObj.Inputs.conSize, SinglePhaseHeatExchangerObj.Inputs.conType, SinglePhaseHeatExchangerObj.Inputs.deConcept, SinglePhaseHeatExchangerObj.Inputs.maxOpress, SinglePhaseHeatExchangerObj.Inputs.plateThickness, SinglePhaseHeatExchangerObj.Inputs.plantName)[1];
+                int pnmax = query_DEN.getPlateNumberMaxMin(true, SinglePhaseHeatExchangerObj.Inputs.isstandardCalc, SinglePhaseHeatExchangerObj.Inputs.AppType, SinglePhaseHeatExchangerObj.Inputs.compType, productName, SinglePhaseHeatExchangerObj.Inputs.conSize, SinglePhaseHeatExchangerObj.Inputs.conType, SinglePhaseHeatExchangerObj.Inputs.deConcept, SinglePhaseHeatExchangerObj.Inputs.maxOpress, SinglePhaseHeatExchangerObj.Inputs.plateThickness, SinglePhaseHeatExchangerObj.Inputs.plantName)[0];
 
                 //板片数小于最小值,赋值
                 if (SinglePhaseHeatExchangerObj.Inputs.PlateNumber + SinglePhaseHeatExchangerObj.Inputs.PlateNumber2 < pnmin)
@@ -398,9 +400,9 @@ namespace eQuotation
             int[] pns = new int[2];
             bool multiChnnlcomponent = true;
             if (!SinglePhaseHeatExchangerObj.Inputs.allowedAsyPlates) multiChnnlcomponent = false;
-            pns = query_DEN.getPlateTypeNpeQ(SinglePhaseHeatExchangerObj.Inputs.AppType, SinglePhaseHeatExchangerObj.Inputs.compType.ToString(), productName,
+            pns = query_DEN.getPlateTypeNpeQ(true, SinglePhaseHeatExchangerObj.Inputs.AppType, SinglePhaseHeatExchangerObj.Inputs.compType.ToString(), productName,
                 SinglePhaseHeatExchangerObj.Inputs.PlateNumber, SinglePhaseHeatExchangerObj.Inputs.PlateNumber2,
-                multiChnnlcomponent, SinglePhaseHeatExchangerObj.Inputs.conSize, SinglePhaseHeatExchangerObj.Inputs.deConcept, SinglePhaseHeatExchangerObj.Inputs.conType);
+                multiChnnlcomponent, SinglePhaseHeatExchangerObj.Inputs.conSize, SinglePhaseHeatExchangerObj.Inputs.deConcept, SinglePhaseHeatExchangerObj.Inputs.conType, SinglePhaseHeatExchangerObj.Inputs.maxOpress, SinglePhaseHeatExchangerObj.Inputs.plateMaterial);
 
             // 与数据库比对后，带符号的板片数值
             SinglePhaseHeatExchangerObj.Inputs.PlateNumber = pns[0];
@@ -435,7 +437,7 @@ namespace eQuotation
                         ((ephe as CalculationLibrary.HeatExchangerResults).PortVelocity1 > 7 ||
                         ((ephe as CalculationLibrary.HeatExchangerResults).ConnectionPressureDrop1 / (ephe as CalculationLibrary.HeatExchangerResults).PressureDropSide1 * 100.0) > 25)))
                     {
-                        (ephe as CalculationLibrary.HeatExchangerResults).Status = SelectionStatus.Questionable;
+                        (ephe as CalculationLibrary.HeatExchangerResults).Status = SelectionStatus.Warning;
                         (ephe as CalculationLibrary.HeatExchangerResults).Message = "the pressure drop or velocity in port is too large.";
                     }
                     pType = (ephe as CalculationLibrary.HeatExchangerResults).PlateType;
@@ -446,7 +448,7 @@ namespace eQuotation
                     productName = pType;
                     double[] connCharact = null;
                     int pn = (ephe as CalculationLibrary.HeatExchangerResults).PlateNumber;
-                    int pn2 = (ephe as CalculationLibrary.HeatExchangerResults).PlateNumber2;
+                    pn2 = (ephe as CalculationLibrary.HeatExchangerResults).PlateNumber2;
                     int N1S1 = ephe.chP1S1;
                     int N1S2 = ephe.chP1S2;
                     int N2S1 = ephe.chP2S1;
@@ -457,7 +459,7 @@ namespace eQuotation
                     //根据 产品Model名，流道类型(chType)和程数,得到 产品名称(productName)
                     productName = query_DEN.getProductName(productName, chType, (ephe as CalculationLibrary.HeatExchangerResults).Side1PassNumber);
 
-                    if (!multiChnnlcomponent && (ephe as CalculationLibrary.HeatExchangerResults).isstandardCalc)
+                    if (!multiChnnlcomponent && ephe.isstandardCalc)
                     {
                         // The displayed plate count is the channel total plus one. Example: 9+10
                         // channels give 20 plates, and a second block of 5 channels adds "/5".
@@ -517,51 +519,50 @@ namespace eQuotation
                     productName = query_DEN.getProductName(pType, chType, (ephe as CalculationLibrary.HeatExchangerResults).Side1PassNumber);
 
                     //variety of resultes in window are queied from database by appling product name and plate number.
-                    (ephe as CalculationLibrary.HeatExchangerResults).portDiameter1 = query_DEN.getDoubleCharactInfo(productName, pn + pn2, "portDia1");
-                    (ephe as CalculationLibrary.HeatExchangerResults).portDiameter2 = query_DEN.getDoubleCharactInfo(productName, pn + pn2, "portDia2");
-                    (ephe as CalculationLibrary.HeatExchangerResults).ChannelVolume1 = query_DEN.getDoubleCharactInfo(productName, pn + pn2, "Vol1");
-                    (ephe as CalculationLibrary.HeatExchangerResults).ChannelVolume2 = query_DEN.getDoubleCharactInfo(productName, pn + pn2, "Vol2");
-                    (ephe as CalculationLibrary.HeatExchangerResults).HeatExchangerPicName = query_DEN.getStringCharactInfo(productName, "PicName");
+                    (ephe as CalculationLibrary.HeatExchangerResults).portDiameter1 = query_DENCh.getValueformCharactInfo(plant, productName, pn + pn2, "portDia1");
+                    (ephe as CalculationLibrary.HeatExchangerResults).portDiameter2 = query_DENCh.getValueformCharactInfo(plant, productName, pn + pn2, "portDia2");
+                    (ephe as CalculationLibrary.HeatExchangerResults).ChannelVolume1 = query_DENCh.getValueformCharactInfo(plant, productName, pn + pn2, "Vol1");
+                    (ephe as CalculationLibrary.HeatExchangerResults).ChannelVolume2 = query_DENCh.getValueformCharactInfo(plant, productName, pn + pn2, "Vol2");
+                    (ephe as CalculationLibrary.HeatExchangerResults).HeatExchangerPicName = query_DENCh.getPlateTypeFromProduct(plant, productName, "PicName");
 
                     //只有标准外观尺寸的情况下才有建议号
                     if (isStdCalc)
                     {
                         if (productName.Substring(0, 2) != "TR" && productName.Substring(0, 3) != "XGC")
                         {
-                            (ephe as CalculationLibrary.HeatExchangerResults).DENTypeCode = query_DEN.getSTDorreviaCode((ephe as CalculationLibrary.HeatExchangerResults).AppType, (ephe as CalculationLibrary.HeatExchangerResults).HeatExchangerType,
-                                productName, pn, pn2, plateMaterial, connSize, connL);
+                            (ephe as CalculationLibrary.HeatExchangerResults).DENTypeCode = query_DEN.getSTDorreviaCode(true, isStdCalc, true, (ephe as CalculationLibrary.HeatExchangerResults).AppType, (ephe as CalculationLibrary.HeatExchangerResults).HeatExchangerType.ToString(),
+                                productName, pn, pn2, plateMaterial, connSize, connL, ephe.maxOpress)[0];
                         }
 
                         // 不带标准连接板的焊接板，带标准连接板焊接板暂无实验数据。
                         if (connCharact == null)
-                            (ephe as CalculationLibrary.HeatExchangerResults).HeatExchangerWeight = query_DEN.getWeight(isStdCalc, productName, connCharact, pn + pn2);
+                            (ephe as CalculationLibrary.HeatExchangerResults).HeatExchangerWeight = query_DEN.getSTnoBOMWeight(isStdCalc, query_DEN.heatType(productName), plant, productName, pn + pn2, ephe.plateThickness);
                     }
 
                     //高压计算时只取板型匹配类型
                     if (SinglePhaseHeatExchangerObj.Inputs.approveType != "Auto")
                     {
-                        ephe.certificationType = SinglePhaseHeatExchangerObj.Inputs.approveType;
+                        ephe.approveType = SinglePhaseHeatExchangerObj.Inputs.approveType;
                     }
                     else
                     {
                         // With approval set to Auto, the first entry of the database option list
                         // is used. An empty list would throw.
-                        ephe.certificationType = query_DEN.getOptionOrMCList(
+                        ephe.approveType = query_DEN.getResultValueList(
                         true, isStdCalc, appType, compType, plant, "ApproveType",
-                        (ephe as CalculationLibrary.HeatExchangerResults).PlateType, chType, pnumsd.ToString(), "Auto",
-                        "Auto", "Auto", "Auto", "Auto", false, false, pn, pn2, true)[0];
+                        productName, pn, pn2, "Auto",
+                        "Auto", "Auto", "Auto", "Auto", "Auto", "Auto", "Auto", false, false, 1, false)[0];
                     }
 
-                    // The design temperatures are parsed from the first database option, so a
-                    // non-numeric entry throws.
-                    ephe.maxDesignTemp = Convert.ToDouble(query_DEN.getOptionOrMCList(
+                    // The design temperatures are the first database option, kept as text.
+                    ephe.maxOtemp = query_DEN.getResultValueList(
                     true, ephe.isstandardCalc, appType, compType, plant, "MaxOtemp",
-                        (ephe as HeatExchangerResults).PlateType, chType, pnumsd.ToString(), "Auto",
-                        "Auto", "Auto", "Auto", "Auto", false, false, pn, pn2, true)[0]);
+                        productName, pn, pn2, "Auto",
+                        "Auto", "Auto", "Auto", "Auto", "Auto", "Auto", "Auto", false, false, 1, false)[0];
 
-                    ephe.minDesignTemp = Convert.ToDouble(query_DEN.getOptionOrMCList(true, ephe.isstandardCalc, appType, compType, plant, "MinOtemp",
-                        (ephe as HeatExchangerResults).PlateType, chType, pnumsd.ToString(), "Auto",
-                        "Auto", "Auto", "Auto", "Auto", false, false, pn, pn2, true)[0]);
+                    ephe.minOtemp = query_DEN.getResultValueList(true, ephe.isstandardCalc, appType, compType, plant, "MinOtemp",
+                        productName, pn, pn2, "Auto",
+                        "Auto", "Auto", "Auto", "Auto", "Auto", "Auto", "Auto", false, false, 1, false)[0];
 
                     //对C62-C这种双通道，查不到LengthOfPackage的值
                     if (pType.Contains("XB38"))
@@ -572,7 +573,7 @@ namespace eQuotation
                     }
                     else if (pType.Substring(0, 2) == "XB" && !pType.Contains("XB38"))
                     {
-                        (ephe as HeatExchangerResults).HeatExchangerWeight = query_DEN.getSTWeight(productName, pn + pn2);
+                        (ephe as HeatExchangerResults).HeatExchangerWeight = query_DEN.getSTnoBOMWeight(true, query_DEN.heatType(productName), plant, productName, pn + pn2, ephe.plateThickness);
                         (ephe as HeatExchangerResults).HeatExchangerA = query_XB.getPlateDimA(productName, pn, pn2);
                         if ((!(ephe as HeatExchangerResults).HeatExchangerPicName.Contains("XB61")) &&
                             (!(ephe as HeatExchangerResults).HeatExchangerPicName.Contains("XB66")))
@@ -583,12 +584,12 @@ namespace eQuotation
                             if ((ephe as HeatExchangerResults).PlateType.Contains("XB12") & ephe.connSize == "G 1 A")
                             {
                                 (ephe as HeatExchangerResults).HeatExchangerC = "235";
-                                ((ephe as HeatExchangerResults).HeatExchangerD = 65);
+                                (ephe as HeatExchangerResults).HeatExchangerD = 65;
                             }
                             else
                             {
                                 (ephe as HeatExchangerResults).HeatExchangerC = query_XB.getPlateDimC(productName);
-                                ((ephe as HeatExchangerResults).HeatExchangerD = query_XB.getPlateDimD(productName));
+                                (ephe as HeatExchangerResults).HeatExchangerD = query_XB.getPlateDimD(productName);
                             }
                             (ephe as HeatExchangerResults).LengthOfPackage = query_XB.getPlateDimE(productName, pn, pn2);
                             if (!(ephe as HeatExchangerResults).PlateType.Contains("XB37") && !(ephe as HeatExchangerResults).PlateType.Contains("XB12"))
@@ -604,12 +605,12 @@ namespace eQuotation
                     }
                     else if ((pType.Contains("XG") && !pType.Contains("XGC")) || pType.Contains("TR"))
                     {
-                        if (ephe.isstandardCalc) (ephe as HeatExchangerResults).HeatExchangerWeight = query_DEN.getSTWeight(productName, pn + pn2);
+                        if (ephe.isstandardCalc) (ephe as HeatExchangerResults).HeatExchangerWeight = query_DEN.getSTnoBOMWeight(true, query_DEN.heatType(productName), plant, productName, pn + pn2, ephe.plateThickness);
                         //高压和F型小外观板的外形尺寸在表2中暂时没有给出，临时用表1的A、板处理。
                         if (isStdCalc || (ephe as HeatExchangerResults).HeatExchangerPicName.Contains("XGF") || (pType.Contains("032")))
                             (ephe as HeatExchangerResults).HeatExchangerA = query_XG.getPlateDimA(productName, pn + pn2, ephe.plateThickness);
                         (ephe as HeatExchangerResults).HeatExchangerB = query_XG.getPlateDimB(productName);
-                        ((ephe as HeatExchangerResults).HeatExchangerC = query_XG.getPlateDimC(productName).ToString());
+                        (ephe as HeatExchangerResults).HeatExchangerC = query_XG.getPlateDimC(productName).ToString();
                         (ephe as HeatExchangerResults).HeatExchangerD = query_XG.getPlateDimD(productName);
                         (ephe as HeatExchangerResults).connL = query_XG.getPlateDimE(productName);
                         (ephe as HeatExchangerResults).HeatExchangerG = query_XG.getPlateDimG(productName);
@@ -632,7 +633,7 @@ namespace eQuotation
                             else
                             {
                                 //如果在窗口上改了有效板宽，这里用来查找最大板宽的实际产品
-                                string ps = query_DEN.getPlateCode(pType, chType, (ephe as CalculationLibrary.HeatExchangerResults).Side1PassNumber);
+                                string ps = query_DENCh.getValueformCharactInfo(plant, productName, "ProductName", "PlateCode");
                                 (ephe as HeatExchangerResults).HeatExchangerJ = query_DEN.getTMDimensionL(productName, 
                                     ps, chType, pn + pn2, plant, ephe.frameExtention, ephe.plateThickness, ephe.connSize);
                             }
@@ -641,21 +642,21 @@ namespace eQuotation
                     if (pType.Substring(0, 2) == "XB" || (pType.Contains("XG") && !pType.Contains("XGC")))
                     {
                         //水平连接板接管配件
-                        (ephe as HeatExchangerResults).accessoriesCodeList = query_DEN.getAccessories(productName, pn + pn2, ephe.connSize, ephe.maxOpress).Split(';');
+                        ephe.accessoriesCodeList = query_DENAcc.getAccessories(productName, pn + pn2, ephe.connSize, ephe.maxOpress).Split(';');
                         //水平或垂直连接板接管配件, 每转换一次Language就重新查询一次。
-                        (ephe as HeatExchangerResults).accessoriesDataEnglish = query_DEN.getAccessoriesData(productName, pn + pn2, "English", ephe.connSize, ephe.maxOpress).Split(';');
-                        (ephe as HeatExchangerResults).accessoriesDataPolish = query_DEN.getAccessoriesData(productName, pn + pn2, "Polish", ephe.connSize, ephe.maxOpress).Split(';');
-                        (ephe as HeatExchangerResults).accessoriesDataGerman = query_DEN.getAccessoriesData(productName, pn + pn2, "German", ephe.connSize, ephe.maxOpress).Split(';');
-                        (ephe as HeatExchangerResults).accessoriesDataHungarian = query_DEN.getAccessoriesData(productName, pn + pn2, "Hungarian", ephe.connSize, ephe.maxOpress).Split(';');
-                        (ephe as HeatExchangerResults).accessoriesDataChinese = query_DEN.getAccessoriesData(productName, pn + pn2, "Chinese", ephe.connSize, ephe.maxOpress).Split(';');
-                        (ephe as HeatExchangerResults).accessoriesDataRussian = query_DEN.getAccessoriesData(productName, pn + pn2, "Russian", ephe.connSize, ephe.maxOpress).Split(';');
-                        (ephe as HeatExchangerResults).accessoriesDataFrench = query_DEN.getAccessoriesData(productName, pn + pn2, "French", ephe.connSize, ephe.maxOpress).Split(';');
-                        (ephe as HeatExchangerResults).accessoriesDataItalian = query_DEN.getAccessoriesData(productName, pn + pn2, "Italian", ephe.connSize, ephe.maxOpress).Split(';');
-                        (ephe as HeatExchangerResults).accessoriesDataSpanish = query_DEN.getAccessoriesData(productName, pn + pn2, "Spanish", ephe.connSize, ephe.maxOpress).Split(';');
-                        (ephe as HeatExchangerResults).accessoriesDataPortuguese = query_DEN.getAccessoriesData(productName, pn + pn2, "Portuguese", ephe.connSize, ephe.maxOpress).Split(';');
-                        (ephe as HeatExchangerResults).accessoriesDataKorean = query_DEN.getAccessoriesData(productName, pn + pn2, "Korean", ephe.connSize, ephe.maxOpress).Split(';');
-                        (ephe as HeatExchangerResults).accessoriesDataJapanese = query_DEN.getAccessoriesData(productName, pn + pn2, "Japanese", ephe.connSize, ephe.maxOpress).Split(';');
-                        (ephe as HeatExchangerResults).accessoriesDataLithuanian = query_DEN.getAccessoriesData(productName, pn + pn2, "Lithuanian", ephe.connSize, ephe.maxOpress).Split(';');
+                        ephe.accessoriesDataEnglish = query_DENAcc.getAccessoriesData(productName, pn + pn2, "English", ephe.connSize, ephe.maxOpress).Split(';');
+                        ephe.accessoriesDataPolish = query_DENAcc.getAccessoriesData(productName, pn + pn2, "Polish", ephe.connSize, ephe.maxOpress).Split(';');
+                        ephe.accessoriesDataGerman = query_DENAcc.getAccessoriesData(productName, pn + pn2, "German", ephe.connSize, ephe.maxOpress).Split(';');
+                        ephe.accessoriesDataHungarian = query_DENAcc.getAccessoriesData(productName, pn + pn2, "Hungarian", ephe.connSize, ephe.maxOpress).Split(';');
+                        ephe.accessoriesDataChinese = query_DENAcc.getAccessoriesData(productName, pn + pn2, "Chinese", ephe.connSize, ephe.maxOpress).Split(';');
+                        ephe.accessoriesDataRussian = query_DENAcc.getAccessoriesData(productName, pn + pn2, "Russian", ephe.connSize, ephe.maxOpress).Split(';');
+                        ephe.accessoriesDataFrench = query_DENAcc.getAccessoriesData(productName, pn + pn2, "French", ephe.connSize, ephe.maxOpress).Split(';');
+                        ephe.accessoriesDataItalian = query_DENAcc.getAccessoriesData(productName, pn + pn2, "Italian", ephe.connSize, ephe.maxOpress).Split(';');
+                        ephe.accessoriesDataSpanish = query_DENAcc.getAccessoriesData(productName, pn + pn2, "Spanish", ephe.connSize, ephe.maxOpress).Split(';');
+                        ephe.accessoriesDataPortuguese = query_DENAcc.getAccessoriesData(productName, pn + pn2, "Portuguese", ephe.connSize, ephe.maxOpress).Split(';');
+                        ephe.accessoriesDataKorean = query_DENAcc.getAccessoriesData(productName, pn + pn2, "Korean", ephe.connSize, ephe.maxOpress).Split(';');
+                        ephe.accessoriesDataJapanese = query_DENAcc.getAccessoriesData(productName, pn + pn2, "Japanese", ephe.connSize, ephe.maxOpress).Split(';');
+                        ephe.accessoriesDataLithuanian = query_DENAcc.getAccessoriesData(productName, pn + pn2, "Lithuanian", ephe.connSize, ephe.maxOpress).Split(';');
                         
                         // The accessory string is split on ';', and each code is expected in the
                         // form code-GPL. A code without a dash throws on a[1]. The language arrays
@@ -690,7 +691,7 @@ namespace eQuotation
                                     ephe.accessoriesDataJapanese[j] + "; Lithuanian=" +
                                     ephe.accessoriesDataLithuanian[j];
                         }
-                        (ephe as HeatExchangerResults).productType = query_XB.getProductType(productName, pn + pn2);
+                        ephe.productType = query_XB.getProductType(productName, pn + pn2);
                     }
                 }
             }
@@ -780,13 +781,13 @@ namespace eQuotation
 
 
             //判断换热器的类别
-            if (st.Contains("XB")) (inputs as HeatExchangerInputs).HeatExchangerType = PlateHeatExchangerType.Brazed;
-            else if (st.Contains("XG") && !st.Contains("XGC")) (inputs as HeatExchangerInputs).HeatExchangerType = PlateHeatExchangerType.Gasketed;
-            else if (st.Contains("XGC")) (inputs as HeatExchangerInputs).HeatExchangerType = PlateHeatExchangerType.Clip;
-            else if (st.Contains("TR")) (inputs as HeatExchangerInputs).HeatExchangerType = PlateHeatExchangerType.Caramel;
-            else if (st.Substring(0, 2) == "B3") (inputs as HeatExchangerInputs).HeatExchangerType = PlateHeatExchangerType.PlateAndFrame;
-            else if (st.Contains("Optimum") && st.Contains("BPHE")) (inputs as HeatExchangerInputs).HeatExchangerType = PlateHeatExchangerType.PlateAndFrame;
-            else (inputs as HeatExchangerInputs).HeatExchangerType = PlateHeatExchangerType.HeatExchanger;
+            if (st.Contains("XB")) (inputs as HeatExchangerInputs).HeatExchangerType = PlateHeatExchangerType.XB;
+            else if (st.Contains("XG") && !st.Contains("XGC")) (inputs as HeatExchangerInputs).HeatExchangerType = PlateHeatExchangerType.XG;
+            else if (st.Contains("XGC")) (inputs as HeatExchangerInputs).HeatExchangerType = PlateHeatExchangerType.XGC;
+            else if (st.Contains("TR")) (inputs as HeatExchangerInputs).HeatExchangerType = PlateHeatExchangerType.TR;
+            else if (st.Substring(0, 2) == "B3") (inputs as HeatExchangerInputs).HeatExchangerType = PlateHeatExchangerType.BPHE;
+            else if (st.Contains("Optimum") && st.Contains("BPHE")) (inputs as HeatExchangerInputs).HeatExchangerType = PlateHeatExchangerType.BPHE;
+            else (inputs as HeatExchangerInputs).HeatExchangerType = PlateHeatExchangerType.MPHE;
 
             //获取产品列表
             List<string> pArray = null;
@@ -810,10 +811,10 @@ namespace eQuotation
             string deConcept = SinglePhaseHeatExchangerObj.Inputs.deConcept;
 
             //if select read db for opitmize model, assume input model is valid. to avoid unnesseccary error message
-            if (inputs.HeatExchangerType.ToString().Substring(0, 1) == "X" || inputs.HeatExchangerType == PlateHeatExchangerType.Caramel)
+            if (inputs.HeatExchangerType.ToString().Substring(0, 1) == "X" || inputs.HeatExchangerType == PlateHeatExchangerType.TR)
             {
-                pArray = query_DEN.getPlateList(global, appType, compType, pumSd, plateMaterial, HexType, productType, maxOpress, maxOtemp, minOtemp,
-                    conType, conSize, plateThickness, approveType, gasketMaterial_Seq1, gasketAchment_Seq2, plant, deConcept);
+                pArray = query_DEN.getPlateListOrg(true, global, appType, compType, "", pumSd, plateMaterial, HexType, productType, maxOpress, maxOtemp, minOtemp,
+                    conType, conSize, plateThickness, approveType, gasketMaterial_Seq1, gasketAchment_Seq2, plant, deConcept, SinglePhaseHeatExchangerObj.Inputs.concernPrice, SinglePhaseHeatExchangerObj.Inputs.wPrice);
                 if (pArray.Count == 0)
                 {
                     (inputs as HeatExchangerInputs).errMessage = "No relevant products are found. Please re-input range limitations";
@@ -1006,11 +1007,11 @@ namespace eQuotation
             }
 
             if (SinglePhaseHeatExchangerObj.Inputs.IsSide1Ref && SinglePhaseHeatExchangerObj.Inputs.IsSide2Ref)
-                SinglePhaseHeatExchangerObj.Inputs.SingleHeatExchangerType = SinglePhaseHeatExchangerType.RefrigerantBoth;
+                SinglePhaseHeatExchangerObj.Inputs.SingleHeatExchangerType = SinglePhaseHeatExchangerType.Ref2Ref;
             else if (!SinglePhaseHeatExchangerObj.Inputs.IsSide1Ref && !SinglePhaseHeatExchangerObj.Inputs.IsSide2Ref)
-                SinglePhaseHeatExchangerObj.Inputs.SingleHeatExchangerType = SinglePhaseHeatExchangerType.BrineBoth;
+                SinglePhaseHeatExchangerObj.Inputs.SingleHeatExchangerType = SinglePhaseHeatExchangerType.Fld2Fld;
             else
-                SinglePhaseHeatExchangerObj.Inputs.SingleHeatExchangerType = SinglePhaseHeatExchangerType.BrineRefrigerant;
+                SinglePhaseHeatExchangerObj.Inputs.SingleHeatExchangerType = SinglePhaseHeatExchangerType.Ref2Fld;
 
             double lowLimit = 0;
             double upLimit = 0;
@@ -1042,10 +1043,10 @@ namespace eQuotation
 
             //Others checks
             double heatExchangerLoad = (inputs as HeatExchangerInputs).HeatExchangerLoad;
-            double inlet1 = (inputs as HeatExchangerInputs).InletTemp1;
-            double inlet2 = (inputs as HeatExchangerInputs).InletTemp2;
-            double outlet1 = (inputs as HeatExchangerInputs).OutletTemp1;
-            double outlet2 = (inputs as HeatExchangerInputs).OutletTemp2;
+            double inlet1 = inputs.InletTemp1;
+            double inlet2 = inputs.InletTemp2;
+            double outlet1 = inputs.OutletTemp1;
+            double outlet2 = inputs.OutletTemp2;
             double m1 = (inputs as HeatExchangerInputs).Side1MassFlow;
             double m2 = (inputs as HeatExchangerInputs).Side2MassFlow;
 
