@@ -302,7 +302,7 @@ typedef struct {
     double ncp; int np;                 /* channels per pass, passes */
     Geo g; char ch[32];
     Sat sat; State st; double G, a0, muw;
-    double areq, isum, tsum, dpsum;
+    double areq, isum, tsum, twsum, dpsum;
     /* results */
     double dp, dpc, dpdis, vpin, vpout, vch, re, alpha, tw, tave, etw, ntu;
 } Side;
@@ -434,7 +434,7 @@ static int rate(Side *H, Side *C, double Q, int cocur, int nser, int npar, int n
         Side *sd[2] = {H, C};
         int j;
         qlm = 0;
-        for (j = 0; j < 2; j++) sd[j]->areq = sd[j]->isum = sd[j]->tsum = sd[j]->dpsum = 0;
+        for (j = 0; j < 2; j++) sd[j]->areq = sd[j]->isum = sd[j]->tsum = sd[j]->twsum = sd[j]->dpsum = 0;
         for (i = 0; i < NS; i++) {
             double s0 = (double)i / NS, s1 = (double)(i + 1) / NS, sm = 0.5 * (s0 + s1);
             double c0 = cocur ? s0 : 1 - s0, c1 = cocur ? s1 : 1 - s1, cm = 0.5 * (c0 + c1);
@@ -447,15 +447,15 @@ static int rate(Side *H, Side *C, double Q, int cocur, int nser, int npar, int n
             if (!(ah > 0) || !(ac > 0)) return 0;
             da = dq / (lm / (1 / ah + t / kw + 1 / ac));
             qlm += dq / lm;
-            H->areq += da; H->isum += da / ah; H->tsum += da * side_t(H, sm); H->dpsum += da * side_dpl(H, sm);
-            C->areq += da; C->isum += da / ac; C->tsum += da * side_t(C, cm); C->dpsum += da * side_dpl(C, cm);
+            H->areq += da; H->isum += da / ah; H->tsum += da * side_t(H, sm); H->twsum -= dq / ah; H->dpsum += da * side_dpl(H, sm);
+            C->areq += da; C->isum += da / ac; C->tsum += da * side_t(C, cm); C->twsum += dq / ac; C->dpsum += da * side_dpl(C, cm);
         }
         for (j = 0; j < 2; j++) {
             Side *s = sd[j];
             State w;
             s->alpha = s->areq / s->isum;
             s->tave = s->tsum / s->areq;
-            s->tw = s->tave + (j ? q : -q) / s->alpha;
+            s->tw = s->tave + s->twsum / s->areq;
             s->etw = s->st.mu;
             if (s->kind == S_LIQ && st_get(s->f, s->conc, s->tw, s->p, &w)) {
                 s->etw = s->muw = w.mu;
