@@ -269,7 +269,7 @@ static double h_lo(const Geo *g, double G, const Sat *s)
 static double a_evap(const Geo *g, double G, double x, double q, const Sat *s, const char *ch)
 {
     const KeyRow *k = find_key(evap, nev, ch);
-    double C = k ? k->c1 : 55, n = k ? k->c2 : 0.67, prl = s->cpl * s->ml / s->kl;
+    double C = k ? k->c1 : 55, n = k ? k->c2 : 0.67, prl = s->cpl * s->ml * 1e-6 / s->kl;
     double F = pow(1 + x * prl * (s->rl / s->rv - 1), 0.35);
     double S = 1 / (1 + 0.055 * pow(F, 0.1) * pow(G * g->dh / (s->ml * 1e-6), 0.16));
     double hnb = C * pow(s->pr, 0.12) * pow(-log10(s->pr), -0.55) / sqrt(s->M) * pow(q, n);
