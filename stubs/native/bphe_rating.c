@@ -844,7 +844,7 @@ static double dp_2ph(const Geo *g, const Sat *s, const char *ch, double m, doubl
     double G = m / (ncp * g->b * g->w), gp = m / (M_PI / 4 * g->dp * g->dp), d = 0;
     int i;
     for (i = 0; i < 10; i++) d += 0.1 * dp_tp(g, G, x0 + (i + 0.5) * 0.1 * (x1 - x0), s, ch);
-    return (d + 1.5 * gp * gp / 2 * 0.5 * (1 / (x0 / s->rv + (1 - x0) / s->rl) + 1 / (x1 / s->rv + (1 - x1) / s->rl))) * 1e-3;
+    return (d + 1.5 * gp * gp / 2 * 0.5 * ((x0 + x1) / s->rv + (2 - x0 - x1) / s->rl)) * 1e-3;
 }
 
 static int fluid_state(const char *name, int ln, double conc, double t, double p, int ref, State *s)
