@@ -130,7 +130,7 @@ namespace IxsaTia
                  new KeyValuePair<bool, TabPage>(Registration.PreReleasedEnable, tabPagePreReleased),
                  new KeyValuePair<bool, TabPage>(Registration.XDorreviaEnable, tabPageXDorrevia),
                  new KeyValuePair<bool, TabPage>(Registration.XRussiaEnable, tabPageXRussian),
-                 new KeyValuePair<bool, TabPage>(Registration.XTracoEnable, tabPageXTraco),
+                 new KeyValuePair<bool, TabPage>(Registration.XLorvelioEnable, tabPageXTraco),
                  new KeyValuePair<bool, TabPage>(Registration.XXBEnable, tabPageXXB),
                  new KeyValuePair<bool, TabPage>(Registration.XExtendedExEnable, tabPageXExtendedEx)
             };
