@@ -110,10 +110,9 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>A blank workbook of one sheet, or a new one from a template file given by path.</summary>
         public Workbook Add(object Template)
         {
-            string template = Template as string;
-            if (template == null) return app.Adopt(new Workbook(app, "Book" + ++app.Count).AddSheet("Sheet1").Book);
-            Workbook book = Workbook.Read(app, HostFiles.Resolve(template), Path.GetFileNameWithoutExtension(template) + ++app.Count);
-            return app.Adopt(book);
+            if (!(Template is string)) return app.Adopt(new Workbook(app, "Book" + ++app.Count).AddSheet("Sheet1").Book);
+            string template = HostFiles.Resolve((string)Template);
+            return app.Adopt(Workbook.Read(app, template, Path.GetFileNameWithoutExtension(template) + ++app.Count));
         }
 
         public Workbook Open(string Filename, object UpdateLinks, object ReadOnly, object Format, object Password, object WriteResPassword,
@@ -194,9 +193,13 @@ namespace Microsoft.Office.Interop.Excel
                     row = 0;
                     continue;
                 }
+                if (line.StartsWith("#") && !line.StartsWith("#picture\t")) continue;
                 if (sheet == null) sheet = book.AddSheet("Sheet1");
-                if (line.StartsWith("#picture\t")) sheet.Pictures.Add(line.Substring(9));
-                if (line.StartsWith("#")) continue;
+                if (line.StartsWith("#"))
+                {
+                    sheet.Pictures.Add(line.Substring(9));
+                    continue;
+                }
                 row++;
                 string[] fields = line.Split('\t');
                 for (int c = 0; c < fields.Length; c++)
@@ -552,7 +555,8 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>Notes the picture file on the sheet; the file must exist.</summary>
         public void UserPicture(string PictureFile)
         {
-            if (!File.Exists(HostFiles.Resolve(PictureFile))) throw new FileNotFoundException("Picture not found.", PictureFile);
+            PictureFile = HostFiles.Resolve(PictureFile);
+            if (!File.Exists(PictureFile)) throw new FileNotFoundException("Picture not found.", PictureFile);
             sheet.Pictures.Add(string.Format(CultureInfo.InvariantCulture, "{0}\t{1}\t{2}", left, top, PictureFile));
         }
     }

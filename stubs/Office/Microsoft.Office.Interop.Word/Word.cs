@@ -63,8 +63,8 @@ namespace Microsoft.Office.Interop.Word
         /// <summary>A new document from the template file (a path), or a blank one.</summary>
         public Document Add(ref object Template, ref object NewTemplate, ref object DocumentType, ref object Visible)
         {
-            string template = Template as string;
-            string text = template == null ? "" : File.ReadAllText(HostFiles.Resolve(template));
+            string template = Template is string ? HostFiles.Resolve((string)Template) : null;
+            string text = template == null ? "" : File.ReadAllText(template);
             app.ActiveDocument = new Document(template == null ? "Document" : Path.GetFileNameWithoutExtension(template), text);
             return app.ActiveDocument;
         }
@@ -137,7 +137,8 @@ namespace Microsoft.Office.Interop.Word
         /// <summary>Puts a note of the picture file at the selection; the file must exist.</summary>
         public void AddPicture(string FileName, ref object LinkToFile, ref object SaveWithDocument, ref object Range)
         {
-            if (!File.Exists(HostFiles.Resolve(FileName))) throw new FileNotFoundException("Picture not found.", FileName);
+            FileName = HostFiles.Resolve(FileName);
+            if (!File.Exists(FileName)) throw new FileNotFoundException("Picture not found.", FileName);
             selection.TypeText("[picture: " + FileName + "]");
         }
     }
