@@ -605,7 +605,7 @@ namespace IxsaTia
 
             // The connection is disposed in the finally block even if Open or the parameter setup
             // throws.
-            IDbConnection dbcon = Config.GetSaveingUserData();
+            IDbConnection dbcon = Helper.GetSaveingUserData();
             try
             {
                 dbcon.Open();
