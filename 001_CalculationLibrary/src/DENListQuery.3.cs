@@ -681,6 +681,18 @@ namespace CalculationLibrary
         }
 
         /// <summary>
+        /// Product names (ProductName column) of the products that pass every filter that is not
+        /// "Auto", filtered as getPlateListOrg filters plate types; groupType resolves XBXG to XB
+        /// or XG.
+        /// </summary>
+        public List<string> getProductNameListOrg(bool iseQCalc, bool isStandard, string appID, string heatExchangerType, int passNum, string groupType, string plateMaterial, string hexType, string productType, string maxOpress, string maxOtemp, string minOtemp, string conType, string conSize, string plateThickness, string approveType, string gasketMaterial, string gasketAttachment, string plantName, string deConcept, bool concernApp, bool concernPrice, int wPrice)
+        {
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            string queryCondition = getPlateListCondition(parameters, iseQCalc, isStandard, appID, heatExchangerType, groupType, passNum, plateMaterial, productType, maxOpress, maxOtemp, minOtemp, conType, conSize, plateThickness, approveType, gasketMaterial, gasketAttachment, plantName, deConcept, concernApp, concernPrice, wPrice);
+            return readFirstColumn(string.Format("select distinct ProductName{0} Order by ProductName ASC", queryCondition), parameters);
+        }
+
+        /// <summary>
         /// The plate types of getPlateListOrg with their pass as suffix, "XB51-1", "XB51-2". For
         /// passNum 0 the single-pass plates come first, then the two-pass plates.
         /// </summary>

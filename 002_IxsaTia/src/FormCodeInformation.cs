@@ -780,7 +780,7 @@ namespace IxsaTia
 
             var PL = new PunchListBOMPAD();
             // The last argument is true only for products whose full name contains "XG10-1".
-            PL.GetPunchList(true, DENGroupingMode.GroupingB2Bnumbers, strPlateType, strPlateName, Chnum[0], Chnum[1],
+            PL.GetPunchList(true, DENGroupingMode.StandardMode, strPlateType, strPlateName, Chnum[0], Chnum[1],
                 Chnum[2], Chnum[3], Pass1, Pass2, nPass, isFishBone, strPN.ToString().Contains("XG10-1"));
 
 

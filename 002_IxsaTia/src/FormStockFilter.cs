@@ -223,7 +223,7 @@ namespace IxsaTia
             string stockDraw = "";
 
             connect = query_RC.getStockConn(region, application, selectHeatExchanger);
-            stockNum = query_RC.getStockDanCode(region, application, selectHeatExchanger);
+            stockNum = query_RC.getStockLanvodexCode(region, application, selectHeatExchanger);
             stockDraw = query_RC.getStockDrawing(region, application, selectHeatExchanger);
 
             dataGridView1.Rows.Add();

@@ -563,9 +563,9 @@ namespace IxsaTia
             if (sbSuffix != "") { channelType = channelType.Replace(sbSuffix, ""); }
             string heatType = query_DEN.heatType(plateType);
             // Only products that are not TR, not XGS, not made in Anshan, and for which
-            // isSondexProduct is false can use the standard lists. Non-standard products keep
+            // isElnovexProduct is false can use the standard lists. Non-standard products keep
             // numOfPlateList empty, so every branch then shows only the header and formula rows.
-            bool isStandard = productName.Substring(0, 2) != "TR" && heatType != "XGS" && !query_DEN.isSondexProduct(heatType, plateType) && plantName != "Anshan";
+            bool isStandard = productName.Substring(0, 2) != "TR" && heatType != "XGS" && !query_DEN.isElnovexProduct(heatType, plateType) && plantName != "Anshan";
             List<string> numOfPlateList = new List<string>();
             List<string> plateNumList = new List<string>();
             List<string> plateModelList = new List<string>();
@@ -1802,7 +1802,7 @@ namespace IxsaTia
 
         /// <summary>
         /// The rules apply in order. A name containing "TR", an XGS product, a product for which
-        /// isSondexProduct is true, or one found only in the plant data is "TailorMade". One found
+        /// isElnovexProduct is true, or one found only in the plant data is "TailorMade". One found
         /// only in the standard data is "Standard". One found in both, or in neither, is "Both".
         /// Contains("TR") matches "TR" anywhere in the name.
         /// </summary>
@@ -1812,7 +1812,7 @@ namespace IxsaTia
             string heatType = query_DEN.heatType(productName);
             bool isStandard = query_DEN.getValueListformFilter(true, productName, "", "ProductName").Count > 0;
             bool isOtherPlant = query_DEN.getValueListformFilter(false, productName, plantValue, "ProductName").Count > 0;
-            if (productName.Contains("TR") || heatType == "XGS" || query_DEN.isSondexProduct(heatType, productName) || (!isStandard && isOtherPlant))
+            if (productName.Contains("TR") || heatType == "XGS" || query_DEN.isElnovexProduct(heatType, productName) || (!isStandard && isOtherPlant))
             {
                 result = "TailorMade";
             }

@@ -312,7 +312,7 @@ namespace IxsaTia
             {
               MessageBox.Show(resources.GetString("SetsOK"), resources.GetString("UnitsOk"), MessageBoxButtons.OK);
               this.formUnits.UnitLabel = this.formUnits.userDefinedToolStripMenuItem.Text;
-              FormUnits.SetUnitsSystem(UnitsSystem.UserDefined,false);
+              FormUnits.SetUnitsSystem(UnitsSystem.UDefined,false);
               this.formUnits.ConvertFormUnits();
             }
         }
