@@ -75,6 +75,44 @@ namespace IxsaTia
             {
                 Console.Error.WriteLine("PrepareBPHERating: " + ex.Message);
             }
+            using (FormUserDefinedFluidEditor editor = new FormUserDefinedFluidEditor())
+            {
+                UserDefinedFluidListGas = editor.UserDefinedFluidListGas;
+                UserDefinedFluidListLiquid = editor.UserDefinedFluidListLiquid;
+            }
+            // The usage upload and the update check run beside the window; a server that is away
+            // only ends them.
+            new Thread(() =>
+            {
+                try
+                {
+                    new UserActivities.TransferUserData().TransferData();
+                }
+                catch (Exception ex)
+                {
+                    Console.Error.WriteLine("TransferData: " + ex.Message);
+                }
+            }) { IsBackground = true }.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    if (UpdateProvider.IsAvailable())
+                    {
+                        BeginInvoke((Action)DownloadUpdate);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Console.Error.WriteLine("Update: " + ex.Message);
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>Called when the personal settings are saved: the user goes on to a new job.</summary>
+        public void NewEvent()
+        {
+            newToolStripMenuItem_Click(this, EventArgs.Empty);
         }
 
         #region Commands of the child screens
@@ -112,11 +150,17 @@ namespace IxsaTia
         /// it reads.
         /// </summary>
         public Form OpenApplication(HeatExchangerFormType type, string applicationType, string applicationName,
-            string customer, string reference, string dorreviaRef)
+            string customer, string reference, string dorreviaRef, string filePath = "")
         {
             Form child = null;
             switch (type)
             {
+                case HeatExchangerFormType.CodeInfo:
+                case HeatExchangerFormType.TechnicalData:
+                case HeatExchangerFormType.GPL:
+                case HeatExchangerFormType.GServicePL:
+                    OpenProductInfo(type, "");
+                    break;
             }
             return child;
         }
@@ -139,6 +183,35 @@ namespace IxsaTia
 
         private void loadDutyToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            FormLoadDuty dialog = new FormLoadDuty();
+            dialog.dir = Application.StartupPath + "\\Duties";
+            System.IO.Directory.CreateDirectory(dialog.dir);
+            dialog.SetupDutyFolderList(dialog.dir);
+            if (dialog.ShowDialog(this) == DialogResult.Yes)
+            {
+                OpenDuty(Duty.GetInstance().DutyType, Duty.GetInstance().DutyFileLocation);
+            }
+        }
+
+        /// <summary>
+        /// Opens the duty already read into Duty.GetInstance() from filePath in the screen of its
+        /// DutyType, "AppType(HeatExchangerType)" as SetupSaveDuty writes it; the screen reads the
+        /// duty because its FilePath is set. Types that are no HeatExchangerFormType are X-range.
+        /// </summary>
+        public Form OpenDuty(string dutyType, string filePath)
+        {
+            int bracket = (dutyType ?? "").IndexOf('(');
+            if (bracket <= 0)
+            {
+                return null;
+            }
+            string hexType = dutyType.Substring(bracket + 1).TrimEnd(')');
+            HeatExchangerFormType type;
+            if (!Enum.TryParse(hexType.Replace(" ", ""), true, out type))
+            {
+                type = HeatExchangerFormType.DENSinglePhase;
+            }
+            return OpenApplication(type, dutyType.Substring(0, bracket), hexType, "", "", "", filePath);
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
@@ -166,6 +239,7 @@ namespace IxsaTia
 
         private void multiCalcSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            new FormMultiCalcSetting(ActiveMdiChild == null ? "" : ActiveMdiChild.GetType().Name).ShowDialog(this);
         }
 
         private void pressureDropToolStripMenuItem_Click(object sender, EventArgs e)
@@ -182,10 +256,28 @@ namespace IxsaTia
 
         private void userDefinedFluidsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            using (FormUserDefinedFluidEditor editor = new FormUserDefinedFluidEditor())
+            {
+                editor.ShowDialog(this);
+                UserDefinedFluidListGas = editor.UserDefinedFluidListGas;
+                UserDefinedFluidListLiquid = editor.UserDefinedFluidListLiquid;
+            }
+            foreach (Form child in MdiChildren)
+            {
+                if (child is FormHeatExchanger hx)
+                {
+                    hx.UpdateUserDefinedFluidList();
+                }
+                else if (child is FormTMDutyScreen tm)
+                {
+                    tm.UpdateUserDefinedFluidList(false);
+                }
+            }
         }
 
         private void personalSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            new FormPersonalSettings(this).ShowDialog(this);
         }
 
         private void showDescriptionToolStripMenuItem_Click(object sender, EventArgs e)
@@ -198,10 +290,16 @@ namespace IxsaTia
         #region Units, currency, language
         private void UnitsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            ToolStripItem item = (ToolStripItem)sender;
+            FormUnits.SetUnitsSystem(item == ToolStripMenuItemUnitsUS ? UnitsSystem.US : item == ToolStripMenuItemUnitsMetric ? UnitsSystem.Metric
+                : item == ToolStripMenuItemUnitsB ? UnitsSystem.British : UnitsSystem.SI, false);
+            UnitLabel = item.Text;
+            ConvertFormUnits();
         }
 
         private void userDefinedToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            new FormUserDefinedUnits(this).ShowDialog(this);
         }
 
         public void ConvertFormUnits()
@@ -259,18 +357,39 @@ namespace IxsaTia
         #region Product info, window, help
         private void codeInfoToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            OpenProductInfo(HeatExchangerFormType.CodeInfo, _denActivatedProduct);
         }
 
         private void technicalDataToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            OpenProductInfo(HeatExchangerFormType.TechnicalData, _denActivatedProduct);
         }
 
         private void gplToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            OpenProductInfo(HeatExchangerFormType.GPL, _denActivatedProduct);
         }
 
         private void gServicePLToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            OpenProductInfo(HeatExchangerFormType.GServicePL, _denActivatedProduct);
+        }
+
+        /// <summary>X-Dorrevia product information, from the New dialog or for the selected X-range product.</summary>
+        private void OpenProductInfo(HeatExchangerFormType type, string product)
+        {
+            if (type == HeatExchangerFormType.CodeInfo)
+            {
+                new FormCodeInformation(this, product).ShowDialog(this);
+            }
+            else if (type == HeatExchangerFormType.TechnicalData)
+            {
+                new FormTechnicalData(this, product).ShowDialog(this);
+            }
+            else
+            {
+                new ExcelReport().ShowGPLExcel(type == HeatExchangerFormType.GPL);
+            }
         }
 
         private void cascadeToolStripMenuItem_Click(object sender, EventArgs e)
@@ -285,10 +404,44 @@ namespace IxsaTia
 
         private void termsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            new FormTC().ShowDialog(this);
         }
 
         private void updateToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            try
+            {
+                if (UpdateProvider.IsAvailable())
+                {
+                    DownloadUpdate();
+                }
+                else
+                {
+                    MessageBox.Show(this, "The program is up to date.", Text);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>Offers the new version; UpdateProvider.Download puts its files into update\.</summary>
+        private void DownloadUpdate()
+        {
+            if (MessageBox.Show(this, "A new version is available. Download it now?", Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            {
+                return;
+            }
+            try
+            {
+                UpdateProvider.Download((file, downloaded, total) => { });
+                MessageBox.Show(this, "The new version has been downloaded.", Text);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
         #endregion
     }
