@@ -276,7 +276,7 @@ namespace IxsaTia
             AddContent("MaxPressureDropColon", ":");
             // The pressure drop limits are inputs only when designing an exchanger. In every other
             // mode "/" is printed in their place.
-            if (Inputs.CalcMode == CalculationMode.DesignHeatExchanger)
+            if (Inputs.CalcMode == CalculationMode.DesignMode)
             {
                 // In the cascade report the condensing limit goes in the side 2 column and the
                 // evaporating limit in the side 1 column.
@@ -288,7 +288,7 @@ namespace IxsaTia
             else
                 AddContent("MaxPressureDrop2", "/");
 
-            if (Inputs.CalcMode == CalculationMode.DesignHeatExchanger)
+            if (Inputs.CalcMode == CalculationMode.DesignMode)
             {
                 valu = Inputs.EvapPressDropMax;
                 xval = FormUnits.ConvertFromBase(valu, sUnits);
@@ -1019,7 +1019,7 @@ namespace IxsaTia
             sUnits = FormUnits.UnitsSystemList["PressureDrop"];
             AddContent("MaxPressureDropUnit", sUnits);
             AddContent("MaxPressureDropColon", ":");
-            if (Inputs.CalcMode == CalculationMode.DesignHeatExchanger)
+            if (Inputs.CalcMode == CalculationMode.DesignMode)
             {
                 valu = Inputs.RefPressDropMax;
                 xval = FormUnits.ConvertFromBase(valu, sUnits);
@@ -1029,7 +1029,7 @@ namespace IxsaTia
             else
                 AddContent("MaxPressureDrop1", "/");
 
-            if (Inputs.CalcMode == CalculationMode.DesignHeatExchanger)
+            if (Inputs.CalcMode == CalculationMode.DesignMode)
             {
                 valu = Inputs.BriPressDropMax;
                 xval = FormUnits.ConvertFromBase(valu, sUnits);
@@ -1731,7 +1731,7 @@ namespace IxsaTia
             sUnits = FormUnits.UnitsSystemList["PressureDrop"];
             AddContent("MaxPressureDropUnit", sUnits);
             AddContent("MaxPressureDropColon", ":");
-            if (Inputs.CalcMode == CalculationMode.DesignHeatExchanger)
+            if (Inputs.CalcMode == CalculationMode.DesignMode)
             {
                 valu = Inputs.RefPressDropMax;
                 xval = FormUnits.ConvertFromBase(valu, sUnits);
@@ -1741,7 +1741,7 @@ namespace IxsaTia
             else
                 AddContent("MaxPressureDrop1", "/");
 
-            if (Inputs.CalcMode == CalculationMode.DesignHeatExchanger)
+            if (Inputs.CalcMode == CalculationMode.DesignMode)
             {
                 valu = Inputs.BriPressDropMax;
                 xval = FormUnits.ConvertFromBase(valu, sUnits);
@@ -2437,7 +2437,7 @@ namespace IxsaTia
             sUnits = FormUnits.UnitsSystemList["PressureDrop"];
             AddContent("MaxPressureDropUnit", sUnits);
             AddContent("MaxPressureDropColon", ":");
-            if (Inputs.CalcMode == CalculationMode.DesignHeatExchanger)
+            if (Inputs.CalcMode == CalculationMode.DesignMode)
             {
                 valu = Inputs.RefPressDropMax;
                 xval = FormUnits.ConvertFromBase(valu, sUnits);
@@ -2447,7 +2447,7 @@ namespace IxsaTia
             else
                 AddContent("MaxPressureDrop1", "/");
 
-            if (Inputs.CalcMode == CalculationMode.DesignHeatExchanger)
+            if (Inputs.CalcMode == CalculationMode.DesignMode)
             {
                 valu = Inputs.BriPressDropMax;
                 xval = FormUnits.ConvertFromBase(valu, sUnits);
@@ -2992,7 +2992,7 @@ namespace IxsaTia
             AddContent("MaxPressureDropCap", resHeat.GetString("MaxPD") + ":");
             sUnits = FormUnits.UnitsSystemList["PressureDrop"];
             AddContent("MaxPressureDropUnit", sUnits);
-            if (Inputs.CalcMode == CalculationMode.DesignHeatExchanger)
+            if (Inputs.CalcMode == CalculationMode.DesignMode)
             {
                 valu = Inputs.MaxPressureDrop1;
                 xval = FormUnits.ConvertFromBase(valu, sUnits);
@@ -3002,7 +3002,7 @@ namespace IxsaTia
             else
                 AddContent("MaxPressureDrop1", "/");
 
-            if (Inputs.CalcMode == CalculationMode.DesignHeatExchanger)
+            if (Inputs.CalcMode == CalculationMode.DesignMode)
             {
                 valu = Inputs.MaxPressureDrop2;
                 xval = FormUnits.ConvertFromBase(valu, sUnits);
