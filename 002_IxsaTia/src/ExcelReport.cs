@@ -123,6 +123,8 @@ namespace IxsaTia
             // The process id is taken from the application's window handle, so Hwnd has to be read
             // on the same object that was just told to quit.
             IntPtr hwnd = new IntPtr(eApp.Hwnd);
+            // An application without a window (handle 0) has no process of its own to end.
+            if (hwnd == IntPtr.Zero) return;
             int pid = 0;
             GetWindowThreadProcessId(hwnd, out pid);
             System.Diagnostics.Process excelProcess = System.Diagnostics.Process.GetProcessById(pid);
