@@ -92,12 +92,14 @@ INSERT INTO HEXRangeCodeNumber SELECT DISTINCT a.AppID, f.DorreviaCode, f.Produc
   UNION SELECT DorreviaCode, ProductName FROM STXGCFilter UNION SELECT DorreviaCode, ProductName FROM STTRFilter
   UNION SELECT DorreviaCode, ProductName FROM STXGSFilter) f;
 
--- Allowed pressure / frame / thickness per product up to Maxpn plates and plant (checkResultsinPNrange).
-CREATE TABLE tmMaxMin (ProductName TEXT, Maxpn INTEGER, Plant TEXT, MaxOpress INTEGER, FrameMaterial TEXT, PlateThickness REAL);
-INSERT INTO tmMaxMin SELECT DISTINCT ProductName, 150, 'Kamnik', MaxOpress, '', PlateThickness FROM STXBFilter;
-INSERT INTO tmMaxMin SELECT DISTINCT ProductName, 300, 'Kamnik', MaxOpress, FrameMaterial, PlateThickness FROM
+-- Allowed pressure / frame / thickness per product, plant and plate range Minpn..Maxpn (checkResultsinPNrange,
+-- getPlateNumberMaxMin).
+CREATE TABLE tmMaxMin (ProductName TEXT, Minpn INTEGER, Maxpn INTEGER, Plant TEXT, MaxOpress INTEGER, FrameMaterial TEXT,
+ PlateThickness REAL);
+INSERT INTO tmMaxMin SELECT DISTINCT ProductName, 4, 150, 'Kamnik', MaxOpress, '', PlateThickness FROM STXBFilter;
+INSERT INTO tmMaxMin SELECT DISTINCT ProductName, 3, 300, 'Kamnik', MaxOpress, FrameMaterial, PlateThickness FROM
  (SELECT * FROM STXGFilter UNION ALL SELECT * FROM STXGCFilter UNION ALL SELECT * FROM KamnikXGFilter UNION ALL SELECT * FROM KamnikXGSFilter);
-INSERT INTO tmMaxMin SELECT DISTINCT ProductName, 400, 'Anshan', MaxOpress, FrameMaterial, PlateThickness FROM
+INSERT INTO tmMaxMin SELECT DISTINCT ProductName, 3, 400, 'Anshan', MaxOpress, FrameMaterial, PlateThickness FROM
  (SELECT * FROM AnshanXGFilter UNION ALL SELECT * FROM AnshanXGSFilter UNION ALL SELECT * FROM STXGSFilter);
 
 -- ---------------------------------------------------------------- characteristics (PlateCode = rating-engine plate id)
@@ -126,13 +128,14 @@ INSERT INTO KamnikXGCharacteristicsInfo VALUES
  ('XGM032H-2','XGM032','XGM032','XGM032',NULL,4,120,0,0.032,380,140,2.3,0,32,32,0.07,0.07,32,0.4,0,140,'90',260,70,45,2.8,60,35,260,35,35,'600','XGM032-F2'),
  ('XGS90H-1','XGS90','XGS90','XGS90',NULL,3,400,0,0.90,2050,780,3.5,0,200,200,2.6,2.6,1450,9.5,0,780,'420',1650,480,150,4.2,250,180,1650,140,140,'3500','XGS90-F1'),
  ('XGS90H-2','XGS90','XGS90','XGS90',NULL,4,400,0,0.90,2050,780,3.5,0,200,200,2.6,2.6,1550,9.5,0,780,'420',1650,480,150,4.2,250,180,1650,140,140,'3500','XGS90-F2');
+-- TR products are the XG10 plates under TR names; both spellings are looked up.
+INSERT INTO TRCharacteristicsInfo SELECT * FROM KamnikXGCharacteristicsInfo WHERE PlateType='XG10';
+UPDATE TRCharacteristicsInfo SET ProductName=replace(ProductName,'XG','TR'),PlateType=replace(PlateType,'XG','TR'),
+ ProductType=replace(ProductType,'XG','TR');
+INSERT INTO KamnikXGCharacteristicsInfo SELECT * FROM TRCharacteristicsInfo;
+INSERT INTO TRCharacteristicsInfo SELECT * FROM KamnikXGCharacteristicsInfo WHERE PlateType='XG10';
 INSERT INTO AnshanXGCharacteristicsInfo SELECT * FROM KamnikXGCharacteristicsInfo;
 INSERT INTO XGCharacteristicsInfo SELECT * FROM KamnikXGCharacteristicsInfo;
-INSERT INTO TRCharacteristicsInfo SELECT * FROM KamnikXGCharacteristicsInfo WHERE PlateType='XG10';
-INSERT INTO TRCharacteristicsInfo SELECT replace(ProductName,'XG','TR'),replace(PlateType,'XG','TR'),PlateCode,PicName,PlateThickness,
- PNMinRef,PNMaxRef,isFishBone,Area,Height,Width,ProfileHeight,ConnerRadius,portDia1,portDia2,Vol1,Vol2,W0,W1,DimensionA,DimensionB,
- DimensionC,DimensionD,DimensionE,DimensionE0,DimensionE1,DimensionF,DimensionG,DimensionH,DimensionH0,DimensionH1,DimensionLmax,
- replace(ProductType,'XG','TR') FROM KamnikXGCharacteristicsInfo WHERE PlateType='XG10';
 INSERT INTO XGCCharacteristicsInfo VALUES
  ('XGC10H-1','XGC10','XGC10','XGC10',NULL,4,100,0,0.10,690,250,2.4,0,50,50,0.22,0.22,80,1.0,210,250,'120',470,110,55,3.0,85,50,470,45,45,'900','XGC10-A');
 
