@@ -89,7 +89,7 @@ namespace IxsaTia
             string[] values = { project[0], project[1], project[2], project[3], project[4], project[5], DateTime.Now.ToString(deviceCulture), results.HeatExchangerName, comments };
             for (int i = 0; i < labels.Length; i++)
             {
-                sheet.Cells[projectRow + i, 2] = resProject.GetString(labels[i] + ".Text", printCulture);
+                sheet.Cells[projectRow + i, 2] = resProject.GetString(labels[i] + ".Text", printCulture) ?? "";
                 sheet.Cells[projectRow + i, 4] = values[i] ?? "";
             }
 
