@@ -14,34 +14,8 @@ namespace IxsaTia
     /// <summary>
     /// FormCascadeCondenser class
     /// </summary>
-    public class FormCascadeCondenser : FormHeatExchanger
+    public partial class FormCascadeCondenser : FormHeatExchanger
     {
-        // Global variables    
-        private int FlowRate1BaseLastTime;
-        private int FlowRate2BaseLastTime;
-
-        // Components of class
-        protected ComboBox cbInletStateEvap;
-        protected MaskedTextBox mtbLiqTempEvap;
-        private Label lblLiqTempEvapUnit;
-        protected MaskedTextBox mtbQualityInEvap;
-        protected ComboBox cbOutletStateEvap;
-        protected MaskedTextBox mtbSuperheatEvap;
-        private Label lblSuperheatEvapUnit;
-        protected MaskedTextBox mtbQualityOutEvap;
-        protected MaskedTextBox mtbDewTempEvap;
-        private Label lblDewTempEvapUnit;
-        private MaskedTextBox mtbDewTempCond;
-        private Label lblDewTempCondUnit;
-        protected ComboBox cbOutletStateCond;
-        private Label lblSubcoolCondUnit;
-        private MaskedTextBox mtbSubcoolCond;
-        private MaskedTextBox mtbInTempCond;
-        private Label lblInTempCondUnit;
-        protected ComboBox cbInletStateCond;
-        private MaskedTextBox mtbQualityInCond;
-        private MaskedTextBox mtbQualityOutCond;
-
         /// <summary>
         /// ConvertInputsUnits - procedure, which check all entered values and change values after change of units
         /// </summary>

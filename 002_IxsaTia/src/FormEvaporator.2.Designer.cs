@@ -412,5 +412,6 @@ namespace IxsaTia
 		private System.Windows.Forms.Label lblEvapTempUnit;
 		private System.Windows.Forms.Label lblEvapTemp;
 		private System.Windows.Forms.Label lblSuperheatUnit;
+		private System.ComponentModel.IContainer components = null;
 	}
 }

@@ -11,25 +11,8 @@ using CalculationLibrary;
 
 namespace IxsaTia
 {
-    public class FormEvaporator : FormHeatExchanger
+    public partial class FormEvaporator : FormHeatExchanger
     {
-        private System.Windows.Forms.Label lblCondTempUnit;
-        private System.Windows.Forms.Label lblInletTempUnit;
-        private System.Windows.Forms.Label lblOutletTempUnit;
-        private System.Windows.Forms.Label lblEvapTempUnit;
-        private System.Windows.Forms.Label lblSuperheatUnit;
-        protected System.Windows.Forms.ComboBox cbInletState;
-        protected System.Windows.Forms.ComboBox cbOutletState;
-        protected System.Windows.Forms.MaskedTextBox mtbCondTemp;
-        protected System.Windows.Forms.MaskedTextBox mtbInletTemp;
-        protected System.Windows.Forms.MaskedTextBox mtbOutletTemp;
-        protected System.Windows.Forms.MaskedTextBox mtbEvapTemp;
-        protected System.Windows.Forms.MaskedTextBox mtbSuperheat;
-        protected System.Windows.Forms.MaskedTextBox mtbQualityIn;
-        protected System.Windows.Forms.MaskedTextBox mtbQualityOut;
-
-        int FlowRate1BaseLastTime = 0;
-        int FlowRate2BaseLastTime = 0;
         protected override void ConvertInputsUnits()
         {
             base.ConvertInputsUnits();
