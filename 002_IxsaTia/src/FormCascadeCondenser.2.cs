@@ -22,14 +22,14 @@ namespace IxsaTia
             base.RunCalculationEngine(maxResultNum);
             switch (CascadeCondenserObj.Inputs.CalcMode)
             {
-                case CalculationLibrary.CalculationMode.Design:
+                case CalculationLibrary.CalculationMode.DesignMode:
                     CascadeCondenserObj.DesignCalc(maxResultNum);
                     break;
-                case CalculationLibrary.CalculationMode.Rating:
+                case CalculationLibrary.CalculationMode.RatingMode:
                     CascadeCondenserObj.RatingCalc();
                     break;
 
-                case CalculationLibrary.CalculationMode.Performance:
+                case CalculationLibrary.CalculationMode.PerformanceMode:
                     CascadeCondenserObj.PerformanceCalc();
                     break;
             }

@@ -1,5 +1,4 @@
 using CalculationLibrary;
-using IxsaTia.Model;
 using System;
 using System.Windows.Forms;
 using System.Drawing;

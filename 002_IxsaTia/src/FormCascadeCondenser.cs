@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
-using eQuotation.Code.Excel;
 using CalculationLibrary;
-using CalculationLibrary.Uitility;
 using System.Security.Permissions;
 
 namespace IxsaTia

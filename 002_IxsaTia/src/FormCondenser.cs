@@ -1423,13 +1423,13 @@ namespace IxsaTia
             base.RunCalculationEngine(maxResultNum);
             switch (HeatExchangerInputsObj.CalcMode)
             {
-                case CalculationMode.Design:
+                case CalculationMode.DesignMode:
                     CondenserObj.DesignCalc(maxResultNum);
                     break;
-                case CalculationMode.Rating:
+                case CalculationMode.RatingMode:
                     CondenserObj.RatingCalc();
                     break;
-                case CalculationMode.Performance:
+                case CalculationMode.PerformanceMode:
                     CondenserObj.PerformanceCalc();
                     break;
             }
@@ -4514,13 +4514,13 @@ namespace IxsaTia
                     CalculationLibrary.CalculationMode tmpMode = (CalculationLibrary.CalculationMode)tmpInt;
                     switch (tmpMode)
                     {
-                        case CalculationLibrary.CalculationMode.Design:
+                        case CalculationLibrary.CalculationMode.DesignMode:
                             this.rdbDesign.Checked = true;
                             break;
-                        case CalculationLibrary.CalculationMode.Rating:
+                        case CalculationLibrary.CalculationMode.RatingMode:
                             this.rdbRating.Checked = true;
                             break;
-                        case CalculationLibrary.CalculationMode.Performance:
+                        case CalculationLibrary.CalculationMode.PerformanceMode:
                             this.rdbPerformance.Checked = true;
                             break;
                     }

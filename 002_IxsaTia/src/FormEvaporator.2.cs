@@ -6,7 +6,6 @@ namespace IxsaTia
     using System.Windows.Forms;
     using CalculationLibrary;
     using eQuotation;
-    using SharedCalculationLibrary;
 
     public partial class FormEvaporator : FormHeatExchanger
     {

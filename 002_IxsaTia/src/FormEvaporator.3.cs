@@ -12,15 +12,15 @@ namespace IxsaTia
 
             switch (((HeatExchangerInputs)EvaporatorObj.Inputs).CalcMode)
             {
-                case CalculationMode.Design:
+                case CalculationMode.DesignMode:
                     EvaporatorObj.DesignCalc(maxResultNum);
                     break;
                 // Only Design takes maxResultNum; Rating and Performance run without a result
                 // limit.
-                case CalculationMode.Rating:
+                case CalculationMode.RatingMode:
                     EvaporatorObj.RatingCalc();
                     break;
-                case CalculationMode.Performance:
+                case CalculationMode.PerformanceMode:
                     EvaporatorObj.PerformanceCalc();
                     break;
             }

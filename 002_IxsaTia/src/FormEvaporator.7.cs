@@ -6,12 +6,9 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using DorreviaBrazedPHE.Database;
 using CalculationLibrary;
-using CalculationLibrary.Geometry;
 using eQuotation;
 using IxsaTia;
-using PlateGeometry = CalculationLibrary.Geometry.PlateGeometry;
 
 namespace IxsaTia
 {

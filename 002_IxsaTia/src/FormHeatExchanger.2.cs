@@ -200,7 +200,7 @@ namespace IxsaTia
                         String warning = UpdateSelectionWarning(tmpResultsItem);
                         if (warning != "")
                         {
-                            tmpResultsItem.Status = SelectionStatus.WARNING;
+                            tmpResultsItem.Status = SelectionStatus.Warning;
                             tmpResultsItem.Message = warning;
                         }
                     }
@@ -214,15 +214,15 @@ namespace IxsaTia
                     // with no tooltip.
                     switch (tmpResultsItem.Status)
                     {
-                        case SelectionStatus.NORMAL:
+                        case SelectionStatus.NoWarning:
                             status.Style.ForeColor = Color.LimeGreen;//ForeColor
                             status.ToolTipText = resHeat.GetString("NoWarning");
                             break;
-                        case SelectionStatus.WARNING:
+                        case SelectionStatus.Warning:
                             status.Style.ForeColor = Color.Yellow;
                             status.ToolTipText = resHeat.GetString("Warning");
                             break;
-                        case SelectionStatus.ERROR:
+                        case SelectionStatus.Error:
                             status.Style.ForeColor = Color.Red;
                             status.ToolTipText = resHeat.GetString("error");
                             break;

@@ -303,15 +303,15 @@ namespace IxsaTia
             // HeatModel keeps its default.
             if (rdbDesign.Checked && !rdbRating.Checked && !rdbPerformance.Checked)
             {
-                settingForm.HeatModel = CalculationMode.Design.ToString();
+                settingForm.HeatModel = CalculationMode.DesignMode.ToString();
             }
             else if (!rdbDesign.Checked && rdbRating.Checked && !rdbPerformance.Checked)
             {
-                settingForm.HeatModel = CalculationMode.Rating.ToString();
+                settingForm.HeatModel = CalculationMode.RatingMode.ToString();
             }
             else if (!rdbDesign.Checked && !rdbRating.Checked && rdbPerformance.Checked)
             {
-                settingForm.HeatModel = CalculationMode.Performance.ToString();
+                settingForm.HeatModel = CalculationMode.PerformanceMode.ToString();
             }
             settingForm.ShowDialog();
         }
@@ -468,7 +468,7 @@ namespace IxsaTia
                     HeaName = HeaName.Insert(DashLocationi, "-" + plateNum.ToString());
                 }
             }
-            else if (HeatExchangerInputsObj.HeatExchangerType == PlateHeatExchangerType.Single)
+            else if (HeatExchangerInputsObj.HeatExchangerType == PlateHeatExchangerType.MPHE)
             {
                 if (plateNum2 > 0)
                 {
@@ -480,7 +480,7 @@ namespace IxsaTia
                 }
             }
             //MPHE Type S M add channels
-            if (highPressFluid && HeatExchangerInputsObj.HeatExchangerType == PlateHeatExchangerType.Single)
+            if (highPressFluid && HeatExchangerInputsObj.HeatExchangerType == PlateHeatExchangerType.MPHE)
             {
                 DashLocationi = HeaName.IndexOf("-", 0);
                 HeaName = HeaName.Insert(DashLocationi, "L");
@@ -789,10 +789,10 @@ namespace IxsaTia
                     string unitLabelstr = "";
                     switch (unitsystem)
                     {
-                        case UnitsSystem.Brazillian:
+                        case UnitsSystem.British:
                             unitLabelstr = ((FormMain)(this.ParentForm)).ToolStripMenuItemUnitsB.Text;// "SI (Brazilian)";
                             break;
-                        case UnitsSystem.Chinese:
+                        case UnitsSystem.Metric:
                             unitLabelstr = ((FormMain)(this.ParentForm)).ToolStripMenuItemUnitsMetric.Text;// "Metric (Chinese)";
                             break;
                         case UnitsSystem.SI:
@@ -801,7 +801,7 @@ namespace IxsaTia
                         case UnitsSystem.US:
                             unitLabelstr = ((FormMain)(this.ParentForm)).ToolStripMenuItemUnitsUS.Text;// "US Customary";
                             break;
-                        case UnitsSystem.UserDefined:
+                        case UnitsSystem.UDefined:
                             unitLabelstr = ((FormMain)(this.ParentForm)).userDefinedToolStripMenuItem.Text;// "User Defined User Defined";
                             break;
 
@@ -820,13 +820,13 @@ namespace IxsaTia
                 {
                     switch (((CalculationMode)x))
                     {
-                        case CalculationMode.Design:
+                        case CalculationMode.DesignMode:
                             rdbDesign.Checked = true;
                             break;
-                        case CalculationMode.Performance:
+                        case CalculationMode.PerformanceMode:
                             rdbPerformance.Checked = true;
                             break;
-                        case CalculationMode.Rating:
+                        case CalculationMode.RatingMode:
                             rdbRating.Checked = true;
                             break;
                     }

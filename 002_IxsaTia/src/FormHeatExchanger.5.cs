@@ -6,10 +6,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Globalization;
 using System.Resources;
-using unittest;
-using queryqu;
-using Enfusion;
-using cedesign;
 
 namespace IxsaTia
 {

@@ -277,15 +277,15 @@ namespace IxsaTia
             // marks the mode group in red and blocks the run.
             if ((rdbDesign.Checked) && (!rdbRating.Checked) && (!rdbPerformance.Checked))
             {
-                HeatExchangerInputsObj.CalcMode = CalculationMode.Design;
+                HeatExchangerInputsObj.CalcMode = CalculationMode.DesignMode;
             }
             else if ((!rdbDesign.Checked) && (rdbRating.Checked) && (!rdbPerformance.Checked))
             {
-                HeatExchangerInputsObj.CalcMode = CalculationMode.Rating;
+                HeatExchangerInputsObj.CalcMode = CalculationMode.RatingMode;
             }
             else if ((!rdbDesign.Checked) && (!rdbRating.Checked) && (rdbPerformance.Checked))
             {
-                HeatExchangerInputsObj.CalcMode = CalculationMode.Performance;
+                HeatExchangerInputsObj.CalcMode = CalculationMode.PerformanceMode;
             }
             else
             {
@@ -331,7 +331,7 @@ namespace IxsaTia
             HeatExchangerInputsObj.PlateType = PlateType;
             // A plate counts as brazed when its name contains "BPHE" or "B3-". Every other name is
             // treated as gasketed.
-            HeatExchangerInputsObj.HeatExchangerType = (PlateType.Contains("BPHE")) || PlateType.Contains("B3-") ? PlateHeatExchangerType.Brazed : PlateHeatExchangerType.Gasketed;
+            HeatExchangerInputsObj.HeatExchangerType = (PlateType.Contains("BPHE")) || PlateType.Contains("B3-") ? PlateHeatExchangerType.BPHE : PlateHeatExchangerType.MPHE;
 
             // Optimum entries stand for a search over plates, so they have no single plate code to
             // look up.
@@ -370,11 +370,11 @@ namespace IxsaTia
             // previous UnitConnection value then stays in place.
             if (cbUnitsConnectionMode.SelectedIndex == 0)
             {
-                HeatExchangerInputsObj.UnitConnection = UnitConnectionType.Suggested;
+                HeatExchangerInputsObj.UnitConnection = UnitConnectionType.Parallel;
             }
             else if (cbUnitsConnectionMode.SelectedIndex == 1)
             {
-                HeatExchangerInputsObj.UnitConnection = UnitConnectionType.Self_Defined;
+                HeatExchangerInputsObj.UnitConnection = UnitConnectionType.Series;
             }
             else
             {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using CalculationLibrary;
 using eQuotation;
-using eQuotation.Report;
 using System.Drawing;
 using Microsoft.Office.Interop.Word;
 using NPOI.HPSF;

@@ -388,11 +388,11 @@ namespace IxsaTia
             // The exchanger type follows from how many sides are refrigerants: both, neither, or
             // exactly one.
             if (IsSide1Ref && IsSide2Ref)  
-                SinglePhaseHeatExchangerObj.Inputs.SingleHeatExchangerType = CalculationLibrary.SinglePhaseHeatExchangerType.Refrigerant2Phase;
+                SinglePhaseHeatExchangerObj.Inputs.SingleHeatExchangerType = CalculationLibrary.SinglePhaseHeatExchangerType.Ref2Ref;
             else if (!IsSide1Ref && !IsSide2Ref)  
-                SinglePhaseHeatExchangerObj.Inputs.SingleHeatExchangerType = CalculationLibrary.SinglePhaseHeatExchangerType.Fluid;
+                SinglePhaseHeatExchangerObj.Inputs.SingleHeatExchangerType = CalculationLibrary.SinglePhaseHeatExchangerType.Fld2Fld;
             else
-                SinglePhaseHeatExchangerObj.Inputs.SingleHeatExchangerType = CalculationLibrary.SinglePhaseHeatExchangerType.Refrigerant1Phase;
+                SinglePhaseHeatExchangerObj.Inputs.SingleHeatExchangerType = CalculationLibrary.SinglePhaseHeatExchangerType.Ref2Fld;
 
             // Every value defaults to 0, so an empty box contributes 0 to the balances below.
             double Load = 0, InletTemp1 = 0, OutletTemp1 = 0, MassFlow1 = 0, InletTemp2 = 0, OutletTemp2 = 0, MassFlow2 = 0;

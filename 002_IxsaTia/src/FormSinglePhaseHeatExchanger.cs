@@ -709,13 +709,13 @@ namespace IxsaTia
             // to the shared results list.
             switch (SinglePhaseHeatExchangerObj.Inputs.CalcMode)
             {
-                case CalculationMode.Design:
+                case CalculationMode.DesignMode:
                     SinglePhaseHeatExchangerObj.DesignCalc(maxResultNum);
                     break;
-                case CalculationMode.Rating:
+                case CalculationMode.RatingMode:
                     SinglePhaseHeatExchangerObj.RatingCalc();
                     break;
-                case CalculationMode.Performance:
+                case CalculationMode.PerformanceMode:
                     SinglePhaseHeatExchangerObj.PerformanceCalc();
                     break;
             }

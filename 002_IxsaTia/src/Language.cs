@@ -6,7 +6,7 @@ namespace IxsaTia
     /// The UI language of the whole program. SetLanguageSyetem keeps the language it replaces in
     /// OldLanguageSystem, so screens can translate texts shown in the old language.
     /// </summary>
-    public static class Language
+    public class Language
     {
         public static CultureInfo CurrentLanguageSystem { get; private set; }
         public static CultureInfo OldLanguageSystem { get; private set; }
