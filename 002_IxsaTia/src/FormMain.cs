@@ -112,25 +112,86 @@ namespace IxsaTia
         /// it reads.
         /// </summary>
         public Form OpenApplication(HeatExchangerFormType type, string applicationType, string applicationName,
-            string customer, string reference, string dorreviaRef)
+            string customer, string reference, string dorreviaRef, string filePath = "")
         {
             Form child = null;
             switch (type)
             {
+                case HeatExchangerFormType.Evaporator:
+                case HeatExchangerFormType.Thermosyphon:
+                    child = new FormEvaporator(applicationType, applicationName, customer, reference, dorreviaRef);
+                    break;
+                case HeatExchangerFormType.Economizer:
+                    child = new FormEconomizer(applicationType, applicationName, customer, reference, dorreviaRef);
+                    break;
+                case HeatExchangerFormType.Condenser:
+                    child = new FormCondenser(applicationType, applicationName, customer, reference, dorreviaRef);
+                    break;
+                case HeatExchangerFormType.CascadeCondenser:
+                    child = new FormCascadeCondenser(applicationType, applicationName, customer, reference, dorreviaRef);
+                    break;
+                // Heat recovery takes the single-phase plate list (RCListQuery.getPlateList).
+                case HeatExchangerFormType.SinglePhase:
+                case HeatExchangerFormType.HeatRecovery:
+                    child = new FormSinglePhaseHeatExchanger(applicationType, applicationName, customer, reference, dorreviaRef);
+                    break;
+                case HeatExchangerFormType.Subcooler:
+                    child = new FormSubcooler(applicationType, applicationName, customer, reference, dorreviaRef);
+                    break;
+                case HeatExchangerFormType.Desuperheater:
+                    child = new FormDesuperheater(applicationType, applicationName, customer, reference, dorreviaRef);
+                    break;
+            }
+            if (child is FormHeatExchanger hx)
+            {
+                hx.QuotationLevel = Registration.QuotationLevel;
+                // The title is "AppType-HeatExchangerType(n)", the shape UpdateFormHeatExchangerUILanguage translates.
+                hx.Text = string.Format("{0}-{1}({2})", applicationType, applicationName, MdiChildren.Length + 1);
+                hx.Tag = new string[] { applicationType, customer, reference, dorreviaRef };
+                hx.FilePath = filePath;
+                hx.MdiParent = this;
+                hx.Show();
             }
             return child;
         }
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            dialog.Filter = "DAT Files (*.DAT)|*.dat";
+            if (dialog.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+            Duty dt = Duty.GetInstance();
+            dt.Open(dialog.FileName);
+            // SetupSaveDuty writes DutyType as "AppType(HeatExchangerType)".
+            string dutyType = dt.DutyType ?? "";
+            int bracket = dutyType.IndexOf('(');
+            string appType = bracket > 0 ? dutyType.Substring(0, bracket) : "";
+            string hexType = bracket > 0 ? dutyType.Substring(bracket + 1).TrimEnd(')') : dutyType;
+            HeatExchangerFormType hexFormType;
+            if (Enum.TryParse(hexType.Replace(" ", ""), true, out hexFormType))
+            {
+                OpenApplication(hexFormType, appType, hexType, "", "", "", dialog.FileName);
+            }
         }
 
         private void saveToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormHeatExchanger hx)
+            {
+                hx.SaveHeatExchangerFile(false);
+            }
         }
 
         private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormHeatExchanger hx)
+            {
+                hx.SaveHeatExchangerFile(true);
+            }
         }
 
         private void saveDutyToolStripMenuItem_Click(object sender, EventArgs e)
@@ -150,18 +211,34 @@ namespace IxsaTia
         #region Tools
         private void reportToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormHeatExchanger hx)
+            {
+                hx.GenerateReport();
+            }
         }
 
         private void savingInExcelToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormHeatExchanger hx)
+            {
+                hx.SaveInExcel();
+            }
         }
 
         private void savingInExcelSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormHeatExchanger hx)
+            {
+                hx.savingInExcelSettings();
+            }
         }
 
         private void multiCalcToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormHeatExchanger hx)
+            {
+                hx.MultiCalcNew();
+            }
         }
 
         private void multiCalcSettingsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -170,14 +247,31 @@ namespace IxsaTia
 
         private void pressureDropToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormHeatExchanger hx)
+            {
+                hx.PressureDropBrine();
+            }
         }
 
         private void stockFilterToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormHeatExchanger hx)
+            {
+                hx.ShowStockFilterNew();
+            }
         }
 
         private void evapToCondToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // The evaporator's selection is in FormHeatExchanger.tmpTransferInfo; the new condenser
+            // of the same application reads it while isTransfer is set.
+            if (ActiveMdiChild is FormEvaporator evaporator && FormHeatExchanger.etoCAvailable)
+            {
+                string[] opened = (string[])evaporator.Tag;
+                isTransfer = true;
+                OpenApplication(HeatExchangerFormType.Condenser, opened[0], "Condenser", opened[1], opened[2], opened[3]);
+                isTransfer = false;
+            }
         }
 
         private void userDefinedFluidsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -206,6 +300,13 @@ namespace IxsaTia
 
         public void ConvertFormUnits()
         {
+            foreach (Form child in MdiChildren)
+            {
+                if (child is FormHeatExchanger hx)
+                {
+                    hx.ConvertUnits();
+                }
+            }
         }
 
         private void CurrencyToolStripMenuItem_Click(object sender, EventArgs e)
@@ -253,6 +354,13 @@ namespace IxsaTia
         /// <summary>Re-reads the texts of every open screen in the current UI language.</summary>
         public void UpdataFormHeatExchangerUILanguage()
         {
+            foreach (Form child in MdiChildren)
+            {
+                if (child is FormHeatExchanger hx)
+                {
+                    hx.UpdateFormHeatExchangerUILanguage();
+                }
+            }
         }
         #endregion
 
