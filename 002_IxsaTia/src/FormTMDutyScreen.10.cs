@@ -7,9 +7,7 @@ using Newtonsoft.Json;
 using System.Xml;
 using System.ServiceModel;
 using System.Text;
-using CalculationApplication;
 using CalculationLibrary;
-using WindowsFormsApplication1;
 
 namespace IxsaTia
 {

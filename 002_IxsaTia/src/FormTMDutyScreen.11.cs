@@ -3,24 +3,11 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using CalculationLibrary;
-using SelectPartsLib;
-using AutoCADLib;
-using UserControlSL;
-using BITCalcCore;
 using Microsoft.Office.Interop.Excel;
 using System.Resources;
 using Word = Microsoft.Office.Interop.Word;
 using Excel = Microsoft.Office.Interop.Excel;
 
-using AutoCADAPI;
-using EnfusionHX;
-using EnfusionHX.Model;
-using MaterialsList = EnfusionHX.Model.MaterialsList;
-using SelectPartsLib.Models;
-using calculationLib.Utility;
-using EnfusionHX.Utility;
-using EnfusionHX.Model.DB;
-using ModelCategory = EnfusionHX.Model.DB.ModelCategory;
 using System.Linq;
 
 

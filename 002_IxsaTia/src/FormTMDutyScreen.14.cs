@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Drawing;
 
-using query;
 using CalculationLibrary;
 
 namespace IxsaTia

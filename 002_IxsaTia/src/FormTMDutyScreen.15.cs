@@ -4,15 +4,9 @@ using System.Resources;
 using System.Windows.Forms;
 using System.ServiceModel;
 using System.Drawing;
-using DCS.BPHE;
-using eQSettingDlg;
 using eQuotation;
-using DEConfig;
-using CalculationLibrary.UnitConversion;
-using unitConversion = CalculationLibrary.UnitConversion.UnitConversion;
 using System.Linq;
 using System.Linq.Expressions;
-using QueryLib;
 using System.Media;
 
 namespace IxsaTia

@@ -26,15 +26,12 @@ namespace IxsaTia
 
     {
 
-        protected string HeatExchangerType;
 
         bool viewPanelFluid1 = false;
 
         bool viewPanelFluid2 = false;
 
-        protected BriListQuery query_Bri;
 
-        protected RefListQuery query_Ref;
 
         protected bool InputsOK = false;
 
@@ -100,7 +97,6 @@ namespace IxsaTia
 
         protected Label lblGasPressure1Unit;
 
-        protected Label lblPressure1;
 
         protected MaskedTextBox mtbGasPressure1;
 
@@ -110,9 +106,7 @@ namespace IxsaTia
 
         protected ComboBox cbFluid1;
 
-        protected ComboBox cbFlowRate2;
 
-        protected ComboBox cbFlowRate1;
 
         protected MaskedTextBox mtbFlowSide2;
 
@@ -136,7 +130,6 @@ namespace IxsaTia
 
         protected ComboBox cbPerformanceMode;
 
-        protected RadioButton rdbPerformance;
 
         protected MaskedTextBox mtbLimitHeight;
 
@@ -146,7 +139,6 @@ namespace IxsaTia
 
         protected Label lblConcentration1Unit;
 
-        protected Label lblConcentration1;
 
         protected MaskedTextBox mtbConcentration1;
 
@@ -156,7 +148,6 @@ namespace IxsaTia
 
         protected Label lblConcentration2Unit;
 
-        protected Label lblConcentration2;
 
         protected MaskedTextBox mtbConcentration2;
 
@@ -164,7 +155,6 @@ namespace IxsaTia
 
         protected Label lblGasPressure2Unit;
 
-        protected Label lblPressure2;
 
         protected MaskedTextBox mtbGasPressure2;
 
@@ -174,19 +164,14 @@ namespace IxsaTia
 
         protected MaskedTextBox mtb2ACCirculHWGinPer;
 
-        RadioButton rdbConfig2AC;
 
 
 
         #endregion
 
-        public System.ComponentModel.ComponentResourceManager resHeat;
 
-        protected bool side1isHotter;
 
-        protected bool LMTDcalc = false;
 
-        protected bool colorChange = false;
 
         /// <summary>
         /// Boxes in this blue hold computed results. The Given flags and the 2AC checks use this
@@ -196,11 +181,8 @@ namespace IxsaTia
 
         protected readonly Color inputsTextBoxForeColor = System.Drawing.Color.FromArgb(0, 0, 0); //Black
 
-        protected List<string> userDefinedFluidListGas = new List<string>();
 
-        protected List<string> userDefinedFluidListLiquid = new List<string>();
 
-        Helper strHelp = new Helper();
 
         private void SetSizeLimitation()
 

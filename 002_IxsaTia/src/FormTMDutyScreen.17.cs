@@ -4,14 +4,6 @@ using System.Xml.Serialization;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Resources;
-using IxsaTia.DatabaseNS;
-using IxsaTia.PlateExchanger;
-using IxsaTia.ThermalDesign;
-using IxsaTia.CalculationFunctions.MechanicalCalcs;
-using IxsaTia.ApplicationForms;
-using IxsaTia.ConfigTree;
-using IxsaTia.CalculationFunctions.ConfigSearch;
-using TMMotionControlDLL;
 
 namespace IxsaTia
 {

@@ -1,5 +1,4 @@
 using CalculationLibrary;
-using eQuotation.Enfusion;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -39,9 +38,7 @@ namespace IxsaTia
         private Label lbl2ACCirculHWGinUnit;
         private Label lbl2ACCirculHW;
         private Label lbl2ACCalMode;
-        private DataGridViewTextBoxColumn clmHeatExchanger;
         private DataGridViewTextBoxColumn clmMargin;
-        public System.ComponentModel.ComponentResourceManager resHeat;
 
         /// <summary>
         /// Builds the two-exchanger batch grid: a fixed block of input columns, then the

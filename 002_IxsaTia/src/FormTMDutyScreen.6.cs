@@ -8,7 +8,6 @@ using System.IO;
 using System.Resources;
 using System.Windows.Forms;
 using CalculationLibrary;
-using IxsaTia.WindowsFramework;
 using Microsoft.Win32;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
@@ -24,19 +23,11 @@ namespace IxsaTia
     public partial class FormTMDutyScreen : Form
     {
         protected SinglePhaseHeatExchangerResults SelectedResult ;
-        protected SinglePhaseHeatExchangerResults SelectedResult1;
-        protected DENListQuery query_DEN;
-        protected DENCharacteristicsQuery query_DENCh;
         protected bool iseQCalc;
         protected bool isDCS;
-        public bool isLoadFileWithSolution = false;
-        public string plantName;
         private Label lblPlateNumber;
         protected ComboBox cbPassNumber1;
         protected Label lblPassNumber;
-        protected Label lblSide2;
-        protected Label lblSide1;
-        protected DataGridView DataGridViewSelection;
         protected TabControl TabControlDetails;
         protected DataGridView DataGridViewDetails;
         protected TabPage tabDDResults;
@@ -45,12 +36,6 @@ namespace IxsaTia
         protected PictureBox pictureBoxDimension;
         protected DataGridView dataGridViewDimData;
         protected DataGridView dataGridViewDimTitle;
-        public ComponentResourceManager resHeat;
-        private int dgvSelectIndex;
-        private string plateMaterial;
-        private string plateThickness;
-        private string gasketMaterial;
-        private Helper strHelp;
 
         /// <summary>
         /// Rebuilds the dimension tab for the chosen result: the drawing, a title row, and a

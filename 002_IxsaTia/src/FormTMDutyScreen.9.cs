@@ -3,9 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Resources;
 
-using HTCExchanger;
 using CalculationLibrary;
-using HexEplus;
 
 namespace IxsaTia
 {

@@ -2,7 +2,6 @@ namespace IxsaTia
 {
 	using CalculationLibrary;
 	using IxsaTia.Properties;
-	using eQuotation.WCFBridge;
 	using System;
 	using System.Collections.Specialized;
 	using System.Data;

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using IxsaTia.ClassFile;
-using IxsaTia.ClassFileUI.Result;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace IxsaTia
@@ -18,11 +16,6 @@ namespace IxsaTia
         protected ArrayList HeatExchangerResultsList;
         protected ArrayList HeatExchangerResultsList1;
         protected CalculationLibrary.DENListQuery query_DEN;
-        protected bool GivenT1Fld1;
-        protected bool GivenT2Fld1;
-        protected bool GivenT1Fld2;
-        protected bool GivenT2Fld2;
-        private bool initialForm;
         private List<string> punchPlateProfile;
         private List<string> punchCodeList;
         private List<string> punchFlowinSide;
@@ -50,15 +43,6 @@ namespace IxsaTia
         protected DataGridView DataGridViewSelection1;
         private DataGridViewTextBoxColumn clmHexNo;
         private DataGridViewTextBoxColumn clmHeatExchanger;
-        private int dgvSelectIndex;
-        private string plateMaterial;
-        private string maxOpress;
-        private string maxOtemp;
-        private string minOtemp;
-        private string plateThickness;
-        private string gasketMaterial;
-        private string gasketAchment;
-        private Duty duty;
 
         public bool isLoadFile { get; set; }
 

@@ -20,10 +20,8 @@ namespace IxsaTia
         protected string userDorreviaRef;
 
         protected string AppType;
-        protected string HeatExchangerType;
 
         protected string appTypeID;
-        protected string appID;
 
         protected string TempHighLeft;
         protected string TempHighRight;
@@ -39,39 +37,28 @@ namespace IxsaTia
 
         protected bool IsCross;
 
-        protected string ProfileType;
 
         protected double TSat0;
         protected double TSat1;
         protected double TSat1Evap;
 
-        protected ArrayList HeatExchangerResultsList;
-        protected ArrayList HeatExchangerResultsList1;
 
-        protected SinglePhaseHeatExchangerResults SelectedResult;
         protected SinglePhaseHeatExchangerResults SelectedResult1;
 
         private TailorModeCalc TailorModeObj;
 
-        protected DENListQuery query_DEN;
         protected DENAccessoriesQuery query_DENAcc;
         protected DENCharacteristicsQuery query_DENCh;
         protected RCListQuery query_RC;
 
-        protected SavingInputsValue save_Inputs;
 
         protected BriListQuery query_Bri;
         protected RefListQuery query_Ref;
         protected Language query_lan;
         protected QuotationRate query_ERate;
 
-        protected bool InputsOK;
 
-        protected Color WarningBackColor;
-        protected Color ErrorBackColor;
-        protected Color NormalTextBoxBackColor;
 
-        protected ToolTip ToolTipInputError;
 
         protected double RMBtoEUR;
         protected double USDtoEUR;
@@ -83,14 +70,12 @@ namespace IxsaTia
 
         public string FilePath { get; set; }
         
-        public bool isLoadFile { get; set; }
 
         /// <summary>
         /// True only while Load restores a saved selection, after the main product name is found.
         /// </summary>
         public bool isLoadFileWithSolution = false;
 
-        public bool Saved { get; set; }
 
         public string TempValidationMessage
         {
@@ -116,10 +101,6 @@ namespace IxsaTia
         public string plantName;
         protected DateTime launchTim;
 
-        protected Label lblMargin;
-        protected Label lblLoad;
-        protected Label lblInletTemp;
-        protected Label lblOutletTemp;
 
         protected RadioButton rdbPerformance;
         protected RadioButton rdbDesign;
@@ -131,7 +112,6 @@ namespace IxsaTia
         protected Button btnOptionsUsetheDefault;
         private Label lblPlateMaterial;
 
-        protected DataGridView DataGridViewSelection;
         private Label lblMCConnSize;
         private Label lblMCConnType;
         private Label lblMCPainting;
@@ -143,7 +123,6 @@ namespace IxsaTia
         private Label lblMCPlateMaterial;
         
         private RadioButton rdbConfig2ACSimple;
-        private RadioButton rdbConfig2AC;
         private RadioButton rdbConfigAsyChType;
         private RadioButton rdbConfigMixedChType;
         private RadioButton rdbConfigStChType;
@@ -152,9 +131,7 @@ namespace IxsaTia
         protected CheckBox checkBoxHasBiggerConn;
         protected CheckBox checkBoxOneChannelMore;
         protected CheckBox checkBoxMixedAllowed;
-        protected DataGridView DataGridViewSelection1;
         private DataGridViewTextBoxColumn clmHeatExchanger1;
-        private DataGridViewTextBoxColumn clmHeatExchanger;
         private GroupBox gbConfig2AC;
 
         /// <summary>
@@ -186,8 +163,6 @@ namespace IxsaTia
         protected bool colorChange = true;
         protected string CurrentDPressure = "";
 
-        protected readonly Color resultTextBoxForeColor = Color.DarkRed;
-        protected readonly Color inputsTextBoxForeColor = SystemColors.WindowText;
         protected List<string> userDefinedFluidListGas = new List<string>();
         protected List<string> userDefinedFluidListLiquid = new List<string>();
 
