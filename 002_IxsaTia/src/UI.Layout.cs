@@ -54,7 +54,6 @@ namespace IxsaTia
 
         protected BriListQuery query_Bri;
         protected RefListQuery query_Ref;
-        protected Language query_lan;
         protected QuotationRate query_ERate;
 
 
@@ -256,7 +255,6 @@ namespace IxsaTia
             AppType = tmpAppType;
             HeatExchangerType = tmpHeatExchangerType;
             FilePath = "";
-            query_lan = new Language(); 
             
             // AppType is replaced by its localized resource string, so every later comparison uses
             // the resource value, not the raw key.
