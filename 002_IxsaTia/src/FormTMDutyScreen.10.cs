@@ -599,7 +599,7 @@ namespace IxsaTia
             else
             {
                 string file = System.Windows.Forms.Application.StartupPath + "\\bpherating.txt";
-                eQuotationObj = new eQuotationDll(file);
+                eQuotationObj = new eQuotationDll();
 
                 SetHeatExchangerInputsNew();
             }

@@ -65,7 +65,7 @@ namespace IxsaTia
 
             if (HeatExchangerType == "XB")
             {
-                TailorModeObj.Inputs.HeatExchangerType = CalculationLibrary.PlateHeatExchangerType.BXG;
+                TailorModeObj.Inputs.HeatExchangerType = CalculationLibrary.PlateHeatExchangerType.XB;
             }
             else if (HeatExchangerType == "XG")
             {
@@ -77,11 +77,11 @@ namespace IxsaTia
             }
             else if (HeatExchangerType == "TR")
             {
-                TailorModeObj.Inputs.HeatExchangerType = CalculationLibrary.PlateHeatExchangerType.TRM_HTRM;
+                TailorModeObj.Inputs.HeatExchangerType = CalculationLibrary.PlateHeatExchangerType.TR;
             }
             else if (HeatExchangerType == "XGS")
             {
-                TailorModeObj.Inputs.HeatExchangerType = CalculationLibrary.PlateHeatExchangerType.XGD;
+                TailorModeObj.Inputs.HeatExchangerType = CalculationLibrary.PlateHeatExchangerType.XGS;
             }
             else if (HeatExchangerType == "XBXG")
             {
@@ -97,15 +97,15 @@ namespace IxsaTia
             // as faulty, InputsOK is cleared and CalcMode keeps whatever value it had before.
             if (rdbDesign.Checked == true && rdbRating.Checked == false && rdbPerformance.Checked == false)
             {
-                TailorModeObj.Inputs.CalcMode = CalculationLibrary.CalculationMode.Design;
+                TailorModeObj.Inputs.CalcMode = CalculationLibrary.CalculationMode.DesignMode;
             }
             else if (rdbDesign.Checked == false && rdbRating.Checked == true && rdbPerformance.Checked == false)
             {
-                TailorModeObj.Inputs.CalcMode = CalculationLibrary.CalculationMode.Rating;
+                TailorModeObj.Inputs.CalcMode = CalculationLibrary.CalculationMode.RatingMode;
             }
             else if (rdbDesign.Checked == false && rdbRating.Checked == false && rdbPerformance.Checked == true)
             {
-                TailorModeObj.Inputs.CalcMode = CalculationLibrary.CalculationMode.Performance;
+                TailorModeObj.Inputs.CalcMode = CalculationLibrary.CalculationMode.PerformanceMode;
             }
             else
             {
@@ -580,15 +580,15 @@ namespace IxsaTia
             // grouping, and any other choice groups by package.
             if (rdbConfigStChType.Checked || TailorModeObj.Inputs.ChannelType == "Auto" || (TailorModeObj.Inputs.ACHEX2ChannelType == "Auto" && TailorModeObj.Inputs.ACHEX2PlateType != ""))
             {
-                TailorModeObj.Inputs.DENGroupingModeNum = DENGroupingMode.AverageWithSide1Channel;
+                TailorModeObj.Inputs.DENGroupingModeNum = DENGroupingMode.StandardMode;
             }
             else if (rdbConfigAsyChType.Checked)
             {
-                TailorModeObj.Inputs.DENGroupingModeNum = DENGroupingMode.AverageWithEachSide;
+                TailorModeObj.Inputs.DENGroupingModeNum = DENGroupingMode.AsymetricalMode;
             }
             else
             {
-                TailorModeObj.Inputs.DENGroupingModeNum = DENGroupingMode.AverageWithPackage;
+                TailorModeObj.Inputs.DENGroupingModeNum = DENGroupingMode.MixedChannelMode;
             }
 
             // Channel counts are read only in Rating and Performance modes. In Design mode the

@@ -17,7 +17,7 @@ namespace IxsaTia
 	{
 		protected virtual void SetHeatExchangerInputsProperties(Int32 hexNo, String strPthickness, String strPmaterial, String strConSize, Double dConnL)
 		{
-			if (TailorModeObj.Inputs.CalcMode != CalculationMode.Design)
+			if (TailorModeObj.Inputs.CalcMode != CalculationMode.DesignMode)
 			{
 				SinglePhaseHeatExchangerInputs inputsToStock = new SinglePhaseHeatExchangerInputs();
 				// This is a separate copy of the inputs that the plate lookup may change. Only
@@ -30,7 +30,7 @@ namespace IxsaTia
 					// This first pass number is used only for the plate-count lookup. It is forced
 					// to 1 for plate-size mode with AC2hex set, and also for block-mixed grouping.
 					int currentPassnumber1 = ((TailorModeObj.Inputs.DENCalcModeNum == DENCalcMode.PlateSizeMode) && TailorModeObj.Inputs.AC2hex)
-						|| TailorModeObj.Inputs.DENGroupingModeNum == DENGroupingMode.dcsMABlockMixed ?
+						|| TailorModeObj.Inputs.DENGroupingModeNum == DENGroupingMode.MixedChannelMode ?
 							  1 : TailorModeObj.Inputs.PassNumber1;
 					//plate number correspond to ACHEX1 plate or hex1=hex2 address didn't change.
 					int[] plateNum = new int[2];
@@ -286,40 +286,40 @@ namespace IxsaTia
 			TailorModeObj.Inputs.compType = HeatExchangerType;
 			if (HeatExchangerType == "XB")
 			{
-				TailorModeObj.Inputs.HeatExchangerType = PlateHeatExchangerType.Brazed;
+				TailorModeObj.Inputs.HeatExchangerType = PlateHeatExchangerType.XB;
 			}
 			else if (HeatExchangerType == "XG")
 			{
-				TailorModeObj.Inputs.HeatExchangerType = PlateHeatExchangerType.Gasketed;
+				TailorModeObj.Inputs.HeatExchangerType = PlateHeatExchangerType.XG;
 			}
 			else if (HeatExchangerType == "XGC")
 			{
-				TailorModeObj.Inputs.HeatExchangerType = PlateHeatExchangerType.FDGasketed;
+				TailorModeObj.Inputs.HeatExchangerType = PlateHeatExchangerType.XGC;
 			}
 			else if (HeatExchangerType == "TR")
 			{
-				TailorModeObj.Inputs.HeatExchangerType = PlateHeatExchangerType.Triple;
+				TailorModeObj.Inputs.HeatExchangerType = PlateHeatExchangerType.TR;
 			}
 			else if (HeatExchangerType == "XGS")
 			{
-				TailorModeObj.Inputs.HeatExchangerType = PlateHeatExchangerType.WeldedOut;
+				TailorModeObj.Inputs.HeatExchangerType = PlateHeatExchangerType.XGS;
 			}
 			else if (HeatExchangerType == "XBXG")
 			{
-				TailorModeObj.Inputs.HeatExchangerType = PlateHeatExchangerType.BrazedFDGasketed;
+				TailorModeObj.Inputs.HeatExchangerType = PlateHeatExchangerType.XBXG;
 			}
 
 			if (rdbDesign.Checked)
 			{
-				TailorModeObj.Inputs.CalcMode = CalculationMode.Design;
+				TailorModeObj.Inputs.CalcMode = CalculationMode.DesignMode;
 			}
 			else if (rdbRating.Checked)
 			{
-				TailorModeObj.Inputs.CalcMode = CalculationMode.Rating;
+				TailorModeObj.Inputs.CalcMode = CalculationMode.RatingMode;
 			}
 			else
 			{
-				TailorModeObj.Inputs.CalcMode = CalculationMode.Performance;
+				TailorModeObj.Inputs.CalcMode = CalculationMode.PerformanceMode;
 			}
 			TailorModeObj.Inputs.CoCurrent = rdbCoCurrent.Checked;
 
@@ -329,7 +329,7 @@ namespace IxsaTia
 
 			//in case side1 gap is changed
 			TailorModeObj.Inputs.PlateType = cbHeatExchanger.Text + cbConfigHEX1Side1Type1.Text;
-			TailorModeObj.Inputs.UnitConnection = UnitConnectionType.Serial;
+			TailorModeObj.Inputs.UnitConnection = UnitConnectionType.Series;
 			TailorModeObj.Inputs.UnitConnectNumber = Convert.ToInt32(cbUnitNumber.Text);
 			TailorModeObj.Inputs.Side1FluidName = cbFluid1.Text;
 			TailorModeObj.Inputs.Side2FluidName = cbFluid2.Text;
@@ -359,7 +359,7 @@ namespace IxsaTia
 			TailorModeObj.Inputs.IsGas1 = false;
 			TailorModeObj.Inputs.IsGas2 = false;
 
-			if (TailorModeObj.Inputs.CalcMode != CalculationMode.Performance)
+			if (TailorModeObj.Inputs.CalcMode != CalculationMode.PerformanceMode)
 			{
 				if (mtbOutletTemp1.Text.Length > 0)
 				{
@@ -373,7 +373,7 @@ namespace IxsaTia
 				TailorModeObj.Inputs.OutletTemp1 = 88;
 			}
 
-			if (TailorModeObj.Inputs.CalcMode == CalculationMode.Design)
+			if (TailorModeObj.Inputs.CalcMode == CalculationMode.DesignMode)
 			{
 				if (mtbPressDrop1.Text.Length > 0)
 				{
@@ -429,7 +429,7 @@ namespace IxsaTia
 
 			// The calculation gets a shallow copy, so anything it changes in top-level fields does
 			// not reach the form's inputs.
-			eQuotationObj.eQuotationCalc(TailorModeObj.Inputs.ShallowCopy());
+			eQuotationObj.eQuotationCalc(TailorModeObj.Inputs.ShallowCopy(), System.Windows.Forms.Application.StartupPath + "\\bpherating.txt");
 
 			TailorModeObj.OutputsList = this.eQuotationObj.SinglePhaseHeatExchangerObj.OutputsList;
 			int outputListCount = TailorModeObj.OutputsList.Count;
@@ -781,15 +781,15 @@ namespace IxsaTia
 			// RefHcl.
 			if ((blnRef1 == true) && (blnRef2 != false))
 			{
-				TailorModeObj.Inputs.SingleHeatExchangerType = SinglePhaseHeatExchangerType.RefRef;
+				TailorModeObj.Inputs.SingleHeatExchangerType = SinglePhaseHeatExchangerType.Ref2Ref;
 			}
 			else if ((blnRef1 == false) && (blnRef2 == false))
 			{
-				TailorModeObj.Inputs.SingleHeatExchangerType = SinglePhaseHeatExchangerType.Hcl;
+				TailorModeObj.Inputs.SingleHeatExchangerType = SinglePhaseHeatExchangerType.Fld2Fld;
 			}
 			else
 			{
-				TailorModeObj.Inputs.SingleHeatExchangerType = SinglePhaseHeatExchangerType.RefHcl;
+				TailorModeObj.Inputs.SingleHeatExchangerType = SinglePhaseHeatExchangerType.Ref2Fld;
 			}
 
 			if (this.rdbPerformance.Checked == true)

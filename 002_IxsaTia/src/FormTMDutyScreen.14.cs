@@ -158,16 +158,16 @@ namespace IxsaTia
 
             switch (TailorModeObj.Inputs.CalcMode)
             {
-                case CalculationMode.Design:
+                case CalculationMode.DesignMode:
                     TailorModeObj.DesignCalc(1);
                     outputs = TailorModeObj.OutputsList;
                     break;
-                case CalculationMode.Rating:
+                case CalculationMode.RatingMode:
                     TailorModeObj.TMRatingCalcF2F.Inputs = TailorModeObj.Inputs;
                     TailorModeObj.TMRatingCalcF2F.RatingCalcToGUI();
                     outputs = TailorModeObj.TMRatingCalcF2F.OutputsList;
                     break;
-                case CalculationMode.Performance:
+                case CalculationMode.PerformanceMode:
                     TailorModeObj.TMCalcPerformance.Inputs = TailorModeObj.Inputs;
                     TailorModeObj.TMCalcPerformance.PerformanceCalcToGUI();
                     outputs = TailorModeObj.TMCalcPerformance.OutputsList;
@@ -273,11 +273,11 @@ namespace IxsaTia
 
             switch (TailorModeObj.Inputs.CalcMode)
             {
-                case CalculationMode.Design:
+                case CalculationMode.DesignMode:
                     //Be carefull, resultNum is different between Design and Rating/Performance calc!
                     TailorModeObj.DesignCalc(maxResultNum);
                     break;
-                case CalculationMode.Rating:
+                case CalculationMode.RatingMode:
                     TailorModeObj.TMRatingCalcF2F.Inputs = TailorModeObj.Inputs;
                     TailorModeObj.TMRatingCalcF2F.RatingCalcToGUI();
 
@@ -287,7 +287,7 @@ namespace IxsaTia
                     TailorModeObj.OutputsList = TailorModeObj.TMRatingCalcF2F.OutputsList;
                     TailorModeObj.OutputsList1 = TailorModeObj.TMRatingCalcF2F.OutputsList1;
                     break;
-                case CalculationMode.Performance:
+                case CalculationMode.PerformanceMode:
                     TailorModeObj.TMCalcPerformance.Inputs = TailorModeObj.Inputs;
                     TailorModeObj.TMCalcPerformance.PerformanceCalcToGUI();
 
@@ -363,7 +363,7 @@ namespace IxsaTia
             cellStatus.Value = "●";
             switch (tmpResult.Status)
             {
-                case SelectionStatus.OK:
+                case SelectionStatus.NoWarning:
                     cellStatus.Style.ForeColor = Color.LimeGreen;
                     cellStatus.ToolTipText = resHeat.GetString("NoWarning");
                     break;
@@ -377,7 +377,7 @@ namespace IxsaTia
                     break;
             }
 
-            bool isStdPnChecked = (tmpResult.DENGroupingModeNum == DENGroupingMode.All_Standard) ? true : false;
+            bool isStdPnChecked = (tmpResult.DENGroupingModeNum == DENGroupingMode.StandardMode) ? true : false;
             
             // In eQ mode the stored name and flow direction are kept as they are, and they are not
             // rebuilt here.

@@ -730,15 +730,15 @@ namespace IxsaTia
             // Otherwise the dialog keeps its own default.
             if (rdbDesign.Checked && !rdbRating.Checked && !rdbPerformance.Checked)
             {
-                tmp.HeatModel = CalculationMode.Design.ToString();
+                tmp.HeatModel = CalculationMode.DesignMode.ToString();
             }
             else if (!rdbDesign.Checked && rdbRating.Checked && !rdbPerformance.Checked)
             {
-                tmp.HeatModel = CalculationMode.Rating.ToString();
+                tmp.HeatModel = CalculationMode.RatingMode.ToString();
             }
             else if (!rdbDesign.Checked && !rdbRating.Checked && rdbPerformance.Checked)
             {
-                tmp.HeatModel = CalculationMode.Performance.ToString();
+                tmp.HeatModel = CalculationMode.PerformanceMode.ToString();
             }
             tmp.ShowDialog();
         }

@@ -81,7 +81,7 @@ namespace IxsaTia
                 {
                     // With ChannelCombinations grouping the first exchanger's name includes
                     // grouping. The second exchanger is always named with grouping off.
-                    bool isGrouping = tmpResultsItem.DENGroupingModeNum == DENGroupingMode.ChannelCombinations ? true : false;
+                    bool isGrouping = tmpResultsItem.DENGroupingModeNum == DENGroupingMode.MixedChannelMode ? true : false;
 
                     sClmValue = query_DEN.GetResultHeatExchangerName(false, isstandardCalc, isGrouping, plateType, channel, pass, plateNumber, plateNumber2, tmpResultsItem.connSize, tmpResultsItem.connL);
                     if (is2AC)
@@ -107,7 +107,7 @@ namespace IxsaTia
                 }
                 else if (clmName == "Grouping")
                 {
-                    bool isGrouping = tmpResultsItem.DENGroupingModeNum == DENGroupingMode.ChannelCombinations ? true : false;
+                    bool isGrouping = tmpResultsItem.DENGroupingModeNum == DENGroupingMode.MixedChannelMode ? true : false;
                     sClmValue = query_DEN.GetGrouping(isGrouping, chP1S1, chP1S2, chP2S1, chP2S2, pass, channel);//OK
                     if (is2AC)
                     {

@@ -23,7 +23,7 @@ namespace IxsaTia
             // Sondex product, is a standard calculation, or has a BOM price for this plate,
             // thickness and pressure rating.
             if (haveCost)
-                haveCost = (tmpResult.isSondexProduct || tmpResult.isstandardCalc || query_DEN.hasResultBOMPrice(HeatExchangerType, plantName, tmpResult.PlateType, "wPrice", tmpResult.plateThickness, tmpResult.maxOpressPG));
+                haveCost = (tmpResult.isElnovexProduct || tmpResult.isstandardCalc || query_DEN.hasResultBOMPrice(HeatExchangerType, plantName, tmpResult.PlateType, "wPrice", tmpResult.plateThickness, tmpResult.maxOpressPG));
 
             // A non-zero frame colour means customer painting, which has no catalogue price, so
             // the total cost is forced to 0 whatever haveCost says.

@@ -100,7 +100,7 @@ namespace IxsaTia
             stPlateTypeList = new List<string>();
             // First group (XB for XBXG, else the whole type). The final argument 1 and the XG
             // query's 0 are the only difference in this list besides the group type.
-            List<string> plateTypeXB = query_DEN.getPlateList(iseQCalc
+            List<string> plateTypeXB = query_DEN.getPlateListOrg(iseQCalc
                                        , (HeatExchangerType == "XBXG") || isStandardCalc
                                        , appID
                                        , HeatExchangerType               //HeatExchangerType
@@ -143,7 +143,7 @@ namespace IxsaTia
                 // the standard-PN box is enabled.
                 if ((!isStandardCalc) && (this.checkBoxStandardPN.Enabled) && (HeatExchangerType != "XBXG")) //0.3.3
                 {
-                    stPlateTypeList = query_DEN.getPlateList(iseQCalc
+                    stPlateTypeList = query_DEN.getPlateListOrg(iseQCalc
                                        , true
                                        , appID
                                        , HeatExchangerType               //HeatExchangerType
@@ -182,7 +182,7 @@ namespace IxsaTia
             if ((concernPrice) //0.3.1.6
                 || (HeatExchangerType == "XBXG"))
             {
-                plateTypeXG = query_DEN.getPlateList(iseQCalc
+                plateTypeXG = query_DEN.getPlateListOrg(iseQCalc
                                        , isStandardCalc
                                        , appID
                                        , HeatExchangerType               //XG
@@ -211,7 +211,7 @@ namespace IxsaTia
                     //NEWSTANDARDPN: List for all types.
                     if ((!isStandardCalc) && (this.checkBoxStandardPN.Enabled))  //0.3.3
                     {
-                        stPlateTypeList.AddRange(query_DEN.getPlateList(iseQCalc
+                        stPlateTypeList.AddRange(query_DEN.getPlateListOrg(iseQCalc
                                             , true
                                             , appID
                                             , HeatExchangerType               //XG
@@ -664,9 +664,9 @@ namespace IxsaTia
             if (HeatExchangerType == "XBXG")
             {
                 cbList = query_DEN.getOptionValueList(iseQCalc, isStandardCalc, AppType, HeatExchangerType, "XB", appID
-                           , plantName, items, deConcept, true, (uint)Registration.RegLevel);
+                           , plantName, items, deConcept, true, Registration.RegLevel);
                 cbList.AddRange(query_DEN.getOptionValueList(iseQCalc, isStandardCalc, AppType, HeatExchangerType, "XG", appID
-                           , plantName, items, deConcept, true, (uint)Registration.RegLevel));
+                           , plantName, items, deConcept, true, Registration.RegLevel));
                 // XBXG merges the XB and XG option lists, and Distinct drops values present in
                 // both so each appears once.
                 cbList = cbList.Distinct().ToList();     //remove duplicated value.
@@ -674,7 +674,7 @@ namespace IxsaTia
             else
             {
                 cbList = query_DEN.getOptionValueList(iseQCalc, isStandardCalc, AppType, HeatExchangerType, "", appID
-                           , plantName, items, deConcept, true, (uint)Registration.RegLevel);
+                           , plantName, items, deConcept, true, Registration.RegLevel);
             }
             // Raw database values are mapped to localized captions in this fixed order, which
             // becomes the display order. Values not named here are dropped from the

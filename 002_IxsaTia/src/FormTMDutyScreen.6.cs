@@ -75,7 +75,7 @@ namespace IxsaTia
             string connSize = selectedResult.connSize;
             string thick = selectedResult.plateThickness;
             string plant = selectedResult.plantName;
-            string frameExtension = selectedResult.frameExtention;
+            string frameExtension = selectedResult.frameExtention.ToString();
             string plateName = SelectedChannelType;
             string plateName1 = "";
             string ProductName1 = "";

@@ -104,7 +104,7 @@ namespace IxsaTia
             // kept and not rebuilt from the current result.
             if (!isLoadFileWithSolution)
             {
-                punchBomPad.getPAD(dummy.isFishBone, dummy.DENGroupingModeNum == CalculationLibrary.DENGroupingMode.combined,
+                punchBomPad.getPAD(dummy.isFishBone, dummy.DENGroupingModeNum == CalculationLibrary.DENGroupingMode.MixedChannelMode,
                     dummy.HeatExchangerName, dummy.Side1PassNumber);
 
                 PADDrawingList = punchBomPad.PADDrawingList;

@@ -259,13 +259,13 @@ namespace IxsaTia
 			// If none of the three mode buttons is checked, an empty mode is stored; if several
 			// were checked the last one wins.
 			if (rdbDesign.Checked == true) {
-				mode = ((int)SelectionMode.Duty).ToString();
+				mode = ((int)CalculationMode.DesignMode).ToString();
 			}
 			if (rdbPerformance.Checked == true) {
-				mode = ((int)SelectionMode.Performance).ToString();
+				mode = ((int)CalculationMode.PerformanceMode).ToString();
 			}
 			if (rdbRating.Checked == true) {
-				mode = ((int)SelectionMode.Rating).ToString();
+				mode = ((int)CalculationMode.RatingMode).ToString();
 			}
 			saveInputOk = save_Inputs.setInputsValue(AppType, HeatExchangerType, 1, "Mode", mode);
 

@@ -60,7 +60,7 @@ namespace IxsaTia
                 // compare against these exact strings.
                 duty.solutionisROT = mainResult.isRofCalc ? "1" : "0";
                 duty.solutionProductName = mainResult.HeatExchangerName;
-                duty.solutionProductGPL = mainResult.TotalCost;
+                duty.solutionProductGPL = mainResult.TotalCost.ToString();
                 // Records which grid the main unit came from, so a reload can tell main and second
                 // unit apart after the swap above.
                 duty.IsSolutionHex1 = dgvSelectIndex == 1 ? "1" : "0";

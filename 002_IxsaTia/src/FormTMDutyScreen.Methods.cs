@@ -22,7 +22,7 @@ namespace IxsaTia
 			// Fill the calculation mode items first so the values set below are applied against
 			// the current item list.
 			this.Setcb2ACCalcModeItems(true, isLoadFile);
-			StringDictionary saveUnitsList = new StringDictionary();
+			StringCollection saveUnitsList = new StringCollection();
 			bool convertValue = false;
 			string PressureDropUnit = "",
 				MassFlowRateUnit = "",
@@ -379,13 +379,13 @@ namespace IxsaTia
 				{
 					switch ((CalculationLibrary.CalculationMode)intsavedMode)
 					{
-						case CalculationLibrary.CalculationMode.Design:
+						case CalculationLibrary.CalculationMode.DesignMode:
 							this.rdbDesign.Checked = true;
 							break;
-						case CalculationLibrary.CalculationMode.Performance:
+						case CalculationLibrary.CalculationMode.PerformanceMode:
 							this.rdbPerformance.Checked = true;
 							break;
-						case CalculationLibrary.CalculationMode.Rating:
+						case CalculationLibrary.CalculationMode.RatingMode:
 							this.rdbRating.Checked = true;
 							break;
 						default:
@@ -567,7 +567,7 @@ namespace IxsaTia
 				string unitlbl = "";
 				switch (newUnit)
 				{
-					case UnitsSystem.SIBritish:
+					case UnitsSystem.British:
 						// Each system maps to its menu item text. Any other value leaves the label
 						// empty.
 						unitlbl = ((FormMain)this.ParentForm).ToolStripMenuItemUnitsB.Text;
@@ -578,10 +578,10 @@ namespace IxsaTia
 					case UnitsSystem.SI:
 						unitlbl = ((FormMain)this.ParentForm).ToolStripMenuItemUnitsSI.Text;
 						break;
-					case UnitsSystem.USCustomary:
+					case UnitsSystem.US:
 						unitlbl = ((FormMain)this.ParentForm).ToolStripMenuItemUnitsUS.Text;
 						break;
-					case UnitsSystem.UserDefined:
+					case UnitsSystem.UDefined:
 						unitlbl = ((FormMain)this.ParentForm).userDefinedToolStripMenuItem.Text;
 						break;
 				}

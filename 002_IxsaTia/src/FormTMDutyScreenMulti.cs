@@ -158,7 +158,7 @@ namespace IxsaTia
             punchBomPad = new PunchListBOMPAD();
             // The punch list is hidden for XGM050 two-pass mixed groupings unless they use
             // p1passSamePlates, and for XB exchangers unless the app type is "X Dorrevia".
-            if (!(plateType.Contains("XGM050") && SelectedResult_Special.Side1PassNumber == 2 && SelectedResult_Special.resultIsMixed && SelectedResult_Special.DENGroupingModeNum != DENGroupingMode.p1passSamePlates) && (AppType == "X Dorrevia" || HeatExchangerType != "XB"))
+            if (!(plateType.Contains("XGM050") && SelectedResult_Special.Side1PassNumber == 2 && SelectedResult_Special.resultIsMixed && SelectedResult_Special.DENGroupingModeNum != DENGroupingMode.StandardMode) && (AppType == "X Dorrevia" || HeatExchangerType != "XB"))
             {
                 if (!TabControlDetails.TabPages.Contains(tabPunchList))
                     TabControlDetails.TabPages.Add(tabPunchList);

@@ -96,8 +96,8 @@ namespace IxsaTia
                 string channeltype1 = result.ChannelType;
                 int side1 = result.Side1PassNumber;
                 string concept = result.DEConcept;
-                string platenum1 = result.PlateNumber;
-                string platenum2 = result.PlateNumber2;
+                string platenum1 = result.PlateNumber.ToString();
+                string platenum2 = result.PlateNumber2.ToString();
                 string sMaterial = result.plateMaterial;
                 string sPlateThickness = result.plateThickness;
                 string sGasketMaterial = result.gasketMaterial;

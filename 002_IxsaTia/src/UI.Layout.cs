@@ -165,6 +165,42 @@ namespace IxsaTia
         protected List<string> userDefinedFluidListGas = new List<string>();
         protected List<string> userDefinedFluidListLiquid = new List<string>();
 
+        private bool is2AC { get { return rdbConfig2AC.Checked; } }
+        private bool isRealOutletCalc = false;
+        private bool isAllowMixedChannel = false;
+        private bool concernPrice = true;
+        private bool haveMixedChannel2 = true;
+        private bool side1WithMoreChannel = false;
+        private bool IsTempProfileShown = false;
+        private bool dgvWidthChange = false;
+        private int dgvSelect2AC = 0;
+        private List<string> stPlateTypeList = new List<string>();
+        private string selectedFluidName1 = "";
+        private string selectedFluidName2 = "";
+        private double minDesignPressDB1;
+        private double minDesignPressDB2;
+        private PunchListBOMPAD punchBomPad = new PunchListBOMPAD();
+        private double[] tmWeightList;
+        private eQuotation.eQuotationDll eQuotationObj;
+        /// <summary>
+        /// Flags held true while one control drives others, so their change handlers do not
+        /// refresh again.
+        /// </summary>
+        private bool followChangeInitialOption, followChangeDeconcept, followChangewithrdbDesign, followChangewithcheckboxST,
+            followChangePassNum, followChangewithrdbConfig2AC, hex1ChannelTypeChanged, mcConTypevsConSize,
+            mcDesignPFollowingFrameMat, mcFrameMatFollowingDesignP;
+        private int FlowRate1BaseLastTime, FlowRate2BaseLastTime, FlowRateACBaseLastTime;
+        /// <summary>
+        /// Two-stage (2AC) state in base units: hot stream HEX1 then HEX2, with the central-heating
+        /// return (cent) mixed in between; cold stream HEX2 then HEX1, with the circulation (circ)
+        /// mixed in between. Fluid properties of the hot (H) and cold (C) streams.
+        /// </summary>
+        private double hex1HTin, hex1HTout, hex1CTin, hex1CTout, hex2HTin, hex2HTout, hex2CTin, hex2CTout, hex1HGin, hex2CGin;
+        private double centTin, centGin, circTin, circGin;
+        private double pfldH, pfldC, concH, concC;
+        private int lnH, lnC;
+        private string TunitH = "";
+
         #region Const
 
         private bool isStandardCalc = true;
