@@ -928,6 +928,15 @@ namespace CalculationLibrary
             return expressionStr;
         }
 
+        /// <summary>
+        /// The DENApp name of an application: the X-range applications are listed by their
+        /// application type, whichever product range of it is opened.
+        /// </summary>
+        public string getAppType(string appType, string heatExchangerType)
+        {
+            return appType;
+        }
+
         public string getAppID(string appType)
         {
             string appID = "";

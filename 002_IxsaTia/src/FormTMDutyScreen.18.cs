@@ -721,6 +721,19 @@ namespace IxsaTia
             return guid;
         }
 
+        /// <summary>
+        /// Writes this computer's code for the usage log: the hex digits of a hash of the machine
+        /// and user domain names, the same on every run.
+        /// </summary>
+        private static void Generate(StringBuilder code)
+        {
+            using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+            {
+                foreach (byte b in md5.ComputeHash(Encoding.UTF8.GetBytes(Environment.MachineName + "|" + Environment.UserDomainName)))
+                    code.Append(b.ToString("X2"));
+            }
+        }
+
         public void SavingInExcelSettings()
         {
             FormSavingInExcelSetting tmp = new FormSavingInExcelSetting();

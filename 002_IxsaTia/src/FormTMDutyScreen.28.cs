@@ -788,6 +788,187 @@ namespace IxsaTia
             }
         }
 
+        /// <summary>
+        /// Reads the central-heating return, mixed into the hot stream between HEX1 and HEX2, in
+        /// base units; a volumetric flow becomes a mass flow.
+        /// </summary>
+        private void Get2ACCenterHeatingValue()
+        {
+            centTin = mtb2ACCenterHeatingTin.Text != "" ? FormUnits.ConvertToBase(strHelp.stringConverttoDouble(mtb2ACCenterHeatingTin.Text), lbl2ACCenterHeatingTinUnit.Text) : 0.0;
+            centGin = Get2ACMassFlow(mtb2ACCenterHeatingGin, lbl2ACCenterHeatingGinUnit.Text, isMassFlowH, fluidNameH, concH, pfldH, lnH, centTin);
+        }
+
+        /// <summary>
+        /// Reads the hot-water circulation, mixed into the cold stream between HEX2 and HEX1.
+        /// </summary>
+        private void Get2ACCircValue()
+        {
+            circTin = mtb2ACCirculHWTin.Text != "" ? FormUnits.ConvertToBase(strHelp.stringConverttoDouble(mtb2ACCirculHWTin.Text), lbl2ACCirculHWTinUnit.Text) : 0.0;
+            circGin = Get2ACMassFlow(mtb2ACCirculHWGin, lbl2ACCirculHWGinUnit.Text, isMassFlowC, fluidNameC, concC, pfldC, lnC, circTin);
+        }
+
+        private double Get2ACMassFlow(MaskedTextBox obj, string unit, bool isMassFlow, string fluidName, double conc, double pfld, int ln, double temp)
+        {
+            if (obj.Text == "") return 0.0;
+            double flow = FormUnits.ConvertToBase(strHelp.stringConverttoDouble(obj.Text), unit);
+            return isMassFlow ? flow : flow / PropertiesBrine.SpecificVolume(fluidName, ref conc, ref temp, ref pfld, ln);
+        }
+
+        /// <summary>
+        /// Shows a mass flow in the box's unit, as mass or volumetric flow like the stream's input.
+        /// </summary>
+        private void Set2ACFlowResult(MaskedTextBox obj, double massFlow, string unit, bool isMassFlow, string fluidName, double conc, double pfld, int ln, double temp)
+        {
+            if (massFlow <= 0) return;
+            if (isMassFlow)
+                SetTextBoxResults(obj, massFlow, unit, FormUnits.FormatMassFlowRate);
+            else
+                SetTextBoxResults(obj, massFlow * PropertiesBrine.SpecificVolume(fluidName, ref conc, ref temp, ref pfld, ln), unit, FormUnits.FormatVolumetricFlowRate);
+        }
+
+        /// <summary>
+        /// Completes the streams at the mixing points: the hot flow through HEX2 is the HEX1 hot
+        /// flow plus the central-heating return, the cold flow through HEX1 is the HEX2 cold flow
+        /// plus the circulation. Over both stages the hot stream gives the total load,
+        /// load = cp (hex1HGin hex1HTin + centGin centTin - (hex1HGin + centGin) hex2HTout), which
+        /// gives whichever of the hot flow and the hot outlet was not entered.
+        /// </summary>
+        private void Update2ACInOutValue()
+        {
+            Get2ACCenterHeatingValue();
+            Get2ACCircValue();
+            double load = rdbPerformance.Checked ? 0.0 : Get2ACTotalHeatLoad();
+            if (load > 0 && hex1HTin > 0)
+            {
+                double meanT = 0.5 * (hex1HTin + (hex2HTout > 0 ? hex2HTout : hex2CTin));
+                double cpH = PropertiesBrine.SpecificHeat(fluidNameH, ref concH, ref pfldH, ref meanT, lnH);
+                if (mtb2ACHEX1HGin.Text == "" && mtb2ACHEX2HTout.Text != "" && hex1HTin > hex2HTout)
+                {
+                    hex1HGin = (load / cpH - centGin * (centTin - hex2HTout)) / (hex1HTin - hex2HTout);
+                    Set2ACFlowResult(mtb2ACHEX1HGin, hex1HGin, lbl2ACHEX1HGinUnit.Text, isMassFlowH, fluidNameH, concH, pfldH, lnH, hex1HTin);
+                }
+                else if (mtb2ACHEX2HTout.Text == "" && hex1HGin > 0)
+                {
+                    hex2HTout = (hex1HGin * hex1HTin + centGin * centTin - load / cpH) / (hex1HGin + centGin);
+                    SetTextBoxResults(mtb2ACHEX2HTout, hex2HTout, lbl2ACHEX2HToutUnit.Text, FormUnits.FormatTemp);
+                }
+            }
+            Set2ACFlowResult(mtb2ACHEX2HGout, hex1HGin + centGin, lbl2ACHEX2HGoutUnit.Text, isMassFlowH, fluidNameH, concH, pfldH, lnH, hex2HTout);
+            Set2ACFlowResult(mtb2ACHEX1CGout, hex2CGin + circGin, lbl2ACHEX1CGoutUnit.Text, isMassFlowC, fluidNameC, concC, pfldC, lnC, hex1CTout);
+        }
+
+        /// <summary>
+        /// Sets the temperatures between the stages from the calculation mode. Heat load per stage
+        /// gives HEX2 its share of the total load; the 5 °C difference (and the starting point of
+        /// the full flexible mode, which the engine converges) heats the cold water in HEX2 to 5 K
+        /// below the central-heating return. The circulation mixes in before HEX1, and the hot
+        /// stream leaves HEX1 with the HEX1 load and mixes with the central-heating return.
+        /// </summary>
+        private void Update2ACHEX2CToutValue()
+        {
+            foreach (MaskedTextBox obj in new MaskedTextBox[] { mtb2ACHEX2CTout, mtb2ACHEX1CTin, mtb2ACHEX1HTout, mtb2ACHEX2HTin })
+                obj.Text = "";
+            if (rdbPerformance.Checked || cb2ACCalcMode.SelectedIndex < 0 || hex2CGin <= 0 || hex1HGin <= 0)
+                return;
+            double load = Get2ACTotalHeatLoad();
+            double meanT = 0.5 * (hex2CTin + hex1CTout);
+            double cpC = PropertiesBrine.SpecificHeat(fluidNameC, ref concC, ref pfldC, ref meanT, lnC);
+            if (cb2ACCalcMode.SelectedIndex == 0)
+            {
+                if (mtb2ACHeatLoad2Per.Text == "") return;
+                hex2CTout = hex2CTin + load * strHelp.stringConverttoDouble(mtb2ACHeatLoad2Per.Text) * 0.01 / (hex2CGin * cpC);
+            }
+            else
+            {
+                if (mtb2ACCenterHeatingTin.Text == "") return;
+                hex2CTout = centTin - 5.0;
+            }
+            double loadHEX1 = load - hex2CGin * cpC * Math.Abs(hex2CTout - hex2CTin);
+            hex1CTin = (hex2CGin * hex2CTout + circGin * circTin) / (hex2CGin + circGin);
+            meanT = 0.5 * (hex1HTin + hex2HTout);
+            double cpH = PropertiesBrine.SpecificHeat(fluidNameH, ref concH, ref pfldH, ref meanT, lnH);
+            hex1HTout = hex1HTin - loadHEX1 / (hex1HGin * cpH);
+            hex2HTin = (hex1HGin * hex1HTout + centGin * centTin) / (hex1HGin + centGin);
+            SetTextBoxResults(mtb2ACHEX2CTout, hex2CTout, lbl2ACHEX2CToutUnit.Text, FormUnits.FormatTemp);
+            SetTextBoxResults(mtb2ACHEX1CTin, hex1CTin, lbl2ACHEX1CTinUnit.Text, FormUnits.FormatTemp);
+            SetTextBoxResults(mtb2ACHEX1HTout, hex1HTout, lbl2ACHEX1HToutUnit.Text, FormUnits.FormatTemp);
+            SetTextBoxResults(mtb2ACHEX2HTin, hex2HTin, lbl2ACHEX2HTinUnit.Text, FormUnits.FormatTemp);
+        }
+
+        private void mtb2ACCenterHeatingTin_Leave(object sender, EventArgs e)
+        {
+            MaskedTextBox tmpBox = (MaskedTextBox)sender;
+            tmpBox.BackColor = NormalTextBoxBackColor;
+            TextBoxFloatCheck(tmpBox, FormUnits.FormatTemp);
+            Set2ACValueswithInput(true);
+        }
+
+        private void mtb2ACCenterHeatingGin_Leave(object sender, EventArgs e)
+        {
+            MaskedTextBox tmpBox = (MaskedTextBox)sender;
+            tmpBox.BackColor = NormalTextBoxBackColor;
+            TextBoxPositiveFloatCheck(tmpBox);
+            Set2ACValueswithInput(true);
+        }
+
+        private void mtb2ACCirculHWTin_Leave(object sender, EventArgs e)
+        {
+            MaskedTextBox tmpBox = (MaskedTextBox)sender;
+            tmpBox.BackColor = NormalTextBoxBackColor;
+            TextBoxFloatCheck(tmpBox, FormUnits.FormatTemp);
+            Set2ACValueswithInput(true);
+            Update2ACCircGinPer();
+        }
+
+        private void mtb2ACCirculHWGin_Leave(object sender, EventArgs e)
+        {
+            MaskedTextBox tmpBox = (MaskedTextBox)sender;
+            tmpBox.BackColor = NormalTextBoxBackColor;
+            TextBoxPositiveFloatCheck(tmpBox);
+            Set2ACValueswithInput(true);
+            Update2ACCircGinPer();
+        }
+
+        /// <summary>
+        /// A typed circulation share sets the circulation flow; a computed one follows the flows.
+        /// </summary>
+        private void mtb2ACCirculHWGinPer_Leave(object sender, EventArgs e)
+        {
+            MaskedTextBox tmpBox = (MaskedTextBox)sender;
+            tmpBox.BackColor = NormalTextBoxBackColor;
+            if (tmpBox.ForeColor == resultTextBoxForeColor || tmpBox.Text == "")
+            {
+                Update2ACCircGinPer();
+            }
+            else
+            {
+                TextBoxPercentageCheck(tmpBox);
+                Update2ACCircGin();
+                Set2ACValueswithInput(true);
+            }
+        }
+
+        /// <summary>
+        /// The two stage shares add up to 100 %.
+        /// </summary>
+        private void mtb2ACHeatLoad1Per_Leave(object sender, EventArgs e)
+        {
+            Set2ACHeatLoadShare(mtb2ACHeatLoad1Per, mtb2ACHeatLoad2Per);
+        }
+
+        private void mtb2ACHeatLoad2Per_Leave(object sender, EventArgs e)
+        {
+            Set2ACHeatLoadShare(mtb2ACHeatLoad2Per, mtb2ACHeatLoad1Per);
+        }
+
+        private void Set2ACHeatLoadShare(MaskedTextBox entered, MaskedTextBox other)
+        {
+            entered.BackColor = NormalTextBoxBackColor;
+            TextBoxPercentageCheck(entered);
+            other.Text = entered.Text != "" ? (100 - strHelp.stringConverttoDouble(entered.Text)).ToString(FormUnits.FormatTemp) : "";
+            Update2ACHEX2CToutValue();
+        }
+
         #region ConfigHex
 
         /// <summary>
@@ -890,6 +1071,276 @@ namespace IxsaTia
         {
             if (rdbConfig2ACSimple.Checked) gb2ACSimple.Visible = true;
             else gb2ACSimple.Visible = false;
+        }
+
+        /// <summary>
+        /// Applies the main configuration choice (normal, 2-AC, 2-AC simple) to the 2-AC group,
+        /// the pass number, the exchanger panels and the duty inputs.
+        /// </summary>
+        private void SetConfigMainrdbChecked()
+        {
+            gbConfig2AC.Visible = rdbConfig2AC.Checked;
+            // The pass number set below must not rebuild the plate tree through its own handler.
+            followChangewithrdbConfig2AC = true;
+            SetConfigHex();
+            followChangewithrdbConfig2AC = false;
+            SetItemswithMainrdbChecked();
+            SetDutyBackColorfor2AC();
+            if (!initialForm)
+            {
+                Setcb2ACCalcModeItems(false, false);
+                SetConfigSubrdbChecked();
+                UpdateafterSubrdbCheckedChange();
+            }
+        }
+
+        /// <summary>
+        /// A channel-type choice that is no longer enabled gives way to standard channels, or to
+        /// asymmetric ones when standard is blocked.
+        /// </summary>
+        private void SetConfigSubrdbChecked()
+        {
+            if ((rdbConfigStChType.Checked && rdbConfigStChType.Enabled) || (rdbConfigAsyChType.Checked && rdbConfigAsyChType.Enabled)
+                || (rdbConfigMixedChType.Checked && rdbConfigMixedChType.Enabled))
+                return;
+            if (rdbConfigStChType.Enabled) rdbConfigStChType.Checked = true;
+            else if (rdbConfigAsyChType.Enabled) rdbConfigAsyChType.Checked = true;
+        }
+
+        /// <summary>
+        /// Refreshes what depends on the channel-type choice: the pass layout and the channel-type
+        /// lists of both exchangers (which also set the config display).
+        /// </summary>
+        private void UpdateafterSubrdbCheckedChange()
+        {
+            SetConfigPassNumberValue();
+            SetChannelTypeList(treeViewHeatExchanger, cbHeatExchanger);
+            if (cbHeatExchanger2.Visible) SetChannelTypeList(treeViewHeatExchanger2, cbHeatExchanger2);
+        }
+
+        /// <summary>
+        /// Pass layout shown per side: a two-pass exchanger with standard channels is "2 x", any
+        /// other layout is "1 x" for each channel group. The second exchanger always has one pass.
+        /// </summary>
+        private void SetConfigPassNumberValue()
+        {
+            int pass = FindPassNumber(cbPassNumber1);
+            if (pass == 0)
+                pass = (rdbConfig2ACSimple.Checked || (rdbConfig2AC.Checked && checkBoxConfig2AC1HEX.Checked && !checkBoxConfig2AC2HEX.Checked)) ? 2 : 1;
+            string pass1 = (pass == 2 && rdbConfigStChType.Checked) ? "2" : "1";
+            foreach (ComboBox cb in new ComboBox[] { cbConfigHEX1Side1Pass1, cbConfigHEX1Side2Pass1, cbConfigHEX1Side1Pass2, cbConfigHEX1Side2Pass2,
+                cbConfigHEX2Side1Pass1, cbConfigHEX2Side2Pass1, cbConfigHEX2Side1Pass2, cbConfigHEX2Side2Pass2 })
+            {
+                cb.Items.Clear();
+                cb.Items.Add((cb == cbConfigHEX1Side1Pass1 || cb == cbConfigHEX1Side2Pass1) ? pass1 : "1");
+                cb.SelectedIndex = 0;
+            }
+        }
+
+        /// <summary>
+        /// The second channel group ("+ passes x channels type") is shown only for asymmetric or
+        /// mixed channels.
+        /// </summary>
+        private void SetConfigmtbDisplay()
+        {
+            bool twoGroups = !rdbConfigStChType.Checked;
+            foreach (Control c in new Control[] { lblConfigHEX1LeftBracket, lblConfigHEX1RightBracket, lblConfigHEX1Add, lblConfigHEX1PassNo2, lblConfigHEX1Mult2,
+                lblConfigHEX1Ch2, lblConfigHEX1Type2, cbConfigHEX1Side1Pass2, cbConfigHEX1Side2Pass2, mtbConfigHEX1Side1Ch2, mtbConfigHEX1Side2Ch2, cbConfigHEX1Side1Type2, cbConfigHEX1Side2Type2,
+                lblConfigHEX2LeftBracket, lblConfigHEX2RightBracket, lblConfigHEX2Add, lblConfigHEX2PassNo2, lblConfigHEX2Mult2,
+                lblConfigHEX2Ch2, lblConfigHEX2Type2, cbConfigHEX2Side1Pass2, cbConfigHEX2Side2Pass2, mtbConfigHEX2Side1Ch2, mtbConfigHEX2Side2Ch2, cbConfigHEX2Side1Type2, cbConfigHEX2Side2Type2 })
+            {
+                c.Visible = twoGroups;
+            }
+        }
+
+        /// <summary>
+        /// The second exchanger's configuration is shown with its selection box.
+        /// </summary>
+        private void SetConfigHexDisplay()
+        {
+            gbConfigHex2.Visible = cbHeatExchanger2.Visible;
+        }
+
+        /// <summary>
+        /// A second exchanger is chosen only for 2-AC with two separated exchangers.
+        /// </summary>
+        private void SetcbHeatExchanger2Visible()
+        {
+            cbHeatExchanger2.Visible = rdbConfig2AC.Checked && checkBoxConfig2AC2HEX.Checked;
+            SetConfigHexDisplay();
+        }
+
+        /// <summary>
+        /// The plate number is chosen only in rating and performance modes.
+        /// </summary>
+        private void SetcbPlateNumber1Visible()
+        {
+            cbPlateNumber.Visible = !rdbDesign.Checked;
+            if (cbPlateNumber.Visible) SetPlateNumberDEN(1);
+        }
+
+        private void SetcbPlateNumber2Visible()
+        {
+            cbPlateNumber2.Visible = !rdbDesign.Checked && rdbConfig2AC.Checked && checkBoxConfig2AC2HEX.Checked;
+            if (cbPlateNumber2.Visible) SetPlateNumberDEN(2);
+        }
+
+        /// <summary>
+        /// In 2-AC the pass number follows the configuration: one two-pass exchanger (or 2-AC
+        /// simple) has 2 passes, separated exchangers have 1, both together leave it on Auto. The
+        /// pass boxes are then locked.
+        /// </summary>
+        private void SetPassNumberEnablewith2AC()
+        {
+            bool with2AC = rdbConfig2AC.Checked || rdbConfig2ACSimple.Checked;
+            if (with2AC)
+            {
+                string pass = (rdbConfig2ACSimple.Checked || !checkBoxConfig2AC2HEX.Checked) ? "2" : (checkBoxConfig2AC1HEX.Checked ? resHeat.GetString("Auto") : "1");
+                if (cbPassNumber1.Items.Contains(pass)) cbPassNumber1.SelectedItem = pass;
+            }
+            cbPassNumber1.Enabled = !with2AC;
+            cbPassNumber2.Enabled = !with2AC;
+        }
+
+        private void rdbConfigNormalCalc_CheckedChanged(object sender, EventArgs e)
+        {
+            SetConfigMainrdbChecked();
+        }
+
+        private void rdbConfig2AC_CheckedChanged(object sender, EventArgs e)
+        {
+            SetConfigMainrdbChecked();
+        }
+
+        private void rdbConfigStCh_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!initialForm) UpdateafterSubrdbCheckedChange();
+        }
+
+        private void rdbConfigAsych_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!initialForm) UpdateafterSubrdbCheckedChange();
+        }
+
+        private void checkBoxConfig2AC1HEX_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!initialForm) SetConfigMainrdbChecked();
+        }
+
+        private void checkBoxConfig2AC2HEX_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!initialForm) SetConfigMainrdbChecked();
+        }
+
+        /// <summary>
+        /// A configuration radio button that is disabled while checked hands the choice on: a main
+        /// choice to normal calculation, a channel-type choice as SetConfigSubrdbChecked decides.
+        /// </summary>
+        private void SetConfigrdbEnable(object sender, EventArgs e)
+        {
+            RadioButton rdb = (RadioButton)sender;
+            if (rdb.Enabled || !rdb.Checked) return;
+            if (rdb == rdbConfig2AC || rdb == rdbConfig2ACSimple) rdbConfigNormalCalc.Checked = true;
+            else SetConfigSubrdbChecked();
+        }
+
+        /// <summary>
+        /// Both sides of a channel group have the same channel type; in mixed channels the two
+        /// group lists are pairs at the same index.
+        /// </summary>
+        private void SyncConfigChType(ComboBox source, ComboBox twin, ComboBox pair1, ComboBox pair2)
+        {
+            int index = source.SelectedIndex;
+            if (index < 0) return;
+            if (twin.Items.Count > index && twin.SelectedIndex != index) twin.SelectedIndex = index;
+            if (rdbConfigMixedChType.Checked)
+            {
+                if (pair1.Items.Count > index && pair1.SelectedIndex != index) pair1.SelectedIndex = index;
+                if (pair2.Items.Count > index && pair2.SelectedIndex != index) pair2.SelectedIndex = index;
+            }
+        }
+
+        private void cbConfigHEX1Side1Type1_SelectedIndexChanged(object sender, EventArgs e)
+        { SyncConfigChType(cbConfigHEX1Side1Type1, cbConfigHEX1Side2Type1, cbConfigHEX1Side1Type2, cbConfigHEX1Side2Type2); }
+
+        private void cbConfigHEX1Side2Type1_SelectedIndexChanged(object sender, EventArgs e)
+        { SyncConfigChType(cbConfigHEX1Side2Type1, cbConfigHEX1Side1Type1, cbConfigHEX1Side1Type2, cbConfigHEX1Side2Type2); }
+
+        private void cbConfigHEX1Side1Type2_SelectedIndexChanged(object sender, EventArgs e)
+        { SyncConfigChType(cbConfigHEX1Side1Type2, cbConfigHEX1Side2Type2, cbConfigHEX1Side1Type1, cbConfigHEX1Side2Type1); }
+
+        private void cbConfigHEX1Side2Type2_SelectedIndexChanged(object sender, EventArgs e)
+        { SyncConfigChType(cbConfigHEX1Side2Type2, cbConfigHEX1Side1Type2, cbConfigHEX1Side1Type1, cbConfigHEX1Side2Type1); }
+
+        private void cbConfigHEX2Side1Type1_SelectedIndexChanged(object sender, EventArgs e)
+        { SyncConfigChType(cbConfigHEX2Side1Type1, cbConfigHEX2Side2Type1, cbConfigHEX2Side1Type2, cbConfigHEX2Side2Type2); }
+
+        private void cbConfigHEX2Side2Type1_SelectedIndexChanged(object sender, EventArgs e)
+        { SyncConfigChType(cbConfigHEX2Side2Type1, cbConfigHEX2Side1Type1, cbConfigHEX2Side1Type2, cbConfigHEX2Side2Type2); }
+
+        private void cbConfigHEX2Side1Type2_SelectedIndexChanged(object sender, EventArgs e)
+        { SyncConfigChType(cbConfigHEX2Side1Type2, cbConfigHEX2Side2Type2, cbConfigHEX2Side1Type1, cbConfigHEX2Side2Type1); }
+
+        private void cbConfigHEX2Side2Type2_SelectedIndexChanged(object sender, EventArgs e)
+        { SyncConfigChType(cbConfigHEX2Side2Type2, cbConfigHEX2Side1Type2, cbConfigHEX2Side1Type1, cbConfigHEX2Side2Type1); }
+
+        private void cbHeatExchanger2_Click(object sender, EventArgs e)
+        {
+            treeViewHeatExchanger2.Show();
+            treeViewHeatExchanger2.Select();
+        }
+
+        /// <summary>
+        /// The second exchanger's counterpart of cbHeatExchanger_TextChanged.
+        /// </summary>
+        private void cbHeatExchanger2_TextChanged(object sender, EventArgs e)
+        {
+            if (cbHeatExchanger2.Text != "")
+            {
+                if (concernPrice && treeViewHeatExchanger2.SelectedNode != null && treeViewHeatExchanger2.SelectedNode.Parent != null)
+                {
+                    wPrice2 = treeViewHeatExchanger2.SelectedNode.Parent.ToString().Contains(" wo/ Prices") ? 0 : 1;
+                }
+                SetChannelTypeList(treeViewHeatExchanger2, cbHeatExchanger2);
+                if (cbPlateNumber2.Visible)
+                {
+                    SetPlateNumberDEN(2);
+                }
+                UpdateCheckBoxMixedAllowed();
+                if (!initialForm)
+                {
+                    UpdatecheckBoxHasBiggerGap(false, false);
+                    Setcb2ACCalcModeItems(false, false);
+                }
+            }
+        }
+
+        private void cbPlateNumber2_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (cbPlateNumber2.Visible)
+            {
+                SetConfigchNumwithPlateNumber(2);
+            }
+        }
+
+        private void cbFlowRateAC_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (!languageChanged)
+            {
+                UpdateFlowratecbChanged(3);
+            }
+        }
+
+        /// <summary>
+        /// Clears the warning colours and tooltips of the duty boxes once the duty is complete.
+        /// </summary>
+        private void ResetInputmtbBackColorToopTips()
+        {
+            foreach (MaskedTextBox obj in new MaskedTextBox[] { mtbLoad, mtbInletTemp1, mtbOutletTemp1, mtbFlowSide1, mtbInletTemp2, mtbOutletTemp2, mtbFlowSide2 })
+            {
+                obj.BackColor = NormalTextBoxBackColor;
+                ToolTipInputError.SetToolTip(obj, "");
+            }
         }
         #endregion
 
