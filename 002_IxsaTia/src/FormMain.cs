@@ -117,6 +117,23 @@ namespace IxsaTia
             Form child = null;
             switch (type)
             {
+                case HeatExchangerFormType.DENSinglePhase:
+                case HeatExchangerFormType.Tau:
+                    {
+                        FormTMDutyScreen tm = new FormTMDutyScreen(this, applicationType, applicationName, customer, reference, dorreviaRef,
+                            System.Diagnostics.Process.GetCurrentProcess().StartTime);
+                        tm.QuotationLevel = Registration.QuotationLevel;
+                        tm.allowedMixedChannel = Registration.AllowedMixedChannel;
+                        tm.showPlateThicknessBPHE = Registration.showPlateThicknessBPHE;
+                        tm.regLevel = Registration.RegLevel;
+                        if (Registration.TauEnable)
+                        {
+                            tm.EnableTauCalculation();
+                        }
+                        tm.Show();
+                        child = tm;
+                    }
+                    break;
             }
             return child;
         }
@@ -127,14 +144,17 @@ namespace IxsaTia
 
         private void saveToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormTMDutyScreen tm) tm.SaveHeatExchangerFile(false);
         }
 
         private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormTMDutyScreen tm) tm.SaveHeatExchangerFile(true);
         }
 
         private void saveDutyToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormTMDutyScreen tm) tm.SaveDuty();
         }
 
         private void loadDutyToolStripMenuItem_Click(object sender, EventArgs e)
@@ -150,18 +170,22 @@ namespace IxsaTia
         #region Tools
         private void reportToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormTMDutyScreen tm) tm.GenerateReport();
         }
 
         private void savingInExcelToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormTMDutyScreen tm) tm.SaveInExcel();
         }
 
         private void savingInExcelSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormTMDutyScreen tm) tm.SavingInExcelSettings();
         }
 
         private void multiCalcToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormTMDutyScreen tm) tm.MultiCalcNew();
         }
 
         private void multiCalcSettingsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -170,6 +194,7 @@ namespace IxsaTia
 
         private void pressureDropToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormTMDutyScreen tm) tm.PressureDropBrine();
         }
 
         private void stockFilterToolStripMenuItem_Click(object sender, EventArgs e)
@@ -192,6 +217,10 @@ namespace IxsaTia
         {
             showDesText = !showDesText;
             showDescriptionToolStripMenuItem.Checked = showDesText;
+            foreach (Form f in MdiChildren)
+            {
+                if (f is FormTMDutyScreen tm) tm.SetToopTipTextforDescription(tm, showDesText);
+            }
         }
         #endregion
 
@@ -206,11 +235,23 @@ namespace IxsaTia
 
         public void ConvertFormUnits()
         {
+            foreach (Form f in MdiChildren)
+            {
+                if (f is FormTMDutyScreen tm) tm.ConvertUnits();
+            }
         }
 
         private void CurrencyToolStripMenuItem_Click(object sender, EventArgs e)
         {
             currencyToolStripStatusLabel.Text = ((ToolStripItem)sender).Text;
+            foreach (Form f in MdiChildren)
+            {
+                if (f is FormTMDutyScreen tm)
+                {
+                    tm.usedCurrent = CurrencyLabel;
+                    tm.ConvertCurrency();
+                }
+            }
         }
 
         private void LanguageToolStripMenuItem_Click(object sender, EventArgs e)
@@ -253,6 +294,10 @@ namespace IxsaTia
         /// <summary>Re-reads the texts of every open screen in the current UI language.</summary>
         public void UpdataFormHeatExchangerUILanguage()
         {
+            foreach (Form f in MdiChildren)
+            {
+                if (f is FormTMDutyScreen tm) tm.UpdateFormHeatExchangerUILanguage();
+            }
         }
         #endregion
 
