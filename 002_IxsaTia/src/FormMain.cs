@@ -141,6 +141,23 @@ namespace IxsaTia
                 case HeatExchangerFormType.Desuperheater:
                     child = new FormDesuperheater(applicationType, applicationName, customer, reference, dorreviaRef);
                     break;
+                case HeatExchangerFormType.DENSinglePhase:
+                case HeatExchangerFormType.Tau:
+                    {
+                        FormTMDutyScreen tm = new FormTMDutyScreen(this, applicationType, applicationName, customer, reference, dorreviaRef,
+                            System.Diagnostics.Process.GetCurrentProcess().StartTime);
+                        tm.QuotationLevel = Registration.QuotationLevel;
+                        tm.allowedMixedChannel = Registration.AllowedMixedChannel;
+                        tm.showPlateThicknessBPHE = Registration.showPlateThicknessBPHE;
+                        tm.regLevel = Registration.RegLevel;
+                        if (Registration.TauEnable)
+                        {
+                            tm.EnableTauCalculation();
+                        }
+                        tm.Show();
+                        child = tm;
+                    }
+                    break;
             }
             if (child is FormHeatExchanger hx)
             {
@@ -184,6 +201,7 @@ namespace IxsaTia
             {
                 hx.SaveHeatExchangerFile(false);
             }
+            else if (ActiveMdiChild is FormTMDutyScreen tm) tm.SaveHeatExchangerFile(false);
         }
 
         private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -192,10 +210,12 @@ namespace IxsaTia
             {
                 hx.SaveHeatExchangerFile(true);
             }
+            else if (ActiveMdiChild is FormTMDutyScreen tm) tm.SaveHeatExchangerFile(true);
         }
 
         private void saveDutyToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormTMDutyScreen tm) tm.SaveDuty();
         }
 
         private void loadDutyToolStripMenuItem_Click(object sender, EventArgs e)
@@ -215,6 +235,7 @@ namespace IxsaTia
             {
                 hx.GenerateReport();
             }
+            else if (ActiveMdiChild is FormTMDutyScreen tm) tm.GenerateReport();
         }
 
         private void savingInExcelToolStripMenuItem_Click(object sender, EventArgs e)
@@ -223,6 +244,7 @@ namespace IxsaTia
             {
                 hx.SaveInExcel();
             }
+            else if (ActiveMdiChild is FormTMDutyScreen tm) tm.SaveInExcel();
         }
 
         private void savingInExcelSettingsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -231,6 +253,7 @@ namespace IxsaTia
             {
                 hx.savingInExcelSettings();
             }
+            else if (ActiveMdiChild is FormTMDutyScreen tm) tm.SavingInExcelSettings();
         }
 
         private void multiCalcToolStripMenuItem_Click(object sender, EventArgs e)
@@ -239,6 +262,7 @@ namespace IxsaTia
             {
                 hx.MultiCalcNew();
             }
+            else if (ActiveMdiChild is FormTMDutyScreen tm) tm.MultiCalcNew();
         }
 
         private void multiCalcSettingsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -251,6 +275,7 @@ namespace IxsaTia
             {
                 hx.PressureDropBrine();
             }
+            else if (ActiveMdiChild is FormTMDutyScreen tm) tm.PressureDropBrine();
         }
 
         private void stockFilterToolStripMenuItem_Click(object sender, EventArgs e)
@@ -286,6 +311,10 @@ namespace IxsaTia
         {
             showDesText = !showDesText;
             showDescriptionToolStripMenuItem.Checked = showDesText;
+            foreach (Form f in MdiChildren)
+            {
+                if (f is FormTMDutyScreen tm) tm.SetToopTipTextforDescription(tm, showDesText);
+            }
         }
         #endregion
 
@@ -306,12 +335,21 @@ namespace IxsaTia
                 {
                     hx.ConvertUnits();
                 }
+                else if (child is FormTMDutyScreen tm) tm.ConvertUnits();
             }
         }
 
         private void CurrencyToolStripMenuItem_Click(object sender, EventArgs e)
         {
             currencyToolStripStatusLabel.Text = ((ToolStripItem)sender).Text;
+            foreach (Form f in MdiChildren)
+            {
+                if (f is FormTMDutyScreen tm)
+                {
+                    tm.usedCurrent = CurrencyLabel;
+                    tm.ConvertCurrency();
+                }
+            }
         }
 
         private void LanguageToolStripMenuItem_Click(object sender, EventArgs e)
@@ -360,6 +398,7 @@ namespace IxsaTia
                 {
                     hx.UpdateFormHeatExchangerUILanguage();
                 }
+                else if (child is FormTMDutyScreen tm) tm.UpdateFormHeatExchangerUILanguage();
             }
         }
         #endregion
