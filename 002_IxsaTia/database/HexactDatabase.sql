@@ -152,7 +152,8 @@ WITH a(code,gpl,txt) AS (VALUES ('004B0501',38,'Insulation PU foam'),('004B0502'
 INSERT INTO XBAccessoriesList (ProductName,PNMin,PNMax,ProductType,Accessories,GPL,ConnSize,MaxOpress,English)
  SELECT n,4,150,ty,code,gpl,'G 1;G 1 1/4','30/30',txt||' '||substr(n,1,4) FROM p,a;
 INSERT INTO XGAccessoriesList (ProductName,PNMin,PNMax,PNPass1,PNPass2,ProductType,Accessories,GPL,English)
- SELECT ProductName,3,300,PNPass1,PNPass2,replace(ProductName,'-','-F'),'004L0501',140,'Insulation cover '||PlateType FROM STXGFilter;
+ SELECT ProductName,PNPass1+PNPass2,PNPass1+PNPass2,PNPass1,PNPass2,replace(ProductName,'-','-F'),'004L0501',140,
+ 'Insulation cover '||PlateType FROM STXGFilter;
 INSERT INTO XGAccessoriesList (ProductName,PNMin,PNMax,PNPass1,PNPass2,ProductType,Accessories,GPL,English)
  SELECT DISTINCT ProductName,3,300,0,0,'','004L0502',95,'Foundation bracket '||PlateType FROM KamnikXGFilter;
 INSERT INTO XGCAccessoriesList (ProductName,PNMin,PNMax,ProductType,Accessories,GPL,English)
