@@ -48,6 +48,37 @@ namespace IxsaTia.Tests
         }
 
         /// <summary>
+        /// Starts the main window and opens a screen as FormMain does after the New dialog (behind
+        /// its licence check), runs the steps on it and closes the window.
+        /// </summary>
+        public static void Screen<T>(HeatExchangerFormType type, string applicationType, string applicationName, Action<FormMain, T> steps) where T : Form
+        {
+            Run(() =>
+            {
+                FormMain main = new FormMain();
+                main.Show();
+                Pump();
+                try
+                {
+                    T screen = (T)main.OpenApplication(type, applicationType, applicationName, "Customer", "Reference", "");
+                    Pump();
+                    steps(main, screen);
+                }
+                finally
+                {
+                    foreach (Form child in main.MdiChildren) child.Dispose();
+                    main.Dispose();
+                }
+            });
+        }
+
+        /// <summary>The control of that name on the form, wherever it sits.</summary>
+        public static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
         /// Runs answer on the first open form of type T once it shows (e.g. inside the modal loop of
         /// a command), then goes on; answer is expected to close the form.
         /// </summary>
