@@ -605,7 +605,7 @@ namespace IxsaTia
 
             // The connection is disposed in the finally block even if Open or the parameter setup
             // throws.
-            IDbConnection dbcon = Config.GetSaveingUserData();
+            IDbConnection dbcon = Helper.GetSaveingUserData();
             try
             {
                 dbcon.Open();
@@ -721,6 +721,19 @@ namespace IxsaTia
             return guid;
         }
 
+        /// <summary>
+        /// Writes this computer's code for the usage log: the hex digits of a hash of the machine
+        /// and user domain names, the same on every run.
+        /// </summary>
+        private static void Generate(StringBuilder code)
+        {
+            using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+            {
+                foreach (byte b in md5.ComputeHash(Encoding.UTF8.GetBytes(Environment.MachineName + "|" + Environment.UserDomainName)))
+                    code.Append(b.ToString("X2"));
+            }
+        }
+
         public void SavingInExcelSettings()
         {
             FormSavingInExcelSetting tmp = new FormSavingInExcelSetting();
@@ -730,15 +743,15 @@ namespace IxsaTia
             // Otherwise the dialog keeps its own default.
             if (rdbDesign.Checked && !rdbRating.Checked && !rdbPerformance.Checked)
             {
-                tmp.HeatModel = CalculationMode.Design.ToString();
+                tmp.HeatModel = CalculationMode.DesignMode.ToString();
             }
             else if (!rdbDesign.Checked && rdbRating.Checked && !rdbPerformance.Checked)
             {
-                tmp.HeatModel = CalculationMode.Rating.ToString();
+                tmp.HeatModel = CalculationMode.RatingMode.ToString();
             }
             else if (!rdbDesign.Checked && !rdbRating.Checked && rdbPerformance.Checked)
             {
-                tmp.HeatModel = CalculationMode.Performance.ToString();
+                tmp.HeatModel = CalculationMode.PerformanceMode.ToString();
             }
             tmp.ShowDialog();
         }

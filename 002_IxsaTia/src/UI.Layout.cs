@@ -20,10 +20,8 @@ namespace IxsaTia
         protected string userDorreviaRef;
 
         protected string AppType;
-        protected string HeatExchangerType;
 
         protected string appTypeID;
-        protected string appID;
 
         protected string TempHighLeft;
         protected string TempHighRight;
@@ -39,39 +37,27 @@ namespace IxsaTia
 
         protected bool IsCross;
 
-        protected string ProfileType;
 
         protected double TSat0;
         protected double TSat1;
         protected double TSat1Evap;
 
-        protected ArrayList HeatExchangerResultsList;
-        protected ArrayList HeatExchangerResultsList1;
 
-        protected SinglePhaseHeatExchangerResults SelectedResult;
         protected SinglePhaseHeatExchangerResults SelectedResult1;
 
         private TailorModeCalc TailorModeObj;
 
-        protected DENListQuery query_DEN;
         protected DENAccessoriesQuery query_DENAcc;
         protected DENCharacteristicsQuery query_DENCh;
         protected RCListQuery query_RC;
 
-        protected SavingInputsValue save_Inputs;
 
         protected BriListQuery query_Bri;
         protected RefListQuery query_Ref;
-        protected Language query_lan;
         protected QuotationRate query_ERate;
 
-        protected bool InputsOK;
 
-        protected Color WarningBackColor;
-        protected Color ErrorBackColor;
-        protected Color NormalTextBoxBackColor;
 
-        protected ToolTip ToolTipInputError;
 
         protected double RMBtoEUR;
         protected double USDtoEUR;
@@ -83,14 +69,12 @@ namespace IxsaTia
 
         public string FilePath { get; set; }
         
-        public bool isLoadFile { get; set; }
 
         /// <summary>
         /// True only while Load restores a saved selection, after the main product name is found.
         /// </summary>
         public bool isLoadFileWithSolution = false;
 
-        public bool Saved { get; set; }
 
         public string TempValidationMessage
         {
@@ -116,10 +100,6 @@ namespace IxsaTia
         public string plantName;
         protected DateTime launchTim;
 
-        protected Label lblMargin;
-        protected Label lblLoad;
-        protected Label lblInletTemp;
-        protected Label lblOutletTemp;
 
         protected RadioButton rdbPerformance;
         protected RadioButton rdbDesign;
@@ -131,7 +111,6 @@ namespace IxsaTia
         protected Button btnOptionsUsetheDefault;
         private Label lblPlateMaterial;
 
-        protected DataGridView DataGridViewSelection;
         private Label lblMCConnSize;
         private Label lblMCConnType;
         private Label lblMCPainting;
@@ -143,7 +122,6 @@ namespace IxsaTia
         private Label lblMCPlateMaterial;
         
         private RadioButton rdbConfig2ACSimple;
-        private RadioButton rdbConfig2AC;
         private RadioButton rdbConfigAsyChType;
         private RadioButton rdbConfigMixedChType;
         private RadioButton rdbConfigStChType;
@@ -152,9 +130,7 @@ namespace IxsaTia
         protected CheckBox checkBoxHasBiggerConn;
         protected CheckBox checkBoxOneChannelMore;
         protected CheckBox checkBoxMixedAllowed;
-        protected DataGridView DataGridViewSelection1;
         private DataGridViewTextBoxColumn clmHeatExchanger1;
-        private DataGridViewTextBoxColumn clmHeatExchanger;
         private GroupBox gbConfig2AC;
 
         /// <summary>
@@ -186,10 +162,44 @@ namespace IxsaTia
         protected bool colorChange = true;
         protected string CurrentDPressure = "";
 
-        protected readonly Color resultTextBoxForeColor = Color.DarkRed;
-        protected readonly Color inputsTextBoxForeColor = SystemColors.WindowText;
         protected List<string> userDefinedFluidListGas = new List<string>();
         protected List<string> userDefinedFluidListLiquid = new List<string>();
+
+        private bool is2AC { get { return rdbConfig2AC.Checked; } }
+        private bool isRealOutletCalc = false;
+        private bool isAllowMixedChannel = false;
+        private bool concernPrice = true;
+        private bool haveMixedChannel2 = true;
+        private bool side1WithMoreChannel = false;
+        private bool IsTempProfileShown = false;
+        private bool dgvWidthChange = false;
+        private int dgvSelect2AC = 0;
+        private List<string> stPlateTypeList = new List<string>();
+        private string selectedFluidName1 = "";
+        private string selectedFluidName2 = "";
+        private double minDesignPressDB1;
+        private double minDesignPressDB2;
+        private PunchListBOMPAD punchBomPad = new PunchListBOMPAD();
+        private double[] tmWeightList;
+        private eQuotation.eQuotationDll eQuotationObj;
+        /// <summary>
+        /// Flags held true while one control drives others, so their change handlers do not
+        /// refresh again.
+        /// </summary>
+        private bool followChangeInitialOption, followChangeDeconcept, followChangewithrdbDesign, followChangewithcheckboxST,
+            followChangePassNum, followChangewithrdbConfig2AC, hex1ChannelTypeChanged, mcConTypevsConSize,
+            mcDesignPFollowingFrameMat, mcFrameMatFollowingDesignP;
+        private int FlowRate1BaseLastTime, FlowRate2BaseLastTime, FlowRateACBaseLastTime;
+        /// <summary>
+        /// Two-stage (2AC) state in base units: hot stream HEX1 then HEX2, with the central-heating
+        /// return (cent) mixed in between; cold stream HEX2 then HEX1, with the circulation (circ)
+        /// mixed in between. Fluid properties of the hot (H) and cold (C) streams.
+        /// </summary>
+        private double hex1HTin, hex1HTout, hex1CTin, hex1CTout, hex2HTin, hex2HTout, hex2CTin, hex2CTout, hex1HGin, hex2CGin;
+        private double centTin, centGin, circTin, circGin;
+        private double pfldH, pfldC, concH, concC;
+        private int lnH, lnC;
+        private string TunitH = "";
 
         #region Const
 
@@ -281,7 +291,6 @@ namespace IxsaTia
             AppType = tmpAppType;
             HeatExchangerType = tmpHeatExchangerType;
             FilePath = "";
-            query_lan = new Language(); 
             
             // AppType is replaced by its localized resource string, so every later comparison uses
             // the resource value, not the raw key.
