@@ -7,9 +7,7 @@ using Newtonsoft.Json;
 using System.Xml;
 using System.ServiceModel;
 using System.Text;
-using CalculationApplication;
 using CalculationLibrary;
-using WindowsFormsApplication1;
 
 namespace IxsaTia
 {
@@ -601,7 +599,7 @@ namespace IxsaTia
             else
             {
                 string file = System.Windows.Forms.Application.StartupPath + "\\bpherating.txt";
-                eQuotationObj = new eQuotationDll(file);
+                eQuotationObj = new eQuotationDll();
 
                 SetHeatExchangerInputsNew();
             }

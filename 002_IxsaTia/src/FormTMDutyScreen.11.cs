@@ -3,24 +3,11 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using CalculationLibrary;
-using SelectPartsLib;
-using AutoCADLib;
-using UserControlSL;
-using BITCalcCore;
 using Microsoft.Office.Interop.Excel;
 using System.Resources;
 using Word = Microsoft.Office.Interop.Word;
 using Excel = Microsoft.Office.Interop.Excel;
 
-using AutoCADAPI;
-using EnfusionHX;
-using EnfusionHX.Model;
-using MaterialsList = EnfusionHX.Model.MaterialsList;
-using SelectPartsLib.Models;
-using calculationLib.Utility;
-using EnfusionHX.Utility;
-using EnfusionHX.Model.DB;
-using ModelCategory = EnfusionHX.Model.DB.ModelCategory;
 using System.Linq;
 
 
@@ -78,7 +65,7 @@ namespace IxsaTia
 
             if (HeatExchangerType == "XB")
             {
-                TailorModeObj.Inputs.HeatExchangerType = CalculationLibrary.PlateHeatExchangerType.BXG;
+                TailorModeObj.Inputs.HeatExchangerType = CalculationLibrary.PlateHeatExchangerType.XB;
             }
             else if (HeatExchangerType == "XG")
             {
@@ -90,11 +77,11 @@ namespace IxsaTia
             }
             else if (HeatExchangerType == "TR")
             {
-                TailorModeObj.Inputs.HeatExchangerType = CalculationLibrary.PlateHeatExchangerType.TRM_HTRM;
+                TailorModeObj.Inputs.HeatExchangerType = CalculationLibrary.PlateHeatExchangerType.TR;
             }
             else if (HeatExchangerType == "XGS")
             {
-                TailorModeObj.Inputs.HeatExchangerType = CalculationLibrary.PlateHeatExchangerType.XGD;
+                TailorModeObj.Inputs.HeatExchangerType = CalculationLibrary.PlateHeatExchangerType.XGS;
             }
             else if (HeatExchangerType == "XBXG")
             {
@@ -110,15 +97,15 @@ namespace IxsaTia
             // as faulty, InputsOK is cleared and CalcMode keeps whatever value it had before.
             if (rdbDesign.Checked == true && rdbRating.Checked == false && rdbPerformance.Checked == false)
             {
-                TailorModeObj.Inputs.CalcMode = CalculationLibrary.CalculationMode.Design;
+                TailorModeObj.Inputs.CalcMode = CalculationLibrary.CalculationMode.DesignMode;
             }
             else if (rdbDesign.Checked == false && rdbRating.Checked == true && rdbPerformance.Checked == false)
             {
-                TailorModeObj.Inputs.CalcMode = CalculationLibrary.CalculationMode.Rating;
+                TailorModeObj.Inputs.CalcMode = CalculationLibrary.CalculationMode.RatingMode;
             }
             else if (rdbDesign.Checked == false && rdbRating.Checked == false && rdbPerformance.Checked == true)
             {
-                TailorModeObj.Inputs.CalcMode = CalculationLibrary.CalculationMode.Performance;
+                TailorModeObj.Inputs.CalcMode = CalculationLibrary.CalculationMode.PerformanceMode;
             }
             else
             {
@@ -593,15 +580,15 @@ namespace IxsaTia
             // grouping, and any other choice groups by package.
             if (rdbConfigStChType.Checked || TailorModeObj.Inputs.ChannelType == "Auto" || (TailorModeObj.Inputs.ACHEX2ChannelType == "Auto" && TailorModeObj.Inputs.ACHEX2PlateType != ""))
             {
-                TailorModeObj.Inputs.DENGroupingModeNum = DENGroupingMode.AverageWithSide1Channel;
+                TailorModeObj.Inputs.DENGroupingModeNum = DENGroupingMode.StandardMode;
             }
             else if (rdbConfigAsyChType.Checked)
             {
-                TailorModeObj.Inputs.DENGroupingModeNum = DENGroupingMode.AverageWithEachSide;
+                TailorModeObj.Inputs.DENGroupingModeNum = DENGroupingMode.AsymetricalMode;
             }
             else
             {
-                TailorModeObj.Inputs.DENGroupingModeNum = DENGroupingMode.AverageWithPackage;
+                TailorModeObj.Inputs.DENGroupingModeNum = DENGroupingMode.MixedChannelMode;
             }
 
             // Channel counts are read only in Rating and Performance modes. In Design mode the
