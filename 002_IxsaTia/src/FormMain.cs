@@ -194,6 +194,7 @@ namespace IxsaTia
                         {
                             tm.EnableTauCalculation();
                         }
+                        tm.FilePath = filePath;
                         tm.Show();
                         child = tm;
                     }
