@@ -9,5 +9,5 @@ server=$!
 cd "$root/002_IxsaTia/bin/Debug"
 display=""
 [ -n "${DISPLAY:-}" ] || display="xvfb-run -a"
-MONO_IOMAP=all $display mono IxsaTia.exe "$@"
+TEMP="${TEMP:-/tmp}" MONO_IOMAP=all $display mono IxsaTia.exe "$@"
 kill $server

@@ -7,4 +7,4 @@ dotnet build IxsaTia.sln -nologo -v q -clp:ErrorsOnly
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 cd 002_IxsaTia/bin/Debug
-MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" IxsaTia.Tests.dll -parallel none -noshadow "$@"
+TEMP="${TEMP:-/tmp}" MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" IxsaTia.Tests.dll -parallel none -noshadow "$@"

@@ -60,10 +60,9 @@ namespace IxsaTia
         private void FormMain_Load(object sender, EventArgs e)
         {
             // The licence is read once here (Registration's static constructor runs Refresh).
-            Text = string.Format("{0} - {1}", Text, Registration.RegLevel);
+            ProductInfotoolStripSplitButtonVisible = Registration.XDorreviaEnable;
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
             Language.SetLanguageSyetem(Thread.CurrentThread.CurrentUICulture);
-            ProductInfotoolStripSplitButtonVisible = false;
             updateEvapToCond(false);
             SetReportButton(false);
             SetSavingInExcelButton(false);
@@ -228,18 +227,8 @@ namespace IxsaTia
             {
                 return;
             }
-            Duty dt = Duty.GetInstance();
-            dt.Open(dialog.FileName);
-            // SetupSaveDuty writes DutyType as "AppType(HeatExchangerType)".
-            string dutyType = dt.DutyType ?? "";
-            int bracket = dutyType.IndexOf('(');
-            string appType = bracket > 0 ? dutyType.Substring(0, bracket) : "";
-            string hexType = bracket > 0 ? dutyType.Substring(bracket + 1).TrimEnd(')') : dutyType;
-            HeatExchangerFormType hexFormType;
-            if (Enum.TryParse(hexType.Replace(" ", ""), true, out hexFormType))
-            {
-                OpenApplication(hexFormType, appType, hexType, "", "", "", dialog.FileName);
-            }
+            Duty.GetInstance().Open(dialog.FileName);
+            OpenDuty(Duty.GetInstance().DutyType, dialog.FileName);
         }
 
         private void saveToolStripMenuItem_Click(object sender, EventArgs e)
