@@ -75,6 +75,8 @@ namespace IxsaTia
             {
                 Console.Error.WriteLine("PrepareBPHERating: " + ex.Message);
             }
+            // The units the status bar names at start; this also reads FormUnits' conversion table.
+            FormUnits.SetUnitsSystem(UnitsSystem.SI, false);
             using (FormUserDefinedFluidEditor editor = new FormUserDefinedFluidEditor())
             {
                 UserDefinedFluidListGas = editor.UserDefinedFluidListGas;
