@@ -185,7 +185,7 @@ namespace IxsaTia
             dataGridViewDimData.Rows.Add();
             rowCount++;
             dataGridViewDimData.Rows.Add();
-            dataGridViewDimData.Rows[rowCount].Cells[0].Value = resHeat.GetString("Connection") + " " + resHeat.GetString("type") + ":";
+            dataGridViewDimData.Rows[rowCount].Cells[0].Value = resHeat.GetString("Connection") + " " + resHeat.GetString("Type") + ":";
             dataGridViewDimData.Rows[rowCount].Cells[1].Value = cbMCConnType.Text;
             dataGridViewDimData.Rows[rowCount].Cells[2].Value = resHeat.GetString("Connection") + " " + resHeat.GetString("Size") + ":";
             dataGridViewDimData.Rows[rowCount].Cells[3].Value = connSize;
