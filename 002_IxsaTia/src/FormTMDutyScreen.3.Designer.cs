@@ -343,6 +343,7 @@ namespace IxsaTia
             this.cbPhase1.Name = "cbPhase1";
             this.cbPhase1.TabStop = false;
             this.cbPhase1.TextChanged += new System.EventHandler(this.cbPhase1_TextChanged);
+            this.cbPhase1.SelectedIndexChanged += new System.EventHandler(this.cbPhase1_TextChanged);
             // 
             // lblPhase1
             // 
@@ -544,6 +545,7 @@ namespace IxsaTia
             this.cbPhase2.Name = "cbPhase2";
             this.cbPhase2.TabStop = false;
             this.cbPhase2.TextChanged += new System.EventHandler(this.cbPhase2_TextChanged);
+            this.cbPhase2.SelectedIndexChanged += new System.EventHandler(this.cbPhase2_TextChanged);
             // 
             // lblPhase2
             // 
@@ -713,6 +715,7 @@ namespace IxsaTia
             this.cbHeatExchanger2.Name = "cbHeatExchanger2";
             this.cbHeatExchanger2.TabStop = false;
             this.cbHeatExchanger2.TextChanged += new System.EventHandler(this.cbHeatExchanger2_TextChanged);
+            this.cbHeatExchanger2.SelectedIndexChanged += new System.EventHandler(this.cbHeatExchanger2_TextChanged);
             this.cbHeatExchanger2.Click += new System.EventHandler(this.cbHeatExchanger2_Click);
             // 
             // lblFlowSide2Unit
@@ -729,6 +732,7 @@ namespace IxsaTia
             this.cbHeatExchanger.Name = "cbHeatExchanger";
             this.cbHeatExchanger.TabStop = false;
             this.cbHeatExchanger.TextChanged += new System.EventHandler(this.cbHeatExchanger_TextChanged);
+            this.cbHeatExchanger.SelectedIndexChanged += new System.EventHandler(this.cbHeatExchanger_TextChanged);
             this.cbHeatExchanger.Click += new System.EventHandler(this.cbHeatExchanger_Click);
             // 
             // cbFlowRate2
