@@ -187,7 +187,7 @@ WITH t(t,ch,code) AS (VALUES ('XG10','H','10H'),('XG10','L','10L'),('XGM032','H'
 INSERT INTO KamnikComponentInfo (CodeNumber,Category,ProductType,English,Channel,PlateMaterial,PlateThickness,GasketMaterial,
  GasketAttachment,FrameMaterial,DesignPressure,PassNum,ConType,ConSize,FrameMinPN,FrameMaxPN,FrameMinPN2,FrameMaxPN2,GPL,
  DimensionA,Weigth,DEConcept)
- SELECT '004P'||code||mc||k,'Plate',t||ch,e,ch,pm,0.5,'','','','','','','',0,0,0,0,
+ SELECT '004P'||code||mc||k,'Plate',t||ch,t||ch||' '||e,ch,pm,0.5,'','','','','','','',0,0,0,0,
  round(CASE t WHEN 'XG10' THEN 21 ELSE 9 END*f*g,2),CASE t WHEN 'XG10' THEN 3.1 ELSE 2.8 END,CASE t WHEN 'XG10' THEN 1.1 ELSE 0.4 END,'A'
  FROM t,m,k WHERE NOT (t='XG10' AND k='2') ORDER BY t,ch,pm,ord;
 INSERT INTO KamnikComponentInfo (CodeNumber,Category,ProductType,English,Channel,PlateMaterial,PlateThickness,GasketMaterial,
@@ -220,7 +220,7 @@ WITH c(ch) AS (VALUES ('H'),('L')),
 INSERT INTO AnshanComponentInfo (CodeNumber,Category,ProductType,English,Channel,PlateMaterial,PlateThickness,GasketMaterial,
  GasketAttachment,FrameMaterial,DesignPressure,PassNum,ConType,ConSize,FrameMinPN,FrameMaxPN,FrameMinPN2,FrameMaxPN2,GPL,
  DimensionA,Weigth,DEConcept)
- SELECT '004P90'||ch||'6'||k,'Plate','XGS90'||ch,e,ch,'EN1.4401(AISI316)',0.5,'','','','','','','',0,0,0,0,round(145*g,2),4.2,9.5,'A' FROM c,k;
+ SELECT '004P90'||ch||'6'||k,'Plate','XGS90'||ch,'XGS90'||ch||' '||e,ch,'EN1.4401(AISI316)',0.5,'','','','','','','',0,0,0,0,round(145*g,2),4.2,9.5,'A' FROM c,k;
 INSERT INTO AnshanComponentInfo (CodeNumber,Category,ProductType,English,Channel,PlateMaterial,PlateThickness,GasketMaterial,
  GasketAttachment,FrameMaterial,DesignPressure,PassNum,ConType,ConSize,FrameMinPN,FrameMaxPN,FrameMinPN2,FrameMaxPN2,GPL,
  PalletPrice,BoxPrice,DimensionA,DimensionL,Weigth,DEConcept) VALUES
@@ -233,6 +233,8 @@ INSERT INTO AnshanComponentInfo (CodeNumber,Category,ProductType,English,Channel
  ('004S0201','Packing','','WOODEN PACKING','','','','','','','','','','',0,0,0,0,160,0,0,0,0,80,'A');
 UPDATE AnshanComponentInfo SET Chinese=English,Russian=English,Polish=English,Hungarian=English,German=English,French=English,
  Italian=English,Spanish=English,Portuguese=English,Korean=English,Japanese=English,Lithuanian=English,Ukrainian=English,Serbian=English;
+-- X External sells Anshan-built XGS90 with Kamnik costing.
+INSERT INTO KamnikComponentInfo SELECT * FROM AnshanComponentInfo WHERE ProductType LIKE 'XGS90%' OR Category='Packing';
 
 -- Label / packing BOM per product ('null' marks an unused slot).
 CREATE TABLE BOMKamnik (ProductName TEXT, ProductType TEXT, PNMinRef INTEGER, PNMaxRef INTEGER, PlateMaterial TEXT,
@@ -246,7 +248,7 @@ CREATE TABLE BOMAnshan AS SELECT * FROM BOMKamnik WHERE 0;
 INSERT INTO BOMKamnik SELECT DISTINCT ProductName,PlateType,1,300,'EN1.4401(AISI316);EN1.4301(AISI304)',
  '004L0101',CASE WHEN ProductName LIKE '%-2' THEN '8' ELSE '4' END,'004L0102','1','004L0103','1','004L0104','1','004L0105','1',
  'null','null','null','null','null','null','null','null','004L0106','1','null','null','null','null','null','null','null','null',
- 'null','null','null','null' FROM KamnikXGFilter;
+ 'null','null','null','null' FROM (SELECT ProductName,PlateType FROM KamnikXGFilter UNION SELECT ProductName,PlateType FROM KamnikXGSFilter);
 INSERT INTO BOMAnshan (ProductName,ProductType,PNMinRef,PNMaxRef,PlateMaterial,WoodenPacking,QuantityWoodenPacking)
  SELECT DISTINCT ProductName,PlateType,1,400,'EN1.4401(AISI316);EN1.4301(AISI304)','004S0201','1' FROM
  (SELECT ProductName,PlateType FROM AnshanXGFilter UNION SELECT ProductName,PlateType FROM AnshanXGSFilter);
@@ -258,6 +260,7 @@ CREATE TABLE AnshanFactor AS SELECT * FROM KamnikFactor WHERE 0;
 INSERT INTO KamnikFactor VALUES ('XG10',1,300,'Auto','EN1.4401(AISI316);EN1.4301(AISI304)','H;M;L',0.6,1250,1.05);
 INSERT INTO AnshanFactor VALUES ('XG10',1,400,'Auto','EN1.4401(AISI316);EN1.4301(AISI304)','H;M;L',0.5,1150,1.0),
  ('XGS90',1,400,'Auto','EN1.4401(AISI316)','H;M;L',0.3,1180,1.0);
+INSERT INTO KamnikFactor SELECT * FROM AnshanFactor WHERE PlateType='XGS90';
 CREATE TABLE NewFactor (PlateType TEXT, PNMin INTEGER, PNMax INTEGER, PlateThickness TEXT, PlateMaterial TEXT,
  ConnSize TEXT, A0 REAL, B0 REAL, FinalFactor2 REAL);
 INSERT INTO NewFactor VALUES ('XGM032',1,120,'0.5','EN1.4401(AISI316)','',1.2,1200,1.0),
@@ -268,6 +271,7 @@ CREATE TABLE KamnikRouting (PlateType TEXT, PNRefMin INTEGER, PNRefMax INTEGER, 
 CREATE TABLE AnshanRouting AS SELECT * FROM KamnikRouting WHERE 0;
 INSERT INTO KamnikRouting VALUES ('XG10',1,300,35,0.25,60,0.6,48,40,0.2,48,0.01,1.5);
 INSERT INTO AnshanRouting VALUES ('XG10',1,400,20,0.15,60,0.6,22,40,0.2,22,0.01,1.5),('XGS90',1,400,60,0.6,180,1.5,22,120,0.5,22,0.01,1.5);
+INSERT INTO KamnikRouting SELECT * FROM AnshanRouting WHERE PlateType='XGS90';
 CREATE TABLE NewRouting (PlateType TEXT, PNMin INTEGER, PNMax INTEGER, PassNum TEXT, DesignPressure TEXT,
  PreparingScrewBars REAL, AssemblyPlateAndGasket REAL, AssemblyFrame REAL, AssemblyLinings REAL, AssemblyHEX REAL,
  TighteningHEX REAL, Packing REAL, TestingFactor1 REAL, TestingFactor2 REAL, TestingFactor3 REAL, RountingFactor REAL);
