@@ -1,0 +1,249 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace IxsaTia.Tests
+{
+    /// <summary>
+    /// The X-range screen (FormTMDutyScreen) as FormMain opens it after the New dialog: a water/water
+    /// duty typed into its inputs, commands pressed, results read from its grids.
+    /// </summary>
+    public class XRangeScreenTests
+    {
+        private static readonly List<string> Messages = new List<string>();
+
+        /// <summary>Opens the screen, answers every message box it shows ("No" where asked) and notes its text.</summary>
+        private static void Open(string product, Action<FormMain, FormTMDutyScreen> steps, string appType = "X External")
+        {
+            Messages.Clear();
+            Timer timer = null;
+            Ui.Run(() =>
+            {
+                timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
+                    {
+                        FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        Messages.Add(box.Text + ": " + text?.GetValue(box));
+                        Button[] buttons = box.Controls.OfType<Button>().ToArray();
+                        (buttons.FirstOrDefault(b => b.Text == "No") ?? buttons.First()).PerformClick();
+                    }
+                };
+                timer.Start();
+            });
+            try
+            {
+                Ui.Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, appType, product, steps);
+            }
+            finally
+            {
+                Ui.Run(() => timer.Dispose());
+            }
+        }
+
+        private static T Get<T>(Control screen, string name) where T : Control => Ui.Find<T>(screen, name);
+
+        private static void Type(Control screen, string name, string text) => Get<Control>(screen, name).Text = text;
+
+        private static double Number(Control screen, string name) => double.Parse(Get<Control>(screen, name).Text, CultureInfo.CurrentCulture);
+
+        private static void Press(Control screen, string button)
+        {
+            Get<Button>(screen, button).PerformClick();
+            Ui.Pump();
+        }
+
+        /// <summary>Calls a control's protected On... method, as the user's click or key does.</summary>
+        private static void Raise(Control control, string method, EventArgs e)
+        {
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null)
+                .Invoke(control, new object[] { e });
+        }
+
+        /// <summary>Clicks the plate combo and then the plate in the tree it opens.</summary>
+        private static void Pick(Control screen, string plate)
+        {
+            Raise(Get<ComboBox>(screen, "cbHeatExchanger"), "OnClick", EventArgs.Empty);
+            TreeView tree = Get<TreeView>(screen, "treeViewHeatExchanger");
+            TreeNode node = Flat(tree.Nodes).First(n => n.Text == plate);
+            Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+        }
+
+        private static IEnumerable<TreeNode> Flat(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                yield return node;
+                foreach (TreeNode child in Flat(node.Nodes)) yield return child;
+            }
+        }
+
+        /// <summary>Side 1 water 60 -> 40 °C, side 2 water 20 -> 30 °C, load in kW, 50 kPa allowed on each side.</summary>
+        private static void Duty(Control screen, string mode, double load)
+        {
+            Get<RadioButton>(screen, mode).Checked = true;
+            Type(screen, "mtbInletTemp1", "60");
+            Type(screen, "mtbOutletTemp1", "40");
+            Type(screen, "mtbInletTemp2", "20");
+            Type(screen, "mtbOutletTemp2", "30");
+            Type(screen, "mtbLoad", load.ToString(CultureInfo.CurrentCulture));
+            Type(screen, "mtbFlowSide1", "");
+            Type(screen, "mtbFlowSide2", "");
+            Type(screen, "mtbPressDrop1", "50");
+            Type(screen, "mtbPressDrop2", "50");
+            Type(screen, "mtbMargin", "");
+        }
+
+        private static List<DataGridViewRow> Candidates(Control screen, string grid = "DataGridViewSelection")
+        {
+            return Get<DataGridView>(screen, grid).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
+        }
+
+        private static double Cell(DataGridViewRow row, string column) => double.Parse(Convert.ToString(row.Cells[column].Value), CultureInfo.CurrentCulture);
+
+        /// <summary>The value in the details grid's row of that label, in the given column (2 side 1, 3 unit, 4 side 2).</summary>
+        private static string Detail(Control screen, string label, int column)
+        {
+            DataGridViewRow row = Get<DataGridView>(screen, "DataGridViewDetails").Rows.Cast<DataGridViewRow>()
+                .First(r => Convert.ToString(r.Cells[0].Value) == label);
+            return Convert.ToString(row.Cells[column].Value);
+        }
+
+        static IEnumerable<Control> All(Control c) { foreach (Control x in c.Controls) { yield return x; foreach (Control y in All(x)) yield return y; } }
+        private static double MassFlow(double loadKW, double cp, double dT) => loadKW / cp / dT * 3600;
+
+        [Theory]
+        [InlineData("XB")]
+        [InlineData("XG")]
+        [InlineData("XGC")]
+        [InlineData("XGS")]
+        [InlineData("TR")]
+        public void J30_DesignListsCandidatesWithinThePressureDropsAndTheFlowsOfTheHeatBalance(string product)
+        {
+            Open(product, (main, screen) =>
+            {
+                Duty(screen, "rdbDesign", 100);
+                Press(screen, "btnCalc");
+                List<DataGridViewRow> rows = Candidates(screen);
+                Assert.NotEmpty(rows);
+                foreach (DataGridViewRow row in rows)
+                {
+                    Assert.InRange(Cell(row, "clmMargin"), 0, 2000);
+                    Assert.InRange(Cell(row, "clmPressureDrop1"), 0.01, 50);
+                    Assert.InRange(Cell(row, "clmPressureDrop2"), 0.01, 50);
+                    // Standard and tailor-made gasketed and brazed units carry a price (TR tailor-made is not costed).
+                    if (product != "TR") Assert.True(Cell(row, "clmPrice") > 0, Convert.ToString(row.Cells["clmHeatExchanger"].Value));
+                }
+                Assert.InRange(Number(screen, "mtbFlowSide1"), MassFlow(100, 4.19, 20) * 0.98, MassFlow(100, 4.17, 20) * 1.02);
+                Assert.InRange(Number(screen, "mtbFlowSide2"), MassFlow(100, 4.19, 10) * 0.98, MassFlow(100, 4.17, 10) * 1.02);
+            });
+        }
+
+        [Fact]
+        public void J30_RatingOfAChosenModelGivesItsMarginAndPerformanceItsOutletsByTheHeatBalance()
+        {
+            Open("XB", (main, screen) =>
+            {
+                Duty(screen, "rdbRating", 100);
+                Pick(screen, "XB51");
+                Type(screen, "mtbConfigHEX1Side1Ch1", "19");
+                Type(screen, "mtbConfigHEX1Side2Ch1", "20");
+                Press(screen, "btnCalc");
+                DataGridViewRow rated = Candidates(screen).Single();
+                Assert.Equal(40, Cell(rated, "clmPlateNumber"));
+                double margin = Cell(rated, "clmMargin");
+                Assert.True(margin > 0 && margin < 1000, margin.ToString());
+                Assert.Equal(margin, Number(screen, "mtbMargin"), 1);
+                Assert.InRange(Cell(rated, "clmPressureDrop1"), 0.01, 50);
+
+                // The same unit with the flows of the duty: both outlets move beyond the specified ones by the margin.
+                double flow1 = Number(screen, "mtbFlowSide1"), flow2 = Number(screen, "mtbFlowSide2");
+                Get<RadioButton>(screen, "rdbPerformance").Checked = true;
+                Get<ComboBox>(screen, "cbPerformanceMode").SelectedIndex = 2;
+                Type(screen, "mtbMargin", "");
+                Type(screen, "mtbLoad", "");
+                Type(screen, "mtbOutletTemp1", "");
+                Type(screen, "mtbOutletTemp2", "");
+                Type(screen, "mtbFlowSide1", flow1.ToString(CultureInfo.CurrentCulture));
+                Type(screen, "mtbFlowSide2", flow2.ToString(CultureInfo.CurrentCulture));
+                Press(screen, "btnCalc");
+                Assert.Single(Candidates(screen));
+                double out1 = Number(screen, "mtbOutletTemp1"), out2 = Number(screen, "mtbOutletTemp2");
+                Assert.InRange(out1, 20, 40);
+                Assert.InRange(out2, 30, 60);
+                Assert.Equal(flow1 * (60 - out1), flow2 * (out2 - 20), flow1 * 0.3);
+                Assert.Equal(flow1 * 4.18 * (60 - out1) / 3600, Number(screen, "mtbLoad"), 1.5);
+            });
+        }
+
+        [Fact]
+        public void J31_RealOutletRecalculationGivesTheOutletsOfTheChosenUnit()
+        {
+            Open("XB", (main, screen) =>
+            {
+                Duty(screen, "rdbDesign", 100);
+                Press(screen, "btnCalc");
+                Assert.True(Get<Button>(screen, "btnRealOutCalc").Visible);
+                Press(screen, "btnRealOutCalc");
+                // Each unit's surplus goes into side 1: less flow, cooled further, the load kept, no margin left.
+                foreach (DataGridViewRow row in Candidates(screen)) Assert.Equal(0, Cell(row, "clmMargin"), 1);
+                double out1 = double.Parse(Detail(screen, "Outlet temperature (actual)", 2), CultureInfo.CurrentCulture);
+                double flow1 = double.Parse(Detail(screen, "Mass flow rate (actual)", 2), CultureInfo.CurrentCulture);
+                Assert.InRange(out1, 20, 39.9);
+                Assert.InRange(flow1, 100, MassFlow(100, 4.18, 20) * 0.999);
+                Assert.Equal(100, flow1 * 4.18 * (60 - out1) / 3600, 1.5);
+            });
+        }
+
+        [Fact]
+        public void J36_LeavingAFieldFillsTheMissingFlowAndTemperatureAndTheGraphIsDrawn()
+        {
+            Open("XB", (main, screen) =>
+            {
+                Duty(screen, "rdbDesign", 100);
+                Type(screen, "mtbOutletTemp2", "");
+                Type(screen, "mtbFlowSide2", "8000");
+                Raise(Get<Control>(screen, "mtbFlowSide2"), "OnLeave", EventArgs.Empty);
+                // Load, three temperatures and one flow given: side 1's flow and side 2's outlet follow.
+                Assert.Equal(MassFlow(100, 4.18, 20), Number(screen, "mtbFlowSide1"), MassFlow(100, 4.18, 20) * 0.01);
+                Assert.Equal(20 + 100 * 3600 / 8000.0 / 4.18, Number(screen, "mtbOutletTemp2"), 0.1);
+
+                Press(screen, "btnShoworHideTempGraph");
+                Assert.True(Messages.Count == 0, string.Join("; ", Messages));
+            });
+        }
+
+        [Fact]
+        public void J37_SelectingACandidateFillsDetailsAccessoriesPunchListBomAndPad()
+        {
+            Open("XG", (main, screen) =>
+            {
+                Duty(screen, "rdbDesign", 100);
+                Press(screen, "btnCalc");
+                DataGridView grid = Get<DataGridView>(screen, "DataGridViewSelection");
+                DataGridViewRow last = Candidates(screen).Last();
+                grid.ClearSelection();
+                last.Selected = true;
+                Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(2, last.Index));
+                Ui.Pump();
+                string name = Convert.ToString(last.Cells["clmHeatExchanger"].Value);
+                Assert.Equal(name, Detail(screen, "Heat exchanger", 1));
+                foreach (string g in new[] { "dataGridViewPunch", "dataGridViewPAD" })
+                    Assert.Contains(name, Get<DataGridView>(screen, g).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)));
+                Assert.True(Get<DataGridView>(screen, "DataGridViewAccessories").Rows.Count > 1);
+                string[] bom = Get<DataGridView>(screen, "dataGridViewBOM").Rows.Cast<DataGridViewRow>()
+                    .Select(r => Convert.ToString(r.Cells[2].Value) + ":" + Convert.ToString(r.Cells[4].Value)).ToArray();
+                // One frame, and one gasket per plate and one more: the counts follow the chosen unit.
+                int plates = (int)Cell(last, "clmPlateNumber");
+                Assert.Contains("Frame:1", bom);
+                Assert.Contains("Gasket:" + (plates + 1), bom);
+                Assert.Contains(bom, b => b.StartsWith("Plate:"));
+            });
+        }
+    }
+}
