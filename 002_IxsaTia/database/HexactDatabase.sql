@@ -139,6 +139,10 @@ INSERT INTO AnshanXGCharacteristicsInfo SELECT * FROM KamnikXGCharacteristicsInf
 INSERT INTO XGCharacteristicsInfo SELECT * FROM KamnikXGCharacteristicsInfo;
 INSERT INTO XGCCharacteristicsInfo VALUES
  ('XGC10H-1','XGC10','XGC10','XGC10',NULL,4,100,0,0.10,690,250,2.4,0,50,50,0.22,0.22,80,1.0,2.9,250,'120',470,110,55,3.0,85,50,470,400,2.9,'900','XGC10-A');
+-- Plate length (Height) and Width in m, as the technical data show them and the size limits compare them.
+UPDATE XBCharacteristicsInfo SET Height=Height/1000.0,Width=Width/1000.0; UPDATE XGCCharacteristicsInfo SET Height=Height/1000.0,Width=Width/1000.0;
+UPDATE TRCharacteristicsInfo SET Height=Height/1000.0,Width=Width/1000.0; UPDATE XGCharacteristicsInfo SET Height=Height/1000.0,Width=Width/1000.0;
+UPDATE KamnikXGCharacteristicsInfo SET Height=Height/1000.0,Width=Width/1000.0; UPDATE AnshanXGCharacteristicsInfo SET Height=Height/1000.0,Width=Width/1000.0;
 
 -- ---------------------------------------------------------------- accessories
 CREATE TABLE XBAccessoriesList (ProductName TEXT, PNMin INTEGER, PNMax INTEGER, PNPass1 INTEGER, PNPass2 INTEGER,

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using CalculationLibrary;
 using Xunit;
 
 namespace IxsaTia.Tests
@@ -114,7 +115,6 @@ namespace IxsaTia.Tests
             return Convert.ToString(row.Cells[column].Value);
         }
 
-        static IEnumerable<Control> All(Control c) { foreach (Control x in c.Controls) { yield return x; foreach (Control y in All(x)) yield return y; } }
         private static double MassFlow(double loadKW, double cp, double dT) => loadKW / cp / dT * 3600;
 
         [Theory]
@@ -245,5 +245,143 @@ namespace IxsaTia.Tests
                 Assert.Contains(bom, b => b.StartsWith("Plate:"));
             });
         }
+    
+        private static string[] Groupings(Control screen) => Candidates(screen).Select(r => Convert.ToString(r.Cells["clmGrouping"].Value)).ToArray();
+
+        [Fact]
+        public void J32_TwoStageInstallationWithOneAndWithTwoExchangers()
+        {
+            Open("XB", (main, screen) =>
+            {
+                Get<RadioButton>(screen, "rdbDesign").Checked = true;
+                Get<RadioButton>(screen, "rdbConfig2AC").Checked = true;
+                // District water 70 °C, 3000 kg/h heats 1500 kg/h tap water 10 -> 55 °C; stage 2 takes 40 % of the load.
+                Type(screen, "mtbInletTemp1", "70");
+                Type(screen, "mtbOutletTemp1", "");
+                Type(screen, "mtbInletTemp2", "10");
+                Type(screen, "mtbOutletTemp2", "55");
+                Type(screen, "mtbLoad", "");
+                Type(screen, "mtbMargin", "");
+                Type(screen, "mtbFlowSide1", "3000");
+                Type(screen, "mtbFlowSide2", "1500");
+                Type(screen, "mtbPressDrop1", "50");
+                Type(screen, "mtbPressDrop2", "50");
+                Type(screen, "mtb2ACHeatLoad2Per", "40");
+                Get<CheckBox>(screen, "checkBoxConfig2AC1HEX").Checked = true;
+                Get<CheckBox>(screen, "checkBoxConfig2AC2HEX").Checked = false;
+                Press(screen, "btnCalc");
+                Assert.Equal(70 - 1500 * 45 / 3000.0, Number(screen, "mtb2ACHEX2HTout"), 0.1);
+                // One exchanger takes both stages: a two-pass unit.
+                List<DataGridViewRow> one = Candidates(screen);
+                Assert.NotEmpty(one);
+                Assert.All(one, r => Assert.Equal("1-1", Convert.ToString(r.Cells["clmHexNo"].Value)));
+                Assert.All(one, r => Assert.Contains("+", Convert.ToString(r.Cells["clmGrouping"].Value)));
+
+                Get<CheckBox>(screen, "checkBoxConfig2AC2HEX").Checked = true;
+                Press(screen, "btnCalc");
+                // Two exchangers: stage 1 units in the first list, stage 2 units in the second.
+                Assert.Contains(Candidates(screen), r => Convert.ToString(r.Cells["clmHexNo"].Value) == "2-1");
+                List<DataGridViewRow> second = Candidates(screen, "DataGridViewSelection1");
+                Assert.NotEmpty(second);
+                Assert.All(second, r => Assert.Equal("2-2", Convert.ToString(r.Cells["clmHexNo1"].Value)));
+                Assert.All(second, r => Assert.True(Cell(r, "clmMargin1") >= 0));
+            });
+        }
+
+        [Fact]
+        public void J33_ChannelStrategiesShapeTheCandidates()
+        {
+            Open("XG", (main, screen) =>
+            {
+                Duty(screen, "rdbDesign", 100);
+                Pick(screen, "XG10");
+                Press(screen, "btnCalc");
+                string[] standard = Groupings(screen);
+                // Standard channels: side 2 gets the odd channel.
+                Assert.Contains("1*7L/1*8L", standard);
+
+                Get<CheckBox>(screen, "checkBoxOneChannelMore").Checked = true;
+                Get<ComboBox>(screen, "cbConfigOneChannelMore").SelectedIndex = 1;
+                Press(screen, "btnCalc");
+                Assert.Contains("1*8L/1*7L", Groupings(screen));
+                Get<CheckBox>(screen, "checkBoxOneChannelMore").Checked = false;
+
+                Get<CheckBox>(screen, "checkBoxStandardPN").Checked = true;
+                Press(screen, "btnCalc");
+                // Standard plate numbers: only the catalogue packs of 20, 40, 60 ... plates.
+                Assert.All(Candidates(screen), r => Assert.Equal(0, Cell(r, "clmPlateNumber") % 20));
+                Get<CheckBox>(screen, "checkBoxStandardPN").Checked = false;
+            });
+        }
+
+        [Fact]
+        public void J34_OptionsAndLimitsNarrowTheCandidates()
+        {
+            Open("XG", (main, screen) =>
+            {
+                Duty(screen, "rdbDesign", 100);
+                Get<ComboBox>(screen, "cbGasketMaterial").Text = "EPDM";
+                Get<CheckBox>(screen, "checkBoxSizeLimitation").Checked = true;
+                // XG10 plates are 0.72 m long and 0.24 m wide: they fit 800 x 300 mm, not 700 mm.
+                Type(screen, "mtbLimitWidth", "300");
+                Type(screen, "mtbLimitHeight", "800");
+                Press(screen, "btnCalc");
+                Assert.NotEmpty(Candidates(screen));
+                string[] bom = Get<DataGridView>(screen, "dataGridViewBOM").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[3].Value)).ToArray();
+                Assert.Contains("GASKET XG10 EPDM CLIP", bom);
+                Assert.DoesNotContain("GASKET XG10 NBR CLIP", bom);
+
+                Type(screen, "mtbLimitHeight", "700");
+                Messages.Clear();
+                Press(screen, "btnCalc");
+                Assert.Empty(Candidates(screen));
+                Assert.Equal(new[] { "Error: No heat exchanger was found for the duty." }, Messages);
+            });
+        }
+
+        [Fact]
+        public void J43_TauCalculationComputesAndShowsItsResults()
+        {
+            Open("XG", (main, screen) =>
+            {
+                screen.EnableTauCalculation();
+                Assert.True(Get<Button>(screen, "btnTauCalc").Visible);
+                Duty(screen, "rdbRating", 100);
+                object tau = null;
+                Ui.WhenShown<FormForTau>(form =>
+                {
+                    form.Controls.OfType<Button>().Single().PerformClick();
+                    tau = form.Controls.OfType<PropertyGrid>().Single().SelectedObject;
+                    form.Close();
+                });
+                Press(screen, "btnTauCalc");
+                TauCalculation result = Assert.IsType<TauCalculation>(tau);
+                // Rating mode searches plates and taus for the duty; the flows follow its load (kg/s).
+                Assert.True(result.NoP > 0);
+                Assert.Equal(100 / 4.18 / 20, result.MassflowA, 0.02);
+                Assert.Equal(100 / 4.18 / 10, result.MassflowB, 0.04);
+            });
+        }
+
+        [Fact]
+        public void AMarginOutOfRangeIsMarkedWithItsMessageAndNothingIsCalculated()
+        {
+            Open("XB", (main, screen) =>
+            {
+                Duty(screen, "rdbDesign", 100);
+                Type(screen, "mtbMargin", "300");
+                Press(screen, "btnCalc");
+                Assert.Empty(Candidates(screen));
+                MaskedTextBox margin = Get<MaskedTextBox>(screen, "mtbMargin");
+                ToolTip tip = (ToolTip)typeof(FormTMDutyScreen).GetField("ToolTipInputError", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
+                Assert.Equal("Outside the range(-50 - 200)", tip.GetToolTip(margin));
+            });
+        }
+    }
+
+    public static class XRangeScreenTestsAccess
+    {
+        public static void Open(string p, Action<FormMain, FormTMDutyScreen> steps) { typeof(XRangeScreenTests).GetMethod("Open", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { p, steps, "X External" }); }
+        public static List<string> Msgs() => (List<string>)typeof(XRangeScreenTests).GetField("Messages", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
     }
 }
