@@ -340,6 +340,60 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
+        public void J35_DefaultOptionsConfigurationAnd2ACSettingsAreSavedAndUsedAgain()
+        {
+            try
+            {
+                Open("XG", (main, screen) =>
+                {
+                    Get<ComboBox>(screen, "cbGasketMaterial").Text = "EPDM";
+                    Get<CheckBox>(screen, "checkBoxOneChannelMore").Checked = true;
+                    Get<ComboBox>(screen, "cbConfigOneChannelMore").SelectedIndex = 1;
+                    Type(screen, "mtb2ACHeatLoad2Per", "35");
+                    Press(screen, "btnShoworHideOptions");
+                    Press(screen, "btnOptionsSaveAsDefault");
+                    Press(screen, "btnShoworHideConfig");
+                    Press(screen, "btnConfigSaveAsDefault");
+                    Press(screen, "btnShoworHide2AC");
+                    Press(screen, "btn2ACSaveAsDefault");
+                    Get<ComboBox>(screen, "cbGasketMaterial").Text = "NBR";
+                    Get<CheckBox>(screen, "checkBoxOneChannelMore").Checked = false;
+                    Type(screen, "mtb2ACHeatLoad2Per", "50");
+                    Press(screen, "btnShoworHideOptions");
+                    Press(screen, "btnOptionsUsetheDefault");
+                    Press(screen, "btnShoworHideConfig");
+                    Press(screen, "btnConfigUsetheDefault");
+                    Press(screen, "btnShoworHide2AC");
+                    Press(screen, "btn2ACUsetheDefault");
+                    Assert.Equal("EPDM", Get<ComboBox>(screen, "cbGasketMaterial").Text);
+                    Assert.True(Get<CheckBox>(screen, "checkBoxOneChannelMore").Checked);
+                    Assert.Equal("35", Get<Control>(screen, "mtb2ACHeatLoad2Per").Text);
+                });
+                // A new screen of the same application starts from the saved defaults (UsersDatabase).
+                Open("XG", (main, screen) =>
+                {
+                    Assert.Equal("EPDM", Get<ComboBox>(screen, "cbGasketMaterial").Text);
+                    Assert.Equal(1, Get<ComboBox>(screen, "cbConfigOneChannelMore").SelectedIndex);
+                    Duty(screen, "rdbDesign", 100);
+                    Press(screen, "btnCalc");
+                    Assert.Contains("1*8L/1*7L", Groupings(screen));
+                });
+            }
+            finally
+            {
+                Open("XG", (main, screen) =>
+                {
+                    Get<ComboBox>(screen, "cbGasketMaterial").Text = "Auto";
+                    Get<CheckBox>(screen, "checkBoxOneChannelMore").Checked = false;
+                    Press(screen, "btnShoworHideOptions");
+                    Press(screen, "btnOptionsSaveAsDefault");
+                    Press(screen, "btnShoworHideConfig");
+                    Press(screen, "btnConfigSaveAsDefault");
+                });
+            }
+        }
+
+        [Fact]
         public void J43_TauCalculationComputesAndShowsItsResults()
         {
             Open("XG", (main, screen) =>
