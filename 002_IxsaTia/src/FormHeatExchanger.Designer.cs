@@ -484,6 +484,7 @@ namespace IxsaTia
             this.cbPhaseSide2.Name = "cbPhaseSide2";
             this.cbPhaseSide2.TabStop = false;
             this.cbPhaseSide2.TextChanged += new System.EventHandler(this.cbPhaseSide2_TextChanged);
+            this.cbPhaseSide2.SelectedIndexChanged += new System.EventHandler(this.cbPhaseSide2_TextChanged);
             // 
             // cbPhaseSide1
             // 
@@ -494,6 +495,7 @@ namespace IxsaTia
             this.cbPhaseSide1.Name = "cbPhaseSide1";
             this.cbPhaseSide1.TabStop = false;
             this.cbPhaseSide1.TextChanged += new System.EventHandler(this.cbPhaseSide1_TextChanged);
+            this.cbPhaseSide1.SelectedIndexChanged += new System.EventHandler(this.cbPhaseSide1_TextChanged);
             // 
             // lblPhase
             // 
