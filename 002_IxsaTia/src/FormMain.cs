@@ -60,10 +60,9 @@ namespace IxsaTia
         private void FormMain_Load(object sender, EventArgs e)
         {
             // The licence is read once here (Registration's static constructor runs Refresh).
-            Text = string.Format("{0} - {1}", Text, Registration.RegLevel);
+            ProductInfotoolStripSplitButtonVisible = Registration.XDorreviaEnable;
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
             Language.SetLanguageSyetem(Thread.CurrentThread.CurrentUICulture);
-            ProductInfotoolStripSplitButtonVisible = false;
             updateEvapToCond(false);
             SetReportButton(false);
             SetSavingInExcelButton(false);
@@ -75,6 +74,46 @@ namespace IxsaTia
             {
                 Console.Error.WriteLine("PrepareBPHERating: " + ex.Message);
             }
+            // The units the status bar names at start; this also reads FormUnits' conversion table.
+            FormUnits.SetUnitsSystem(UnitsSystem.SI, false);
+            using (FormUserDefinedFluidEditor editor = new FormUserDefinedFluidEditor())
+            {
+                UserDefinedFluidListGas = editor.UserDefinedFluidListGas;
+                UserDefinedFluidListLiquid = editor.UserDefinedFluidListLiquid;
+            }
+            // The usage upload and the update check run beside the window; a server that is away
+            // only ends them.
+            new Thread(() =>
+            {
+                try
+                {
+                    new UserActivities.TransferUserData().TransferData();
+                }
+                catch (Exception ex)
+                {
+                    Console.Error.WriteLine("TransferData: " + ex.Message);
+                }
+            }) { IsBackground = true }.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    if (UpdateProvider.IsAvailable())
+                    {
+                        BeginInvoke((Action)DownloadUpdate);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Console.Error.WriteLine("Update: " + ex.Message);
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>Called when the personal settings are saved: the user goes on to a new job.</summary>
+        public void NewEvent()
+        {
+            newToolStripMenuItem_Click(this, EventArgs.Empty);
         }
 
         #region Commands of the child screens
@@ -141,6 +180,30 @@ namespace IxsaTia
                 case HeatExchangerFormType.Desuperheater:
                     child = new FormDesuperheater(applicationType, applicationName, customer, reference, dorreviaRef);
                     break;
+                case HeatExchangerFormType.DENSinglePhase:
+                case HeatExchangerFormType.Tau:
+                    {
+                        FormTMDutyScreen tm = new FormTMDutyScreen(this, applicationType, applicationName, customer, reference, dorreviaRef,
+                            System.Diagnostics.Process.GetCurrentProcess().StartTime);
+                        tm.QuotationLevel = Registration.QuotationLevel;
+                        tm.allowedMixedChannel = Registration.AllowedMixedChannel;
+                        tm.showPlateThicknessBPHE = Registration.showPlateThicknessBPHE;
+                        tm.regLevel = Registration.RegLevel;
+                        if (Registration.TauEnable)
+                        {
+                            tm.EnableTauCalculation();
+                        }
+                        tm.FilePath = filePath;
+                        tm.Show();
+                        child = tm;
+                    }
+                    break;
+                case HeatExchangerFormType.CodeInfo:
+                case HeatExchangerFormType.TechnicalData:
+                case HeatExchangerFormType.GPL:
+                case HeatExchangerFormType.GServicePL:
+                    OpenProductInfo(type, "");
+                    break;
             }
             if (child is FormHeatExchanger hx)
             {
@@ -164,18 +227,8 @@ namespace IxsaTia
             {
                 return;
             }
-            Duty dt = Duty.GetInstance();
-            dt.Open(dialog.FileName);
-            // SetupSaveDuty writes DutyType as "AppType(HeatExchangerType)".
-            string dutyType = dt.DutyType ?? "";
-            int bracket = dutyType.IndexOf('(');
-            string appType = bracket > 0 ? dutyType.Substring(0, bracket) : "";
-            string hexType = bracket > 0 ? dutyType.Substring(bracket + 1).TrimEnd(')') : dutyType;
-            HeatExchangerFormType hexFormType;
-            if (Enum.TryParse(hexType.Replace(" ", ""), true, out hexFormType))
-            {
-                OpenApplication(hexFormType, appType, hexType, "", "", "", dialog.FileName);
-            }
+            Duty.GetInstance().Open(dialog.FileName);
+            OpenDuty(Duty.GetInstance().DutyType, dialog.FileName);
         }
 
         private void saveToolStripMenuItem_Click(object sender, EventArgs e)
@@ -184,6 +237,7 @@ namespace IxsaTia
             {
                 hx.SaveHeatExchangerFile(false);
             }
+            else if (ActiveMdiChild is FormTMDutyScreen tm) tm.SaveHeatExchangerFile(false);
         }
 
         private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -192,14 +246,45 @@ namespace IxsaTia
             {
                 hx.SaveHeatExchangerFile(true);
             }
+            else if (ActiveMdiChild is FormTMDutyScreen tm) tm.SaveHeatExchangerFile(true);
         }
 
         private void saveDutyToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ActiveMdiChild is FormTMDutyScreen tm) tm.SaveDuty();
         }
 
         private void loadDutyToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            FormLoadDuty dialog = new FormLoadDuty();
+            dialog.dir = Application.StartupPath + "\\Duties";
+            System.IO.Directory.CreateDirectory(dialog.dir);
+            dialog.SetupDutyFolderList(dialog.dir);
+            if (dialog.ShowDialog(this) == DialogResult.Yes)
+            {
+                OpenDuty(Duty.GetInstance().DutyType, Duty.GetInstance().DutyFileLocation);
+            }
+        }
+
+        /// <summary>
+        /// Opens the duty already read into Duty.GetInstance() from filePath in the screen of its
+        /// DutyType, "AppType(HeatExchangerType)" as SetupSaveDuty writes it; the screen reads the
+        /// duty because its FilePath is set. Types that are no HeatExchangerFormType are X-range.
+        /// </summary>
+        public Form OpenDuty(string dutyType, string filePath)
+        {
+            int bracket = (dutyType ?? "").IndexOf('(');
+            if (bracket <= 0)
+            {
+                return null;
+            }
+            string hexType = dutyType.Substring(bracket + 1).TrimEnd(')');
+            HeatExchangerFormType type;
+            if (!Enum.TryParse(hexType.Replace(" ", ""), true, out type))
+            {
+                type = HeatExchangerFormType.DENSinglePhase;
+            }
+            return OpenApplication(type, dutyType.Substring(0, bracket), hexType, "", "", "", filePath);
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
@@ -215,6 +300,7 @@ namespace IxsaTia
             {
                 hx.GenerateReport();
             }
+            else if (ActiveMdiChild is FormTMDutyScreen tm) tm.GenerateReport();
         }
 
         private void savingInExcelToolStripMenuItem_Click(object sender, EventArgs e)
@@ -223,6 +309,7 @@ namespace IxsaTia
             {
                 hx.SaveInExcel();
             }
+            else if (ActiveMdiChild is FormTMDutyScreen tm) tm.SaveInExcel();
         }
 
         private void savingInExcelSettingsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -231,6 +318,7 @@ namespace IxsaTia
             {
                 hx.savingInExcelSettings();
             }
+            else if (ActiveMdiChild is FormTMDutyScreen tm) tm.SavingInExcelSettings();
         }
 
         private void multiCalcToolStripMenuItem_Click(object sender, EventArgs e)
@@ -239,10 +327,12 @@ namespace IxsaTia
             {
                 hx.MultiCalcNew();
             }
+            else if (ActiveMdiChild is FormTMDutyScreen tm) tm.MultiCalcNew();
         }
 
         private void multiCalcSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            new FormMultiCalcSetting(ActiveMdiChild == null ? "" : ActiveMdiChild.GetType().Name).ShowDialog(this);
         }
 
         private void pressureDropToolStripMenuItem_Click(object sender, EventArgs e)
@@ -251,6 +341,7 @@ namespace IxsaTia
             {
                 hx.PressureDropBrine();
             }
+            else if (ActiveMdiChild is FormTMDutyScreen tm) tm.PressureDropBrine();
         }
 
         private void stockFilterToolStripMenuItem_Click(object sender, EventArgs e)
@@ -276,26 +367,54 @@ namespace IxsaTia
 
         private void userDefinedFluidsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            using (FormUserDefinedFluidEditor editor = new FormUserDefinedFluidEditor())
+            {
+                editor.ShowDialog(this);
+                UserDefinedFluidListGas = editor.UserDefinedFluidListGas;
+                UserDefinedFluidListLiquid = editor.UserDefinedFluidListLiquid;
+            }
+            foreach (Form child in MdiChildren)
+            {
+                if (child is FormHeatExchanger hx)
+                {
+                    hx.UpdateUserDefinedFluidList();
+                }
+                else if (child is FormTMDutyScreen tm)
+                {
+                    tm.UpdateUserDefinedFluidList(false);
+                }
+            }
         }
 
         private void personalSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            new FormPersonalSettings(this).ShowDialog(this);
         }
 
         private void showDescriptionToolStripMenuItem_Click(object sender, EventArgs e)
         {
             showDesText = !showDesText;
             showDescriptionToolStripMenuItem.Checked = showDesText;
+            foreach (Form f in MdiChildren)
+            {
+                if (f is FormTMDutyScreen tm) tm.SetToopTipTextforDescription(tm, showDesText);
+            }
         }
         #endregion
 
         #region Units, currency, language
         private void UnitsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            ToolStripItem item = (ToolStripItem)sender;
+            FormUnits.SetUnitsSystem(item == ToolStripMenuItemUnitsUS ? UnitsSystem.US : item == ToolStripMenuItemUnitsMetric ? UnitsSystem.Metric
+                : item == ToolStripMenuItemUnitsB ? UnitsSystem.British : UnitsSystem.SI, false);
+            UnitLabel = item.Text;
+            ConvertFormUnits();
         }
 
         private void userDefinedToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            new FormUserDefinedUnits(this).ShowDialog(this);
         }
 
         public void ConvertFormUnits()
@@ -306,12 +425,21 @@ namespace IxsaTia
                 {
                     hx.ConvertUnits();
                 }
+                else if (child is FormTMDutyScreen tm) tm.ConvertUnits();
             }
         }
 
         private void CurrencyToolStripMenuItem_Click(object sender, EventArgs e)
         {
             currencyToolStripStatusLabel.Text = ((ToolStripItem)sender).Text;
+            foreach (Form f in MdiChildren)
+            {
+                if (f is FormTMDutyScreen tm)
+                {
+                    tm.usedCurrent = CurrencyLabel;
+                    tm.ConvertCurrency();
+                }
+            }
         }
 
         private void LanguageToolStripMenuItem_Click(object sender, EventArgs e)
@@ -360,6 +488,7 @@ namespace IxsaTia
                 {
                     hx.UpdateFormHeatExchangerUILanguage();
                 }
+                else if (child is FormTMDutyScreen tm) tm.UpdateFormHeatExchangerUILanguage();
             }
         }
         #endregion
@@ -367,18 +496,39 @@ namespace IxsaTia
         #region Product info, window, help
         private void codeInfoToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            OpenProductInfo(HeatExchangerFormType.CodeInfo, _denActivatedProduct);
         }
 
         private void technicalDataToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            OpenProductInfo(HeatExchangerFormType.TechnicalData, _denActivatedProduct);
         }
 
         private void gplToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            OpenProductInfo(HeatExchangerFormType.GPL, _denActivatedProduct);
         }
 
         private void gServicePLToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            OpenProductInfo(HeatExchangerFormType.GServicePL, _denActivatedProduct);
+        }
+
+        /// <summary>X-Dorrevia product information, from the New dialog or for the selected X-range product.</summary>
+        private void OpenProductInfo(HeatExchangerFormType type, string product)
+        {
+            if (type == HeatExchangerFormType.CodeInfo)
+            {
+                new FormCodeInformation(this, product).ShowDialog(this);
+            }
+            else if (type == HeatExchangerFormType.TechnicalData)
+            {
+                new FormTechnicalData(this, product).ShowDialog(this);
+            }
+            else
+            {
+                new ExcelReport().ShowGPLExcel(type == HeatExchangerFormType.GPL);
+            }
         }
 
         private void cascadeToolStripMenuItem_Click(object sender, EventArgs e)
@@ -393,10 +543,44 @@ namespace IxsaTia
 
         private void termsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            new FormTC().ShowDialog(this);
         }
 
         private void updateToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            try
+            {
+                if (UpdateProvider.IsAvailable())
+                {
+                    DownloadUpdate();
+                }
+                else
+                {
+                    MessageBox.Show(this, "The program is up to date.", Text);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>Offers the new version; UpdateProvider.Download puts its files into update\.</summary>
+        private void DownloadUpdate()
+        {
+            if (MessageBox.Show(this, "A new version is available. Download it now?", Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            {
+                return;
+            }
+            try
+            {
+                UpdateProvider.Download((file, downloaded, total) => { });
+                MessageBox.Show(this, "The new version has been downloaded.", Text);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
         #endregion
     }
