@@ -7,4 +7,6 @@ dotnet build IxsaTia.sln -nologo -v q -clp:ErrorsOnly
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 cd 002_IxsaTia/bin/Debug
-TEMP="${TEMP:-/tmp}" MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" IxsaTia.Tests.dll -parallel none -noshadow "$@"
+# The runner runs from here, so Application.StartupPath is the program's folder (templates, images, databases).
+cp "$(dirname "$runner")"/xunit.console.exe* "$(dirname "$runner")"/xunit.runner.*.dll .
+TEMP="${TEMP:-/tmp}" MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono xunit.console.exe IxsaTia.Tests.dll -parallel none -noshadow "$@"
