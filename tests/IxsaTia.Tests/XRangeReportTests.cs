@@ -64,13 +64,18 @@ namespace IxsaTia.Tests
                 Type(screen, input.Item1, input.Item2);
             Get<Button>(screen, "btnCalc").PerformClick();
             Ui.Pump();
-            DataGridView grid = Get<DataGridView>(screen, "DataGridViewSelection");
-            DataGridViewRow last = grid.Rows.Cast<DataGridViewRow>().Last(r => !r.IsNewRow);
+            return Select(screen, Get<DataGridView>(screen, "DataGridViewSelection").Rows.Cast<DataGridViewRow>().Last(r => !r.IsNewRow));
+        }
+
+        /// <summary>Clicks a candidate's row.</summary>
+        private static DataGridViewRow Select(FormTMDutyScreen screen, DataGridViewRow row)
+        {
+            DataGridView grid = row.DataGridView;
             grid.ClearSelection();
-            last.Selected = true;
-            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(2, last.Index) });
+            row.Selected = true;
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(2, row.Index) });
             Ui.Pump();
-            return last;
+            return row;
         }
 
         private static void Command(FormMain main, string item)
@@ -151,6 +156,33 @@ namespace IxsaTia.Tests
                 Assert.Equal(100, Number(usage["HeatLoad"]), 1);
                 Assert.Equal(Number(Cell(row, "clmMargin"), CultureInfo.CurrentCulture), Number(usage["SurfaceMargin"]), 1);
                 Assert.Equal(Number(Cell(row, "clmPressureDrop1"), CultureInfo.CurrentCulture), Number(usage["TotalPressureDrop1"]), 1);
+            });
+        }
+    
+        [Fact]
+        public void J40_SaveInExcelAppendsEachSelectedCandidateToTheLogWorkbookAndLogsIt()
+        {
+            string file = Path.Combine("Saving in Excel", "SinglePhaseSaving.xlsx");
+            File.Delete(file);
+            Open("XB", (main, screen) =>
+            {
+                DataGridViewRow last = Calculate(screen);
+                DataGridViewRow first = Select(screen, last.DataGridView.Rows[0]);
+                Command(main, "savingInExcelToolStripMenuItem");
+                Select(screen, last);
+                Command(main, "savingInExcelToolStripMenuItem");
+                Assert.True(Messages.Count(m => m.StartsWith("Save in Excel")) == 2, string.Join("; ", Messages));
+
+                // The stand-in's workbook: a header row, then one row per save.
+                string[][] rows = File.ReadAllLines(file).Where(l => !l.StartsWith("#")).Select(l => l.Split('\t')).ToArray();
+                Assert.Equal(3, rows.Length);
+                int name = Array.IndexOf(rows[0], "Heat exchanger"), margin = Array.FindIndex(rows[0], c => c.StartsWith("Margin"));
+                Assert.Equal(new[] { Cell(first, "clmHeatExchanger"), Cell(last, "clmHeatExchanger") }, rows.Skip(1).Select(r => r[name]));
+                Assert.Equal(Number(Cell(last, "clmMargin"), CultureInfo.CurrentCulture), Number(rows[2][margin]), 1);
+
+                Dictionary<string, string> usage = Usage("SaveInExcel").First();
+                Assert.Equal(Cell(last, "clmHeatExchanger"), usage["HeatExchanger"]);
+                Assert.Equal(Number(rows[2][margin]), Number(usage["SurfaceMargin"]), 1);
             });
         }
     }
