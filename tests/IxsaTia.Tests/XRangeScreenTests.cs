@@ -394,6 +394,38 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
+        public void J38_ChangingTheSelectedUnitsMaterialReRatesAndRePricesItAndAccessoryCountsAreKept()
+        {
+            Open("XG", (main, screen) =>
+            {
+                Duty(screen, "rdbDesign", 100);
+                Get<ComboBox>(screen, "cbPlateMaterial").Text = "Auto";
+                // EPDM gaskets: the catalogue has XG10 packs in both plate materials with them.
+                Get<ComboBox>(screen, "cbGasketMaterial").Text = "EPDM";
+                Press(screen, "btnCalc");
+                DataGridView grid = Get<DataGridView>(screen, "DataGridViewSelection");
+                DataGridViewRow row = Candidates(screen).Last();
+                grid.ClearSelection();
+                row.Selected = true;
+                Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(2, row.Index));
+                Ui.Pump();
+                double price = Cell(row, "clmPrice"), margin = Cell(row, "clmMargin");
+                ComboBox material = Get<ComboBox>(screen, "cbMCPlateMaterial");
+                material.Text = "EN1.4301(AISI304)";
+                Ui.Pump();
+                row = Candidates(screen)[row.Index];
+                // Re-rated with the other plate material, and AISI304 plates cost less than AISI316 ones.
+                Assert.NotEqual(margin, Cell(row, "clmMargin"));
+                Assert.InRange(Cell(row, "clmPrice"), 1, price - 0.01);
+
+                DataGridView accessories = Get<DataGridView>(screen, "DataGridViewAccessories");
+                accessories.Rows[1].Cells[3].Value = "2.6";
+                Raise(accessories, "OnCellEndEdit", new DataGridViewCellEventArgs(3, 1));
+                Assert.Equal("3", Convert.ToString(accessories.Rows[1].Cells[3].Value));
+            });
+        }
+
+        [Fact]
         public void J43_TauCalculationComputesAndShowsItsResults()
         {
             Open("XG", (main, screen) =>
