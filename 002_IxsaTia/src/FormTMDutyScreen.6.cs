@@ -129,7 +129,7 @@ namespace IxsaTia
                 if (!TabControlDetails.TabPages.Contains(tabDDResults))
                     TabControlDetails.TabPages.Add(tabDDResults);
                 panelDimData.Visible = true;
-                Image image = Image.FromFile(picture);
+                Image image = Image.FromFile(picture.Replace('\\', Path.DirectorySeparatorChar));
                 // The resolved full path is written back to the result, so a result saved later
                 // points at the file actually shown.
                 selectedResult.HeatExchangerPicName = picture;
