@@ -18,7 +18,9 @@ namespace IxsaTia.Tests
         private static readonly List<string> Messages = new List<string>();
 
         /// <summary>Opens the screen, answers every message box it shows ("No" where asked) and notes its text.</summary>
-        private static void Open(string product, Action<FormMain, FormTMDutyScreen> steps, string appType = "X External")
+        private static void Open(string product, Action<FormMain, FormTMDutyScreen> steps) => Open(product, "X External", steps);
+
+        private static void Open(string product, string appType, Action<FormMain, FormTMDutyScreen> steps)
         {
             Messages.Clear();
             Timer timer = null;
@@ -118,14 +120,15 @@ namespace IxsaTia.Tests
         private static double MassFlow(double loadKW, double cp, double dT) => loadKW / cp / dT * 3600;
 
         [Theory]
-        [InlineData("XB")]
-        [InlineData("XG")]
-        [InlineData("XGC")]
-        [InlineData("XGS")]
-        [InlineData("TR")]
-        public void J30_DesignListsCandidatesWithinThePressureDropsAndTheFlowsOfTheHeatBalance(string product)
+        [InlineData("XB", "X External")]
+        [InlineData("XG", "X External")]
+        [InlineData("XGC", "X External")]
+        [InlineData("XGS", "X External")]
+        [InlineData("TR", "X External")]
+        [InlineData("XG", "X China")]
+        public void J30_DesignListsCandidatesWithinThePressureDropsAndTheFlowsOfTheHeatBalance(string product, string application)
         {
-            Open(product, (main, screen) =>
+            Open(product, application, (main, screen) =>
             {
                 Duty(screen, "rdbDesign", 100);
                 Press(screen, "btnCalc");
@@ -463,11 +466,5 @@ namespace IxsaTia.Tests
                 Assert.Equal("Outside the range(-50 - 200)", tip.GetToolTip(margin));
             });
         }
-    }
-
-    public static class XRangeScreenTestsAccess
-    {
-        public static void Open(string p, Action<FormMain, FormTMDutyScreen> steps) { typeof(XRangeScreenTests).GetMethod("Open", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { p, steps, "X External" }); }
-        public static List<string> Msgs() => (List<string>)typeof(XRangeScreenTests).GetField("Messages", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
     }
 }
