@@ -45,7 +45,7 @@ namespace CalculationLibrary
             }
             // Each query opens its own connection and disposes it before returning, so no
             // connection is held between calls.
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -81,7 +81,7 @@ namespace CalculationLibrary
             {
                 commandText = "select DimensionE0, DimensionE1 from XBCharacteristicsInfo where ProductName =@productName";
 
-                IDbConnection dbConnection3 = Helper.GetConnection();
+                IDbConnection dbConnection3 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
                 dbConnection3.Open();
                 IDbCommand dbCommand3 = dbConnection3.CreateCommand();
                 dbCommand3.CommandText = commandText;
@@ -105,7 +105,7 @@ namespace CalculationLibrary
             else
             {
                 commandText = "select DimensionA from XBCharacteristicsInfo where ProductName =@productName";
-                IDbConnection dbConnection4 = Helper.GetConnection();
+                IDbConnection dbConnection4 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
                 dbConnection4.Open();
                 IDbCommand dbCommand4 = dbConnection4.CreateCommand();
                 dbCommand4.CommandText = commandText;
@@ -128,7 +128,7 @@ namespace CalculationLibrary
             double plateDimB = 0;
             String commandText = "";
             commandText = "select DimensionB from XBCharacteristicsInfo where ProductName =@productName";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -155,7 +155,7 @@ namespace CalculationLibrary
             string commandText = "";
 
             commandText = "select DimensionC from XBCharacteristicsInfo where ProductName =@productName";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -178,7 +178,7 @@ namespace CalculationLibrary
             string commandText = "";
             commandText = "select DimensionD from XBCharacteristicsInfo where ProductName =@productName";
 
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -207,7 +207,7 @@ namespace CalculationLibrary
             String commandText = "";
             commandText = "select DimensionE0, DimensionE1 from XBCharacteristicsInfo where ProductName =@productName";
 
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -253,7 +253,7 @@ namespace CalculationLibrary
             string commandText = "";
 
             commandText = "select ConLength from STXBFilter where ProductName =@productName and ConSize =@connSize";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -282,7 +282,7 @@ namespace CalculationLibrary
             string commandText = "";
             commandText = "select DimensionF from XBCharacteristicsInfo where ProductName =@productName and PNMinRef <=" + (pnPass1 + pnPass2) + " and PNMaxRef >=" + (pnPass1 + pnPass2);
 
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -317,7 +317,7 @@ namespace CalculationLibrary
                 commandText = "select InsulationCode from STXBFilter where ProductName =@productName and PNPass1 =" + pnPass1 + " and PNPass2 =" + pnPass2 + "";
             }
 
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -346,7 +346,7 @@ namespace CalculationLibrary
                 commandText = "select InsulationG from STXBFilter where ProductName =@productName and PNPass1 =" + pnPass1 + " and PNPass2 =" + pnPass2 + "";
             }
 
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -375,7 +375,7 @@ namespace CalculationLibrary
                 commandText = "select InsulationH from STXBFilter where ProductName =@productName and PNPass1 =" + pnPass1 + " and PNPass2 =" + pnPass2 + "";
             }
 
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -405,7 +405,7 @@ namespace CalculationLibrary
                 commandText = "select InsulationI from STXBFilter where ProductName =@productName and PNPass1 =" + pnPass1 + " and PNPass2 =" + pnPass2 + "";
             }
 
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -435,7 +435,7 @@ namespace CalculationLibrary
                 commandText = "select InsulationJ from STXBFilter where ProductName =@productName and PNPass1 =" + pnPass1 + " and PNPass2 =" + pnPass2 + "";
             }
 
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -473,7 +473,7 @@ namespace CalculationLibrary
             // literals set above.
             string commandText = "select distinct " + columnName + " from STXBFilter where ProductName =@productName order by " + columnName + "";
 
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -501,7 +501,7 @@ namespace CalculationLibrary
             List<string> PNList = new List<string>();
             string commandText = "select a1.LPN, a1.HPN from STXBFilter a1 where ProductName =@productName order by (a1.[LPN] + a1.[HPN])";
 
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -526,7 +526,7 @@ namespace CalculationLibrary
         {
             string productType = "";
             string commandText = "select ProductType from XBAccessoriesList where ProductName =@productName and PNMin <=" + pnTotal + " and PNMax >=" + pnTotal;
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -554,7 +554,7 @@ namespace CalculationLibrary
             // The table name is concatenated into the SQL, but heatType can only return XB, XGC,
             // XGS or XG.
             string commandText = "select ConSize from ST" + heatType1 + "Filter where PlateType =@plateCode";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -627,7 +627,7 @@ namespace CalculationLibrary
         {
             int plateNP = 0;
             string commandText = "select PNPass1 from STTRFilter where ProductName =@productName  and PNPass1 >=" + plateNumber;
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -654,7 +654,7 @@ namespace CalculationLibrary
             double plateDimA = 0;
             string commandText = "";
             commandText = "select DimensionA from TRCharacteristicsInfo where ProductName =@productName";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -683,7 +683,7 @@ namespace CalculationLibrary
             double plateDimB = 0;
             string commandText = "";
             commandText = "select DimensionB from TRCharacteristicsInfo where ProductName =@productName";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -706,7 +706,7 @@ namespace CalculationLibrary
             string commandText = "";
 
             commandText = "select DimensionC from TRCharacteristicsInfo where ProductName =@productName";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -728,7 +728,7 @@ namespace CalculationLibrary
             double plateDimD = 0;
             string commandText = "";
             commandText = "select DimensionD from TRCharacteristicsInfo where ProductName =@productName";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -754,7 +754,7 @@ namespace CalculationLibrary
             double plateDimE = 0;
             string commandText = "";
             commandText = "select DimensionE0, DimensionE1 from TRCharacteristicsInfo where ProductName =@productName";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -776,7 +776,7 @@ namespace CalculationLibrary
             double plateDimF = 0;
             string commandText = "";
             commandText = "select DimensionF from TRCharacteristicsInfo where ProductName =@productName";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -801,7 +801,7 @@ namespace CalculationLibrary
             string plateDimLmax = "";
             string commandText = "";
             commandText = "select DimensionLmax from TRCharacteristicsInfo where ProductName =@productName";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -826,7 +826,7 @@ namespace CalculationLibrary
         {
             List<string> lStringPlateNumber = new List<string>();
             string commandText = "select PNPass1 from STTRFilter where ProductName =@productName";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -848,7 +848,7 @@ namespace CalculationLibrary
             double InsulationG = 0;
             string commandText = "";
             commandText = "select InsulationG from STTRFilter where ProductName =@productName";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -870,7 +870,7 @@ namespace CalculationLibrary
             double InsulationH = 0;
             string commandText = "";
             commandText = "select InsulationH from STTRFilter where ProductName =@productName";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -892,7 +892,7 @@ namespace CalculationLibrary
             double InsulationI = 0;
             string commandText = "";
             commandText = "select InsulationI from STTRFilter where ProductName =@productName";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -917,7 +917,7 @@ namespace CalculationLibrary
             double InsulationJ = 0;
             string commandText = "";
             commandText = "select InsulationJ from STTRFilter where ProductName =@productName and PNPass1 =" + plateNumber;
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -943,7 +943,7 @@ namespace CalculationLibrary
         {
             int plateNP = 0;
             string commandText = "select max(PNPass1) from STTRFilter where ProductName =@productName and PNPass1 <" + plateNumber;
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -983,7 +983,7 @@ namespace CalculationLibrary
         {
             int plateNP = 0;
             string commandText = "select PNPass1 from STXGCFilter where ProductName =@productName and PNPass1 >=" + plateNumber;
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -1008,7 +1008,7 @@ namespace CalculationLibrary
         {
             string plateCode = "";
             string commandText = "select DorreviaCode from STXGCFilter where ProductName =@productName and PNPass1 =" + plateNumber + "";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -1034,7 +1034,7 @@ namespace CalculationLibrary
         {
             double plateDimA = 0;
             string commandText = "select DimensionA from XGCCharacteristicsInfo where ProductName =@productName";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -1059,7 +1059,7 @@ namespace CalculationLibrary
         {
             double plateDimC = 0;
             string commandText = "select DimensionC from XGCCharacteristicsInfo where ProductName =@productName and PNMinRef <=" + plateNumber + " and PNMaxRef >=" + plateNumber;
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -1080,7 +1080,7 @@ namespace CalculationLibrary
         {
             List<string> lStringPlateNumber = new List<string>();
             string commandText = "select PNPass1 from STXGCFilter where ProductName =@productName";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -1105,7 +1105,7 @@ namespace CalculationLibrary
         {
             int plateNP = 0;
             string commandText = "select max(PNPass1) from STXGCFilter where ProductName =@productName and PNPass1 <" + plateNumber;
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -1131,7 +1131,7 @@ namespace CalculationLibrary
         {
             string productType = "";
             string commandText = "select ProductType from XGCCharacteristicsInfo where ProductName =@productName";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
@@ -1157,7 +1157,7 @@ namespace CalculationLibrary
             string plateConSize = "";
             string heatType = this.heatType(plateCode);
             string commandText = "select ConSize from ST" + heatType + "Filter where PlateType =@plateCode";
-            IDbConnection dbConnection = Helper.GetConnection();
+            IDbConnection dbConnection = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             dbConnection.Open();
             IDbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
+using System.Data.SQLite;
 
 namespace CalculationLibrary
 {
@@ -72,7 +73,7 @@ namespace CalculationLibrary
 
             IDbConnection cnn2 = null;
 
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
 
             cnn2.Open();
 
@@ -152,7 +153,7 @@ namespace CalculationLibrary
             
             IDbConnection cnn2 = null;
 
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
 
             cnn2.Open();
 
@@ -196,7 +197,7 @@ namespace CalculationLibrary
             string sql = "select DorreviaCode from STXGFilter where ProductName = @productName and PNPass1 =" + pnPass1 + " and PNPass2 =" + pnPass2;
             IDbConnection cnn2 = null;
 
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
 
             cnn2.Open();
 
@@ -259,7 +260,7 @@ namespace CalculationLibrary
             string sql = "select DimensionA from XGCharacteristicsInfo where ProductName = @productName";
 
             IDbConnection cnn2 = null;
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             cnn2.Open();
             IDbCommand dbcmd = cnn2.CreateCommand();
             dbcmd.CommandText = sql;
@@ -293,7 +294,7 @@ namespace CalculationLibrary
             double DimB = 0;
             string sql = "select DimensionB from XGCharacteristicsInfo where ProductName = @productName";
             IDbConnection cnn2 = null;
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             cnn2.Open();
             IDbCommand dbcmd = cnn2.CreateCommand();
             dbcmd.CommandText = sql;
@@ -320,7 +321,7 @@ namespace CalculationLibrary
 
             IDbConnection cnn2 = null;
 
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
 
             cnn2.Open();
 
@@ -353,7 +354,7 @@ namespace CalculationLibrary
             double DimD = 0;
             string sql = "select DimensionD from  XGCharacteristicsInfo where ProductName = @productName";
             IDbConnection cnn2 = null;
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             cnn2.Open();
             IDbCommand dbcmd = cnn2.CreateCommand();
             dbcmd.CommandText = sql;
@@ -380,7 +381,7 @@ namespace CalculationLibrary
             double DimE = 0;
             string sql = "select DimensionE from  XGCharacteristicsInfo where ProductName = @productName";
             IDbConnection cnn2 = null;
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             cnn2.Open();
             IDbCommand dbcmd = cnn2.CreateCommand();
             dbcmd.CommandText = sql;
@@ -406,7 +407,7 @@ namespace CalculationLibrary
             double DimG = 0;
             string sql = "select DimensionG from  XGCharacteristicsInfo where ProductName = @productName";
             IDbConnection cnn2 = null;
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             cnn2.Open();
             IDbCommand dbcmd = cnn2.CreateCommand();
             dbcmd.CommandText = sql;
@@ -432,7 +433,7 @@ namespace CalculationLibrary
             double DimH = 0;
             string sql = "select DimensionH from  XGCharacteristicsInfo where ProductName = @productName";
             IDbConnection cnn2 = null;
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             cnn2.Open();
             IDbCommand dbcmd = cnn2.CreateCommand();
             dbcmd.CommandText = sql;
@@ -460,7 +461,7 @@ namespace CalculationLibrary
             double DimH = 0;
             string sql = "select DimensionH0, DimensionH1 from XGCharacteristicsInfo where ProductName = @productName";
             IDbConnection cnn2 = null;
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             cnn2.Open();
             IDbCommand dbcmd = cnn2.CreateCommand();
             dbcmd.CommandText = sql;
@@ -485,7 +486,7 @@ namespace CalculationLibrary
             double DimLmax = 0;
             string sql = "select DimensionLmax from  XGCharacteristicsInfo where ProductName = @productName";
             IDbConnection cnn2 = null;
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             cnn2.Open();
             IDbCommand dbcmd = cnn2.CreateCommand();
             dbcmd.CommandText = sql;
@@ -515,7 +516,7 @@ namespace CalculationLibrary
             string plateCode = "";
             string sql = "select DimensionLmax from XGCharacteristicsInfo where ProductName = @productName";
             IDbConnection cnn2 = null;
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             cnn2.Open();
             IDbCommand dbcmd = cnn2.CreateCommand();
             dbcmd.CommandText = sql;
@@ -570,7 +571,7 @@ namespace CalculationLibrary
 
             IDbConnection cnn2 = null;
 
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
 
             cnn2.Open();
 
@@ -622,7 +623,7 @@ namespace CalculationLibrary
             double InsulationG = 0;
             string sql = "select InsulationG from STXGFilter where ProductName = @productName";
             IDbConnection cnn2 = null;
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             cnn2.Open();
             IDbCommand dbcmd = cnn2.CreateCommand();
             dbcmd.CommandText = sql;
@@ -646,7 +647,7 @@ namespace CalculationLibrary
             double InsulationH = 0;
             string sql = "select InsulationH from STXGFilter where ProductName = @productName";
             IDbConnection cnn2 = null;
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             cnn2.Open();
             IDbCommand dbcmd = cnn2.CreateCommand();
             dbcmd.CommandText = sql;
@@ -672,7 +673,7 @@ namespace CalculationLibrary
             double InsulationI = 0;
             string sql = "select InsulationI from STXGFilter where ProductName = @productName";
             IDbConnection cnn2 = null;
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             cnn2.Open();
             IDbCommand dbcmd = cnn2.CreateCommand();
             dbcmd.CommandText = sql;
@@ -698,7 +699,7 @@ namespace CalculationLibrary
             double InsulationJ = 0;
             string sql = "select InsulationJ from STXGFilter where ProductName = @productName and PNPass1 =" + pnPass1 + " and PNPass2 =" + pnPass2;
             IDbConnection cnn2 = null;
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
             cnn2.Open();
             IDbCommand dbcmd = cnn2.CreateCommand();
             dbcmd.CommandText = sql;
@@ -761,7 +762,7 @@ namespace CalculationLibrary
             }
             IDbConnection cnn2 = null;
 
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
 
             cnn2.Open();
 
@@ -807,7 +808,7 @@ namespace CalculationLibrary
             string sql = "select ProductType from XGAccessoriesList where ProductName = @productName and PNPass1 =" + pnPass1 + " and PNPass2 =" + pnPass2;
             IDbConnection cnn2 = null;
 
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
 
             cnn2.Open();
 
@@ -845,7 +846,7 @@ namespace CalculationLibrary
             string sql = "select ConSize from ST" + plateFilter + "Filter where PlateType = @plateCode";
             IDbConnection cnn2 = null;
 
-            cnn2 = Helper.GetConnection();
+            cnn2 = new SQLiteConnection(Helper.GetConnection().ConnectionString);
 
             cnn2.Open();
 

@@ -341,8 +341,8 @@ namespace eQuotation
                     SinglePhaseHeatExchangerObj.Inputs.PlateNumber = Convert.ToInt32(plateNS);
             }
 
-            SinglePhaseHeatExchangerObj.Inputs.PlateType = pType;
             SinglePhaseHeatExchangerObj.Inputs.ChannelType = chType;
+            SinglePhaseHeatExchangerObj.Inputs.PlateType = pType;
 
             string productName = query_DEN.getProductName(pType, chType, SinglePhaseHeatExchangerObj.Inputs.PassNumber1);
             // In standard mode the plate counts are replaced by the database pair. A result of 0

@@ -24,6 +24,8 @@ namespace eQuotationExample
             string hexType = new DENListQuery().heatType(product);
             int pass = Convert.ToInt32(items[2]);
 
+            // The plate data file the rating engine reads, written as the program does at start.
+            HeatExchangerSolver.PrepareBPHERating();
             eQuotationDll eq = new eQuotationDll();
             foreach (CalculationMode mode in new CalculationMode[] { CalculationMode.DesignMode, CalculationMode.RatingMode, CalculationMode.PerformanceMode })
             {
@@ -32,6 +34,7 @@ namespace eQuotationExample
                 inputs.HeatExchangerType = (PlateHeatExchangerType)Enum.Parse(typeof(PlateHeatExchangerType), hexType);
                 inputs.compType = hexType;
                 inputs.AppType = appID;
+                inputs.appID = appID;
                 inputs.iseQCalc = true;
                 inputs.isstandardCalc = hexType == "XB" || hexType == "XGC";
                 inputs.CalcMode = mode;
