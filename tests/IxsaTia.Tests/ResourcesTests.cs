@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Resources;
+using System.Threading;
+using System.Windows.Forms;
+using CalculationLibrary;
+using Xunit;
+
+namespace IxsaTia.Tests
+{
+    public class ResourcesTests
+    {
+        // Every form of the jobs, opened once as its opener creates it, fails here on a missing
+        // resource: no embedded .resources (MissingManifestResourceException) or a string or object
+        // InitializeComponent uses that is not there.
+        private static bool ResourceFault(Exception ex)
+        {
+            for (; ex != null; ex = ex.InnerException)
+                if (ex is MissingManifestResourceException || (ex.StackTrace ?? "").Contains("InitializeComponent")) return true;
+            return false;
+        }
+
+        [Fact]
+        public void EveryFormOfTheJobsOpensWithItsResources()
+        {
+            List<string> failures = new List<string>();
+            Ui.Run(() =>
+            {
+                string opening = "";
+                ThreadExceptionEventHandler onError = (s, e) => { if (ResourceFault(e.Exception)) failures.Add(opening + ": " + e.Exception); };
+                Application.ThreadException += onError;
+                System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 50 };
+                boxes.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
+                        box.Controls.OfType<Button>().Last().PerformClick();
+                };
+                boxes.Start();
+                var screens = new (HeatExchangerFormType, string, string)[]
+                {
+                    (HeatExchangerFormType.Evaporator, "Heat pump", "Evaporator"),
+                    (HeatExchangerFormType.Economizer, "Heat pump", "Economizer"),
+                    (HeatExchangerFormType.Condenser, "Heat pump", "Condenser"),
+                    (HeatExchangerFormType.CascadeCondenser, "General", "Cascade condenser"),
+                    (HeatExchangerFormType.SinglePhase, "General", "Single phase"),
+                    (HeatExchangerFormType.Subcooler, "Heat pump", "Subcooler"),
+                    (HeatExchangerFormType.Desuperheater, "Heat pump", "Desuperheater"),
+                    (HeatExchangerFormType.DENSinglePhase, "X External", "XB"),
+                };
+                FormMain main = null;
+                // Each screen in a main window of its own, as a fresh start opens it; the dialogs over one main window.
+                var openers = screens.Select(t => new KeyValuePair<string, Func<Form>>(t.Item1.ToString(), () =>
+                {
+                    main = new FormMain();
+                    main.Show();
+                    return main.OpenApplication(t.Item1, t.Item2, t.Item3, "Customer", "Reference", "");
+                })).ToList();
+                openers.Add(new KeyValuePair<string, Func<Form>>("FormMain", () => main = new FormMain()));
+                var dialogs = new Dictionary<string, Func<Form>>
+                {
+                    ["FormNewAppDialog"] = () => new FormNewAppDialog(),
+                    ["FormLoadDuty"] = () => new FormLoadDuty(),
+                    ["FormDutyEdit"] = () => new FormDutyEdit(),
+                    ["FormSaveDuty"] = () => new FormSaveDuty(),
+                    ["FormPersonalSettings"] = () => new FormPersonalSettings(main),
+                    ["FormUserDefinedUnits"] = () => new FormUserDefinedUnits(main),
+                    ["FormUserDefinedFluidEditor"] = () => new FormUserDefinedFluidEditor(),
+                    ["FormNewFluid"] = () => new FormNewFluid { BuildInFluidList = new List<string>() },
+                    ["FormMultiCalcSetting"] = () => new FormMultiCalcSetting(""),
+                    ["FormSavingInExcelSetting"] = () => new FormSavingInExcelSetting(),
+                    ["FormTC"] = () => new FormTC(),
+                    ["FormTempProfile"] = () => new FormTempProfile("80", "60", "20", "40"),
+                    ["FormMultiCalcNew"] = () => new FormMultiCalcNew(),
+                    ["FormPressureDrop"] = () => new FormPressureDrop(),
+                    ["FormStockFilter"] = () => new FormStockFilter(),
+                    ["FormProjectDialog"] = () => new FormProjectDialog(main, DateTime.Now),
+                    ["FormForTau"] = () => new FormForTau(new TauCalculation()),
+                    ["FormCodeInformation"] = () => new FormCodeInformation(main, ""),
+                    ["FormTechnicalData"] = () => new FormTechnicalData(main, ""),
+                };
+                openers.AddRange(dialogs);
+                foreach (KeyValuePair<string, Func<Form>> opener in openers)
+                {
+                    opening = opener.Key;
+                    Form form = null;
+                    try
+                    {
+                        form = opener.Value();
+                        if (form != null && !form.Visible && form.MdiParent == null) form.Show(form == main ? null : main);
+                        Ui.Pump();
+                    }
+                    catch (Exception ex)
+                    {
+                        if (ResourceFault(ex)) failures.Add(opener.Key + ": " + ex);
+                    }
+                    finally
+                    {
+                        if (form != null && form != main) form.Dispose();
+                        if (opener.Key != "FormMain" && !dialogs.ContainsKey(opener.Key)) main.Dispose();
+                    }
+                }
+                main?.Dispose();
+                boxes.Dispose();
+                Application.ThreadException -= onError;
+            });
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+        }
+    }
+}
