@@ -25,6 +25,7 @@ namespace IxsaTia.Tests
         public void EveryFormOfTheJobsOpensWithItsResources()
         {
             List<string> failures = new List<string>();
+            string folder = Environment.CurrentDirectory;
             Ui.Run(() =>
             {
                 string opening = "";
@@ -104,6 +105,8 @@ namespace IxsaTia.Tests
                 boxes.Dispose();
                 Application.ThreadException -= onError;
             });
+            // FormHeatExchanger's Load moves the working folder to Application.StartupPath (the test runner's).
+            Environment.CurrentDirectory = folder;
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
         }
     }

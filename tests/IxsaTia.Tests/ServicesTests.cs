@@ -20,6 +20,8 @@ namespace IxsaTia.Tests
 
         public StubServerFixture()
         {
+            // The program's files sit beside the exe, the tests' folder (a screen's Load may have moved the working folder).
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             string root = Path.Combine(Path.GetTempPath(), "ixsatia-stub-" + Guid.NewGuid().ToString("N"));
             UpdateDir = Path.Combine(root, "update");
             Directory.CreateDirectory(UpdateDir);
