@@ -5,6 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build IxsaTia.sln -nologo -v q -clp:ErrorsOnly
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')
-runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# The runner sits beside the program too, so that Application.StartupPath is the program's folder.
+cp "$packages"/xunit.runner.console/2.9.3/tools/net48/xunit.{console.exe,console.exe.config,runner.reporters.net452.dll,runner.utility.net452.dll} 002_IxsaTia/bin/Debug/
 cd 002_IxsaTia/bin/Debug
-TEMP="${TEMP:-/tmp}" MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" IxsaTia.Tests.dll -parallel none -noshadow "$@"
+TEMP="${TEMP:-/tmp}" MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono xunit.console.exe IxsaTia.Tests.dll -parallel none -noshadow "$@"
