@@ -18,7 +18,9 @@ namespace IxsaTia.Tests
         private static readonly List<string> Messages = new List<string>();
 
         /// <summary>Opens the screen, answers every message box it shows ("No" where asked) and notes its text.</summary>
-        private static void Open(string product, Action<FormMain, FormTMDutyScreen> steps, string appType = "X External")
+        private static void Open(string product, Action<FormMain, FormTMDutyScreen> steps) => Open(product, "X External", steps);
+
+        private static void Open(string product, string appType, Action<FormMain, FormTMDutyScreen> steps)
         {
             Messages.Clear();
             Timer timer = null;
@@ -118,14 +120,15 @@ namespace IxsaTia.Tests
         private static double MassFlow(double loadKW, double cp, double dT) => loadKW / cp / dT * 3600;
 
         [Theory]
-        [InlineData("XB")]
-        [InlineData("XG")]
-        [InlineData("XGC")]
-        [InlineData("XGS")]
-        [InlineData("TR")]
-        public void J30_DesignListsCandidatesWithinThePressureDropsAndTheFlowsOfTheHeatBalance(string product)
+        [InlineData("XB", "X External")]
+        [InlineData("XG", "X External")]
+        [InlineData("XGC", "X External")]
+        [InlineData("XGS", "X External")]
+        [InlineData("TR", "X External")]
+        [InlineData("XG", "X China")]
+        public void J30_DesignListsCandidatesWithinThePressureDropsAndTheFlowsOfTheHeatBalance(string product, string application)
         {
-            Open(product, (main, screen) =>
+            Open(product, application, (main, screen) =>
             {
                 Duty(screen, "rdbDesign", 100);
                 Press(screen, "btnCalc");
@@ -394,6 +397,38 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
+        public void J38_ChangingTheSelectedUnitsMaterialReRatesAndRePricesItAndAccessoryCountsAreKept()
+        {
+            Open("XG", (main, screen) =>
+            {
+                Duty(screen, "rdbDesign", 100);
+                Get<ComboBox>(screen, "cbPlateMaterial").Text = "Auto";
+                // EPDM gaskets: the catalogue has XG10 packs in both plate materials with them.
+                Get<ComboBox>(screen, "cbGasketMaterial").Text = "EPDM";
+                Press(screen, "btnCalc");
+                DataGridView grid = Get<DataGridView>(screen, "DataGridViewSelection");
+                DataGridViewRow row = Candidates(screen).Last();
+                grid.ClearSelection();
+                row.Selected = true;
+                Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(2, row.Index));
+                Ui.Pump();
+                double price = Cell(row, "clmPrice"), margin = Cell(row, "clmMargin");
+                ComboBox material = Get<ComboBox>(screen, "cbMCPlateMaterial");
+                material.Text = "EN1.4301(AISI304)";
+                Ui.Pump();
+                row = Candidates(screen)[row.Index];
+                // Re-rated with the other plate material, and AISI304 plates cost less than AISI316 ones.
+                Assert.NotEqual(margin, Cell(row, "clmMargin"));
+                Assert.InRange(Cell(row, "clmPrice"), 1, price - 0.01);
+
+                DataGridView accessories = Get<DataGridView>(screen, "DataGridViewAccessories");
+                accessories.Rows[1].Cells[3].Value = "2.6";
+                Raise(accessories, "OnCellEndEdit", new DataGridViewCellEventArgs(3, 1));
+                Assert.Equal("3", Convert.ToString(accessories.Rows[1].Cells[3].Value));
+            });
+        }
+
+        [Fact]
         public void J43_TauCalculationComputesAndShowsItsResults()
         {
             Open("XG", (main, screen) =>
@@ -431,11 +466,5 @@ namespace IxsaTia.Tests
                 Assert.Equal("Outside the range(-50 - 200)", tip.GetToolTip(margin));
             });
         }
-    }
-
-    public static class XRangeScreenTestsAccess
-    {
-        public static void Open(string p, Action<FormMain, FormTMDutyScreen> steps) { typeof(XRangeScreenTests).GetMethod("Open", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { p, steps, "X External" }); }
-        public static List<string> Msgs() => (List<string>)typeof(XRangeScreenTests).GetField("Messages", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
     }
 }
