@@ -543,6 +543,25 @@ namespace IxsaTia
 
             #endregion
 
+            // The template also goes to Project Saving\MultiCalcTemplate.xlsx, a workbook that the
+            // batch window's import reads: the header and rows of the grid's dgvCol input columns.
+            NPOI.XSSF.UserModel.XSSFWorkbook template = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            NPOI.SS.UserModel.ISheet templateSheet = template.CreateSheet("Template");
+            for (int i = -1; i < dgv.Rows.Count - 1; i++)
+            {
+                NPOI.SS.UserModel.IRow templateRow = templateSheet.CreateRow(i + 1);
+                for (int j = 0; j < dgvCol; j++)
+                {
+                    templateRow.CreateCell(j).SetCellValue(i < 0 ? dgv.Columns[j].HeaderText : Convert.ToString(dgv.Rows[i].Cells[j].Value));
+                }
+            }
+            string templateFolder = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Project Saving");
+            System.IO.Directory.CreateDirectory(templateFolder);
+            using (System.IO.FileStream file = System.IO.File.Create(System.IO.Path.Combine(templateFolder, "MultiCalcTemplate.xlsx")))
+            {
+                template.Write(file);
+            }
+
             #region 基础样式设置
             // Styles the header row across exactly the grid's columns. The helper headers were
             // styled separately.

@@ -1,6 +1,7 @@
 namespace IxsaTia
 {
 	using System;
+	using System.Collections.Generic;
 	using System.ComponentModel;
 	using System.Data;
 	using System.Windows.Forms;
@@ -48,6 +49,9 @@ namespace IxsaTia
 		public FormMultiCalcNew()
 		{
 			InitializeComponent();
+			// The screens add their columns (sized to all cells) before the grid gets its new row,
+			// which Mono would size without the new columns' cells; Load adds the new row.
+			dataGridView1.AllowUserToAddRows = false;
 		}
 
 		/// <summary>
@@ -72,7 +76,7 @@ namespace IxsaTia
 			Directory.SetCurrentDirectory(Application.StartupPath);
 			
 			// A handler must be subscribed to RunMultiCalc before this button is used.
-			_runMultiCalc(dataGridView1);
+			RunWithFormsEnabled();
 			
 			Directory.SetCurrentDirectory(_pathCD);
 			
@@ -91,11 +95,25 @@ namespace IxsaTia
 			
 			Directory.SetCurrentDirectory(Application.StartupPath);
 			
-			_runMultiCalc(dataGridView1);
+			RunWithFormsEnabled();
 			
 			Directory.SetCurrentDirectory(_pathCD);
 			
 			MessageBox.Show(_resHeat.GetString("DoneMultiCalc"));
+		}
+
+		/// <summary>
+		/// Runs the batch with the other open forms enabled for the run: Mono turns their Enabled
+		/// off while this dialog is shown, and the run takes only the screen's enabled inputs.
+		/// </summary>
+		private void RunWithFormsEnabled()
+		{
+			List<Form> disabled = new List<Form>();
+			foreach (Form form in Application.OpenForms)
+				if (form != this && !form.Enabled) disabled.Add(form);
+			disabled.ForEach(form => form.Enabled = true);
+			_runMultiCalc(dataGridView1);
+			disabled.ForEach(form => form.Enabled = false);
 		}
 
 		/// <summary>
@@ -337,6 +355,7 @@ namespace IxsaTia
 			resources.ApplyResources(this.buttonImport, this.buttonImport.Name);
 			resources.ApplyResources(this.buttonExport, this.buttonExport.Name);
 			resources.ApplyResources(this.buttonRun, this.buttonRun.Name);
+			dataGridView1.AllowUserToAddRows = true;
 		}
 	}
 }

@@ -1440,7 +1440,7 @@ namespace IxsaTia
             // After all rows, the output folder is opened once in Explorer when reports were
             // exported. The folder sits under the application's "Project Saving" directory.
             if (FormMultiCalcNew.IsReportOut)
-                System.Diagnostics.Process.Start("explorer.exe", Application.StartupPath + @"\Project Saving\" + FormMultiCalcNew.ReportOutFolder);
+                System.Diagnostics.Process.Start("explorer.exe", System.IO.Path.Combine(Application.StartupPath, "Project Saving", FormMultiCalcNew.ReportOutFolder));
         }
     }
 } 

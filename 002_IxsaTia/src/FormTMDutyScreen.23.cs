@@ -1165,7 +1165,7 @@ namespace IxsaTia
             // row produced a datasheet.
             if (FormMultiCalcNew.IsReportOut == true)
             {
-                System.Diagnostics.Process.Start("explorer.exe", System.Windows.Forms.Application.StartupPath + @"\Project Saving\" + FormMultiCalcNew.ReportOutFolder);
+                System.Diagnostics.Process.Start("explorer.exe", System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Project Saving", FormMultiCalcNew.ReportOutFolder));
             }
         }
 

@@ -1239,7 +1239,8 @@ namespace IxsaTia
         private void SetConfigrdbEnable(object sender, EventArgs e)
         {
             RadioButton rdb = (RadioButton)sender;
-            if (rdb.Enabled || !rdb.Checked) return;
+            // A screen disabled as a whole (Mono does so while a modal dialog shows) keeps its choice.
+            if (rdb.Enabled || !rdb.Checked || !Enabled) return;
             if (rdb == rdbConfig2AC || rdb == rdbConfig2ACSimple) rdbConfigNormalCalc.Checked = true;
             else SetConfigSubrdbChecked();
         }
