@@ -1426,6 +1426,7 @@ namespace IxsaTia
             resources.ApplyResources(this.comboBoxHeatExchanger, "comboBoxHeatExchanger");
             this.comboBoxHeatExchanger.Name = "comboBoxHeatExchanger";
             this.comboBoxHeatExchanger.TextChanged += new EventHandler(this.comboBoxHeatExchanger_TextChanged);
+            this.comboBoxHeatExchanger.SelectedIndexChanged += new EventHandler(this.comboBoxHeatExchanger_TextChanged);
             this.comboBoxHeatExchanger.Click += new EventHandler(this.comboBoxHeatExchanger_Click);
             // 
             // labelReferenceTempUnit
