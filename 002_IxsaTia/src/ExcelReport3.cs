@@ -48,7 +48,7 @@ namespace IxsaTia
             {
                 // The PAD drawing is the picture the TM screen saved just before opening the dialog.
                 AddSection(resProject.GetString("checkBoxproPAD.Text", printCulture), dgvPAD);
-                AddPicture(System.Environment.GetEnvironmentVariable("TEMP") + "\\hexacttemppaddrawing.jpg");
+                AddPicture(Path.Combine(System.Environment.GetEnvironmentVariable("TEMP"), "hexacttemppaddrawing.jpg"));
             }
 
             string fileName = string.Format("{0} - {1}.xls", resHeat.GetString("Datasheet", printCulture), results.HeatExchangerName.Replace("/", " "));

@@ -227,7 +227,7 @@ namespace IxsaTia
                 panelPADDrawing.DrawToBitmap(bitmap, new Rectangle(0, 0, panelPADDrawing.Width, panelPADDrawing.Height));
                 // Fixed file name in the TEMP folder, so each report overwrites the drawing of the
                 // previous one.
-                string tempdrawingPath = System.Environment.GetEnvironmentVariable("TEMP") + "\\hexacttemppaddrawing.jpg";
+                string tempdrawingPath = System.IO.Path.Combine(System.Environment.GetEnvironmentVariable("TEMP"), "hexacttemppaddrawing.jpg");
                 bitmap.Save(tempdrawingPath, ImageFormat.Jpeg);
 
                 // return panel back

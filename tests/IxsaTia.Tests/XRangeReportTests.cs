@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using CalculationLibrary;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 using Xunit;
 
 namespace IxsaTia.Tests
@@ -85,6 +86,49 @@ namespace IxsaTia.Tests
             Ui.Pump();
         }
 
+        /// <summary>Side 1 water 70 °C, 3000 kg/h heats 1500 kg/h water 10 -> 55 °C in two stages, 40 % of the load in the second, each in its own unit.</summary>
+        private static void Duty2AC(FormTMDutyScreen screen)
+        {
+            Get<RadioButton>(screen, "rdbDesign").Checked = true;
+            Get<RadioButton>(screen, "rdbConfig2AC").Checked = true;
+            foreach (var input in new[] { ("mtbInletTemp1", "70"), ("mtbOutletTemp1", ""), ("mtbInletTemp2", "10"), ("mtbOutletTemp2", "55"), ("mtbLoad", ""),
+                ("mtbFlowSide1", "3000"), ("mtbFlowSide2", "1500"), ("mtbPressDrop1", "50"), ("mtbPressDrop2", "50"), ("mtbMargin", ""), ("mtb2ACHeatLoad2Per", "40") })
+                Type(screen, input.Item1, input.Item2);
+            Get<CheckBox>(screen, "checkBoxConfig2AC1HEX").Checked = true;
+            Get<CheckBox>(screen, "checkBoxConfig2AC2HEX").Checked = true;
+        }
+
+        /// <summary>Answers the next file dialog with that file, as the user types its name and presses Open.</summary>
+        private static void ChooseFile(string file)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                if (dialog == null) return;
+                timer.Dispose();
+                BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                object owner = dialog.GetType().GetField("owner", flags).GetValue(dialog);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(owner)).Text = file;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(owner)).PerformClick();
+            };
+            timer.Start();
+        }
+
+        /// <summary>Runs the steps with the Office stand-ins showing their workbooks in a folder of their own, and returns the workbooks' text.</summary>
+        private static string[] Shown(Action steps)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "XRangeReportTests");
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Environment.SetEnvironmentVariable("OFFICE_REPORTS_DIR", folder);
+            try { steps(); }
+            finally { Environment.SetEnvironmentVariable("OFFICE_REPORTS_DIR", null); }
+            return Directory.Exists(folder) ? Directory.GetFiles(folder, "Book*.txt").Select(File.ReadAllText).ToArray() : new string[0];
+        }
+
+        private static string Value(DataGridViewRow row, string column) =>
+            Convert.ToString(row.Cells[row.DataGridView.Columns.Cast<DataGridViewColumn>().Last(c => c.Name == column).Index].Value);
+
         private static double Number(string text, CultureInfo culture = null) => double.Parse(text, culture ?? CultureInfo.InvariantCulture);
 
         private static string Cell(DataGridViewRow row, string column) => Convert.ToString(row.Cells[column].Value);
@@ -130,11 +174,10 @@ namespace IxsaTia.Tests
                 int before = Usage("Print").Count;
                 Ui.WhenShown<FormProjectDialog>(dialog =>
                 {
-                    // The dimensions follow once the range has its drawing; the other sections are there for XG.
                     foreach (string box in new[] { "checkBoxproDatesheet", "checkBoxproDimensions", "checkBoxproPunchList", "checkBoxproBOM", "checkBoxproPAD" })
                     {
-                        Assert.True(Get<CheckBox>(dialog, box).Enabled || box == "checkBoxproDimensions", box);
-                        Get<CheckBox>(dialog, box).Checked = Get<CheckBox>(dialog, box).Enabled;
+                        Assert.True(Get<CheckBox>(dialog, box).Enabled, box);
+                        Get<CheckBox>(dialog, box).Checked = true;
                     }
                     Type(dialog, "mtbproFolderName", "J39");
                     Type(dialog, "mtbproCustomer", "Customer J39");
@@ -145,7 +188,13 @@ namespace IxsaTia.Tests
                 string file = Directory.GetFiles(folder, "*.xls").Single();
                 Assert.Contains(name.Replace("/", " "), file);
                 string[] texts;
-                using (FileStream stream = File.OpenRead(file)) texts = Texts(new HSSFWorkbook(stream).GetSheetAt(0));
+                using (FileStream stream = File.OpenRead(file))
+                {
+                    HSSFWorkbook book = new HSSFWorkbook(stream);
+                    texts = Texts(book.GetSheetAt(0));
+                    // The unit's dimension drawing and its PAD drawing.
+                    Assert.Equal(2, book.GetAllPictures().Count);
+                }
                 Assert.Contains("Customer J39", texts);
                 Assert.Contains(name, texts);
                 Assert.Contains(Cell(row, "clmPlateNumber"), texts);
@@ -184,6 +233,104 @@ namespace IxsaTia.Tests
                 Assert.Equal(Cell(last, "clmHeatExchanger"), usage["HeatExchanger"]);
                 Assert.Equal(Number(rows[2][margin]), Number(usage["SurfaceMargin"]), 1);
             });
+        }
+    
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void J41_BatchFromItsTemplateRunsEachRowWritesItsDatasheetAndExportsTheResults(bool twoStage)
+        {
+            string template = Path.GetFullPath(Path.Combine("Project Saving", "MultiCalcTemplate.xlsx"));
+            // Runs started in the same second share their datasheet folder.
+            foreach (DirectoryInfo folder in Directory.CreateDirectory("Project Saving").GetDirectories("MultiCalc*")) folder.Delete(true);
+            List<DataGridViewRow> rows = null;
+            string[] shown = Shown(() => Open("XB", (main, screen) =>
+            {
+                if (twoStage) Duty2AC(screen); else Calculate(screen);
+                Ui.WhenShown<FormMultiCalcNew>(batch =>
+                {
+                    File.Delete(template);
+                    Get<Button>(batch, "btnSetMultiDoc").PerformClick();
+                    // The user adds a second duty to the template: more load, or more tap water in two stages.
+                    XSSFWorkbook book;
+                    using (FileStream stream = File.OpenRead(template)) book = new XSSFWorkbook(stream);
+                    ISheet sheet = book.GetSheetAt(0);
+                    IRow second = sheet.GetRow(1).CopyRowTo(2);
+                    second.GetCell(twoStage ? 38 : 13).SetCellValue(twoStage ? "1800" : "150");
+                    using (FileStream stream = File.Create(template)) book.Write(stream);
+
+                    ChooseFile(template);
+                    Get<Button>(batch, "buttonImport").PerformClick();
+                    Get<Button>(batch, "buttonRunAndReportOut").PerformClick();
+                    Get<Button>(batch, "buttonExport").PerformClick();
+                    rows = batch.ShownGrid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
+                    batch.Close();
+                });
+                Command(main, "multiCalcToolStripMenuItem");
+            }));
+
+            Assert.Equal(2, rows.Count);
+            string[] sheets = Directory.GetFiles(Path.Combine("Project Saving", FormMultiCalcNew.ReportOutFolder), "*.xls").OrderBy(f => f).ToArray();
+            Assert.Equal(2, sheets.Length);
+            for (int i = 0; i < 2; i++)
+            {
+                string name = Value(rows[i], "clmHeatExchanger");
+                double[] loads = Value(rows[i], "clmHeatLoad").Split('/').Select(l => Number(l, CultureInfo.CurrentCulture)).ToArray();
+                if (twoStage)
+                {
+                    // Both stages heat the tap water 10 -> 55 °C, the second one 40 % of it.
+                    double flow2 = i == 0 ? 1500 : 1800;
+                    Assert.Equal(flow2 * 4.18 * 45 / 3600, loads.Sum(), flow2 * 0.0003);
+                    Assert.Equal(0.4, loads[1] / loads.Sum(), 2);
+                    Assert.Equal(flow2, Number(Value(rows[i], "clmMassFlowRate-2"), CultureInfo.CurrentCulture), flow2 * 0.01);
+                }
+                else
+                {
+                    double load = i == 0 ? 100 : 150;
+                    Assert.Equal(load, loads.Single(), 1);
+                    Assert.Equal(load * 3600 / 4.18 / 20, Number(Value(rows[i], "clmMassFlowRate-1"), CultureInfo.CurrentCulture), load * 3600 / 4.18 / 20 * 0.01);
+                }
+                // The datasheet is the (first) unit's: names of XB units hold no "/", two stages are joined by it.
+                string unit = name.Split('/')[0];
+                Assert.StartsWith((i + 1) + ". Datasheet - " + unit, Path.GetFileName(sheets[i]));
+                using (FileStream stream = File.OpenRead(sheets[i])) Assert.Contains(unit, Texts(new HSSFWorkbook(stream).GetSheetAt(0)));
+                Assert.Contains(shown, text => text.StartsWith("#sheet\tResults") && text.Contains(name));
+            }
+        }
+
+        [Fact]
+        public void J42_PressureDropAgainstFlowOfAnXRangePlateAndItsExport()
+        {
+            DataGridView grid = null;
+            string[] shown = Shown(() => Open("XB", (main, screen) =>
+            {
+                Calculate(screen);
+                Ui.WhenShown<FormPressureDrop>(dialog =>
+                {
+                    TreeView tree = Get<TreeView>(dialog, "treeViewHeatExchanger");
+                    TreeNode plate = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text == "XB51");
+                    typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(plate, MouseButtons.Left, 1, 0, 0) });
+                    Type(dialog, "textBoxChannelNumber", "10");
+                    Get<Button>(dialog, "buttonCalc").PerformClick();
+                    Get<Button>(dialog, "buttonExport").PerformClick();
+                    grid = Get<DataGridView>(dialog, "dataGridViewResults");
+                    dialog.Close();
+                });
+                Command(main, "pressureDropToolStripMenuItem");
+            }));
+
+            // Rows: total pressure drop, flow rate, channel and port pressure drops, one column per total.
+            double[][] values = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToDouble(c.Value)).ToArray()).ToArray();
+            Assert.True(values[0].Length > 5);
+            for (int i = 0; i < values[0].Length; i++)
+            {
+                Assert.Equal(values[0][i], values[2][i] + values[3][i], values[0][i] * 0.01 + 0.01);
+                if (i > 0) Assert.True(values[1][i] > values[1][i - 1], string.Join(" ", values[1]));
+            }
+            // The export: the inputs, then the four rows as the grid shows them.
+            string export = shown.Single(text => text.StartsWith("#sheet\tResults"));
+            Assert.Contains("XB51", export);
+            Assert.Contains(string.Join("\t", values[1].Select(v => v.ToString(CultureInfo.InvariantCulture))), export);
         }
     }
 }
