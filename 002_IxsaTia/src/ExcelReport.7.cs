@@ -8,6 +8,8 @@ using System.Data.SQLite;
 using System.Resources;
 using System.Threading;
 using Microsoft.Office.Interop.Excel;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 
 namespace IxsaTia
 {
@@ -545,11 +547,11 @@ namespace IxsaTia
 
             // The template also goes to Project Saving\MultiCalcTemplate.xlsx, a workbook that the
             // batch window's import reads: the header and rows of the grid's dgvCol input columns.
-            NPOI.XSSF.UserModel.XSSFWorkbook template = new NPOI.XSSF.UserModel.XSSFWorkbook();
-            NPOI.SS.UserModel.ISheet templateSheet = template.CreateSheet("Template");
+            XSSFWorkbook template = new XSSFWorkbook();
+            ISheet templateSheet = template.CreateSheet("Template");
             for (int i = -1; i < dgv.Rows.Count - 1; i++)
             {
-                NPOI.SS.UserModel.IRow templateRow = templateSheet.CreateRow(i + 1);
+                IRow templateRow = templateSheet.CreateRow(i + 1);
                 for (int j = 0; j < dgvCol; j++)
                 {
                     templateRow.CreateCell(j).SetCellValue(i < 0 ? dgv.Columns[j].HeaderText : Convert.ToString(dgv.Rows[i].Cells[j].Value));
