@@ -1266,15 +1266,15 @@ namespace CalculationLibrary
         public string heatType(string plateType)
         {
             string heatType = "";
-            if (plateType.Substring(0, 2) == "XB" || plateType.Contains("M-062X"))
+            if (plateType.StartsWith("XB") || plateType.Contains("M-062X"))
             {
                 heatType = "XB";
             }
-            else if (plateType.Substring(0, 3) == "XGC")
+            else if (plateType.StartsWith("XGC"))
             {
                 heatType = "XGC";
             }
-            else if (plateType.Substring(0, 3) == "XGS")
+            else if (plateType.StartsWith("XGS"))
             {
                 heatType = "XGS";
             }

@@ -43,6 +43,11 @@ WITH p(n,t,p1,p2,l,h,code,cs,cl,seq,c0,c1) AS (VALUES
  ('XB37H-1','XB37',20,0,0,0,'004B0722','G 1',50,3,78,3.2),('XB37H-1','XB37',30,0,0,0,'004B0723','G 1',50,3,78,3.2))
 INSERT INTO STXBFilter SELECT n,t,code,p1,p2,l,h,30,30,30,180,-10,'Thread',cs,cl,'EN1.4401(AISI316)',0.4,'','','PED','A',
  round(c0+c1*(p1+p2),2),1,1,';1;2;3;4;5;6;7;8;9;',seq,'','','',1,0,'004B0500',60,30,'40',20,NULL FROM p;
+-- Pre-released XB51 with X channels (the gap of one side can be made bigger), 20 and 40 plates.
+INSERT INTO STXBFilter SELECT 'XB51X-1',PlateType,replace(DorreviaCode,'004B11','004B15'),PNPass1,PNPass2,LPN,HPN,MaxOpress,
+ MaxOpress2,HexMaxOpress,MaxOtemp,MinOtemp,ConType,ConSize,ConLength,PlateMaterial,PlateThickness,GasketMaterial,GasketAttachment,
+ ApproveType,DEConcept,Cost,iseQProduct,isHexProduct,';9;',SequenceNo,ProducingArea,FrameMaterial,PackingType,wPrice,wBOM,
+ InsulationCode,InsulationG,InsulationH,InsulationI,InsulationJ,Weight FROM STXBFilter WHERE ProductName='XB51H-1' AND PNPass1 IN (20,40);
 
 -- Standard gasketed XG, TR (same plates, TR names) and XGS; XGC is always standard (Weight read from STXGCFilter).
 WITH p(n,t,p1,p2,code,cs,c0,c1) AS (VALUES
@@ -102,6 +107,8 @@ INSERT INTO tmMaxMin SELECT DISTINCT ProductName, 3, 300, 'Kamnik', MaxOpress, F
  (SELECT * FROM STXGFilter UNION ALL SELECT * FROM STXGCFilter UNION ALL SELECT * FROM KamnikXGFilter UNION ALL SELECT * FROM KamnikXGSFilter);
 INSERT INTO tmMaxMin SELECT DISTINCT ProductName, 3, 400, 'Anshan', MaxOpress, FrameMaterial, PlateThickness FROM
  (SELECT * FROM AnshanXGFilter UNION ALL SELECT * FROM AnshanXGSFilter UNION ALL SELECT * FROM STXGSFilter);
+-- Asymmetric XG10 (H channels in the first group, L in the second): rated and built as the two-pass XG10.
+INSERT INTO tmMaxMin SELECT 'XG10HL-2',Minpn,Maxpn,Plant,MaxOpress,FrameMaterial,PlateThickness FROM tmMaxMin WHERE ProductName='XG10H-2';
 
 -- ---------------------------------------------------------------- characteristics (PlateCode = rating-engine plate id)
 CREATE TABLE XBCharacteristicsInfo (ProductName TEXT, PlateType TEXT, PlateCode TEXT, PicName TEXT, PlateThickness REAL,
@@ -119,12 +126,14 @@ INSERT INTO XBCharacteristicsInfo VALUES
  ('XB51H-2','XB51','XB51','XB51',NULL,4,150,0,0.05,526,119,2.0,10,33,33,0.09,0.09,1.4,0.11,470,119,'76',63,0,12,2.4,25,0,0,0,0,'380','XB51-2'),
  ('XB51L-1','XB51','XB51','XB51',NULL,4,150,0,0.05,526,119,2.0,10,33,33,0.09,0.09,1.3,0.11,470,119,'76',63,0,10,2.4,25,0,0,0,0,'380','XB51-1'),
  ('XB51LH-1','XB51','XB51','XB51',NULL,4,150,0,0.05,526,119,2.0,10,33,33,0.09,0.09,1.3,0.11,470,119,'76',63,0,10,2.4,25,0,0,0,0,'380','XB51-1'),
+ ('XB51X-1','XB51','XB51','XB51',NULL,4,150,0,0.05,526,119,2.0,10,33,33,0.09,0.09,1.3,0.11,470,119,'76',63,0,10,2.4,25,0,0,0,0,'380','XB51-1'),
  ('XB37H-1','XB37','XB37','XB37',NULL,4,100,0,0.037,377,119,2.0,10,27,27,0.06,0.06,0.9,0.08,320,119,'76',63,0,9,2.4,20,0,0,0,0,'260','XB37-1');
 INSERT INTO KamnikXGCharacteristicsInfo VALUES
  ('XG10H-1','XG10','XG10','XG10',NULL,3,300,0,0.10,720,240,2.6,0,52,52,0.25,0.25,95,1.1,3.1,240,'140',480,120,60,3.1,90,55,480,450,3.1,'1200','XG10-F1'),
  ('XG10H-2','XG10','XG10','XG10',NULL,4,300,0,0.10,720,240,2.6,0,52,52,0.25,0.25,105,1.1,3.1,240,'140',480,120,60,3.1,90,55,480,450,3.1,'1200','XG10-F2'),
  ('XG10L-1','XG10','XG10','XG10',NULL,3,300,0,0.10,720,240,2.6,0,52,52,0.25,0.25,95,1.1,3.1,240,'140',480,120,60,3.1,90,55,480,450,3.1,'1200','XG10-F1'),
  ('XG10L-2','XG10','XG10','XG10',NULL,4,300,0,0.10,720,240,2.6,0,52,52,0.25,0.25,105,1.1,3.1,240,'140',480,120,60,3.1,90,55,480,450,3.1,'1200','XG10-F2'),
+ ('XG10HL-2','XG10','XG10','XG10',NULL,4,300,0,0.10,720,240,2.6,0,52,52,0.25,0.25,105,1.1,3.1,240,'140',480,120,60,3.1,90,55,480,450,3.1,'1200','XG10-F2'),
  ('XGM032H-1','XGM032','XGM032','XGM032',NULL,3,120,0,0.032,380,140,2.3,0,32,32,0.07,0.07,28,0.4,2.8,140,'90',260,70,45,2.8,60,35,260,300,2.8,'600','XGM032-F1'),
  ('XGM032H-2','XGM032','XGM032','XGM032',NULL,4,120,0,0.032,380,140,2.3,0,32,32,0.07,0.07,32,0.4,2.8,140,'90',260,70,45,2.8,60,35,260,300,2.8,'600','XGM032-F2'),
  ('XGS90H-1','XGS90','XGS90','XGS90',NULL,3,400,0,0.90,2050,780,3.5,0,200,200,2.6,2.6,1450,9.5,4.0,780,'420',1650,480,150,4.2,250,180,1650,1200,4.0,'3500','XGS90-F1'),

@@ -882,9 +882,9 @@ namespace IxsaTia
         private void checkBoxHasBiggerConn_EnabledChanged(object sender, EventArgs e)
         {
             UpdatecheckBoxHasBiggerConn(false, false);
-            // Disabling also clears the option and its combo. Unchecking raises CheckedChanged,
-            // which resets the combo to index 0.
-            if (!checkBoxHasBiggerConn.Enabled)
+            // Disabling also clears the option and its combo (not the whole form disabled while a
+            // message box is open). Unchecking raises CheckedChanged, which resets the combo to index 0.
+            if (!checkBoxHasBiggerConn.Enabled && Enabled)
             {
                 checkBoxHasBiggerConn.Checked = false;
                 cbConfigHasBiggerConn.Enabled = false;
@@ -895,7 +895,7 @@ namespace IxsaTia
         private void checkBoxHasBiggerGap_EnabledChanged(object sender, EventArgs e)
         {
             UpdatecheckBoxHasBiggerGap(false, false);
-            if (!checkBoxHasBiggerGap.Enabled)
+            if (!checkBoxHasBiggerGap.Enabled && Enabled)
             {
                 checkBoxHasBiggerGap.Checked = false;
                 cbConfigHasBiggerGap.Enabled = false;

@@ -1261,7 +1261,11 @@ namespace IxsaTia
         }
 
         private void cbConfigHEX1Side1Type1_SelectedIndexChanged(object sender, EventArgs e)
-        { SyncConfigChType(cbConfigHEX1Side1Type1, cbConfigHEX1Side2Type1, cbConfigHEX1Side1Type2, cbConfigHEX1Side2Type2); }
+        {
+            SyncConfigChType(cbConfigHEX1Side1Type1, cbConfigHEX1Side2Type1, cbConfigHEX1Side1Type2, cbConfigHEX1Side2Type2);
+            // The bigger gap is offered for X channels.
+            if (!initialForm) UpdatecheckBoxHasBiggerGap(false, false);
+        }
 
         private void cbConfigHEX1Side2Type1_SelectedIndexChanged(object sender, EventArgs e)
         { SyncConfigChType(cbConfigHEX1Side2Type1, cbConfigHEX1Side1Type1, cbConfigHEX1Side1Type2, cbConfigHEX1Side2Type2); }
@@ -1273,7 +1277,11 @@ namespace IxsaTia
         { SyncConfigChType(cbConfigHEX1Side2Type2, cbConfigHEX1Side1Type2, cbConfigHEX1Side1Type1, cbConfigHEX1Side2Type1); }
 
         private void cbConfigHEX2Side1Type1_SelectedIndexChanged(object sender, EventArgs e)
-        { SyncConfigChType(cbConfigHEX2Side1Type1, cbConfigHEX2Side2Type1, cbConfigHEX2Side1Type2, cbConfigHEX2Side2Type2); }
+        {
+            SyncConfigChType(cbConfigHEX2Side1Type1, cbConfigHEX2Side2Type1, cbConfigHEX2Side1Type2, cbConfigHEX2Side2Type2);
+            // The bigger gap is offered for X channels.
+            if (!initialForm) UpdatecheckBoxHasBiggerGap(false, false);
+        }
 
         private void cbConfigHEX2Side2Type1_SelectedIndexChanged(object sender, EventArgs e)
         { SyncConfigChType(cbConfigHEX2Side2Type1, cbConfigHEX2Side1Type1, cbConfigHEX2Side1Type2, cbConfigHEX2Side2Type2); }

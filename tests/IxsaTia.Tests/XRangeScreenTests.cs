@@ -318,6 +318,102 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
+        public void J33_AsymmetricChannelsGiveCandidatesOfTheChosenChannelPair()
+        {
+            Open("XG", (main, screen) =>
+            {
+                Duty(screen, "rdbDesign", 100);
+                Pick(screen, "XG10");
+                // Passes left on Auto: the plate has no one-pass H+L product, so only two-pass units come.
+                Get<RadioButton>(screen, "rdbConfigAsyChType").Checked = true;
+                Get<ComboBox>(screen, "cbConfigHEX1Side1Type1").Text = "H";
+                Get<ComboBox>(screen, "cbConfigHEX1Side1Type2").Text = "L";
+                Press(screen, "btnCalc");
+                List<DataGridViewRow> rows = Candidates(screen);
+                Assert.NotEmpty(rows);
+                foreach (DataGridViewRow row in rows)
+                {
+                    Assert.StartsWith("XG10HL-2-", Convert.ToString(row.Cells["clmHeatExchanger"].Value));
+                    Assert.Contains("HL", Convert.ToString(row.Cells["clmGrouping"].Value));
+                    Assert.InRange(Cell(row, "clmPressureDrop1"), 0.01, 50);
+                    Assert.InRange(Cell(row, "clmPressureDrop2"), 0.01, 50);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Tailor-made XB (not standard plate numbers) needs the licence's mixed-channel right, which
+        /// FormMain hands to the screen; then the plate is picked from the tree that lists.
+        /// </summary>
+        private static void TailorMade(Control screen, string plate)
+        {
+            ((FormTMDutyScreen)screen).allowedMixedChannel = true;
+            Pick(screen, "XB51");
+            Get<CheckBox>(screen, "checkBoxStandardPN").Checked = false;
+            Pick(screen, plate);
+        }
+
+        private static double Side(Control screen, string label, int side) => double.Parse(Detail(screen, label, side == 1 ? 2 : 4), CultureInfo.CurrentCulture);
+
+        [Fact]
+        public void J33_BiggerConnectionOnSide1WidensItsPortsOnly()
+        {
+            Open("XB", "X Dorrevia", (main, screen) =>
+            {
+                Duty(screen, "rdbDesign", 100);
+                TailorMade(screen, "B3-027");
+                Press(screen, "btnCalc");
+                DataGridViewRow plain = Candidates(screen).Single();
+                object unit = plain.Cells["clmHeatExchanger"].Value;
+                double dp1 = Cell(plain, "clmPressureDrop1"), v1 = Side(screen, "Port velocity", 1), v2 = Side(screen, "Port velocity", 2);
+
+                Get<CheckBox>(screen, "checkBoxHasBiggerConn").Checked = true;
+                Get<ComboBox>(screen, "cbConfigHasBiggerConn").SelectedIndex = 1;
+                Assert.Equal(Get<Control>(screen, "lblSide1").Text, Get<ComboBox>(screen, "cbConfigHasBiggerConn").Text);
+                Press(screen, "btnCalc");
+                DataGridViewRow bigger = Candidates(screen).Single();
+                Assert.Equal(unit, bigger.Cells["clmHeatExchanger"].Value);
+                Assert.InRange(Side(screen, "Port velocity", 1), 0.1, v1 * 0.8);
+                Assert.Equal(v2, Side(screen, "Port velocity", 2));
+                Assert.True(Cell(bigger, "clmPressureDrop1") < dp1);
+            });
+        }
+
+        [Fact]
+        public void J33_BiggerGapOnSide1DeepensItsChannelsAndFlattensSide2()
+        {
+            Open("XB", "Pre Released", (main, screen) =>
+            {
+                Duty(screen, "rdbDesign", 100);
+                TailorMade(screen, "XB51");
+                Assert.False(Get<CheckBox>(screen, "checkBoxHasBiggerGap").Enabled);
+                // The gap is offered for X channels.
+                Get<ComboBox>(screen, "cbConfigHEX1Side1Type1").Text = "X";
+                Press(screen, "btnCalc");
+                double[] plain = Flows(screen);
+
+                Get<CheckBox>(screen, "checkBoxHasBiggerGap").Checked = true;
+                Get<ComboBox>(screen, "cbConfigHasBiggerGap").SelectedIndex = 1;
+                Press(screen, "btnCalc");
+                double[] gap = Flows(screen);
+                // The same flows through deeper side 1 and flatter side 2 channels: velocity x channels
+                // (flow per channel depth) falls on side 1 and rises on side 2.
+                Assert.True(gap[0] < plain[0] * 0.9, gap[0] + " " + plain[0]);
+                Assert.True(gap[1] > plain[1] * 1.1, gap[1] + " " + plain[1]);
+            });
+        }
+
+        /// <summary>Channel velocity times channel count of each side of the first X-channel candidate.</summary>
+        private static double[] Flows(Control screen)
+        {
+            DataGridViewRow row = Candidates(screen).First();
+            Assert.StartsWith("XB51X-1-", Convert.ToString(row.Cells["clmHeatExchanger"].Value));
+            int[] channels = System.Text.RegularExpressions.Regex.Matches(Convert.ToString(row.Cells["clmGrouping"].Value), @"(\d+)X")
+                .Cast<System.Text.RegularExpressions.Match>().Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+            return new[] { Side(screen, "Channel velocity", 1) * channels[0], Side(screen, "Channel velocity", 2) * channels[1] };
+        }
+
+        [Fact]
         public void J34_OptionsAndLimitsNarrowTheCandidates()
         {
             Open("XG", (main, screen) =>
