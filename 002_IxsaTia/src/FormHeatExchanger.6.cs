@@ -338,6 +338,8 @@ namespace IxsaTia
 
         protected override void Dispose(bool disposing)
         {
+            // Mono clears the grid selection while disposing, after the screen has left FormMain.
+            DataGridViewSelection.SelectionChanged -= DataGridViewSelection_SelectionChanged;
             if (disposing && (components != null))
             {
                 components.Dispose();
