@@ -587,7 +587,7 @@ namespace IxsaTia
                 pltTableName = "MPHE";
             }
             strPicName = query_RC.getPlateInfoString(strPlateType, pltTableName, "PicName");
-            pictureFile1 = Application.StartupPath + "\\Image\\" + strPicName + ".jpg";
+            pictureFile1 = Path.Combine(Application.StartupPath, "Image", strPicName + ".jpg");
 
             var strLength = FormUnits.UnitsSystemList["Lengthmm"];
             var strWeight = FormUnits.UnitsSystemList["Weight"];
@@ -828,8 +828,8 @@ namespace IxsaTia
 
             // Names not listed above get no number suffix. A missing file only clears the picture
             // name below; it never throws.
-            sideConnP1Png = Application.StartupPath + "\\Image\\" + strConnP1Png + ".jpg";
-            sideConnP2Png = Application.StartupPath + "\\Image\\" + strConnP2Png + ".jpg";
+            sideConnP1Png = Path.Combine(Application.StartupPath, "Image", strConnP1Png + ".jpg");
+            sideConnP2Png = Path.Combine(Application.StartupPath, "Image", strConnP2Png + ".jpg");
 
             if (SelectedResult != null)
             {

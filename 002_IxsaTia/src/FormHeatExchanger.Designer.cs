@@ -348,6 +348,7 @@ namespace IxsaTia
             this.cbHeatExchanger.Name = "cbHeatExchanger";
             this.cbHeatExchanger.TabStop = false;
             this.cbHeatExchanger.TextChanged += new System.EventHandler(this.cbHeatExchanger_TextChanged);
+            this.cbHeatExchanger.SelectedIndexChanged += new System.EventHandler(this.cbHeatExchanger_TextChanged);
             this.cbHeatExchanger.Click += new System.EventHandler(this.cbHeatExchanger_Click);
             // 
             // lblChannelType
