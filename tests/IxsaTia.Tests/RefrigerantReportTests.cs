@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using Xunit;
+
+namespace IxsaTia.Tests
+{
+    /// <summary>
+    /// The refrigerant screens' reports and tools as FormMain's Tools commands reach them on a calculated
+    /// duty with a selected candidate: Word report, Save in Excel, batch calculation, pressure drop and
+    /// stock filter.
+    /// </summary>
+    public class RefrigerantReportTests
+    {
+        private static readonly List<string> Messages = new List<string>();
+
+        /// <summary>Opens a screen, answers every message box (its first button) and notes its text.</summary>
+        private static void Open<T>(HeatExchangerFormType type, string name, Action<FormMain, T> steps) where T : Form
+        {
+            Messages.Clear();
+            Timer timer = null;
+            Ui.Run(() =>
+            {
+                timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
+                    {
+                        FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        Messages.Add(box.Text + ": " + text?.GetValue(box));
+                        box.Controls.OfType<Button>().First().PerformClick();
+                    }
+                };
+                timer.Start();
+            });
+            try
+            {
+                Ui.Screen<T>(type, "Chiller", name, steps);
+            }
+            finally
+            {
+                Ui.Run(() => timer.Dispose());
+            }
+        }
+
+        private static T Get<T>(Control form, string name) where T : Control => Ui.Find<T>(form, name);
+
+        /// <summary>Runs the screen's duty as it opens (its default inputs) and returns the selected candidate's cells by column name.</summary>
+        private static Dictionary<string, string> Calculate(Form screen)
+        {
+            Get<Button>(screen, "btnCalc").PerformClick();
+            Ui.Pump();
+            DataGridView grid = Get<DataGridView>(screen, "DataGridViewSelection");
+            Assert.True(grid.SelectedRows.Count == 1, string.Join("; ", Messages));
+            return grid.Columns.Cast<DataGridViewColumn>().ToDictionary(c => c.Name, c => Convert.ToString(grid.SelectedRows[0].Cells[c.Index].Value));
+        }
+
+        private static void Command(FormMain main, string item)
+        {
+            ToolStripMenuItem tools = (ToolStripMenuItem)main.MainMenuStrip.Items["toolsToolStripMenuItem"];
+            tools.DropDownItems[item].PerformClick();
+            Ui.Pump();
+        }
+
+        /// <summary>Answers the next file dialog with that file, as the user types its name and presses Open.</summary>
+        private static void ChooseFile(string file)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                if (dialog == null) return;
+                timer.Dispose();
+                BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                object owner = dialog.GetType().GetField("owner", flags).GetValue(dialog);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(owner)).Text = file;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(owner)).PerformClick();
+            };
+            timer.Start();
+        }
+
+        /// <summary>Runs the steps with the Office stand-ins showing their documents in a folder of their own, and returns those files.</summary>
+        private static string[] Shown(Action steps)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "RefrigerantReportTests");
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Environment.SetEnvironmentVariable("OFFICE_REPORTS_DIR", folder);
+            try { steps(); }
+            finally { Environment.SetEnvironmentVariable("OFFICE_REPORTS_DIR", null); }
+            return Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
+        }
+
+        private static double Number(string text, CultureInfo culture = null) => double.Parse(text, culture ?? CultureInfo.CurrentCulture);
+
+        /// <summary>What the report put at each bookmark of its template (the stand-in's document is the template with its marks filled).</summary>
+        private static Dictionary<string, string> Bookmarks(string template, string report)
+        {
+            string[] parts = Regex.Split(File.ReadAllText(template), @"\{\{(\w+)\}\}");
+            string pattern = string.Concat(parts.Select((p, i) => i % 2 == 0 ? Regex.Escape(p) : "(?<" + p + ">.*?)"));
+            Match match = Regex.Match(File.ReadAllText(report), "^" + pattern + "$", RegexOptions.Singleline);
+            Assert.True(match.Success, report);
+            return parts.Where((p, i) => i % 2 == 1).ToDictionary(p => p, p => match.Groups[p].Value);
+        }
+
+        [Theory]
+        [InlineData(HeatExchangerFormType.Evaporator, "Evaporator")]
+        [InlineData(HeatExchangerFormType.Condenser, "Condenser")]
+        public void J25_ReportFillsEveryBookmarkOfItsTemplateWithTheSelectedCandidate(HeatExchangerFormType type, string name)
+        {
+            Dictionary<string, string> row = null;
+            string[] shown = Shown(() => Open<FormHeatExchanger>(type, name, (main, screen) =>
+            {
+                row = Calculate(screen);
+                Command(main, "reportToolStripMenuItem");
+            }));
+            Dictionary<string, string> marks = Bookmarks(Path.Combine("Template", name + ".dot"), shown.Single());
+            Assert.Empty(marks.Where(m => m.Value == "" && m.Key != "ReNum1" && m.Key != "SubHeading").Select(m => m.Key));
+            Assert.EndsWith(row["clmHeatExchanger"], marks["Heading"]);
+            Assert.Equal(row["clmPlateNumber"], marks["TotalPlates"]);
+            Assert.Equal(Number(row["clmMargin"]), Number(marks["OverSurf"]), 1);
+            Assert.Equal(Number(row["clmTotalArea"]), Number(marks["HeatTransArea"]), 2);
+            // Heat load = overall coefficient x area x mean temperature difference (W -> kW).
+            double htc = Number(row["clmOverallHTC"].Split('/')[0]);
+            Assert.Equal(Number(marks["HeatLoad"]), htc * Number(marks["HeatTransArea"]) * Number(marks["LMTD"]) / 1000 / (1 + Number(marks["OverSurf"]) / 100), 0);
+            Assert.Contains("Image", marks["Drawing"]);
+        }
+    }
+}
