@@ -90,7 +90,7 @@ namespace IxsaTia
                     temp = FormUnits.UnitsSystemList["TempDiff"];
                     eWorkSheet.Cells[currentrow, currentcolumn++] = resHeat.GetString("SuperHeating") + " [" + temp + "]";
                     eWorkSheet.Cells[currentrow, currentcolumn++] = resHeat.GetString("Qout") + "-" + resHeat.GetString("RefSide");
-                    eWorkSheet.Cells[currentrow, currentcolumn++] = resHeat.GetString("OutletTemp") + "-" + resHeat.GetString("RefSide") + " [" + temp + "]";
+                    eWorkSheet.Cells[currentrow, currentcolumn++] = resHeat.GetString("OutletTemp") + "-" + resHeat.GetString("RefSide") + " [" + FormUnits.UnitsSystemList["Temp"] + "]";
 
                     temp = FormUnits.UnitsSystemList["MassFlowRate"];
                     eWorkSheet.Cells[currentrow, currentcolumn++] = resHeat.GetString("MassFlowrate") + "-" + resHeat.GetString("RefSide") + " [" + temp + "]";

@@ -76,7 +76,7 @@ namespace IxsaTia
                     unit = FormUnits.UnitsSystemList["TempDiff"];
                     eWorkSheet.Cells[irow, icol++] = resHeat.GetString("Subcooling") + " [" + unit + "]";
                     eWorkSheet.Cells[irow, icol++] = resHeat.GetString("Qout") + "-" + resHeat.GetString("RefSide");
-                    eWorkSheet.Cells[irow, icol++] = resHeat.GetString("OutletTemp") + "-" + resHeat.GetString("RefSide") + " [" + unit + "]";
+                    eWorkSheet.Cells[irow, icol++] = resHeat.GetString("OutletTemp") + "-" + resHeat.GetString("RefSide") + " [" + FormUnits.UnitsSystemList["Temp"] + "]";
                     unit = FormUnits.UnitsSystemList["MassFlowRate"];
                     eWorkSheet.Cells[irow, icol++] = resHeat.GetString("MassFlowrate") + "-" + resHeat.GetString("RefSide") + " [" + unit + "]";
                     unit = FormUnits.UnitsSystemList["PressureDrop"];

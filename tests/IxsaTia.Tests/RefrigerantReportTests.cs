@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
+using CalculationLibrary;
 using Xunit;
 
 namespace IxsaTia.Tests
@@ -130,6 +131,41 @@ namespace IxsaTia.Tests
             double htc = Number(row["clmOverallHTC"].Split('/')[0]);
             Assert.Equal(Number(marks["HeatLoad"]), htc * Number(marks["HeatTransArea"]) * Number(marks["LMTD"]) / 1000 / (1 + Number(marks["OverSurf"]) / 100), 0);
             Assert.Contains("Image", marks["Drawing"]);
+        }
+
+        [Theory]
+        [InlineData(HeatExchangerFormType.Evaporator, "Evaporator")]
+        [InlineData(HeatExchangerFormType.Condenser, "Condenser")]
+        public void J26_SaveInExcelCreatesTheWorkbookOfItsKindAndAppendsEachSave(HeatExchangerFormType type, string name)
+        {
+            string file = Path.Combine("Saving in Excel", name + "Saving.xlsx");
+            File.Delete(file);
+            List<Dictionary<string, string>> saved = new List<Dictionary<string, string>>();
+            Open<FormHeatExchanger>(type, name, (main, screen) =>
+            {
+                saved.Add(Calculate(screen));
+                Command(main, "savingInExcelToolStripMenuItem");
+                MaskedTextBox load = Get<MaskedTextBox>(screen, "mtbLoad");
+                load.Text = (Number(load.Text) * 1.5).ToString(CultureInfo.CurrentCulture);
+                saved.Add(Calculate(screen));
+                Command(main, "savingInExcelToolStripMenuItem");
+            });
+            Assert.True(Messages.Count(m => m.StartsWith("Save in Excel")) == 2, string.Join("; ", Messages));
+
+            // The stand-in's workbook: a header row, then one row per save.
+            string[][] rows = File.ReadAllLines(file).Where(l => !l.StartsWith("#")).Select(l => l.Split('\t')).ToArray();
+            Assert.Equal(3, rows.Length);
+            int hex = Array.IndexOf(rows[0], "Heat exchanger"), load = Array.FindIndex(rows[0], c => c.StartsWith("Heat load"));
+            int plates = Array.IndexOf(rows[0], "Number of plates"), margin = Array.FindIndex(rows[0], c => c.StartsWith("Margin"));
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.Equal(saved[i]["clmHeatExchanger"], rows[i + 1][hex]);
+                Assert.Equal(saved[i]["clmPlateNumber"], rows[i + 1][plates]);
+                Assert.Equal(Number(saved[i]["clmMargin"]), Number(rows[i + 1][margin], CultureInfo.InvariantCulture), 1);
+            }
+            // Temperatures are headed by the temperature unit, differences (superheating, subcooling) by theirs.
+            Assert.All(rows[0].Where(c => c.Contains("temperature-")), c => Assert.EndsWith("[" + FormUnits.UnitsSystemList["Temp"] + "]", c));
+            Assert.Equal(1.5, Number(rows[2][load], CultureInfo.InvariantCulture) / Number(rows[1][load], CultureInfo.InvariantCulture), 3);
         }
     }
 }
