@@ -123,7 +123,7 @@ static double w_rho(double t)
 static double w_cp(double t)
 {
     double u = t < 0 ? 0 : t > 100 ? 100 : t;
-    double c = 4217.4 + u * (-3.720283 + u * (0.1412855 + u * (-2.654387e-3 + u * 2.093236e-5)));
+    double c = 4216.9 + u * (-3.0486 + u * (0.079662 + u * (-8.3234e-4 + u * 3.4003e-6)));
     return t > 100 ? c + 3 * (t - 100) : c;
 }
 static double w_mu(double t) { return 24.14 * pow(10, 247.8 / (t + 133.15)); } /* uPa s */
