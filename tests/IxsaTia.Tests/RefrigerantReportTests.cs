@@ -167,5 +167,77 @@ namespace IxsaTia.Tests
             Assert.All(rows[0].Where(c => c.Contains("temperature-")), c => Assert.EndsWith("[" + FormUnits.UnitsSystemList["Temp"] + "]", c));
             Assert.Equal(1.5, Number(rows[2][load], CultureInfo.InvariantCulture) / Number(rows[1][load], CultureInfo.InvariantCulture), 3);
         }
+
+        /// <summary>Ticks the result columns of that batch kind in FormMultiCalcSetting (after its defaults) and sets them.</summary>
+        private static void ChooseBatchColumns(FormMain main, params string[] items)
+        {
+            Ui.WhenShown<FormMultiCalcSetting>(dialog =>
+            {
+                Get<Button>(dialog, "btnMultiDefaultSet").PerformClick();
+                foreach (DataGridView grid in new[] { Get<DataGridView>(dialog, "dgvMultiCalcSetting"), Get<DataGridView>(dialog, "dgvMultiCalcSetting2") })
+                    foreach (DataGridViewRow row in grid.Rows)
+                        if (items.Contains(Convert.ToString(row.Cells[0].Value))) row.Cells[1].Value = true;
+                Get<Button>(dialog, "btnMultiSet").PerformClick();
+                Get<Button>(dialog, "btnMultiClose").PerformClick();
+            });
+            Command(main, "multiCalcSettingsToolStripMenuItem");
+        }
+
+        [Theory]
+        [InlineData(HeatExchangerFormType.Evaporator, "Evaporator")]
+        [InlineData(HeatExchangerFormType.Condenser, "Condenser")]
+        public void J27_BatchFromItsTemplateRunsEachRowAndExportsTheChosenColumns(HeatExchangerFormType type, string name)
+        {
+            string template = Path.GetFullPath(Path.Combine("Project Saving", "MultiCalcTemplate.xlsx"));
+            List<Dictionary<string, string>> rows = null;
+            string[] headers = null, lines = null;
+            string[] shown = Shown(() => Open<FormHeatExchanger>(type, name, (main, screen) =>
+            {
+                Calculate(screen);
+                ChooseBatchColumns(main, "LMTD");
+                Ui.WhenShown<FormMultiCalcNew>(batch =>
+                {
+                    File.Delete(template);
+                    Get<Button>(batch, "btnSetMultiDoc").PerformClick();
+                    // The user adds a second duty to the template: half as much load again.
+                    XSSFWorkbook book;
+                    using (FileStream stream = File.OpenRead(template)) book = new XSSFWorkbook(stream);
+                    ISheet sheet = book.GetSheetAt(0);
+                    int load = sheet.GetRow(0).Cells.First(c => c.StringCellValue.StartsWith("Heat load")).ColumnIndex;
+                    IRow second = sheet.GetRow(1).CopyRowTo(2);
+                    second.GetCell(load).SetCellValue((Number(second.GetCell(load).StringCellValue) * 1.5).ToString(CultureInfo.CurrentCulture));
+                    using (FileStream stream = File.Create(template)) book.Write(stream);
+
+                    ChooseFile(template);
+                    Get<Button>(batch, "buttonImport").PerformClick();
+                    Get<Button>(batch, "buttonRun").PerformClick();
+                    Get<Button>(batch, "buttonExport").PerformClick();
+                    DataGridView grid = batch.ShownGrid;
+                    headers = grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText.Replace("\n", "\\n")).ToArray();
+                    // By column name; a result column follows the input column of the same name.
+                    rows = grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => grid.Columns.Cast<DataGridViewColumn>()
+                        .GroupBy(c => c.Name).ToDictionary(g => g.Key, g => Convert.ToString(r.Cells[g.Last().Index].Value))).ToList();
+                    lines = grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => string.Join("\t", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value)).TrimEnd('\t')).ToArray();
+                    batch.Close();
+                });
+                Command(main, "multiCalcToolStripMenuItem");
+                ChooseBatchColumns(main);
+            }));
+            Assert.True(rows != null && rows.Count == 2, string.Join("; ", Messages));
+            foreach (Dictionary<string, string> row in rows)
+            {
+                // The row's duty ran: its load, and load = actual coefficient x area x LMTD less the margin (W -> kW).
+                double load = Number(row["clmHeatLoad"]);
+                Assert.Equal(Number(row["clmLoad"]), load, 2);
+                double htc = Number(row["clmHTC(A/R)"].Split('/')[0]);
+                Assert.Equal(load, htc * Number(row["clmTotalArea"]) * Number(row["clmLMTD"]) / 1000 / (1 + Number(row["clmMargin"]) / 100), 0);
+            }
+            Assert.Equal(1.5, Number(rows[1]["clmHeatLoad"]) / Number(rows[0]["clmHeatLoad"]), 3);
+            Assert.Equal(1.5, Number(rows[1]["clmMassFlowRate-2"]) / Number(rows[0]["clmMassFlowRate-2"]), 2);
+            // The export: the grid's columns with the chosen LMTD, then its rows.
+            string[] export = File.ReadAllLines(shown.Single(f => File.ReadAllText(f).StartsWith("#sheet\tResults")));
+            Assert.Contains(headers, h => h.StartsWith("LMTD"));
+            Assert.Equal(lines, export.Skip(Array.IndexOf(export, string.Join("\t", headers)) + 1));
+        }
     }
 }
