@@ -22,12 +22,13 @@ INSERT INTO Plate VALUES ('XGS90', 0.900, 0.540, 1.450, 3.5, 200, 0.6, 1.15, 'AI
 
 -- Channel: chevron angle to the flow direction [deg] per plate code and channel letter;
 -- PlateCode '*' applies to every plate without its own row. Mixed channels (HL, MH, ...) take
--- the mean of their letters.
+-- the mean of their letters. An MPHE plate (one channel, given by no letter) has a row of its own.
 CREATE TABLE Channel (PlateCode TEXT, Channel TEXT, Angle REAL);
 INSERT INTO Channel VALUES ('*', 'H', 65);
 INSERT INTO Channel VALUES ('*', 'M', 45);
 INSERT INTO Channel VALUES ('*', 'L', 30);
 INSERT INTO Channel VALUES ('XB51', 'X', 45);
+INSERT INTO Channel VALUES ('M-062', '', 65);
 
 -- Correlation constants per channel letter ('*' = all):
 -- Evap: Cooper pool boiling h = C pr^0.12 (-log10 pr)^-0.55 M^-0.5 q^n (C, n);

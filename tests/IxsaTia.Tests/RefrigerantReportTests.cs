@@ -239,5 +239,50 @@ namespace IxsaTia.Tests
             Assert.Contains(headers, h => h.StartsWith("LMTD"));
             Assert.Equal(lines, export.Skip(Array.IndexOf(export, string.Join("\t", headers)) + 1));
         }
+
+        [Fact]
+        public void J28_PressureDropAgainstFlowOfTheCandidatesPlateAndItsExport()
+        {
+            double[][] values = null;
+            double flow = 0, drop = 0;
+            string channels = null;
+            string[] shown = Shown(() => Open<FormHeatExchanger>(HeatExchangerFormType.Condenser, "Condenser", (main, screen) =>
+            {
+                Dictionary<string, string> row = Calculate(screen);
+                // The candidate's brine side: its channels, total pressure drop and mass flow.
+                channels = Regex.Match(row["clmChannels"], @"/\((\d+)").Groups[1].Value;
+                drop = Number(row["clmPressureDrop2"]);
+                DataGridView details = Get<DataGridView>(screen, "DataGridViewDetails");
+                flow = Number(details.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[0].Value) == "Mass flow rate").Cells[4].Value.ToString());
+                Ui.WhenShown<FormPressureDrop>(dialog =>
+                {
+                    Assert.Equal(row["clmHeatExchanger"].Split('-')[0], Get<ComboBox>(dialog, "comboBoxHeatExchanger").Text);
+                    Assert.Equal("Water", Get<ComboBox>(dialog, "comboBoxFluid").Text);
+                    Get<TextBox>(dialog, "textBoxChannelNumber").Text = channels;
+                    Get<Button>(dialog, "buttonCalc").PerformClick();
+                    Get<Button>(dialog, "buttonExport").PerformClick();
+                    values = Get<DataGridView>(dialog, "dataGridViewResults").Rows.Cast<DataGridViewRow>()
+                        .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToDouble(c.Value)).ToArray()).ToArray();
+                    dialog.Close();
+                });
+                Command(main, "pressureDropToolStripMenuItem");
+            }));
+
+            // Rows: total pressure drop, flow rate, channel and port pressure drops, one column per total.
+            Assert.True(values != null && values[0].Length > 5, string.Join("; ", Messages));
+            for (int i = 0; i < values[0].Length; i++)
+            {
+                Assert.Equal(values[0][i], values[2][i] + values[3][i], values[0][i] * 0.01 + 0.01);
+                if (i > 0) Assert.True(values[1][i] > values[1][i - 1], string.Join(" ", values[1]));
+            }
+            // The candidate's brine flow lies where the table reaches the candidate's pressure drop.
+            int k = Array.FindIndex(values[0], v => v > drop);
+            double interpolated = values[1][k - 1] + (values[1][k] - values[1][k - 1]) * (drop - values[0][k - 1]) / (values[0][k] - values[0][k - 1]);
+            Assert.Equal(flow, interpolated, flow * 0.03);
+            // The export: the inputs, then the four rows as the grid shows them.
+            string export = File.ReadAllText(shown.Single());
+            Assert.Contains("Number of channels:\t" + channels + "\n", export);
+            Assert.Contains(string.Join("\t", values[1].Select(v => v.ToString(CultureInfo.InvariantCulture))), export);
+        }
     }
 }
