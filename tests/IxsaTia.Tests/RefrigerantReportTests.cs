@@ -284,5 +284,42 @@ namespace IxsaTia.Tests
             Assert.Contains("Number of channels:\t" + channels + "\n", export);
             Assert.Contains(string.Join("\t", values[1].Select(v => v.ToString(CultureInfo.InvariantCulture))), export);
         }
+
+        [Fact]
+        public void J29_StockFilterFindsThePlatePacksOfTheScreensPlatesByRegionModelAndPlateCount()
+        {
+            Open<FormHeatExchanger>(HeatExchangerFormType.Condenser, "Condenser", (main, screen) =>
+            {
+                Calculate(screen);
+                Ui.WhenShown<FormStockFilter>(dialog =>
+                {
+                    ComboBox region = Get<ComboBox>(dialog, "comboBoxLocation"), model = Get<ComboBox>(dialog, "comboBoxHeatExchanger"), plates = Get<ComboBox>(dialog, "comboBoxPlateNumber");
+                    DataGridView grid = Get<DataGridView>(dialog, "dataGridView1");
+                    Func<string[][]> find = () =>
+                    {
+                        Get<Button>(dialog, "buttonFind").PerformClick();
+                        return grid.Rows.Cast<DataGridViewRow>().Select(r => Enumerable.Range(0, 4).Select(c => Convert.ToString(r.Cells[c].Value)).ToArray()).ToArray();
+                    };
+                    // The screen's gasketed plates, each also in its high-pressure (L) form; a chiller's stock is in Europe and North America.
+                    Assert.Equal(new[] { "D062", "D062L" }, model.Items.Cast<string>());
+                    Assert.Equal(2, region.Items.Count);
+                    // All plate counts: one pack each, with its code number, drawing and connections.
+                    string[][] europe = find();
+                    Assert.Equal(plates.Items.Cast<string>().Skip(1).Select(n => "D062-" + n), europe.Select(r => r[0]));
+                    Assert.All(europe, r => Assert.True(r[1] != "" && r[2].EndsWith(r[0]) && r[3] != "", string.Join(" ", r)));
+                    plates.SelectedIndex = 2;
+                    Assert.Equal(new[] { europe[1] }, find());
+                    // North America keeps its own code numbers for the same packs.
+                    region.SelectedIndex = 1;
+                    string[][] america = find();
+                    Assert.Equal(europe.Select(r => r[0]), america.Select(r => r[0]));
+                    Assert.Empty(america.Select(r => r[1]).Intersect(europe.Select(r => r[1])));
+                    model.SelectedIndex = 1;
+                    Assert.Equal(new[] { "D062L-40" }, find().Select(r => r[0]));
+                    dialog.Close();
+                });
+                Command(main, "stockFilterToolStripMenuItem");
+            });
+        }
     }
 }
