@@ -167,7 +167,7 @@ namespace IxsaTia
                 }
                 eWorkSheet.Cells[nLastRow, nCol++] = Value;
                 //Inputs
-                Value = query_Ref.getRefName(Inputs.Side1FluidName);
+                Value = query_Ref.getRefName(Inputs.Side2FluidName);
                 // Fluid names are translated only when the interface language is not en-US.
                 // Otherwise the name from getRefName is written as is.
                 if (Language.CurrentLanguageSystem.ToString() != "en-US")
@@ -175,7 +175,7 @@ namespace IxsaTia
                     Value = GetFluidLanguage(Value, Language.CurrentLanguageSystem);
                 }
                 eWorkSheet.Cells[nLastRow, nCol++] = Value;
-                Value = query_Ref.getRefName(Inputs.Side2FluidName);
+                Value = query_Ref.getRefName(Inputs.Side1FluidName);
                 if (Language.CurrentLanguageSystem.ToString() != "en-US")
                 {
                     Value = GetFluidLanguage(Value, Language.CurrentLanguageSystem);
@@ -188,7 +188,7 @@ namespace IxsaTia
                 eWorkSheet.Cells[nLastRow, nCol++] = dbReValue.ToString(FormUnits.FormatLoad);
                 eWorkSheet.Cells[nLastRow, nCol++] = Results.HeatExchangerMargin.ToString(FormUnits.FormatMargin);
                 sUnit = FormUnits.UnitsSystemList["Temp"];
-                dbValue = Results.InletTempSide1;
+                dbValue = Results.InletTempSide2;
                 dbReValue = FormUnits.ConvertFromBase(dbValue, sUnit);
                 eWorkSheet.Cells[nLastRow, nCol++] = dbReValue.ToString(FormUnits.FormatTemp);
                 // Inlet and outlet qualities are written without unit conversion. They only borrow
@@ -197,7 +197,7 @@ namespace IxsaTia
                 dbValue = Results.CondDewTemp;
                 dbReValue = FormUnits.ConvertFromBase(dbValue, sUnit);
                 eWorkSheet.Cells[nLastRow, nCol++] = dbReValue.ToString(FormUnits.FormatTemp);
-                dbValue = Results.OutletTempSide1;
+                dbValue = Results.OutletTempSide2;
                 dbReValue = FormUnits.ConvertFromBase(dbValue, sUnit);
                 eWorkSheet.Cells[nLastRow, nCol++] = dbReValue.ToString(FormUnits.FormatTemp);
                 sUnit = FormUnits.UnitsSystemList["TempDiff"];
@@ -206,7 +206,7 @@ namespace IxsaTia
                 eWorkSheet.Cells[nLastRow, nCol++] = dbReValue.ToString(FormUnits.FormatTemp);
                 eWorkSheet.Cells[nLastRow, nCol++] = Results.CondXqOut.ToString(FormUnits.FormatTemp);
                 sUnit = FormUnits.UnitsSystemList["MassFlowRate"];
-                dbValue = Results.MassFlowSide1;
+                dbValue = Results.MassFlowSide2;
                 dbReValue = FormUnits.ConvertFromBase(dbValue, sUnit);
                 eWorkSheet.Cells[nLastRow, nCol++] = dbReValue.ToString(FormUnits.FormatMassFlowRate);
                 // The test is on the formatted text, so any maximum pressure drop that rounds to
@@ -230,10 +230,10 @@ namespace IxsaTia
                 dbValue = Results.EvapDewTemp;
                 dbReValue = FormUnits.ConvertFromBase(dbValue, sUnit);
                 eWorkSheet.Cells[nLastRow, nCol++] = dbReValue.ToString(FormUnits.FormatTemp);
-                dbValue = Results.InletTempSide2;
+                dbValue = Results.InletTempSide1;
                 dbReValue = FormUnits.ConvertFromBase(dbValue, sUnit);
                 eWorkSheet.Cells[nLastRow, nCol++] = dbReValue.ToString(FormUnits.FormatTemp);
-                dbValue = Results.OutletTempSide2;
+                dbValue = Results.OutletTempSide1;
                 dbReValue = FormUnits.ConvertFromBase(dbValue, sUnit);
                 eWorkSheet.Cells[nLastRow, nCol++] = dbReValue.ToString(FormUnits.FormatTemp);
                 sUnit = FormUnits.UnitsSystemList["TempDiff"];
@@ -242,7 +242,7 @@ namespace IxsaTia
                 eWorkSheet.Cells[nLastRow, nCol++] = dbReValue.ToString(FormUnits.FormatTemp);
                 eWorkSheet.Cells[nLastRow, nCol++] = Results.EvapXqOut.ToString(FormUnits.FormatTemp);
                 sUnit = FormUnits.UnitsSystemList["MassFlowRate"];
-                dbValue = Results.MassFlowSide2;
+                dbValue = Results.MassFlowSide1;
                 dbReValue = FormUnits.ConvertFromBase(dbValue, sUnit);
                 eWorkSheet.Cells[nLastRow, nCol++] = dbReValue.ToString(FormUnits.FormatMassFlowRate);
                 // Same rule as for the condenser side: a maximum that formats to "0" is shown as
@@ -292,10 +292,10 @@ namespace IxsaTia
                 // The two total pressure drops share one pressure unit. They follow the same
                 // condenser-then-evaporator order as the heading.
                 sUnit = FormUnits.UnitsSystemList["PressureDrop"];
-                dbValue = Results.PressureDropSide1;
+                dbValue = Results.PressureDropSide2;
                 dbReValue = FormUnits.ConvertFromBase(dbValue, sUnit);
                 eWorkSheet.Cells[nLastRow, nCol++] = dbReValue.ToString(FormUnits.FormatPressure);
-                dbValue = Results.PressureDropSide2;
+                dbValue = Results.PressureDropSide1;
                 dbReValue = FormUnits.ConvertFromBase(dbValue, sUnit);
                 eWorkSheet.Cells[nLastRow, nCol++] = dbReValue.ToString(FormUnits.FormatPressure);
 

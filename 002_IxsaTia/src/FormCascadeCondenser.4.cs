@@ -85,16 +85,14 @@ namespace IxsaTia
 
 
             column = new DataGridViewColumn();
-            // Slot 5 in GetDataInGui holds cbSide1Fluid. The header labels it as the condensing
-            // side.
-            column.HeaderText = resHeat.GetString("Fluid") + "-" + resHeat.GetString("CondSide");
+            column.HeaderText = resHeat.GetString("Fluid") + "-" + resHeat.GetString("EvapSide");
             column.Name = "clmFluidSide1";
             column.CellTemplate = cell;
             column.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             dataGridView1.Columns.Add(column);
 
             column = new DataGridViewColumn();
-            column.HeaderText = resHeat.GetString("Fluid") + "-" + resHeat.GetString("EvapSide");
+            column.HeaderText = resHeat.GetString("Fluid") + "-" + resHeat.GetString("CondSide");
             column.Name = "clmFluidSide2";
             column.CellTemplate = cell;
             column.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;

@@ -1003,17 +1003,18 @@ namespace IxsaTia
         }
 
         /// <summary>
-        /// A disabled outlet box is emptied so that a stale value is not read as an input.
+        /// A disabled outlet box is emptied so that a stale value is not read as an input (not the whole
+        /// form disabled while a message box is open).
         /// </summary>
         private void mtbOutletTemp1_EnabledChanged(object sender, EventArgs e)
         {
-            if(!mtbOutletTemp1.Enabled)
+            if(!mtbOutletTemp1.Enabled && Enabled)
                 mtbOutletTemp1.Text = "";
         }
 
         private void mtbOutletTemp2_EnabledChanged(object sender, EventArgs e)
         {
-            if(!mtbOutletTemp2.Enabled)
+            if(!mtbOutletTemp2.Enabled && Enabled)
                 mtbOutletTemp2.Text = "";
         }
 

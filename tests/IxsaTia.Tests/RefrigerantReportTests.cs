@@ -22,8 +22,22 @@ namespace IxsaTia.Tests
     {
         private static readonly List<string> Messages = new List<string>();
 
-        /// <summary>Opens a screen, answers every message box (its first button) and notes its text.</summary>
-        private static void Open<T>(HeatExchangerFormType type, string name, Action<FormMain, T> steps) where T : Form
+        /// <summary>
+        /// The screens as the New dialog opens them, each with the duty typed in before it runs: evaporator
+        /// and condenser take their defaults, the cascade condenser and single-phase screen a duty of 60 kW.
+        /// </summary>
+        private static readonly Dictionary<HeatExchangerFormType, string[]> Duties = new Dictionary<HeatExchangerFormType, string[]>
+        {
+            { HeatExchangerFormType.Evaporator, new[] { "Chiller", "Evaporator" } },
+            { HeatExchangerFormType.Condenser, new[] { "Chiller", "Condenser" } },
+            { HeatExchangerFormType.CascadeCondenser, new[] { "General", "Cascade condenser", "mtbLoad", "60", "mtbDewTempEvap", "-10",
+                "mtbLiqTempEvap", "40", "mtbSuperheatEvap", "5", "mtbInTempCond", "20", "mtbDewTempCond", "0", "mtbSubcoolCond", "5" } },
+            { HeatExchangerFormType.SinglePhase, new[] { "General", "Single phase", "mtbLoad", "60", "mtbInletTemp1", "100", "mtbOutletTemp1", "80",
+                "mtbInletTemp2", "40", "mtbOutletTemp2", "50" } },
+        };
+
+        /// <summary>Opens a screen with its duty typed in, answers every message box (its first button) and notes its text.</summary>
+        private static void Open<T>(HeatExchangerFormType type, Action<FormMain, T> steps) where T : Form
         {
             Messages.Clear();
             Timer timer = null;
@@ -43,7 +57,12 @@ namespace IxsaTia.Tests
             });
             try
             {
-                Ui.Screen<T>(type, "Chiller", name, steps);
+                string[] duty = Duties[type];
+                Ui.Screen<T>(type, duty[0], duty[1], (main, screen) =>
+                {
+                    for (int i = 2; i < duty.Length; i += 2) Get<Control>(screen, duty[i]).Text = duty[i + 1];
+                    steps(main, screen);
+                });
             }
             finally
             {
@@ -53,7 +72,7 @@ namespace IxsaTia.Tests
 
         private static T Get<T>(Control form, string name) where T : Control => Ui.Find<T>(form, name);
 
-        /// <summary>Runs the screen's duty as it opens (its default inputs) and returns the selected candidate's cells by column name.</summary>
+        /// <summary>Runs the screen's duty and returns the selected candidate's cells by column name.</summary>
         private static Dictionary<string, string> Calculate(Form screen)
         {
             Get<Button>(screen, "btnCalc").PerformClick();
@@ -113,16 +132,19 @@ namespace IxsaTia.Tests
         [Theory]
         [InlineData(HeatExchangerFormType.Evaporator, "Evaporator")]
         [InlineData(HeatExchangerFormType.Condenser, "Condenser")]
+        [InlineData(HeatExchangerFormType.CascadeCondenser, "CascadeCondenser")]
+        [InlineData(HeatExchangerFormType.SinglePhase, "Single")]
         public void J25_ReportFillsEveryBookmarkOfItsTemplateWithTheSelectedCandidate(HeatExchangerFormType type, string name)
         {
             Dictionary<string, string> row = null;
-            string[] shown = Shown(() => Open<FormHeatExchanger>(type, name, (main, screen) =>
+            string[] shown = Shown(() => Open<FormHeatExchanger>(type, (main, screen) =>
             {
                 row = Calculate(screen);
                 Command(main, "reportToolStripMenuItem");
             }));
             Dictionary<string, string> marks = Bookmarks(Path.Combine("Template", name + ".dot"), shown.Single());
-            Assert.Empty(marks.Where(m => m.Value == "" && m.Key != "ReNum1" && m.Key != "SubHeading").Select(m => m.Key));
+            // Only a Reynolds number of a two-phase side is left out, and the sub-heading of the template's other layout.
+            Assert.Empty(marks.Where(m => m.Value == "" && !m.Key.StartsWith("ReNum") && m.Key != "SubHeading").Select(m => m.Key));
             Assert.EndsWith(row["clmHeatExchanger"], marks["Heading"]);
             Assert.Equal(row["clmPlateNumber"], marks["TotalPlates"]);
             Assert.Equal(Number(row["clmMargin"]), Number(marks["OverSurf"]), 1);
@@ -134,14 +156,16 @@ namespace IxsaTia.Tests
         }
 
         [Theory]
-        [InlineData(HeatExchangerFormType.Evaporator, "Evaporator")]
-        [InlineData(HeatExchangerFormType.Condenser, "Condenser")]
-        public void J26_SaveInExcelCreatesTheWorkbookOfItsKindAndAppendsEachSave(HeatExchangerFormType type, string name)
+        [InlineData(HeatExchangerFormType.Evaporator, "EvaporatorSaving")]
+        [InlineData(HeatExchangerFormType.Condenser, "CondenserSaving")]
+        [InlineData(HeatExchangerFormType.CascadeCondenser, "CascadeCondenserSaving")]
+        [InlineData(HeatExchangerFormType.SinglePhase, "SinglePhaseSaving")]
+        public void J26_SaveInExcelCreatesTheWorkbookOfItsKindAndAppendsEachSave(HeatExchangerFormType type, string workbook)
         {
-            string file = Path.Combine("Saving in Excel", name + "Saving.xlsx");
+            string file = Path.Combine("Saving in Excel", workbook + ".xlsx");
             File.Delete(file);
             List<Dictionary<string, string>> saved = new List<Dictionary<string, string>>();
-            Open<FormHeatExchanger>(type, name, (main, screen) =>
+            Open<FormHeatExchanger>(type, (main, screen) =>
             {
                 saved.Add(Calculate(screen));
                 Command(main, "savingInExcelToolStripMenuItem");
@@ -166,6 +190,9 @@ namespace IxsaTia.Tests
             // Temperatures are headed by the temperature unit, differences (superheating, subcooling) by theirs.
             Assert.All(rows[0].Where(c => c.Contains("temperature-")), c => Assert.EndsWith("[" + FormUnits.UnitsSystemList["Temp"] + "]", c));
             Assert.Equal(1.5, Number(rows[2][load], CultureInfo.InvariantCulture) / Number(rows[1][load], CultureInfo.InvariantCulture), 3);
+            // The cascade's condensing side enters as superheated vapour, above its condensing temperature.
+            int inlet = Array.FindIndex(rows[0], c => c.StartsWith("Inlet temperature-condenser side")), dew = Array.FindIndex(rows[0], c => c.StartsWith("Condensing temperature"));
+            if (inlet >= 0) Assert.True(Number(rows[1][inlet], CultureInfo.InvariantCulture) > Number(rows[1][dew], CultureInfo.InvariantCulture), string.Join(" ", rows[1]));
         }
 
         /// <summary>Ticks the result columns of that batch kind in FormMultiCalcSetting (after its defaults) and sets them.</summary>
@@ -184,14 +211,16 @@ namespace IxsaTia.Tests
         }
 
         [Theory]
-        [InlineData(HeatExchangerFormType.Evaporator, "Evaporator")]
-        [InlineData(HeatExchangerFormType.Condenser, "Condenser")]
-        public void J27_BatchFromItsTemplateRunsEachRowAndExportsTheChosenColumns(HeatExchangerFormType type, string name)
+        [InlineData(HeatExchangerFormType.Evaporator)]
+        [InlineData(HeatExchangerFormType.Condenser)]
+        [InlineData(HeatExchangerFormType.CascadeCondenser)]
+        [InlineData(HeatExchangerFormType.SinglePhase)]
+        public void J27_BatchFromItsTemplateRunsEachRowAndExportsTheChosenColumns(HeatExchangerFormType type)
         {
             string template = Path.GetFullPath(Path.Combine("Project Saving", "MultiCalcTemplate.xlsx"));
             List<Dictionary<string, string>> rows = null;
             string[] headers = null, lines = null;
-            string[] shown = Shown(() => Open<FormHeatExchanger>(type, name, (main, screen) =>
+            string[] shown = Shown(() => Open<FormHeatExchanger>(type, (main, screen) =>
             {
                 Calculate(screen);
                 ChooseBatchColumns(main, "LMTD");
@@ -246,7 +275,7 @@ namespace IxsaTia.Tests
             double[][] values = null;
             double flow = 0, drop = 0;
             string channels = null;
-            string[] shown = Shown(() => Open<FormHeatExchanger>(HeatExchangerFormType.Condenser, "Condenser", (main, screen) =>
+            string[] shown = Shown(() => Open<FormHeatExchanger>(HeatExchangerFormType.Condenser, (main, screen) =>
             {
                 Dictionary<string, string> row = Calculate(screen);
                 // The candidate's brine side: its channels, total pressure drop and mass flow.
@@ -288,7 +317,7 @@ namespace IxsaTia.Tests
         [Fact]
         public void J29_StockFilterFindsThePlatePacksOfTheScreensPlatesByRegionModelAndPlateCount()
         {
-            Open<FormHeatExchanger>(HeatExchangerFormType.Condenser, "Condenser", (main, screen) =>
+            Open<FormHeatExchanger>(HeatExchangerFormType.Condenser, (main, screen) =>
             {
                 Calculate(screen);
                 Ui.WhenShown<FormStockFilter>(dialog =>
