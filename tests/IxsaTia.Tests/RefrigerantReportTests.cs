@@ -290,8 +290,23 @@ namespace IxsaTia.Tests
                     Get<TextBox>(dialog, "textBoxChannelNumber").Text = channels;
                     Get<Button>(dialog, "buttonCalc").PerformClick();
                     Get<Button>(dialog, "buttonExport").PerformClick();
-                    values = Get<DataGridView>(dialog, "dataGridViewResults").Rows.Cast<DataGridViewRow>()
+                    Func<double[][]> table = () => Get<DataGridView>(dialog, "dataGridViewResults").Rows.Cast<DataGridViewRow>()
                         .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToDouble(c.Value)).ToArray()).ToArray();
+                    values = table();
+                    // A brazed plate of the tree: its channel types; the steeper H channel passes less flow for the same pressure drop than L.
+                    TreeView tree = Get<TreeView>(dialog, "treeViewHeatExchanger");
+                    TreeNode plate = tree.Nodes["BPHE"].Nodes[0];
+                    typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(plate, MouseButtons.Left, 1, 0, 0) });
+                    ComboBox channel = Get<ComboBox>(dialog, "comboBoxChannelType");
+                    Assert.Contains("H", channel.Items.Cast<string>());
+                    Assert.Contains("L", channel.Items.Cast<string>());
+                    channel.SelectedItem = "H";
+                    Get<Button>(dialog, "buttonCalc").PerformClick();
+                    double[] high = table()[1];
+                    channel.SelectedItem = "L";
+                    Get<Button>(dialog, "buttonCalc").PerformClick();
+                    double[] low = table()[1];
+                    Assert.All(Enumerable.Range(0, high.Length), i => Assert.True(high[i] > 0 && high[i] < low[i], high[i] + " " + low[i]));
                     dialog.Close();
                 });
                 Command(main, "pressureDropToolStripMenuItem");
