@@ -1,0 +1,307 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace IxsaTia.Tests
+{
+    /// <summary>
+    /// J16-J24: the refrigerant / brine screens, opened as FormMain opens them after the New
+    /// dialog, driven through their own inputs and Calculate.
+    /// </summary>
+    public class RefrigerantScreenTests
+    {
+        private static void Type(Form screen, params string[] nameAndText)
+        {
+            for (int i = 0; i < nameAndText.Length; i += 2)
+            {
+                Ui.Find<Control>(screen, nameAndText[i]).Text = nameAndText[i + 1];
+            }
+            Ui.Pump();
+        }
+
+        /// <summary>Checks the mode, types the plate number (rating, performance), presses Calculate.</summary>
+        private static DataGridView Calculate(Form screen, string mode, int plates = 0)
+        {
+            Ui.Find<RadioButton>(screen, mode).Checked = true;
+            Ui.Pump();
+            if (plates > 0) Type(screen, "mtbPlateNumber", plates.ToString());
+            Ui.Find<Button>(screen, "btnCalc").PerformClick();
+            Ui.Pump();
+            return Ui.Find<DataGridView>(screen, "DataGridViewSelection");
+        }
+
+        private static double Cell(DataGridView grid, int row, string column)
+        {
+            return double.Parse(grid.Rows[row].Cells[column].Value.ToString(), CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>The user clicks a candidate row.</summary>
+        private static void Pick(DataGridView grid, int row)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[1];
+            Ui.Pump();
+        }
+
+        /// <summary>A value of the details tab: column 2 is side 1, column 4 side 2.</summary>
+        private static double Detail(Form screen, string item, int column)
+        {
+            DataGridViewRow row = Ui.Find<DataGridView>(screen, "DataGridViewDetails").Rows.Cast<DataGridViewRow>()
+                .First(r => (r.Cells[0].Value ?? "").ToString().StartsWith(item));
+            return double.Parse(row.Cells[column].Value.ToString(), CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>m cp |t in - t out| of one side of the details tab [kW].</summary>
+        private static double SideHeat(Form screen, int column)
+        {
+            return Detail(screen, "Mass flow rate", column) * Detail(screen, "Specific heat", column)
+                * Math.Abs(Detail(screen, "Inlet temperature", column) - Detail(screen, "Outlet temperature", column));
+        }
+
+        /// <summary>The user clicks a plate in the tree under the plate combo.</summary>
+        private static void ChoosePlate(Form screen, string plate)
+        {
+            TreeView tree = Ui.Find<TreeView>(screen, "treeViewHeatExchanger");
+            TreeNode node = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text == plate);
+            typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+            Ui.Pump();
+        }
+
+        /// <summary>Answers OK to the warning boxes (low Reynolds number, ...) a selection shows.</summary>
+        private static Timer AnswerWarnings()
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close();
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>Opens the screen as FormMain does after the New dialog; warning boxes are answered.</summary>
+        private static void Screen<T>(HeatExchangerFormType type, string applicationType, string applicationName, Action<FormMain, T> steps) where T : Form
+        {
+            Ui.Screen<T>(type, applicationType, applicationName, (main, screen) =>
+            {
+                using (AnswerWarnings()) steps(main, screen);
+            });
+        }
+
+        /// <summary>
+        /// Design, then rating and performance of twice the designed plates: rating shows the
+        /// surplus of the larger unit, performance balances it (margin 0).
+        /// </summary>
+        private static void DesignRatePerform(Form screen, double load, int side)
+        {
+            DataGridView grid = Calculate(screen, "rdbDesign");
+            Assert.True(grid.Rows.Count > 0);
+            double margin = Cell(grid, 0, "clmMargin");
+            int plates = (int)Cell(grid, 0, "clmPlateNumber");
+            Assert.True(margin >= 0 && plates > 0 && Cell(grid, 0, "clmPressureDrop1") > 0 && Cell(grid, 0, "clmPressureDrop2") > 0);
+            Pick(grid, 0);
+            Assert.InRange(SideHeat(screen, side), 0.98 * load, 1.02 * load);
+
+            grid = Calculate(screen, "rdbRating", 2 * plates);
+            Assert.Equal(2 * plates, (int)Cell(grid, 0, "clmPlateNumber"));
+            Assert.True(Cell(grid, 0, "clmMargin") > margin);
+
+            grid = Calculate(screen, "rdbPerformance", 2 * plates);
+            Assert.InRange(Cell(grid, 0, "clmMargin"), -0.1, 0.1);
+            Pick(grid, 0);
+        }
+
+        [Fact]
+        public void J16_EvaporatorDesignRatingPerformance()
+        {
+            Screen<FormEvaporator>(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", (main, screen) =>
+            {
+                Type(screen, "mtbLoad", "20", "mtbInletTemp", "12", "mtbOutletTemp", "7", "mtbEvapTemp", "2", "mtbSuperheat", "5");
+                DesignRatePerform(screen, 20, 4);
+                // The larger unit evaporates warmer than the 2 degC it was designed for.
+                Assert.True(double.Parse(Ui.Find<MaskedTextBox>(screen, "mtbEvapTemp").Text) > 2.1);
+            });
+        }
+
+        [Fact]
+        public void J17_EconomizerDesignRatingPerformance()
+        {
+            Screen<FormEconomizer>(HeatExchangerFormType.Economizer, "Chiller", "Economizer", (main, screen) =>
+            {
+                Type(screen, "mtbLoad", "20", "mtbInletTemp", "40", "mtbOutletTemp", "35", "mtbEvapTemp", "20", "mtbSuperheat", "5");
+                DesignRatePerform(screen, 20, 4);
+                Assert.True(double.Parse(Ui.Find<MaskedTextBox>(screen, "mtbEvapTemp").Text) > 20.1);
+            });
+        }
+
+        [Fact]
+        public void J18_CondenserDesignRatingPerformance()
+        {
+            Screen<FormCondenser>(HeatExchangerFormType.Condenser, "Chiller", "Condenser", (main, screen) =>
+            {
+                Type(screen, "mtbLoad", "30", "mtbRefInTemp", "85", "mtbInletTemp", "40", "mtbOutletTemp", "45", "mtbCondTemp", "50", "mtbSubcool", "5");
+                DesignRatePerform(screen, 30, 4);
+                // The larger unit condenses cooler than the 50 degC it was designed for.
+                Assert.True(double.Parse(Ui.Find<MaskedTextBox>(screen, "mtbCondTemp").Text) < 49.9);
+            });
+        }
+
+        [Fact]
+        public void J19_EvaporatorResultCarriedIntoANewCondenser()
+        {
+            Screen<FormEvaporator>(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", (main, screen) =>
+            {
+                ChoosePlate(screen, "Optimum-BPHE");
+                DataGridView grid = Calculate(screen, "rdbDesign");
+                Pick(grid, 0);
+                string unit = grid.Rows[0].Cells["clmHeatExchanger"].Value.ToString();
+                ToolStripItem transfer = ((ToolStripMenuItem)main.MainMenuStrip.Items["toolsToolStripMenuItem"]).DropDownItems["evapToCondToolStripMenuItem"];
+                Assert.True(transfer.Enabled);
+                transfer.PerformClick();
+                Ui.Pump();
+
+                // The chosen brazed unit comes over as a condenser to check in performance.
+                FormCondenser condenser = Assert.IsType<FormCondenser>(main.ActiveMdiChild);
+                Assert.StartsWith("Chiller-Condenser", condenser.Text);
+                Assert.True(Ui.Find<RadioButton>(condenser, "rdbPerformance").Checked);
+                Assert.StartsWith(Ui.Find<ComboBox>(condenser, "cbHeatExchanger").Text, unit);
+                Assert.Equal(Cell(grid, 0, "clmPlateNumber").ToString(), Ui.Find<MaskedTextBox>(condenser, "mtbPlateNumber").Text);
+                Ui.Find<Button>(condenser, "btnCalc").PerformClick();
+                Ui.Pump();
+                DataGridView result = Ui.Find<DataGridView>(condenser, "DataGridViewSelection");
+                Assert.Equal(unit, result.Rows[0].Cells["clmHeatExchanger"].Value);
+                Assert.InRange(Cell(result, 0, "clmMargin"), -0.1, 0.1);
+            });
+        }
+
+        [Fact]
+        public void J20_CascadeCondenserDesignRatingPerformance()
+        {
+            Screen<FormCascadeCondenser>(HeatExchangerFormType.CascadeCondenser, "General", "Cascade condenser", (main, screen) =>
+            {
+                Type(screen, "mtbLoad", "60", "mtbDewTempEvap", "-10", "mtbLiqTempEvap", "40", "mtbSuperheatEvap", "5",
+                    "mtbInTempCond", "20", "mtbDewTempCond", "0", "mtbSubcoolCond", "5");
+                DataGridView grid = Calculate(screen, "rdbDesign");
+                double margin = Cell(grid, 0, "clmMargin");
+                int plates = (int)Cell(grid, 0, "clmPlateNumber");
+                Assert.True(margin >= 0 && plates > 0);
+                Pick(grid, 0);
+                // The outlets follow from the dew points: superheated and subcooled by 5 K.
+                Assert.Equal(-5, Detail(screen, "Outlet temperature", 2), 2);
+                Assert.Equal(-5, Detail(screen, "Outlet temperature", 4), 2);
+
+                Assert.True(Cell(Calculate(screen, "rdbRating", 2 * plates), 0, "clmMargin") > margin);
+                grid = Calculate(screen, "rdbPerformance", 2 * plates);
+                Assert.InRange(Cell(grid, 0, "clmMargin"), -0.1, 0.1);
+                Pick(grid, 0);
+                // The larger unit condenses between the evaporating side and the designed 0 degC.
+                Assert.InRange(double.Parse(Ui.Find<MaskedTextBox>(screen, "mtbDewTempCond").Text), -9.9, -0.1);
+            });
+        }
+
+        [Fact]
+        public void J21_SinglePhaseSubcoolerDesuperheaterDesignRatingPerformance()
+        {
+            Action<FormHeatExchanger, string, string> run = (screen, flow1, flow2) =>
+            {
+                DataGridView grid = Calculate(screen, "rdbDesign");
+                double margin = Cell(grid, 0, "clmMargin");
+                int plates = (int)Cell(grid, 0, "clmPlateNumber");
+                Assert.True(margin >= 0 && plates > 0);
+                Pick(grid, 0);
+                double load = double.Parse(Ui.Find<MaskedTextBox>(screen, "mtbLoad").Text);
+                Assert.InRange(SideHeat(screen, 2), 0.98 * load, 1.02 * load);
+                Assert.InRange(SideHeat(screen, 4), 0.98 * load, 1.02 * load);
+
+                Assert.True(Cell(Calculate(screen, "rdbRating", 2 * plates), 0, "clmMargin") > margin);
+                // Performance: both outlets found for given flows; the two sides exchange the same heat.
+                Ui.Find<RadioButton>(screen, "rdbPerformance").Checked = true;
+                Ui.Find<ComboBox>(screen, "comboBoxPerformanceMode").SelectedIndex = 2;
+                Type(screen, "mtbFlowSide1", flow1, "mtbFlowSide2", flow2);
+                grid = Calculate(screen, "rdbPerformance", 2 * plates);
+                Assert.InRange(Cell(grid, 0, "clmMargin"), -0.1, 0.1);
+                Pick(grid, 0);
+                Assert.InRange(SideHeat(screen, 2) / SideHeat(screen, 4), 0.98, 1.02);
+            };
+            Screen<FormSinglePhaseHeatExchanger>(HeatExchangerFormType.SinglePhase, "General", "Single phase", (main, screen) =>
+            {
+                Type(screen, "mtbLoad", "60", "mtbInletTemp1", "100", "mtbOutletTemp1", "80", "mtbInletTemp2", "40", "mtbOutletTemp2", "50");
+                run(screen, "0.7", "1.4");
+            });
+            Screen<FormSubcooler>(HeatExchangerFormType.Subcooler, "Heat pump", "Subcooler", (main, screen) =>
+            {
+                Type(screen, "mtbLoad", "10", "mtbInletTemp1", "50", "mtbOutletTemp1", "40", "mtbInletTemp2", "10", "mtbOutletTemp2", "20");
+                run(screen, "0.75", "0.24");
+            });
+            Screen<FormDesuperheater>(HeatExchangerFormType.Desuperheater, "Heat pump", "Desuperheater", (main, screen) =>
+            {
+                Type(screen, "mtbLoad", "10", "mtbGasPressure1", "1000", "mtbInletTemp1", "85", "mtbOutletTemp1", "65", "mtbInletTemp2", "40", "mtbOutletTemp2", "45");
+                run(screen, "0.55", "0.48");
+            });
+        }
+
+        [Fact]
+        public void J22_ConcentrationOutsideTheFluidRangeIsMarkedNotCalculated()
+        {
+            Screen<FormEvaporator>(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", (main, screen) =>
+            {
+                Ui.Find<ComboBox>(screen, "cbSide2Fluid").Text = "Ethylene glycol";
+                Type(screen, "mtbSide2FluidConcentration", "80");
+                DataGridView grid = Calculate(screen, "rdbDesign");
+                Assert.Equal(0, grid.Rows.Count);
+                MaskedTextBox box = Ui.Find<MaskedTextBox>(screen, "mtbSide2FluidConcentration");
+                Assert.Equal(Color.Red, box.BackColor);
+                ToolTip tip = (ToolTip)typeof(FormHeatExchanger).GetField("ToolTipInputError", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
+                // The limits of the shipped fluid list.
+                Assert.EndsWith("(10 - 60)", tip.GetToolTip(box));
+            });
+        }
+
+        [Fact]
+        public void J23_TemperatureCrossShowsTheProfile()
+        {
+            Screen<FormEvaporator>(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", (main, screen) =>
+            {
+                Type(screen, "mtbInletTemp", "12", "mtbOutletTemp", "7", "mtbEvapTemp", "14");
+                string message = null, high = null;
+                Ui.WhenShown<FormTempProfile>(profile =>
+                {
+                    message = Ui.Find<Label>(profile, "labelMessage").Text;
+                    high = Ui.Find<Label>(profile, "labelTempHighLeft").Text + Ui.Find<Label>(profile, "labelTempHighRight").Text;
+                    profile.Close();
+                });
+                DataGridView grid = Calculate(screen, "rdbDesign");
+                Assert.Equal(0, grid.Rows.Count);
+                Assert.False(string.IsNullOrEmpty(message));
+                Assert.Contains("12", high);
+            });
+        }
+
+        [Fact]
+        public void J24_SelectedCandidateShowsDetailsDimensionsAndDrawing()
+        {
+            Screen<FormEvaporator>(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", (main, screen) =>
+            {
+                DataGridView grid = Calculate(screen, "rdbDesign");
+                Pick(grid, 0);
+                string unit = grid.Rows[0].Cells["clmHeatExchanger"].Value.ToString();
+                DataGridView details = Ui.Find<DataGridView>(screen, "DataGridViewDetails");
+                Assert.Contains(details.Rows.Cast<DataGridViewRow>(), r => unit.Equals(r.Cells[1].Value));
+                Assert.Equal(20, Detail(screen, "Heat load", 3), 1);
+
+                DataGridView dimensions = Ui.Find<DataGridView>(screen, "dataGridViewDimensions");
+                int plates = (int)Cell(grid, 0, "clmPlateNumber");
+                Assert.Equal(plates.ToString(), dimensions.Rows[1].Cells[0].Value);
+                // Pack length and weight grow with the plates.
+                Assert.True(double.Parse(dimensions.Rows[1].Cells[1].Value.ToString()) > plates);
+                Assert.True(double.Parse(dimensions.Rows[1].Cells[3].Value.ToString()) > 0);
+                Assert.Equal(unit, Ui.Find<Label>(screen, "labelHeatExchangerName").Text);
+                Assert.NotNull(Ui.Find<PictureBox>(screen, "pictureBoxDimension").Image);
+            });
+        }
+    }
+}
