@@ -293,6 +293,7 @@ INSERT INTO NewRouting VALUES ('XGM032',1,120,'Auto','Auto',12,8,25,0,0.8,15,20,
 -- ---------------------------------------------------------------- RC plates (refrigeration BPHE B3-..., MPHE D0..)
 -- Flag columns: BPHE by duty; MPHE "{first letter of AppType}_{duty}" (R = "RC General", G = "General",
 -- H = "Heat pump", C = "Chiller", P = "Pre Released"); DCS = plates added for AppID 5.
+-- An MPHE type holds one channel, named after a dash (D62-X) or M without one, as X-range results read it back.
 CREATE TABLE BPHEList (PlateType TEXT, PlateCode TEXT, QuotationName TEXT, PicName TEXT, ConnPicName TEXT,
  MaxOpress INTEGER, MaxPlate INTEGER, Height REAL, Width REAL, Area REAL, portDia1 REAL, portDia2 REAL, A0 REAL, A1 REAL,
  W0 REAL, W1 REAL, C10 REAL, C20 REAL, C1 TEXT, C2 TEXT, threadConnMax TEXT, solderConnMax TEXT, H INTEGER, M INTEGER,
@@ -312,7 +313,7 @@ CREATE TABLE MPHEList (PlateType TEXT, PlateCode TEXT, QuotationName TEXT, PicNa
  P_Single INTEGER, P_Cond INTEGER, P_Ccond INTEGER, P_Cas INTEGER, P_Evap INTEGER, P_Cevap INTEGER, P_Hevap INTEGER);
 INSERT INTO MPHEList VALUES
  ('D062','M-062','D062','D062','D062C',0,0,1,1,25,250,1090,390,0.62,120,100,100,-1.24,0.62,-1.24,0.62,180,2.9,220,3.4,0.95,0.95,
-  'Inlet','Outlet','2"','2 1/8"',1,1,0,0,0,0,0,0,0,1, 1,1,1,1,1,1,1, 1,1,1,1,1,1,1, 1,1,1,1,1,1,1, 1,1,1,1,1,1,1, 1,1,1,1,1,1,1);
+  'Inlet','Outlet','2"','2 1/8"',0,1,0,0,0,0,0,0,0,1, 1,1,1,1,1,1,1, 1,1,1,1,1,1,1, 1,1,1,1,1,1,1, 1,1,1,1,1,1,1, 1,1,1,1,1,1,1);
 
 -- Stock packs "{region}{application letter}"; Model = plate type [L = high pressure] - plates.
 CREATE TABLE EuropeR (Model TEXT, CodeNumber TEXT, DrawingNo TEXT, Connections TEXT, PreReleased INTEGER);
