@@ -592,7 +592,7 @@ namespace IxsaTia
                 // A PicName without "jpg" is a base name in the Image folder under the startup
                 // path. One containing "jpg" is used as given.
                 if (!PNSearch.Contains("jpg"))
-                    saveDimDrawingFile = string.Format("{0}\\Image\\{1}.jpg", Application.StartupPath, PNSearch);
+                    saveDimDrawingFile = Path.Combine(Application.StartupPath, "Image", PNSearch + ".jpg");
                 else
                     saveDimDrawingFile = PNSearch;
             }
@@ -1020,8 +1020,8 @@ namespace IxsaTia
                     new Rectangle(0, 0, myTableLayoutPanel.Width, myTableLayoutPanel.Height));
                 // The name has a timestamp to the second. FormClosed finds these files by the
                 // "hexacttempCodepaddrawing" part.
-                saveTempPADFile = Environment.GetEnvironmentVariable("TEMP") + "\\hexacttempCodepaddrawing" +
-                                  DateTime.Now.ToString("yyyyMMddHHmmss") + " .jpg";
+                saveTempPADFile = Path.Combine(Environment.GetEnvironmentVariable("TEMP"), "hexacttempCodepaddrawing" +
+                                  DateTime.Now.ToString("yyyyMMddHHmmss") + " .jpg");
                 // A failed save is ignored, and the picture box is set only if the file exists.
                 try
                 {
@@ -1447,6 +1447,7 @@ namespace IxsaTia
             cbCodePlateNum.Name = "cbCodePlateNum";
             cbCodePlateNum.TabStop = false;
             cbCodePlateNum.TextChanged += cbCodePlateNum_TextChanged;
+            cbCodePlateNum.SelectedIndexChanged += cbCodePlateNum_TextChanged;
             // 
             // cbCodeNumber
             // 
@@ -1468,6 +1469,7 @@ namespace IxsaTia
             cbCodeProductName.Name = "cbCodeProductName";
             cbCodeProductName.TabStop = false;
             cbCodeProductName.TextChanged += cbCodeProductName_TextChanged;
+            cbCodeProductName.SelectedIndexChanged += cbCodeProductName_TextChanged;
             cbCodeProductName.Click += cbCodeProductName_Click;
             // 
             // rdbCodeviaPlate
