@@ -376,7 +376,7 @@ namespace IxsaTia
                 // stands.
                 if (dimDrawingFile != null && !dimDrawingFile.Contains("jpg"))
                 {
-                    dimDrawingFile = $@"{Application.StartupPath}\Image\{dimDrawingFile}.jpg";
+                    dimDrawingFile = System.IO.Path.Combine(Application.StartupPath, "Image", dimDrawingFile + ".jpg");
                 }
                 // Without the file the picture box is hidden, and every dimension table uses its
                 // narrower layout without letter columns.
@@ -2161,6 +2161,7 @@ namespace IxsaTia
             cbTechProductName.Name = "cbTechProductName";
             cbTechProductName.TabStop = false;
             cbTechProductName.TextChanged += cbTechProductName_TextChanged;
+            cbTechProductName.SelectedIndexChanged += cbTechProductName_TextChanged;
             cbTechProductName.Click += cbTechProductName_Click;
             // 
             // lblTechProductName
