@@ -1239,7 +1239,8 @@ namespace IxsaTia
         private void SetConfigrdbEnable(object sender, EventArgs e)
         {
             RadioButton rdb = (RadioButton)sender;
-            if (rdb.Enabled || !rdb.Checked) return;
+            // A screen disabled as a whole (Mono does so while a modal dialog shows) keeps its choice.
+            if (rdb.Enabled || !rdb.Checked || !Enabled) return;
             if (rdb == rdbConfig2AC || rdb == rdbConfig2ACSimple) rdbConfigNormalCalc.Checked = true;
             else SetConfigSubrdbChecked();
         }
@@ -1261,7 +1262,11 @@ namespace IxsaTia
         }
 
         private void cbConfigHEX1Side1Type1_SelectedIndexChanged(object sender, EventArgs e)
-        { SyncConfigChType(cbConfigHEX1Side1Type1, cbConfigHEX1Side2Type1, cbConfigHEX1Side1Type2, cbConfigHEX1Side2Type2); }
+        {
+            SyncConfigChType(cbConfigHEX1Side1Type1, cbConfigHEX1Side2Type1, cbConfigHEX1Side1Type2, cbConfigHEX1Side2Type2);
+            // The bigger gap is offered for X channels.
+            if (!initialForm) UpdatecheckBoxHasBiggerGap(false, false);
+        }
 
         private void cbConfigHEX1Side2Type1_SelectedIndexChanged(object sender, EventArgs e)
         { SyncConfigChType(cbConfigHEX1Side2Type1, cbConfigHEX1Side1Type1, cbConfigHEX1Side1Type2, cbConfigHEX1Side2Type2); }
@@ -1273,7 +1278,11 @@ namespace IxsaTia
         { SyncConfigChType(cbConfigHEX1Side2Type2, cbConfigHEX1Side1Type2, cbConfigHEX1Side1Type1, cbConfigHEX1Side2Type1); }
 
         private void cbConfigHEX2Side1Type1_SelectedIndexChanged(object sender, EventArgs e)
-        { SyncConfigChType(cbConfigHEX2Side1Type1, cbConfigHEX2Side2Type1, cbConfigHEX2Side1Type2, cbConfigHEX2Side2Type2); }
+        {
+            SyncConfigChType(cbConfigHEX2Side1Type1, cbConfigHEX2Side2Type1, cbConfigHEX2Side1Type2, cbConfigHEX2Side2Type2);
+            // The bigger gap is offered for X channels.
+            if (!initialForm) UpdatecheckBoxHasBiggerGap(false, false);
+        }
 
         private void cbConfigHEX2Side2Type1_SelectedIndexChanged(object sender, EventArgs e)
         { SyncConfigChType(cbConfigHEX2Side2Type1, cbConfigHEX2Side1Type1, cbConfigHEX2Side1Type2, cbConfigHEX2Side2Type2); }
