@@ -300,8 +300,8 @@ CREATE TABLE BPHEList (PlateType TEXT, PlateCode TEXT, QuotationName TEXT, PicNa
  W0 REAL, W1 REAL, C10 REAL, C20 REAL, C1 TEXT, C2 TEXT, threadConnMax TEXT, solderConnMax TEXT, H INTEGER, M INTEGER,
  L INTEGER, DCS INTEGER, Single INTEGER, Condenser INTEGER, Evaporator INTEGER, EvaporatorN INTEGER, Thermosyphon INTEGER, Cascadecondenser INTEGER);
 INSERT INTO BPHEList VALUES
- ('B3-027','B3-027','B3-027','B3-027','B3-027C',45,100,310,111,0.027,24,24,9,2.3,0.7,0.06,0.05,0.05,'Inlet','Outlet','1"','7/8"',1,0,1,1,1,1,1,1,0,1),
- ('B3-052','B3-052','B3-052','B3-052','B3-052C',45,150,526,119,0.052,33,33,9,2.3,1.3,0.11,0.09,0.09,'Inlet','Outlet','1 1/4"','1 1/8"',1,0,1,1,1,1,1,1,0,1);
+ ('B3-027','B3-027','B3-027','B3-027','B3-027C',30,100,310,111,0.027,24,24,9,2.3,0.7,0.06,0.05,0.05,'Inlet','Outlet','1"','7/8"',1,0,1,1,1,1,1,1,0,1),
+ ('B3-052','B3-052','B3-052','B3-052','B3-052C',30,150,526,119,0.052,33,33,9,2.3,1.3,0.11,0.09,0.09,'Inlet','Outlet','1 1/4"','1 1/8"',1,0,1,1,1,1,1,1,0,1);
 CREATE TABLE MPHEList (PlateType TEXT, PlateCode TEXT, QuotationName TEXT, PicName TEXT, ConnPicName TEXT,
  IsTransfer INTEGER, PhaseOut INTEGER, Thermosyphon INTEGER, Dist INTEGER, MaxOpress INTEGER, MaxPlate INTEGER,
  Height REAL, Width REAL, Area REAL, ConnL REAL, portDia1 REAL, portDia2 REAL, A0 REAL, A1 REAL, AL0 REAL, AL1 REAL,

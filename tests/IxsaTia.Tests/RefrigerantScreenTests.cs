@@ -46,15 +46,21 @@ namespace IxsaTia.Tests
             Ui.Pump();
         }
 
-        /// <summary>A value of the details tab: column 2 is side 1, column 4 side 2.</summary>
+        /// <summary>A value of the details tab in base units: column 2 is side 1, column 4 side 2.</summary>
         private static double Detail(Form screen, string item, int column)
         {
             DataGridViewRow row = Ui.Find<DataGridView>(screen, "DataGridViewDetails").Rows.Cast<DataGridViewRow>()
                 .First(r => (r.Cells[0].Value ?? "").ToString().StartsWith(item));
-            return double.Parse(row.Cells[column].Value.ToString(), CultureInfo.CurrentCulture);
+            return FormUnits.ConvertToBase(double.Parse(row.Cells[column].Value.ToString(), CultureInfo.CurrentCulture), row.Cells[1].Value.ToString());
         }
 
-        /// <summary>m cp |t in - t out| of one side of the details tab [kW].</summary>
+        /// <summary>The typed load in base units.</summary>
+        private static double Load(Form screen)
+        {
+            return FormUnits.ConvertToBase(double.Parse(Ui.Find<MaskedTextBox>(screen, "mtbLoad").Text), Ui.Find<Label>(screen, "lblLoadUnit").Text);
+        }
+
+        /// <summary>m cp |t in - t out| of one side of the details tab.</summary>
         private static double SideHeat(Form screen, int column)
         {
             return Detail(screen, "Mass flow rate", column) * Detail(screen, "Specific heat", column)
@@ -96,7 +102,7 @@ namespace IxsaTia.Tests
         /// Design, then rating and performance of twice the designed plates: rating shows the
         /// surplus of the larger unit, performance balances it (margin 0).
         /// </summary>
-        private static void DesignRatePerform(Form screen, double load, int side)
+        private static void DesignRatePerform(Form screen, int side)
         {
             DataGridView grid = Calculate(screen, "rdbDesign");
             Assert.True(grid.Rows.Count > 0);
@@ -104,7 +110,7 @@ namespace IxsaTia.Tests
             int plates = (int)Cell(grid, 0, "clmPlateNumber");
             Assert.True(margin >= 0 && plates > 0 && Cell(grid, 0, "clmPressureDrop1") > 0 && Cell(grid, 0, "clmPressureDrop2") > 0);
             Pick(grid, 0);
-            Assert.InRange(SideHeat(screen, side), 0.98 * load, 1.02 * load);
+            Assert.InRange(SideHeat(screen, side) / Load(screen), 0.98, 1.02);
 
             grid = Calculate(screen, "rdbRating", 2 * plates);
             Assert.Equal(2 * plates, (int)Cell(grid, 0, "clmPlateNumber"));
@@ -121,7 +127,7 @@ namespace IxsaTia.Tests
             Screen<FormEvaporator>(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", (main, screen) =>
             {
                 Type(screen, "mtbLoad", "20", "mtbInletTemp", "12", "mtbOutletTemp", "7", "mtbEvapTemp", "2", "mtbSuperheat", "5");
-                DesignRatePerform(screen, 20, 4);
+                DesignRatePerform(screen, 4);
                 // The larger unit evaporates warmer than the 2 degC it was designed for.
                 Assert.True(double.Parse(Ui.Find<MaskedTextBox>(screen, "mtbEvapTemp").Text) > 2.1);
             });
@@ -133,7 +139,7 @@ namespace IxsaTia.Tests
             Screen<FormEconomizer>(HeatExchangerFormType.Economizer, "Chiller", "Economizer", (main, screen) =>
             {
                 Type(screen, "mtbLoad", "20", "mtbInletTemp", "40", "mtbOutletTemp", "35", "mtbEvapTemp", "20", "mtbSuperheat", "5");
-                DesignRatePerform(screen, 20, 4);
+                DesignRatePerform(screen, 4);
                 Assert.True(double.Parse(Ui.Find<MaskedTextBox>(screen, "mtbEvapTemp").Text) > 20.1);
             });
         }
@@ -144,7 +150,7 @@ namespace IxsaTia.Tests
             Screen<FormCondenser>(HeatExchangerFormType.Condenser, "Chiller", "Condenser", (main, screen) =>
             {
                 Type(screen, "mtbLoad", "30", "mtbRefInTemp", "85", "mtbInletTemp", "40", "mtbOutletTemp", "45", "mtbCondTemp", "50", "mtbSubcool", "5");
-                DesignRatePerform(screen, 30, 4);
+                DesignRatePerform(screen, 4);
                 // The larger unit condenses cooler than the 50 degC it was designed for.
                 Assert.True(double.Parse(Ui.Find<MaskedTextBox>(screen, "mtbCondTemp").Text) < 49.9);
             });
@@ -206,22 +212,23 @@ namespace IxsaTia.Tests
         [Fact]
         public void J21_SinglePhaseSubcoolerDesuperheaterDesignRatingPerformance()
         {
-            Action<FormHeatExchanger, string, string> run = (screen, flow1, flow2) =>
+            // Flows given in kg/s, typed in the units the screen shows.
+            Action<FormHeatExchanger, double, double> run = (screen, flow1, flow2) =>
             {
                 DataGridView grid = Calculate(screen, "rdbDesign");
                 double margin = Cell(grid, 0, "clmMargin");
                 int plates = (int)Cell(grid, 0, "clmPlateNumber");
                 Assert.True(margin >= 0 && plates > 0);
                 Pick(grid, 0);
-                double load = double.Parse(Ui.Find<MaskedTextBox>(screen, "mtbLoad").Text);
-                Assert.InRange(SideHeat(screen, 2), 0.98 * load, 1.02 * load);
-                Assert.InRange(SideHeat(screen, 4), 0.98 * load, 1.02 * load);
+                Assert.InRange(SideHeat(screen, 2) / Load(screen), 0.98, 1.02);
+                Assert.InRange(SideHeat(screen, 4) / Load(screen), 0.98, 1.02);
 
                 Assert.True(Cell(Calculate(screen, "rdbRating", 2 * plates), 0, "clmMargin") > margin);
                 // Performance: both outlets found for given flows; the two sides exchange the same heat.
                 Ui.Find<RadioButton>(screen, "rdbPerformance").Checked = true;
                 Ui.Find<ComboBox>(screen, "comboBoxPerformanceMode").SelectedIndex = 2;
-                Type(screen, "mtbFlowSide1", flow1, "mtbFlowSide2", flow2);
+                Type(screen, "mtbFlowSide1", FormUnits.ConvertFromBase(flow1, Ui.Find<Label>(screen, "lblFlowSide1Unit").Text).ToString(),
+                    "mtbFlowSide2", FormUnits.ConvertFromBase(flow2, Ui.Find<Label>(screen, "lblFlowSide2Unit").Text).ToString());
                 grid = Calculate(screen, "rdbPerformance", 2 * plates);
                 Assert.InRange(Cell(grid, 0, "clmMargin"), -0.1, 0.1);
                 Pick(grid, 0);
@@ -230,17 +237,17 @@ namespace IxsaTia.Tests
             Screen<FormSinglePhaseHeatExchanger>(HeatExchangerFormType.SinglePhase, "General", "Single phase", (main, screen) =>
             {
                 Type(screen, "mtbLoad", "60", "mtbInletTemp1", "100", "mtbOutletTemp1", "80", "mtbInletTemp2", "40", "mtbOutletTemp2", "50");
-                run(screen, "0.7", "1.4");
+                run(screen, 0.7, 1.4);
             });
             Screen<FormSubcooler>(HeatExchangerFormType.Subcooler, "Heat pump", "Subcooler", (main, screen) =>
             {
                 Type(screen, "mtbLoad", "10", "mtbInletTemp1", "50", "mtbOutletTemp1", "40", "mtbInletTemp2", "10", "mtbOutletTemp2", "20");
-                run(screen, "0.75", "0.24");
+                run(screen, 0.75, 0.24);
             });
             Screen<FormDesuperheater>(HeatExchangerFormType.Desuperheater, "Heat pump", "Desuperheater", (main, screen) =>
             {
                 Type(screen, "mtbLoad", "10", "mtbGasPressure1", "1000", "mtbInletTemp1", "85", "mtbOutletTemp1", "65", "mtbInletTemp2", "40", "mtbOutletTemp2", "45");
-                run(screen, "0.55", "0.48");
+                run(screen, 0.55, 0.48);
             });
         }
 
@@ -291,7 +298,7 @@ namespace IxsaTia.Tests
                 string unit = grid.Rows[0].Cells["clmHeatExchanger"].Value.ToString();
                 DataGridView details = Ui.Find<DataGridView>(screen, "DataGridViewDetails");
                 Assert.Contains(details.Rows.Cast<DataGridViewRow>(), r => unit.Equals(r.Cells[1].Value));
-                Assert.Equal(20, Detail(screen, "Heat load", 3), 1);
+                Assert.Equal(Load(screen), Detail(screen, "Heat load", 3), 1);
 
                 DataGridView dimensions = Ui.Find<DataGridView>(screen, "dataGridViewDimensions");
                 int plates = (int)Cell(grid, 0, "clmPlateNumber");
