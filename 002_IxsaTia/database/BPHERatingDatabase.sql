@@ -28,7 +28,7 @@ INSERT INTO Channel VALUES ('*', 'H', 65);
 INSERT INTO Channel VALUES ('*', 'M', 45);
 INSERT INTO Channel VALUES ('*', 'L', 30);
 INSERT INTO Channel VALUES ('XB51', 'X', 45);
-INSERT INTO Channel VALUES ('M-062', '', 65);
+INSERT INTO Channel VALUES ('M-062', '', 45);
 
 -- Correlation constants per channel letter ('*' = all):
 -- Evap: Cooper pool boiling h = C pr^0.12 (-log10 pr)^-0.55 M^-0.5 q^n (C, n);
