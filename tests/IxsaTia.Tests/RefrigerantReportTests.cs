@@ -6,9 +6,9 @@ using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using CalculationLibrary;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
-using CalculationLibrary;
 using Xunit;
 
 namespace IxsaTia.Tests
