@@ -119,7 +119,7 @@ namespace IxsaTia
             }
             else
             {
-                picture = selectedResult.HeatExchangerPicName;
+                picture = selectedResult.HeatExchangerPicName ?? "";
             }
 
             // Without an existing drawing file the whole dimension tab is dropped. The stored
