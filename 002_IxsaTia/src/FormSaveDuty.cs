@@ -73,6 +73,9 @@ namespace IxsaTia
 
             string pathDutyFile = pathFolder + "\\" + tbDutyName.Text + ".dat";
 
+            // The library file names itself: FormLoadDuty's editor finds the file again by DutyName.
+            Duty.GetInstance().DutyName = tbDutyName.Text;
+            Duty.GetInstance().DutyFileLocation = pathDutyFile;
             Duty.GetInstance().Save(pathDutyFile);
 
             // Yes tells the caller the duty was written; Cancel closes without setting a result.
