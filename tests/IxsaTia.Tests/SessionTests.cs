@@ -1,0 +1,214 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace IxsaTia.Tests
+{
+    /// <summary>Jobs J3..J13: save and open, duty library, language, units, currency, settings, demo limit.</summary>
+    public class SessionTests
+    {
+        static string MessageText(Form box)
+        {
+            return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+        }
+
+        /// <summary>Presses the button of that text on the next message box (a MessageBoxForm under Mono).</summary>
+        static void Answer(string button)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                timer.Stop();
+                timer.Dispose();
+                box.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+            };
+            timer.Start();
+        }
+
+        /// <summary>The save questions the screens asked on closing, each answered No.</summary>
+        static readonly System.Collections.Generic.List<string> SaveQuestions = new System.Collections.Generic.List<string>();
+
+        /// <summary>
+        /// Ui.Screen, with every "save before closing?" question answered No (and noted in
+        /// SaveQuestions) while the steps run and the screens are closed.
+        /// </summary>
+        static void Screen<T>(HeatExchangerFormType type, string applicationType, string applicationName, Action<FormMain, T> steps) where T : Form
+        {
+            string question = new System.ComponentModel.ComponentResourceManager(typeof(FormLanguage)).GetString("SaveBefore");
+            Ui.Screen<T>(type, applicationType, applicationName, (main, screen) =>
+            {
+                SaveQuestions.Clear();
+                Timer no = new Timer { Interval = 50 };
+                no.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm" && MessageText(f) == question);
+                    if (box == null) return;
+                    SaveQuestions.Add(box.Text);
+                    box.Controls.OfType<Button>().First(b => b.Text == "No").PerformClick();
+                };
+                no.Start();
+                try
+                {
+                    steps(main, screen);
+                }
+                finally
+                {
+                    foreach (Form child in main.MdiChildren) child.Close();
+                    no.Dispose();
+                }
+            });
+        }
+
+        static ToolStripMenuItem Menu(FormMain main, params string[] path)
+        {
+            ToolStripMenuItem item = (ToolStripMenuItem)main.MainMenuStrip.Items[path[0]];
+            foreach (string name in path.Skip(1)) item = (ToolStripMenuItem)item.DropDownItems[name];
+            return item;
+        }
+
+        static void Type(Control screen, params string[] nameValues)
+        {
+            for (int i = 0; i < nameValues.Length; i += 2) Ui.Find<Control>(screen, nameValues[i]).Text = nameValues[i + 1];
+        }
+
+        static string[] Row(DataGridView grid, int row)
+        {
+            return grid.Rows[row].Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray();
+        }
+
+        /// <summary>The X-range design duty of the tests: water 60->40 against water 20->30, 100 kW.</summary>
+        static void XRangeDesign(FormTMDutyScreen screen)
+        {
+            Type(screen, "mtbInletTemp1", "60", "mtbOutletTemp1", "40", "mtbInletTemp2", "20", "mtbOutletTemp2", "30",
+                "mtbLoad", "100", "mtbPressDrop1", "50", "mtbPressDrop2", "50");
+            Ui.Find<Button>(screen, "btnCalc").PerformClick();
+            Ui.Pump();
+        }
+
+        [Fact]
+        public void J3_XRangeJobSavedAsDatOpensAgainWithItsInputsAndResults()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ixsatia-j3.dat");
+            File.Delete(file);
+            Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
+            {
+                XRangeDesign(screen);
+                DataGridView grid = Ui.Find<DataGridView>(screen, "DataGridViewSelection");
+                Assert.True(grid.Rows.Count > 0);
+                string[] first = Row(grid, 0);
+                string flow1 = Ui.Find<Control>(screen, "mtbFlowSide1").Text;
+                AnswerFileDialog(file);
+                Menu(main, "fileToolStripMenuItem", "saveAsToolStripMenuItem").PerformClick();
+                Assert.True(File.Exists(file));
+                screen.Close();
+
+                AnswerFileDialog(file);
+                Menu(main, "fileToolStripMenuItem", "openToolStripMenuItem").PerformClick();
+                Ui.Pump();
+                FormTMDutyScreen opened = main.MdiChildren.OfType<FormTMDutyScreen>().Single();
+                Assert.Equal("60", Ui.Find<Control>(opened, "mtbInletTemp1").Text);
+                Assert.Equal(flow1, Ui.Find<Control>(opened, "mtbFlowSide1").Text);
+                Assert.Equal(first, Row(Ui.Find<DataGridView>(opened, "DataGridViewSelection"), 0));
+            });
+            File.Delete(file);
+        }
+    
+
+        [Fact]
+        public void J4_ClosingAChangedScreenAsksToSaveAndTheXRangeScreenKeepsItsLastInputs()
+        {
+            string db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UsersDatabase.db");
+            File.Copy(db, db + ".j4", true);
+            try
+            {
+                Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
+                {
+                    Type(screen, "mtbInletTemp1", "61", "mtbOutletTemp1", "41");
+                    screen.Close();
+                    Assert.Equal(new[] { screen.Text }, SaveQuestions);
+                    Assert.Empty(main.MdiChildren);
+
+                    FormTMDutyScreen again = (FormTMDutyScreen)main.OpenApplication(HeatExchangerFormType.DENSinglePhase, "X External", "XB", "", "", "");
+                    Ui.Pump();
+                    Assert.Equal("61", Ui.Find<Control>(again, "mtbInletTemp1").Text);
+                    Assert.Equal("41", Ui.Find<Control>(again, "mtbOutletTemp1").Text);
+                });
+            }
+            finally
+            {
+                File.Copy(db + ".j4", db, true);
+                File.Delete(db + ".j4");
+            }
+        }
+    
+
+        static string Cell(DataGridView grid, string label)
+        {
+            return Convert.ToString(grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[0].Value) == label).Cells[1].Value);
+        }
+
+        [Fact]
+        public void J5_DutySavedIntoTheLibraryIsListedPreviewedEditedLoadedAndDeleted()
+        {
+            string folder = "J5 " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
+            {
+                XRangeDesign(screen);
+                Ui.WhenShown<FormSaveDuty>(dialog =>
+                {
+                    Ui.Find<ComboBox>(dialog, "cbDutyFolder").Text = folder;
+                    Ui.Find<TextBox>(dialog, "tbDutyName").Text = "duty one";
+                    Ui.Find<Button>(dialog, "btnSave").PerformClick();
+                });
+                Menu(main, "fileToolStripMenuItem", "saveDutyToolStripMenuItem").PerformClick();
+
+                string preview = null, edited = null;
+                Ui.WhenShown<FormLoadDuty>(dialog =>
+                {
+                    ComboBox folders = Ui.Find<ComboBox>(dialog, "cbDutyFolder");
+                    folders.SelectedIndex = folders.Items.IndexOf(folder);
+                    Assert.Equal("duty one", Ui.Find<ComboBox>(dialog, "cbDuties").Text);
+                    DataGridView basic = Ui.Find<DataGridView>(dialog, "dgvBasic");
+                    preview = Cell(basic, "InletTemp1");
+                    // Double-clicking a row edits its value in the file (FormDutyEdit).
+                    Ui.WhenShown<FormDutyEdit>(edit =>
+                    {
+                        edit.Controls.OfType<TextBox>().Single().Text = "62";
+                        edit.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                    });
+                    int row = basic.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[0].Value) == "InletTemp1").Index;
+                    typeof(DataGridView).GetMethod("OnCellMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(basic, new object[] { new DataGridViewCellMouseEventArgs(1, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)) });
+                    edited = Cell(Ui.Find<DataGridView>(dialog, "dgvBasic"), "InletTemp1");
+                    Ui.Find<Button>(dialog, "btnLoad").PerformClick();
+                });
+                Menu(main, "fileToolStripMenuItem", "loadDutyToolStripMenuItem").PerformClick();
+                Ui.Pump();
+                Assert.Equal("60", preview);
+                Assert.Equal("62", edited);
+                FormTMDutyScreen loaded = main.MdiChildren.OfType<FormTMDutyScreen>().Single(f => f != screen);
+                Assert.Equal("62", Ui.Find<Control>(loaded, "mtbInletTemp1").Text);
+                Assert.Equal("100", Ui.Find<Control>(loaded, "mtbLoad").Text);
+
+                int left = -1;
+                Ui.WhenShown<FormLoadDuty>(dialog =>
+                {
+                    ComboBox folders = Ui.Find<ComboBox>(dialog, "cbDutyFolder");
+                    folders.SelectedIndex = folders.Items.IndexOf(folder);
+                    Answer("Yes");
+                    Ui.Find<Button>(dialog, "btnDelete").PerformClick();
+                    left = Ui.Find<ComboBox>(dialog, "cbDuties").Items.Count;
+                    Ui.Find<Button>(dialog, "btnCancel").PerformClick();
+                });
+                Menu(main, "fileToolStripMenuItem", "loadDutyToolStripMenuItem").PerformClick();
+                Assert.Equal(0, left);
+            });
+            Directory.Delete(Path.Combine(Application.StartupPath, "Duties", folder), true);
+        }
+    }
+}
