@@ -10,6 +10,24 @@ namespace IxsaTia.Tests
     /// <summary>Jobs J3..J13: save and open, duty library, language, units, currency, settings, demo limit.</summary>
     public class SessionTests
     {
+        /// <summary>Answers the next file dialog (Mono shows it as a CommonDialog form) with path.</summary>
+        static void AnswerFileDialog(string path)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                if (form == null) return;
+                timer.Stop();
+                timer.Dispose();
+                object dialog = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                ((ComboBox)field("fileNameComboBox")).Text = path;
+                ((Button)field("openSaveButton")).PerformClick();
+            };
+            timer.Start();
+        }
+
         static string MessageText(Form box)
         {
             return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
