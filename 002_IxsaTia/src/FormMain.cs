@@ -406,8 +406,10 @@ namespace IxsaTia
         private void UnitsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ToolStripItem item = (ToolStripItem)sender;
-            FormUnits.SetUnitsSystem(item == ToolStripMenuItemUnitsUS ? UnitsSystem.US : item == ToolStripMenuItemUnitsMetric ? UnitsSystem.Metric
-                : item == ToolStripMenuItemUnitsB ? UnitsSystem.British : UnitsSystem.SI, false);
+            UnitsSystem system = item == ToolStripMenuItemUnitsUS ? UnitsSystem.US : item == ToolStripMenuItemUnitsMetric ? UnitsSystem.Metric
+                : item == ToolStripMenuItemUnitsB ? UnitsSystem.British : UnitsSystem.SI;
+            // The X-range screen shows SI mass flows in kg/h, as it sets the units itself (ShowDefaultUnit).
+            FormUnits.SetUnitsSystem(system, system == UnitsSystem.SI && ActiveMdiChild is FormTMDutyScreen);
             UnitLabel = item.Text;
             ConvertFormUnits();
         }
