@@ -116,6 +116,9 @@ namespace IxsaTia
 		/// </summary>
 		void ConvertSelectionListUnits()
 		{
+			// The grids show the units their headers name; values go from those to the new ones.
+			string areaOld = clmTotalArea.HeaderText.Substring(clmTotalArea.HeaderText.LastIndexOf('(') + 1).TrimEnd(')');
+			string dpOld = clmPressureDrop1.HeaderText.Substring(clmPressureDrop1.HeaderText.LastIndexOf('(') + 1).TrimEnd(')');
 			SetclmTextinSelectionList();
 			if(DataGridViewSelection.RowCount > 0){
 				for (int i = 0; i < DataGridViewSelection.RowCount; i++) {
@@ -127,10 +130,7 @@ namespace IxsaTia
 					// A null cell becomes an empty string, which is then parsed and converted like
 					// any other value.
 					var vOld =DataGridViewSelection.Rows[i].Cells["clmTotalArea"].Value != null ? DataGridViewSelection.Rows[i].Cells["clmTotalArea"].Value.ToString(): "";
-					// The grid holds values in base units, so only ConvertFromBase is applied;
-					// running this twice on the same rows would convert an already converted value
-					// again.
-					vNew = FormUnits.ConvertFromBase(strHelp.stringConverttoDouble(vOld), unitNew);
+					vNew = FormUnits.ConvertFromBase(FormUnits.ConvertToBase(strHelp.stringConverttoDouble(vOld), areaOld), unitNew);
 					// The value is formatted with the area format and parsed back, so the cell
 					// stores a rounded number rather than text.
 					DataGridViewSelection.Rows[i].Cells["clmTotalArea"].Value =(strHelp.stringConverttoDouble(vNew.ToString(FormUnits.FormatArea)));
@@ -138,11 +138,11 @@ namespace IxsaTia
 					//潜压差
 					unitNew = FormUnits.UnitsSystemList["PressureDrop"];
 					vOld = DataGridViewSelection.Rows[i].Cells["clmPressureDrop1"].Value != null ?DataGridViewSelection.Rows[i].Cells["clmPressureDrop1"].Value.ToString():"";
-					vNew = FormUnits.ConvertFromBase(strHelp.stringConverttoDouble(vOld), unitNew);
+					vNew = FormUnits.ConvertFromBase(FormUnits.ConvertToBase(strHelp.stringConverttoDouble(vOld), dpOld), unitNew);
 					DataGridViewSelection.Rows[i].Cells["clmPressureDrop1"].Value = (strHelp.stringConverttoDouble(vNew.ToString(FormUnits.FormatPressure)));
 
 					vOld = DataGridViewSelection.Rows[i].Cells["clmPressureDrop2"].Value != null ?DataGridViewSelection.Rows[i].Cells["clmPressureDrop2"].Value.ToString():"";
-					vNew = FormUnits.ConvertFromBase(strHelp.stringConverttoDouble(vOld), unitNew);
+					vNew = FormUnits.ConvertFromBase(FormUnits.ConvertToBase(strHelp.stringConverttoDouble(vOld), dpOld), unitNew);
 					DataGridViewSelection.Rows[i].Cells["clmPressureDrop2"].Value = (strHelp.stringConverttoDouble(vNew.ToString(FormUnits.FormatPressure)));
 
 
@@ -159,17 +159,17 @@ namespace IxsaTia
 					// Unlike the first grid, these cells are read without a null check, so every
 					// row here must already hold area and pressure-drop values or ToString throws.
 					var vOld1 = DataGridViewSelection1.Rows[i].Cells["clmTotalArea1"].Value.ToString();
-					vNew1 = FormUnits.ConvertFromBase(strHelp.stringConverttoDouble(vOld1), unitNew1);
+					vNew1 = FormUnits.ConvertFromBase(FormUnits.ConvertToBase(strHelp.stringConverttoDouble(vOld1), areaOld), unitNew1);
 					DataGridViewSelection1.Rows[i].Cells["clmTotalArea1"].Value =(strHelp.stringConverttoDouble(vNew1.ToString(FormUnits.FormatArea)));
 
 					//潜压差
 					unitNew1 = FormUnits.UnitsSystemList["PressureDrop"];
 					vOld1 = DataGridViewSelection1.Rows[i].Cells["clmPressureDrop11"].Value.ToString();
-					vNew1 = FormUnits.ConvertFromBase(strHelp.stringConverttoDouble(vOld1), unitNew1);
+					vNew1 = FormUnits.ConvertFromBase(FormUnits.ConvertToBase(strHelp.stringConverttoDouble(vOld1), dpOld), unitNew1);
 					DataGridViewSelection1.Rows[i].Cells["clmPressureDrop11"].Value = (strHelp.stringConverttoDouble(vNew1.ToString(FormUnits.FormatPressure)));
 
 					vOld1 = DataGridViewSelection1.Rows[i].Cells["clmPressureDrop12"].Value.ToString();
-					vNew1 = FormUnits.ConvertFromBase(strHelp.stringConverttoDouble(vOld1), unitNew1);
+					vNew1 = FormUnits.ConvertFromBase(FormUnits.ConvertToBase(strHelp.stringConverttoDouble(vOld1), dpOld), unitNew1);
 					DataGridViewSelection1.Rows[i].Cells["clmPressureDrop12"].Value = (strHelp.stringConverttoDouble(vNew1.ToString(FormUnits.FormatPressure)));
 
 
