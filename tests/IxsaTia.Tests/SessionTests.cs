@@ -228,5 +228,90 @@ namespace IxsaTia.Tests
             });
             Directory.Delete(Path.Combine(Application.StartupPath, "Duties", folder), true);
         }
+    
+
+        [Fact]
+        public void J6_GermanChangesTheTextsOfTheMainWindowAndTheOpenScreenAndBack()
+        {
+            Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
+            {
+                XRangeDesign(screen);
+                DataGridView details = Ui.Find<DataGridView>(screen, "DataGridViewDetails");
+                Func<string[]> texts = () => new[] { Menu(main, "fileToolStripMenuItem").Text, main.LanguageLabel, Ui.Find<DataGridView>(screen, "DataGridViewSelection").Columns["clmTotalArea"].HeaderText }
+                    .Concat(details.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value))).ToArray();
+                string[] english = texts();
+                ((ToolStripMenuItem)main.languageToolStripSplitButton.DropDownItems["germanToolStripMenuItem"]).PerformClick();
+                string[] german = texts();
+                ((ToolStripMenuItem)main.languageToolStripSplitButton.DropDownItems["englishToolStripMenuItem"]).PerformClick();
+                Assert.Equal("&Datei", german[0]);
+                Assert.Equal("Deutsch", german[1]);
+                Assert.StartsWith("Gesamtfläche", german[2]);
+                Assert.Contains("Viskosität", german);
+                Assert.Equal(english, texts());
+            });
+        }
+
+        static double Number(Control screen, string name)
+        {
+            return double.Parse(Ui.Find<Control>(screen, name).Text, System.Globalization.CultureInfo.CurrentCulture);
+        }
+
+        [Fact]
+        public void J7_UnitSystemsConvertTheOpenScreenAndAUserDefinedSetIsStoredAndApplied()
+        {
+            string db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserDefinedSettings.db");
+            File.Copy(db, db + ".j7", true);
+            try
+            {
+                Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
+                {
+                    XRangeDesign(screen);
+                    DataGridView grid = Ui.Find<DataGridView>(screen, "DataGridViewSelection");
+                    Func<double[]> values = () => new[] { Number(screen, "mtbInletTemp1"), Number(screen, "mtbLoad"), Number(screen, "mtbFlowSide1"), Number(screen, "mtbPressDrop1"),
+                        Convert.ToDouble(grid.Rows[0].Cells["clmTotalArea"].Value), Convert.ToDouble(grid.Rows[0].Cells["clmPressureDrop1"].Value) };
+                    double[] si = values();
+
+                    main.ToolStripMenuItemUnitsUS.PerformClick();
+                    double[] us = values();
+                    Assert.Equal(si[0] * 1.8 + 32, us[0], 2);
+                    Assert.Equal(si[1] * 3412.142, us[1], 0);
+                    Assert.Equal(si[2] / 0.45359237, us[2], 0);
+                    Assert.Equal(si[3] / 6.894757, us[3], 2);
+                    Assert.Equal(si[4] / 0.09290304, us[4], 1);
+                    Assert.EndsWith("(ft^2)", grid.Columns["clmTotalArea"].HeaderText);
+
+                    main.ToolStripMenuItemUnitsSI.PerformClick();
+                    double[] back = values();
+                    for (int i = 0; i < si.Length; i++) Assert.True(Math.Abs(back[i] - si[i]) <= 0.005 * si[i], si[i] + " came back as " + back[i]);
+
+                    // A user-defined set: temperatures in °F, the rest as stored.
+                    Ui.WhenShown<FormUserDefinedUnits>(dialog =>
+                    {
+                        Ui.Find<ComboBox>(dialog, "cbTemperature").Text = "°F";
+                        Answer("OK");
+                        Ui.Find<Button>(dialog, "btnSet").PerformClick();
+                        dialog.Close();
+                    });
+                    Menu(main, "unitsToolStripMenuItem", "userDefinedToolStripMenuItem").PerformClick();
+                    Assert.Equal(main.userDefinedToolStripMenuItem.Text, main.UnitLabel);
+                    Assert.Equal(si[0] * 1.8 + 32, Number(screen, "mtbInletTemp1"), 2);
+                    string stored = null;
+                    Ui.WhenShown<FormUserDefinedUnits>(dialog =>
+                    {
+                        stored = Ui.Find<ComboBox>(dialog, "cbTemperature").Text;
+                        dialog.Close();
+                    });
+                    Menu(main, "unitsToolStripMenuItem", "userDefinedToolStripMenuItem").PerformClick();
+                    Assert.Equal("°F", stored);
+                    main.ToolStripMenuItemUnitsSI.PerformClick();
+                    Assert.Equal(si[0], Number(screen, "mtbInletTemp1"), 2);
+                });
+            }
+            finally
+            {
+                File.Copy(db + ".j7", db, true);
+                File.Delete(db + ".j7");
+            }
+        }
     }
 }
