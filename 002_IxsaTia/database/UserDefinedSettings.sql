@@ -8,9 +8,9 @@ INSERT INTO UnitUserDefined VALUES ('Temp','°C'),('TempDiff','K'),('Pressure','
  ('Viscosity','mPa-s'),('Area','m^2'),('ThermalConductivity','W/m-K'),('SpecificHeatCapacity','kJ/kg-K'),
  ('Density','kg/m^3'),('HeatFlux','kW/m^2'),('Lengthmm','mm'),('Length','mm'),('SpecificEnergy','kJ/kg'),
  ('Foul','m^2-K/kW'),('Volume','L'),('Weight','kg');
--- Exchange rates: units of the currency per 100 EUR (QuotationRate).
+-- Exchange rates: EUR for 100 of the currency (QuotationRate.getCurrencyRateData: EUR -> RMB is 100 / C1).
 CREATE TABLE UnitsConvert (Units TEXT, C1 REAL);
-INSERT INTO UnitsConvert VALUES ('RMB',780),('USD',108),('GBP',86);
+INSERT INTO UnitsConvert VALUES ('RMB',12.82),('USD',92.59),('GBP',116.28);
 -- Batch-calculation result columns, one row per column in the order of the screen's unit list:
 -- ItemsNo = row index, Items = column key, Value = shown (1/0), State = side (1 side 1, 2 shared, 3 side 2, 4 both),
 -- Defaults = shown by default.
