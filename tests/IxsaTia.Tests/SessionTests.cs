@@ -313,5 +313,27 @@ namespace IxsaTia.Tests
                 File.Delete(db + ".j7");
             }
         }
+    
+
+        [Fact]
+        public void J8_ACurrencyChangeRepricesTheXRangeCandidatesWithTheStoredRate()
+        {
+            Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
+            {
+                XRangeDesign(screen);
+                DataGridView grid = Ui.Find<DataGridView>(screen, "DataGridViewSelection");
+                Func<double[]> prices = () => grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDouble(r.Cells["clmPrice"].Value)).ToArray();
+                double[] eur = prices();
+                Assert.All(eur, p => Assert.True(p > 0));
+                // The stored rate is the EUR value of 100 USD.
+                double usdRate = new CalculationLibrary.QuotationRate().getExchangeRate("USD");
+                Menu(main, "currencyToolStripMenuItem", "usdToolStripMenuItem").PerformClick();
+                Assert.Equal("USD", main.CurrencyLabel);
+                double[] usd = prices();
+                for (int i = 0; i < eur.Length; i++) Assert.Equal(eur[i] * 100 / usdRate, usd[i], 0);
+                Menu(main, "currencyToolStripMenuItem", "eurToolStripMenuItem").PerformClick();
+                Assert.Equal(eur, prices());
+            });
+        }
     }
 }
