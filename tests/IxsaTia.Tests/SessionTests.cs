@@ -335,5 +335,62 @@ namespace IxsaTia.Tests
                 Assert.Equal(eur, prices());
             });
         }
+    
+
+        /// <summary>Keeps a settings file of the program's folder as it was while action runs.</summary>
+        static void Keeping(string file, Action action)
+        {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
+            bool existed = File.Exists(path);
+            if (existed) File.Copy(path, path + ".kept", true);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                if (existed) File.Copy(path + ".kept", path, true);
+                else File.Delete(path);
+                File.Delete(path + ".kept");
+            }
+        }
+
+        [Fact]
+        public void J9_PersonalSettingsAreSavedReadAgainAndPrintedOnTheDatasheet()
+        {
+            Keeping("PersonalSettings.xml", () => Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
+            {
+                ToolStripItem settings = Menu(main, "toolsToolStripMenuItem", "personalSettingsToolStripMenuItem");
+                Ui.WhenShown<FormPersonalSettings>(dialog =>
+                {
+                    Type(dialog, "mtbpSurname", "Berger", "mtbpGivenName", "Anna", "mtbpEMail", "anna.berger@example.org", "mtbpCompanyName", "Berger Kälte", "mtbpInitial", "ABE");
+                    Ui.Find<ComboBox>(dialog, "cbpCountry").Text = "Austria";
+                    // OK goes on to a new job: the New dialog follows.
+                    Ui.WhenShown<FormNewAppDialog>(next => next.Close());
+                    Ui.Find<Button>(dialog, "btnPersonalOk").PerformClick();
+                });
+                settings.PerformClick();
+                string[] read = null;
+                Ui.WhenShown<FormPersonalSettings>(dialog =>
+                {
+                    read = new[] { "mtbpSurname", "mtbpEMail", "mtbpInitial", "cbpCountry" }.Select(n => Ui.Find<Control>(dialog, n).Text).ToArray();
+                    dialog.Close();
+                });
+                settings.PerformClick();
+                Assert.Equal(new[] { "Berger", "anna.berger@example.org", "ABE", "Austria" }, read);
+
+                XRangeDesign(screen);
+                string[] printed = null;
+                Ui.WhenShown<FormProjectDialog>(dialog =>
+                {
+                    printed = new[] { "mtbproUserName", "mtbproUserEmail", "mtbproQuoteNum" }.Select(n => Ui.Find<Control>(dialog, n).Text).ToArray();
+                    dialog.Close();
+                });
+                Menu(main, "toolsToolStripMenuItem", "reportToolStripMenuItem").PerformClick();
+                Assert.Equal("ABE", printed[0]);
+                Assert.Equal("anna.berger@example.org", printed[1]);
+                Assert.StartsWith("ABE", printed[2]);
+            }));
+        }
     }
 }
