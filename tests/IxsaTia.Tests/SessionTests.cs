@@ -392,5 +392,38 @@ namespace IxsaTia.Tests
                 Assert.StartsWith("ABE", printed[2]);
             }));
         }
+    
+
+        [Fact]
+        public void J10_AUserDefinedFluidWithItsPropertyTableIsListedOnTheOpenScreen()
+        {
+            Keeping("UserDefinedFluids.json", () => Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
+            {
+                string[] listed = null;
+                Ui.WhenShown<FormUserDefinedFluidEditor>(editor =>
+                {
+                    Ui.WhenShown<FormNewFluid>(fluid =>
+                    {
+                        Ui.Find<Control>(fluid, "mtbFluidName").Text = "Thermal oil J10";
+                        Ui.Find<ComboBox>(fluid, "comboBoxPoints").SelectedIndex = 1;
+                        DataGridView table = Ui.Find<DataGridView>(fluid, "dataGridViewProperties");
+                        double[][] points = { new[] { 20.0, 30, 870, 1.9, 0.13 }, new[] { 80.0, 5, 830, 2.1, 0.12 } };
+                        for (int i = 0; i < 2; i++) for (int j = 0; j < 5; j++) table.Rows[i].Cells[j].Value = points[i][j].ToString();
+                        Ui.Find<Button>(fluid, "buttonSave").PerformClick();
+                    });
+                    editor.Controls.OfType<Button>().First(b => b.Text == "New...").PerformClick();
+                    listed = editor.Controls.OfType<ListBox>().Single().Items.Cast<string>().ToArray();
+                    editor.Close();
+                });
+                Menu(main, "toolsToolStripMenuItem", "userDefinedFluidsToolStripMenuItem").PerformClick();
+                Assert.Contains("Thermal oil J10", listed);
+                Assert.Contains("Thermal oil J10", main.UserDefinedFluidListLiquid);
+                Assert.Contains("Thermal oil J10", Ui.Find<ComboBox>(screen, "cbFluid1").Items.Cast<object>().Select(Convert.ToString));
+                Assert.Contains("Thermal oil J10", Ui.Find<ComboBox>(screen, "cbFluid2").Items.Cast<object>().Select(Convert.ToString));
+                UserDefinedFluid saved = Newtonsoft.Json.JsonConvert.DeserializeObject<UserDefinedFluid[]>(File.ReadAllText(Path.Combine(Application.StartupPath, "UserDefinedFluids.json"))).Single();
+                Assert.Equal(new[] { 20.0, 80.0 }, saved.FluidPoints.Select(p => p.ReferenceTemperature));
+                Assert.Equal(new[] { 30.0, 5.0 }, saved.FluidPoints.Select(p => p.Viscosity));
+            }));
+        }
     }
 }
