@@ -425,5 +425,59 @@ namespace IxsaTia.Tests
                 Assert.Equal(new[] { 30.0, 5.0 }, saved.FluidPoints.Select(p => p.Viscosity));
             }));
         }
+    
+
+        [Fact]
+        public void J11_ChosenBatchColumnsAreStoredAndMakeTheBatchGridAndTheSaveInExcelSettingsOpen()
+        {
+            string db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserDefinedSettings.db");
+            File.Copy(db, db + ".j11", true);
+            try
+            {
+                Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
+                {
+                    XRangeDesign(screen);
+                    Func<string[]> batchColumns = () =>
+                    {
+                        string[] names = null;
+                        Ui.WhenShown<FormMultiCalcNew>(batch =>
+                        {
+                            names = batch.ShownGrid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name).ToArray();
+                            batch.Close();
+                        });
+                        Menu(main, "toolsToolStripMenuItem", "multiCalcToolStripMenuItem").PerformClick();
+                        return names;
+                    };
+                    string[] before = batchColumns();
+                    Assert.Contains("clmTotalArea", before);
+                    Assert.DoesNotContain("clmPED", before);
+
+                    // PED on, total area off; the rows show the item texts of FormLanguage.
+                    string totalArea = new System.ComponentModel.ComponentResourceManager(typeof(FormLanguage)).GetString("TotalArea");
+                    Ui.WhenShown<FormMultiCalcSetting>(dialog =>
+                    {
+                        DataGridView left = Ui.Find<DataGridView>(dialog, "dgvMultiCalcSetting");
+                        left.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[0].Value) == "PED").Cells[1].Value = true;
+                        left.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[0].Value) == totalArea).Cells[1].Value = false;
+                        Ui.Find<Button>(dialog, "btnMultiSet").PerformClick();
+                        Ui.Find<Button>(dialog, "btnMultiClose").PerformClick();
+                    });
+                    Menu(main, "toolsToolStripMenuItem", "multiCalcSettingsToolStripMenuItem").PerformClick();
+                    string[] after = batchColumns();
+                    Assert.Contains("clmPED", after);
+                    Assert.DoesNotContain("clmTotalArea", after);
+
+                    bool opened = false;
+                    Ui.WhenShown<FormSavingInExcelSetting>(dialog => { opened = true; dialog.Close(); });
+                    Menu(main, "toolsToolStripMenuItem", "savingInExcelSettingsToolStripMenuItem").PerformClick();
+                    Assert.True(opened);
+                });
+            }
+            finally
+            {
+                File.Copy(db + ".j11", db, true);
+                File.Delete(db + ".j11");
+            }
+        }
     }
 }
