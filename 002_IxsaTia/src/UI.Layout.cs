@@ -532,10 +532,10 @@ namespace IxsaTia
                         break;
                 }
                 // Names not in the switch, and resource keys that return null or empty, leave the
-                // control's tooltip untouched.
+                // control's tooltip untouched; the others show the description only while it is on.
                 if (!string.IsNullOrEmpty(toolTipText))
                 {
-                    ToolTipInputError.SetToolTip(ctrl, toolTipText);
+                    ToolTipInputError.SetToolTip(ctrl, showDesText ? toolTipText : null);
                 }
             }
         }
