@@ -479,5 +479,33 @@ namespace IxsaTia.Tests
                 File.Delete(db + ".j11");
             }
         }
+    
+
+        [Fact]
+        public void J12_DescriptionTooltipsAreShownAndHiddenAndTheTermsAreShown()
+        {
+            Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
+            {
+                ToolTip tips = (ToolTip)typeof(FormTMDutyScreen).GetField("ToolTipInputError", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
+                string description = new System.ComponentModel.ComponentResourceManager(typeof(FormLanguage)).GetString("ToolTipDesignMode");
+                RadioButton design = Ui.Find<RadioButton>(screen, "rdbDesign");
+                ToolStripItem show = Menu(main, "toolsToolStripMenuItem", "showDescriptionToolStripMenuItem");
+                Assert.True(string.IsNullOrEmpty(tips.GetToolTip(design)));
+                show.PerformClick();
+                Assert.False(string.IsNullOrEmpty(description));
+                Assert.Equal(description, tips.GetToolTip(design));
+                show.PerformClick();
+                Assert.True(string.IsNullOrEmpty(tips.GetToolTip(design)));
+
+                string terms = null;
+                Ui.WhenShown<FormTC>(dialog =>
+                {
+                    terms = dialog.Controls.OfType<RichTextBox>().Single().Text;
+                    dialog.Close();
+                });
+                Menu(main, "helpToolStripMenuItem", "termsToolStripMenuItem").PerformClick();
+                Assert.StartsWith("Terms and conditions", terms);
+            });
+        }
     }
 }
