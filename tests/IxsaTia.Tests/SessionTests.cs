@@ -33,9 +33,13 @@ namespace IxsaTia.Tests
             return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
         }
 
+        /// <summary>The text of the last message box Answer answered.</summary>
+        static string Told;
+
         /// <summary>Presses the button of that text on the next message box (a MessageBoxForm under Mono).</summary>
         static void Answer(string button)
         {
+            Told = null;
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -43,6 +47,7 @@ namespace IxsaTia.Tests
                 if (box == null) return;
                 timer.Stop();
                 timer.Dispose();
+                Told = MessageText(box);
                 box.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
             };
             timer.Start();
@@ -506,6 +511,44 @@ namespace IxsaTia.Tests
                 Menu(main, "helpToolStripMenuItem", "termsToolStripMenuItem").PerformClick();
                 Assert.StartsWith("Terms and conditions", terms);
             });
+        }
+    
+
+        [Fact]
+        public void J13_ADemoLicenceCountsEachCalculationInLicenseXmlAndStopsAfterThe20th()
+        {
+            string license = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "license.xml");
+            Keeping("license.xml", () =>
+            {
+                File.WriteAllText(license, "<root><CalculationCount>18</CalculationCount><licensetype>demo</licensetype></root>");
+                // As at start: the licence file is read (RegVerify still refuses every level).
+                Registration.Refresh();
+                Assert.True(Registration.IsDemo);
+                Func<string> count = () => System.Xml.Linq.XElement.Load(license).Element("CalculationCount").Value;
+                Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
+                {
+                    DataGridView grid = Ui.Find<DataGridView>(screen, "DataGridViewSelection");
+                    Answer("OK");
+                    XRangeDesign(screen);
+                    Assert.Equal("19", count());
+                    Assert.StartsWith("1 calculations remaining", Told);
+                    Assert.True(grid.Rows.Count > 0);
+
+                    Answer("OK");
+                    Ui.Find<Button>(screen, "btnCalc").PerformClick();
+                    Assert.Equal("20", count());
+                    Assert.StartsWith("0 calculations remaining", Told);
+                    Assert.True(grid.Rows.Count > 0);
+
+                    Answer("OK");
+                    Ui.Find<Button>(screen, "btnCalc").PerformClick();
+                    Assert.Equal("20", count());
+                    Assert.StartsWith("Sorry, no more", Told);
+                    Assert.Equal(0, grid.Rows.Count);
+                });
+            });
+            Registration.Refresh();
+            Assert.False(Registration.IsDemo);
         }
     }
 }
