@@ -74,11 +74,11 @@ namespace IxsaTia.Tests
             Assert.Equal(134, den.getStandardCost(false, "5", "XB", "XB37", "H", 1, 20, 0, aisi316, "Thread", "G 1", 20, "Auto", "Auto"), 6);
             Assert.Equal(140, den.getStandardCost(false, "5", "XB", "XB37", "H", 1, 20, 0, aisi316, "Thread", "G 1 1/4", 25, "Auto", "Auto"), 6);
             Assert.Equal(0, den.getStandardCost(false, "5", "XB", "XB51", "H", 1, 20, 0, "EN1.4301(AISI304)", "Auto", "Auto", 0, "Auto", "Auto"));
-            // Rates per 100 EUR (UserDefinedSettings): EUR to USD is 100/108, USD to RMB 108/780.
+            // Rates as EUR for 100 of the currency (UserDefinedSettings): EUR to RMB is 100/12.82, USD to RMB 92.59/12.82.
             QuotationRate rate = new QuotationRate();
             double rmb = rate.getExchangeRate("RMB"), usd = rate.getExchangeRate("USD"), gbp = rate.getExchangeRate("GBP");
-            Assert.Equal(new[] { 780.0, 108, 86 }, new[] { rmb, usd, gbp });
-            Assert.Equal(1 / 780.0 * 108, rate.getCurrencyRateData("RMB", "USD", rmb, usd, gbp), 9);
+            Assert.Equal(new[] { 12.82, 92.59, 116.28 }, new[] { rmb, usd, gbp });
+            Assert.Equal(1 / 12.82 * 92.59, rate.getCurrencyRateData("RMB", "USD", rmb, usd, gbp), 9);
             Assert.Equal(0, rate.getExchangeRate("CHF"));
         }
 
