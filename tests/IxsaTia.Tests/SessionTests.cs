@@ -113,34 +113,71 @@ namespace IxsaTia.Tests
             Ui.Pump();
         }
 
+        /// <summary>
+        /// Saves the screen's job through File > Save As (answering the file dialog with file),
+        /// closes the screen and opens the file through File > Open; returns the screen that opens.
+        /// </summary>
+        static T SaveCloseOpen<T>(FormMain main, T screen, string file) where T : Form
+        {
+            File.Delete(file);
+            AnswerFileDialog(file);
+            Menu(main, "fileToolStripMenuItem", "saveAsToolStripMenuItem").PerformClick();
+            Assert.True(File.Exists(file));
+            screen.Close();
+            Assert.Empty(main.MdiChildren);
+            AnswerFileDialog(file);
+            Menu(main, "fileToolStripMenuItem", "openToolStripMenuItem").PerformClick();
+            Ui.Pump();
+            File.Delete(file);
+            return main.MdiChildren.OfType<T>().Single();
+        }
+
+        static string[] Texts(Control screen, params string[] names)
+        {
+            return names.Select(n => Ui.Find<Control>(screen, n).Text).ToArray();
+        }
+
+        static string[][] Rows(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => Row(grid, r.Index)).ToArray();
+        }
+
         [Fact]
-        public void J3_XRangeJobSavedAsDatOpensAgainWithItsInputsAndResults()
+        public void J3_JobsSavedAsDatOpenAgainWithTheirInputsAndResults()
         {
             string file = Path.Combine(Path.GetTempPath(), "ixsatia-j3.dat");
-            File.Delete(file);
+            string[] tmInputs = { "mtbInletTemp1", "mtbOutletTemp1", "mtbInletTemp2", "mtbOutletTemp2", "mtbLoad", "mtbFlowSide1", "mtbFlowSide2", "cbFluid1", "cbHeatExchanger" };
             Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
             {
                 XRangeDesign(screen);
                 DataGridView grid = Ui.Find<DataGridView>(screen, "DataGridViewSelection");
                 Assert.True(grid.Rows.Count > 0);
-                string[] first = Row(grid, 0);
-                string flow1 = Ui.Find<Control>(screen, "mtbFlowSide1").Text;
-                AnswerFileDialog(file);
-                Menu(main, "fileToolStripMenuItem", "saveAsToolStripMenuItem").PerformClick();
-                Assert.True(File.Exists(file));
-                screen.Close();
-
-                AnswerFileDialog(file);
-                Menu(main, "fileToolStripMenuItem", "openToolStripMenuItem").PerformClick();
-                Ui.Pump();
-                FormTMDutyScreen opened = main.MdiChildren.OfType<FormTMDutyScreen>().Single();
-                Assert.Equal("60", Ui.Find<Control>(opened, "mtbInletTemp1").Text);
-                Assert.Equal(flow1, Ui.Find<Control>(opened, "mtbFlowSide1").Text);
-                Assert.Equal(first, Row(Ui.Find<DataGridView>(opened, "DataGridViewSelection"), 0));
+                string[] inputs = Texts(screen, tmInputs);
+                string[][] results = Rows(grid);
+                FormTMDutyScreen opened = SaveCloseOpen(main, screen, file);
+                Assert.Equal(inputs, Texts(opened, tmInputs));
+                Assert.Equal(results, Rows(Ui.Find<DataGridView>(opened, "DataGridViewSelection")));
             });
-            File.Delete(file);
+
+            string[] evaporatorInputs = { "cbSide1Fluid", "cbSide2Fluid", "mtbLoad", "mtbInletTemp", "mtbOutletTemp", "mtbEvapTemp", "mtbSuperheat" };
+            Screen<FormEvaporator>(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", (main, screen) =>
+            {
+                Ui.Find<Button>(screen, "btnCalc").PerformClick();
+                DataGridView grid = Ui.Find<DataGridView>(screen, "DataGridViewSelection");
+                Assert.True(grid.Rows.Count > 0);
+                // The user picks the candidate as the solution; its details show.
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                Ui.Pump();
+                string[] inputs = Texts(screen, evaporatorInputs);
+                string[] solution = Row(grid, 0);
+                string[][] details = Rows(Ui.Find<DataGridView>(screen, "DataGridViewDetails"));
+                FormEvaporator opened = SaveCloseOpen(main, screen, file);
+                Assert.Equal(inputs, Texts(opened, evaporatorInputs));
+                DataGridView again = Ui.Find<DataGridView>(opened, "DataGridViewSelection");
+                Assert.Equal(solution, Row(again, again.SelectedRows.Cast<DataGridViewRow>().Single().Index));
+                Assert.Equal(details, Rows(Ui.Find<DataGridView>(opened, "DataGridViewDetails")));
+            });
         }
-    
 
         [Fact]
         public void J4_ClosingAChangedScreenAsksToSaveAndTheXRangeScreenKeepsItsLastInputs()
