@@ -564,9 +564,16 @@ namespace IxsaTia
         
         private void ConvertSelectionListUnits()
         {
-            
+            // The list is rebuilt in the new units; the chosen candidate stays chosen, so its
+            // results are shown again in those units.
+            int selected = DataGridViewSelection.SelectedRows.Count > 0 ? DataGridViewSelection.SelectedRows[0].Index : -1;
             SetclmTextinSelectionList();
             UpdateSelectionList(false);
+            if (selected >= 0 && selected < DataGridViewSelection.Rows.Count)
+            {
+                DataGridViewSelection.Rows[selected].Selected = true;
+                DataGridViewSelection_SelectionChanged(this, EventArgs.Empty);
+            }
         }
 
         #region -- Class Properties and Attributes
