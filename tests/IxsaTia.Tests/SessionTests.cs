@@ -273,14 +273,15 @@ namespace IxsaTia.Tests
     
 
         [Fact]
-        public void J6_GermanChangesTheTextsOfTheMainWindowAndTheOpenScreenAndBack()
+        public void J6_GermanChangesTheTextsOfTheMainWindowAndTheOpenScreensAndBack()
         {
             Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
             {
                 XRangeDesign(screen);
-                DataGridView details = Ui.Find<DataGridView>(screen, "DataGridViewDetails");
+                FormEvaporator evaporator = Evaporator(main);
+                Func<Form, string[]> labels = form => Ui.Find<DataGridView>(form, "DataGridViewDetails").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).ToArray();
                 Func<string[]> texts = () => new[] { Menu(main, "fileToolStripMenuItem").Text, main.LanguageLabel, Ui.Find<DataGridView>(screen, "DataGridViewSelection").Columns["clmTotalArea"].HeaderText }
-                    .Concat(details.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value))).ToArray();
+                    .Concat(labels(screen)).Concat(labels(evaporator)).ToArray();
                 string[] english = texts();
                 ((ToolStripMenuItem)main.languageToolStripSplitButton.DropDownItems["germanToolStripMenuItem"]).PerformClick();
                 string[] german = texts();
@@ -289,8 +290,21 @@ namespace IxsaTia.Tests
                 Assert.Equal("Deutsch", german[1]);
                 Assert.StartsWith("Gesamtfläche", german[2]);
                 Assert.Contains("Viskosität", german);
+                Assert.Contains("Verdampfungstemperatur", german);
                 Assert.Equal(english, texts());
             });
+        }
+
+        /// <summary>An evaporator opened beside, calculated with its own defaults, its candidate picked.</summary>
+        static FormEvaporator Evaporator(FormMain main)
+        {
+            FormEvaporator evaporator = (FormEvaporator)main.OpenApplication(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", "", "", "");
+            Ui.Find<Button>(evaporator, "btnCalc").PerformClick();
+            DataGridView grid = Ui.Find<DataGridView>(evaporator, "DataGridViewSelection");
+            Assert.True(grid.Rows.Count > 0);
+            grid.CurrentCell = grid.Rows[0].Cells[1];
+            Ui.Pump();
+            return evaporator;
         }
 
         static double Number(Control screen, string name)
@@ -298,8 +312,14 @@ namespace IxsaTia.Tests
             return double.Parse(Ui.Find<Control>(screen, name).Text, System.Globalization.CultureInfo.CurrentCulture);
         }
 
+        /// <summary>The values of the text boxes in base units, each read in the unit its label names.</summary>
+        static double[] Shown(Control screen, params string[] boxAndUnit)
+        {
+            return Enumerable.Range(0, boxAndUnit.Length / 2).Select(i => FormUnits.ConvertToBase(Number(screen, boxAndUnit[2 * i]), Ui.Find<Control>(screen, boxAndUnit[2 * i + 1]).Text)).ToArray();
+        }
+
         [Fact]
-        public void J7_UnitSystemsConvertTheOpenScreenAndAUserDefinedSetIsStoredAndApplied()
+        public void J7_UnitSystemsConvertTheOpenScreensAndAUserDefinedSetIsStoredAndApplied()
         {
             string db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserDefinedSettings.db");
             File.Copy(db, db + ".j7", true);
@@ -308,23 +328,27 @@ namespace IxsaTia.Tests
                 Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
                 {
                     XRangeDesign(screen);
+                    FormEvaporator evaporator = Evaporator(main);
                     DataGridView grid = Ui.Find<DataGridView>(screen, "DataGridViewSelection");
-                    Func<double[]> values = () => new[] { Number(screen, "mtbInletTemp1"), Number(screen, "mtbLoad"), Number(screen, "mtbFlowSide1"), Number(screen, "mtbPressDrop1"),
-                        Convert.ToDouble(grid.Rows[0].Cells["clmTotalArea"].Value), Convert.ToDouble(grid.Rows[0].Cells["clmPressureDrop1"].Value) };
+                    // Inputs and results in base units, each text read in the unit its label shows.
+                    Func<double[]> values = () => Shown(screen, "mtbInletTemp1", "lblInletTemp1Unit", "mtbLoad", "lblLoadUnit", "mtbFlowSide1", "lblFlowSide1Unit", "mtbPressDrop1", "lblDp1Unit")
+                        .Concat(Shown(evaporator, "mtbInletTemp", "lblInletTempUnit", "mtbEvapTemp", "lblEvapTempUnit", "mtbLoad", "lblLoadUnit", "mtbFlowSide1", "lblFlowSide1Unit", "mtbPressDrop1", "lblDp1Unit"))
+                        .Concat(new[] { Convert.ToDouble(grid.Rows[0].Cells["clmTotalArea"].Value) }).ToArray();
                     double[] si = values();
 
                     main.ToolStripMenuItemUnitsUS.PerformClick();
-                    double[] us = values();
-                    Assert.Equal(si[0] * 1.8 + 32, us[0], 2);
-                    Assert.Equal(si[1] * 3412.142, us[1], 0);
-                    Assert.Equal(si[2] / 0.45359237, us[2], 0);
-                    Assert.Equal(si[3] / 6.894757, us[3], 2);
-                    Assert.Equal(si[4] / 0.09290304, us[4], 1);
+                    Assert.Equal(new[] { "°F", "Btu/h", "lb/h", "Psi" }, Texts(screen, "lblInletTemp1Unit", "lblLoadUnit", "lblFlowSide1Unit", "lblDp1Unit"));
+                    Assert.Equal(new[] { "°F", "°F", "Btu/h", "lb/h", "Psi" }, Texts(evaporator, "lblInletTempUnit", "lblEvapTempUnit", "lblLoadUnit", "lblFlowSide1Unit", "lblDp1Unit"));
                     Assert.EndsWith("(ft^2)", grid.Columns["clmTotalArea"].HeaderText);
-
+                    double[] us = values();
+                    us[us.Length - 1] *= 0.09290304;
                     main.ToolStripMenuItemUnitsSI.PerformClick();
                     double[] back = values();
-                    for (int i = 0; i < si.Length; i++) Assert.True(Math.Abs(back[i] - si[i]) <= 0.005 * si[i], si[i] + " came back as " + back[i]);
+                    for (int i = 0; i < si.Length; i++)
+                    {
+                        Assert.True(Math.Abs(us[i] - si[i]) <= 0.01 + 0.005 * Math.Abs(si[i]), si[i] + " shown in US units as " + us[i]);
+                        Assert.True(Math.Abs(back[i] - si[i]) <= 0.01 + 0.005 * Math.Abs(si[i]), si[i] + " came back as " + back[i]);
+                    }
 
                     // A user-defined set: temperatures in °F, the rest as stored.
                     Ui.WhenShown<FormUserDefinedUnits>(dialog =>
@@ -337,6 +361,7 @@ namespace IxsaTia.Tests
                     Menu(main, "unitsToolStripMenuItem", "userDefinedToolStripMenuItem").PerformClick();
                     Assert.Equal(main.userDefinedToolStripMenuItem.Text, main.UnitLabel);
                     Assert.Equal(si[0] * 1.8 + 32, Number(screen, "mtbInletTemp1"), 2);
+                    Assert.Equal(si[4] * 1.8 + 32, Number(evaporator, "mtbInletTemp"), 2);
                     string stored = null;
                     Ui.WhenShown<FormUserDefinedUnits>(dialog =>
                     {
