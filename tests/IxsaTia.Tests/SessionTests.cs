@@ -192,6 +192,10 @@ namespace IxsaTia.Tests
                     screen.Close();
                     Assert.Equal(new[] { screen.Text }, SaveQuestions);
                     Assert.Empty(main.MdiChildren);
+                    FormEvaporator evaporator = (FormEvaporator)main.OpenApplication(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", "", "", "");
+                    Type(evaporator, "mtbLoad", "25");
+                    evaporator.Close();
+                    Assert.Equal(new[] { screen.Text, evaporator.Text }, SaveQuestions);
 
                     FormTMDutyScreen again = (FormTMDutyScreen)main.OpenApplication(HeatExchangerFormType.DENSinglePhase, "X External", "XB", "", "", "");
                     Ui.Pump();
