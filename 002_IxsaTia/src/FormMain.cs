@@ -462,7 +462,8 @@ namespace IxsaTia
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FormMain));
             resources.ApplyResources(this, "$this");
-            foreach (ToolStrip strip in new ToolStrip[] { menuStrip1, toolStrip1, statusStrip1 })
+            // The status bar names the units and currency in use; it keeps them.
+            foreach (ToolStrip strip in new ToolStrip[] { menuStrip1, toolStrip1 })
             {
                 ApplyItemResources(resources, strip.Items);
             }
