@@ -286,9 +286,12 @@ namespace IxsaTia.Tests
                 Func<Form, string[]> labels = form => Ui.Find<DataGridView>(form, "DataGridViewDetails").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).ToArray();
                 Func<string[]> texts = () => new[] { Menu(main, "fileToolStripMenuItem").Text, main.LanguageLabel, Ui.Find<DataGridView>(screen, "DataGridViewSelection").Columns["clmTotalArea"].HeaderText }
                     .Concat(labels(screen)).Concat(labels(evaporator)).ToArray();
+                Menu(main, "currencyToolStripMenuItem", "usdToolStripMenuItem").PerformClick();
                 string[] english = texts();
                 ((ToolStripMenuItem)main.languageToolStripSplitButton.DropDownItems["germanToolStripMenuItem"]).PerformClick();
                 string[] german = texts();
+                // The status bar still names the currency in use.
+                Assert.Equal("USD", main.CurrencyLabel);
                 ((ToolStripMenuItem)main.languageToolStripSplitButton.DropDownItems["englishToolStripMenuItem"]).PerformClick();
                 Assert.Equal("&Datei", german[0]);
                 Assert.Equal("Deutsch", german[1]);
