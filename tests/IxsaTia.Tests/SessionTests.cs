@@ -469,10 +469,11 @@ namespace IxsaTia.Tests
     
 
         [Fact]
-        public void J10_AUserDefinedFluidWithItsPropertyTableIsListedOnTheOpenScreen()
+        public void J10_AUserDefinedFluidWithItsPropertyTableIsListedOnTheOpenScreens()
         {
             Keeping("UserDefinedFluids.json", () => Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
             {
+                FormEvaporator evaporator = (FormEvaporator)main.OpenApplication(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", "", "", "");
                 string[] listed = null;
                 Ui.WhenShown<FormUserDefinedFluidEditor>(editor =>
                 {
@@ -494,6 +495,8 @@ namespace IxsaTia.Tests
                 Assert.Contains("Thermal oil J10", main.UserDefinedFluidListLiquid);
                 Assert.Contains("Thermal oil J10", Ui.Find<ComboBox>(screen, "cbFluid1").Items.Cast<object>().Select(Convert.ToString));
                 Assert.Contains("Thermal oil J10", Ui.Find<ComboBox>(screen, "cbFluid2").Items.Cast<object>().Select(Convert.ToString));
+                // The evaporator offers user liquids on its brine side.
+                Assert.Contains("Thermal oil J10", Ui.Find<ComboBox>(evaporator, "cbSide2Fluid").Items.Cast<object>().Select(Convert.ToString));
                 UserDefinedFluid saved = Newtonsoft.Json.JsonConvert.DeserializeObject<UserDefinedFluid[]>(File.ReadAllText(Path.Combine(Application.StartupPath, "UserDefinedFluids.json"))).Single();
                 Assert.Equal(new[] { 20.0, 80.0 }, saved.FluidPoints.Select(p => p.ReferenceTemperature));
                 Assert.Equal(new[] { 30.0, 5.0 }, saved.FluidPoints.Select(p => p.Viscosity));
