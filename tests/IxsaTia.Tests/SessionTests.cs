@@ -617,6 +617,14 @@ namespace IxsaTia.Tests
                     Assert.Equal("20", count());
                     Assert.StartsWith("Sorry, no more", Told);
                     Assert.Equal(0, grid.Rows.Count);
+
+                    // The refrigerant screens count in the same file.
+                    FormEvaporator evaporator = (FormEvaporator)main.OpenApplication(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", "", "", "");
+                    Answer("OK");
+                    Ui.Find<Button>(evaporator, "btnCalc").PerformClick();
+                    Assert.StartsWith("Sorry, no more", Told);
+                    Assert.Equal(0, Ui.Find<DataGridView>(evaporator, "DataGridViewSelection").Rows.Count);
+                    Assert.Equal("20", count());
                 });
             });
             Registration.Refresh();
