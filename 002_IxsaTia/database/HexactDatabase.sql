@@ -341,10 +341,10 @@ UPDATE NAMU SET CodeNumber=replace(CodeNumber,'004','011');
 -- ID = name the property stand-ins accept; US = name shown. Lists are flag columns; the forms keep the
 -- first 5 refrigerants / 4 brines of each list in table order, so those come first.
 CREATE TABLE RefList (ID TEXT, US TEXT, IsLiquid INTEGER, IsGas INTEGER, NGRef INTEGER, GeneralRef INTEGER, PreReleasedCRef INTEGER);
-INSERT INTO RefList VALUES ('R134a','R134a',0,0,1,1,1),('R410A.mix','R410A',0,0,1,1,1),('R32','R32',0,0,1,1,1),
- ('R407C.mix','R407C',0,0,1,1,1),('R404A.mix','R404A',0,0,1,1,1),('R507A.mix','R507A',0,0,1,1,0),('R22','R22',0,0,1,1,0),
- ('R23','R23',0,0,0,1,0),('R717','R717',0,0,1,1,0),('R290','R290',0,0,1,1,1),('R600a','R600a',0,0,1,1,0),
- ('R1234yf','R1234yf',0,0,1,1,1),('R1234ze','R1234ze',0,0,1,1,1),('CO2','R744',0,0,1,1,0),
+INSERT INTO RefList VALUES ('R134a','R134a',1,1,1,1,1),('R410A.mix','R410A',1,1,1,1,1),('R32','R32',1,1,1,1,1),
+ ('R407C.mix','R407C',1,1,1,1,1),('R404A.mix','R404A',1,1,1,1,1),('R507A.mix','R507A',1,1,1,1,0),('R22','R22',1,1,1,1,0),
+ ('R23','R23',1,1,0,1,0),('R717','R717',1,1,1,1,0),('R290','R290',1,1,1,1,1),('R600a','R600a',1,1,1,1,0),
+ ('R1234yf','R1234yf',1,1,1,1,1),('R1234ze','R1234ze',1,1,1,1,1),('CO2','R744',1,1,1,1,0),
  ('Air.mix','Air',0,1,0,0,0),('Nitrogen','Nitrogen',0,1,0,0,0);
 CREATE TABLE BriList (ID TEXT, US TEXT, IsSolution INTEGER, ConcL REAL, ConcU REAL, IsLiquid INTEGER, IsGas INTEGER,
  GeneralLiqFld INTEGER, NGFld INTEGER, GeneralFld INTEGER, OilFld INTEGER, DEN INTEGER);
