@@ -36,7 +36,23 @@ namespace IxsaTia.Tests
                     catch (Exception ex) { error = ex; }
                     finally { done.Set(); }
                 });
-                done.Wait();
+                if (!done.Wait(TimeSpan.FromMinutes(3)))
+                {
+                    // A dialog nobody answers holds the step: close what is open, so the next
+                    // tests can run, and report what it was.
+                    string open = "";
+                    Form any = Application.OpenForms.Cast<Form>().FirstOrDefault();
+                    if (any != null)
+                    {
+                        any.BeginInvoke((Action)(() =>
+                        {
+                            open = string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'"));
+                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close();
+                        }));
+                    }
+                    done.Wait(TimeSpan.FromSeconds(30));
+                    throw new TimeoutException("UI step did not end; open forms: " + open);
+                }
             }
             if (error != null) throw new Exception("UI step failed: " + error.Message, error);
         }
