@@ -745,14 +745,14 @@ namespace CalculationLibrary
             StringBuilder queryCondition = new StringBuilder();
             queryCondition.Append(string.Format(" from {0} where ProductName like {1}", filterTable, addParameter(parameters, "@passName", passNum == 0 ? "%" : "%-" + passNum)));
             // ST tables carry the eQ/HEX product flags; plant tables the price flag.
-            queryCondition.Append(filterTable.StartsWith("ST") ? (iseQCalc ? " and iseQProduct = 1" : " and isHexProduct = 1") : (concernPrice ? string.Format(" and wPrice = '{0}'", wPrice) : ""));
+            queryCondition.Append(filterTable.StartsWith("ST") ? (iseQCalc ? " and iseQProduct = 1" : " and isHexProduct = 1") : (concernPrice ? string.Format(" and wPrice = {0}", addParameter(parameters, "@wPrice", wPrice.ToString())) : ""));
             queryCondition.Append((!iseQCalc && concernApp) ? string.Format(" and AppID like '%;' || {0} || ';%'", addParameter(parameters, "@appID", appID)) : "");
             queryCondition.Append((isStandard && concernApp) ? string.Format(" and (DorreviaCode in (select DorreviaCode from HEXRangeCodeNumber where AppID ={0}) or ProductName in (select ProductName from HEXRangeCodeNumber where AppID ={0}))", addParameter(parameters, "@appID", appID)) : "");
             if (!iseQCalc)
             {
                 if (deConcept == "Obsolete" || deConcept == "A" || deConcept == "Service")
                 {
-                    queryCondition.Append(string.Format(" and DEConcept = '{0}'", deConcept));
+                    queryCondition.Append(string.Format(" and DEConcept = {0}", addParameter(parameters, "@deConcept", deConcept)));
                 }
                 else if (deConcept == "B")
                 {
@@ -768,11 +768,11 @@ namespace CalculationLibrary
                 int[] mvalues = getMaxOpressValue(maxOpress);
                 if (filterTable.Contains("XB"))
                 {
-                    queryCondition.Append(string.Format(" and MaxOpress >= {0} and MaxOpress2 >= {1}", mvalues[0], mvalues[1]));
+                    queryCondition.Append(string.Format(" and MaxOpress >= {0} and MaxOpress2 >= {1}", addParameter(parameters, "@maxOpress", mvalues[0]), addParameter(parameters, "@maxOpress2", mvalues[1])));
                 }
                 else
                 {
-                    queryCondition.Append(string.Format(" and MaxOpress >= {0}", Math.Max(mvalues[0], mvalues[1])));
+                    queryCondition.Append(string.Format(" and MaxOpress >= {0}", addParameter(parameters, "@maxOpress", Math.Max(mvalues[0], mvalues[1]))));
                 }
             }
             queryCondition.Append(maxOtemp != "Auto" ? string.Format(" and MaxOtemp >= {0}", addParameter(parameters, "@maxTemp", maxOtemp)) : "");

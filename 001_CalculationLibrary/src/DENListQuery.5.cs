@@ -639,19 +639,12 @@ namespace CalculationLibrary
                         sql.Append(" and DEConcept = @deConcept");
                     }
                 }
-                if (productName.Contains("XB"))
-                {
-                    sql.Append(string.Format(" and MaxOpress >= {0} and MaxOpress2 >= {1}", maxOpressValue[0], maxOpressValue[1]));
-                }
-                else
-                {
-                    sql.Append(string.Format(" and MaxOpress >= {0}", Math.Max(maxOpressValue[0], maxOpressValue[1])));
-                }
+                sql.Append(productName.Contains("XB") ? " and MaxOpress >= @maxOpress and MaxOpress2 >= @maxOpress2" : " and MaxOpress >= @maxOpressMax");
             }
             else
             {
                 sql.Append("select max(Maxpn), min(Minpn) from tmMaxMin where ProductName = @productName and Plant = @plantName");
-                sql.Append(string.Format(" and MaxOpress >= {0}", Math.Max(maxOpressValue[0], maxOpressValue[1])));
+                sql.Append(" and MaxOpress >= @maxOpressMax");
             }
             if (plateThickness != "Auto" && plateThickness != "")
             {
@@ -671,6 +664,9 @@ namespace CalculationLibrary
             addQueryParameter(myCommand, "@productName", getBackTRName(productName));
             addQueryParameter(myCommand, "@plantName", plantName);
             addQueryParameter(myCommand, "@plateThickness", plateThickness);
+            addQueryParameter(myCommand, "@maxOpress", maxOpressValue[0]);
+            addQueryParameter(myCommand, "@maxOpress2", maxOpressValue[1]);
+            addQueryParameter(myCommand, "@maxOpressMax", Math.Max(maxOpressValue[0], maxOpressValue[1]));
             IDataReader reader = myCommand.ExecuteReader();
             // The aggregates always give one row; with no match both values are NULL and read as "".
             if (reader.Read() && reader[0].ToString() != "")

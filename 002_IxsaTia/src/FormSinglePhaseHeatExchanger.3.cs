@@ -1003,17 +1003,18 @@ namespace IxsaTia
         }
 
         /// <summary>
-        /// A disabled outlet box is emptied so that a stale value is not read as an input (not the whole
-        /// form disabled while a message box is open).
+        /// A disabled outlet box is emptied so that a stale value is not read as an input.
         /// </summary>
         private void mtbOutletTemp1_EnabledChanged(object sender, EventArgs e)
         {
+            // Not when Mono disables the whole form while a message box is open.
             if(!mtbOutletTemp1.Enabled && Enabled)
                 mtbOutletTemp1.Text = "";
         }
 
         private void mtbOutletTemp2_EnabledChanged(object sender, EventArgs e)
         {
+            // Not when Mono disables the whole form while a message box is open.
             if(!mtbOutletTemp2.Enabled && Enabled)
                 mtbOutletTemp2.Text = "";
         }

@@ -882,8 +882,9 @@ namespace IxsaTia
         private void checkBoxHasBiggerConn_EnabledChanged(object sender, EventArgs e)
         {
             UpdatecheckBoxHasBiggerConn(false, false);
-            // Disabling also clears the option and its combo (not the whole form disabled while a
-            // message box is open). Unchecking raises CheckedChanged, which resets the combo to index 0.
+            // Disabling also clears the option and its combo. Unchecking raises CheckedChanged,
+            // which resets the combo to index 0. Not when Mono disables the whole form while a
+            // message box is open.
             if (!checkBoxHasBiggerConn.Enabled && Enabled)
             {
                 checkBoxHasBiggerConn.Checked = false;
@@ -895,6 +896,7 @@ namespace IxsaTia
         private void checkBoxHasBiggerGap_EnabledChanged(object sender, EventArgs e)
         {
             UpdatecheckBoxHasBiggerGap(false, false);
+            // Not when Mono disables the whole form while a message box is open.
             if (!checkBoxHasBiggerGap.Enabled && Enabled)
             {
                 checkBoxHasBiggerGap.Checked = false;

@@ -20,7 +20,7 @@ namespace IxsaTia
         private void UpdateTotalCostFollowMC(SinglePhaseHeatExchangerResults tmpResult, bool haveCost)
         {
             // A caller's true is only a request. The cost is computed only when the product is a
-            // Sondex product, is a standard calculation, or has a BOM price for this plate,
+            // Elnovex product, is a standard calculation, or has a BOM price for this plate,
             // thickness and pressure rating.
             if (haveCost)
                 haveCost = (tmpResult.isElnovexProduct || tmpResult.isstandardCalc || query_DEN.hasResultBOMPrice(HeatExchangerType, plantName, tmpResult.PlateType, "wPrice", tmpResult.plateThickness, tmpResult.maxOpressPG));
