@@ -9,7 +9,9 @@
    single phase: Martin (VDI) chevron correlation for friction and Nusselt number;
    evaporation: Liu-Winterton with Cooper pool boiling; condensation: Shah; two-phase friction:
    Lockhart-Martinelli with Chisholm's C. Margin = (clean U / required U - 1) x 100; fouling is
-   left to the callers. A temperature cross, an unknown fluid or plate gives a NaN margin.
+   left to the callers. Single-phase sides may also be user-defined fluids (UserDefinedFluids.json
+   in the folder given to InitializeDLL, see props.c). A temperature cross, an unknown fluid or
+   plate gives a NaN margin.
    xplateRC is not used. */
 #include <math.h>
 #include <stdio.h>
@@ -139,6 +141,7 @@ void InitializeDLL(const char *loc, int ln)
     int i;
     for (i = 0; loc && i < ln && loc[i] && i < (int)sizeof dir - 1; i++) dir[i] = loc[i];
     dir[i] = 0;
+    fl_dir(dir, i);
     load(i ? dir : ".");
 }
 

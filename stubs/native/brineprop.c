@@ -1,18 +1,12 @@
 /* Stand-in for BrineProp.dll: water, glycol and ethanol solutions (concentration in mass %),
    oils (ISO VG / SAE grade from the name), steam and gases (ideal-gas-like cp), from the shared
    model in props.c. Liquids ignore the pressure; steam without a pressure is saturated vapour,
-   a gas without one is at 101.325 kPa. Unknown names give NaN. */
+   a gas without one is at 101.325 kPa. Other names are the user-defined fluids of
+   UserDefinedFluids.json in the folder given to InitializeBrinePropDll; unknown names give NaN. */
 #include <math.h>
 #include "props.h"
 
-static char dir[512];
-
-void InitializeBrinePropDll(const char *loc, int ln)
-{
-    int i;
-    for (i = 0; loc && i < ln && loc[i] && i < (int)sizeof dir - 1; i++) dir[i] = loc[i];
-    dir[i] = 0;
-}
+void InitializeBrinePropDll(const char *loc, int ln) { fl_dir(loc, ln); }
 
 static int get(const char *s, int ln, double conc, double t, double p, State *st)
 {

@@ -10,10 +10,16 @@
    - water: textbook fits (density, cp, Vogel viscosity, conductivity);
    - glycols / ethanol in water: ideal mixing of volume and cp, log mixing of viscosity,
      Filippov rule for conductivity (concentration in mass %);
-   - oils: from the ISO VG (or SAE) grade in the name. */
+   - oils: from the ISO VG (or SAE) grade in the name;
+   - any other name (also with the "-F" / "-T" the screens append): the user-defined fluid of
+     that name in UserDefinedFluids.json, the table the program keeps in the folder handed to
+     the engine's initialisation; properties linear in temperature between its points. */
 #include <math.h>
+#include <stdio.h>
+#include <stdlib.h>
 #include <string.h>
 #include <ctype.h>
+#include <sys/stat.h>
 #include "props.h"
 
 #define T0 273.15
@@ -101,14 +107,110 @@ static const Fluid *oil(const char *key)
     return &oils[noil++];
 }
 
+/* user-defined fluids: [{"Name", "State", "FluidPoints": [{"ReferenceTemperature" degC,
+   "Viscosity" mPa s, "Density" kg/m3, "HeatCapacity" kJ/kgK, "ThermalConductivity" W/mK}]}],
+   read again whenever the file changes */
+typedef struct { Fluid f; char name[64]; int n; double p[8][5]; } User;
+static User users[32];
+static int nuser;
+static char udir[512];
+static struct stat ust;
+
+void fl_dir(const char *loc, int ln)
+{
+    int i;
+    for (i = 0; loc && i < ln && loc[i] && i < (int)sizeof udir - 1; i++) udir[i] = loc[i];
+    udir[i] = 0;
+    ust.st_size = -1;
+}
+
+/* reads the JSON string after the opening quote into d; returns the closing quote */
+static char *jstr(char *s, char *d, int n)
+{
+    int i = 0;
+    for (; *s && *s != '"'; s++) {
+        if (*s == '\\' && s[1]) s++;
+        if (i < n - 1) d[i++] = *s;
+    }
+    d[i] = 0;
+    return s;
+}
+
+static void u_load(void)
+{
+    static const char *keys[] = {"ReferenceTemperature", "Viscosity", "Density", "HeatCapacity", "ThermalConductivity"};
+    char path[600], str[256], *txt, *s;
+    struct stat sb;
+    User *u = 0;
+    double *pt = 0;
+    int depth = 0, c;
+    FILE *fp;
+    snprintf(path, sizeof path, "%s%sUserDefinedFluids.json", udir, *udir ? "/" : "");
+    if (stat(path, &sb)) { nuser = 0; ust.st_size = -1; return; }
+    if (sb.st_size == ust.st_size && sb.st_mtim.tv_sec == ust.st_mtim.tv_sec && sb.st_mtim.tv_nsec == ust.st_mtim.tv_nsec) return;
+    ust = sb;
+    nuser = 0;
+    if (!(fp = fopen(path, "rb")) || !(txt = calloc(sb.st_size + 1, 1))) { if (fp) fclose(fp); return; }
+    txt[fread(txt, 1, sb.st_size, fp)] = 0;
+    fclose(fp);
+    for (s = txt; *s; s++) {
+        if (*s == '{' || *s == '[') {
+            depth++;
+            if (*s == '{' && depth == 2) {
+                u = nuser < 32 ? &users[nuser++] : 0;
+                if (u) memset(u, 0, sizeof *u), u->f.id = u->name, u->f.alias = "", u->f.kind = K_USER;
+            }
+            if (*s == '{' && depth == 4) pt = u && u->n < 8 ? u->p[u->n++] : 0;
+        } else if (*s == '}' || *s == ']') depth--;
+        else if (*s == '"') {
+            s = jstr(s + 1, str, sizeof str);
+            if (!*s) break;
+            while (s[1] == ' ' || s[1] == '\t' || s[1] == '\r' || s[1] == '\n' || s[1] == ':') s++;
+            if (depth == 2 && u && !strcmp(str, "Name") && s[1] == '"') {
+                s = jstr(s + 2, str, sizeof str);
+                norm(u->name, sizeof u->name, str, sizeof str);
+                if (!*s) break;
+            }
+            for (c = 0; c < 5; c++)
+                if (depth == 4 && pt && !strcmp(str, keys[c])) pt[c] = strtod(s + 1, 0);
+        }
+    }
+    free(txt);
+}
+
+static const Fluid *user(const char *key)
+{
+    int i, l = (int)strlen(key);
+    u_load();
+    for (i = 0; i < nuser; i++) {
+        const char *b = users[i].name;
+        if (users[i].n && (!strcmp(key, b) || (l > 2 && key[l - 2] == '-' && (key[l - 1] == 'f' || key[l - 1] == 't')
+                                               && (int)strlen(b) == l - 2 && !strncmp(key, b, l - 2))))
+            return &users[i].f;
+    }
+    return 0;
+}
+
+/* property c of the fluid's points at t: linear between them, constant outside */
+static double u_at(const User *u, int c, double t)
+{
+    int i = 0;
+    if (u->n < 2 || t <= u->p[0][0]) return u->p[0][c];
+    while (i < u->n - 2 && t > u->p[i + 1][0]) i++;
+    if (t >= u->p[i + 1][0]) return u->p[i + 1][c];
+    return u->p[i][c] + (t - u->p[i][0]) / (u->p[i + 1][0] - u->p[i][0]) * (u->p[i + 1][c] - u->p[i][c]);
+}
+
 const Fluid *fl_find(const char *s, int ln)
 {
     char key[64];
     int i;
+    const Fluid *f;
     norm(key, sizeof key, s, ln);
     for (i = 0; i < NFL; i++)
         if (in_list(key, fluids[i].id, fluids[i].alias)) return &fluids[i];
-    return oil(key);
+    f = oil(key);
+    return f ? f : user(key);
 }
 
 const Fluid *fl_steam(void) { return &fluids[0]; }
@@ -298,6 +400,11 @@ int st_get(const Fluid *f, double conc, double t, double p, State *s)
         s->cp = 1800 + 3.62 * t;
         s->k = 0.134 * (1 - 5.4e-4 * t);
         return 1;
+    case K_USER: {
+        const User *u = (const User *)f;
+        s->mu = 1000 * u_at(u, 1, t); s->rho = u_at(u, 2, t); s->cp = 1000 * u_at(u, 3, t); s->k = u_at(u, 4, t);
+        return 1;
+    }
     default: {
         double pp = st_pdef(f, t, p);
         int liq = !(p <= 0 && fl_is_steam(f)) && t <= r_tsat(f, pp > PC ? PC : pp, 0);

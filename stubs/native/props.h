@@ -1,9 +1,10 @@
 /* Stand-in for the fluid property engines behind RefPropInterface.dll, BrineProp.dll and the
-   property part of BPHE_Rating.dll: one shared, simple and self-consistent model (see props.c). */
+   property part of BPHE_Rating.dll: one shared, simple and self-consistent model (see props.c),
+   plus the user-defined fluids the program keeps in UserDefinedFluids.json. */
 #ifndef PROPS_H
 #define PROPS_H
 
-enum { K_REF, K_WATER, K_SOL, K_OIL };
+enum { K_REF, K_WATER, K_SOL, K_OIL, K_USER };
 
 typedef struct Fluid {
     const char *id, *alias;     /* alias: '|'-separated, compared case-insensitively */
@@ -18,6 +19,7 @@ typedef struct Fluid {
 } Fluid;
 
 const Fluid *fl_find(const char *s, int ln);
+void fl_dir(const char *loc, int ln);
 void fl_name(char *dst, int n, const char *s, int ln);
 const Fluid *fl_steam(void);
 int fl_is_steam(const Fluid *f);

@@ -479,10 +479,10 @@ namespace IxsaTia.Tests
                 {
                     Ui.WhenShown<FormNewFluid>(fluid =>
                     {
-                        Ui.Find<Control>(fluid, "mtbFluidName").Text = "Thermal oil J10";
+                        Ui.Find<Control>(fluid, "mtbFluidName").Text = "Coolant J10";
                         Ui.Find<ComboBox>(fluid, "comboBoxPoints").SelectedIndex = 1;
                         DataGridView table = Ui.Find<DataGridView>(fluid, "dataGridViewProperties");
-                        double[][] points = { new[] { 20.0, 30, 870, 1.9, 0.13 }, new[] { 80.0, 5, 830, 2.1, 0.12 } };
+                        double[][] points = { new[] { 20.0, 3, 1050, 3.2, 0.45 }, new[] { 80.0, 1, 1010, 3.6, 0.42 } };
                         for (int i = 0; i < 2; i++) for (int j = 0; j < 5; j++) table.Rows[i].Cells[j].Value = points[i][j].ToString();
                         Ui.Find<Button>(fluid, "buttonSave").PerformClick();
                     });
@@ -491,15 +491,27 @@ namespace IxsaTia.Tests
                     editor.Close();
                 });
                 Menu(main, "toolsToolStripMenuItem", "userDefinedFluidsToolStripMenuItem").PerformClick();
-                Assert.Contains("Thermal oil J10", listed);
-                Assert.Contains("Thermal oil J10", main.UserDefinedFluidListLiquid);
-                Assert.Contains("Thermal oil J10", Ui.Find<ComboBox>(screen, "cbFluid1").Items.Cast<object>().Select(Convert.ToString));
-                Assert.Contains("Thermal oil J10", Ui.Find<ComboBox>(screen, "cbFluid2").Items.Cast<object>().Select(Convert.ToString));
+                Assert.Contains("Coolant J10", listed);
+                Assert.Contains("Coolant J10", main.UserDefinedFluidListLiquid);
+                Assert.Contains("Coolant J10", Ui.Find<ComboBox>(screen, "cbFluid1").Items.Cast<object>().Select(Convert.ToString));
+                Assert.Contains("Coolant J10", Ui.Find<ComboBox>(screen, "cbFluid2").Items.Cast<object>().Select(Convert.ToString));
                 // The evaporator offers user liquids on its brine side.
-                Assert.Contains("Thermal oil J10", Ui.Find<ComboBox>(evaporator, "cbSide2Fluid").Items.Cast<object>().Select(Convert.ToString));
+                Assert.Contains("Coolant J10", Ui.Find<ComboBox>(evaporator, "cbSide2Fluid").Items.Cast<object>().Select(Convert.ToString));
                 UserDefinedFluid saved = Newtonsoft.Json.JsonConvert.DeserializeObject<UserDefinedFluid[]>(File.ReadAllText(Path.Combine(Application.StartupPath, "UserDefinedFluids.json"))).Single();
                 Assert.Equal(new[] { 20.0, 80.0 }, saved.FluidPoints.Select(p => p.ReferenceTemperature));
-                Assert.Equal(new[] { 30.0, 5.0 }, saved.FluidPoints.Select(p => p.Viscosity));
+                Assert.Equal(new[] { 3.0, 1.0 }, saved.FluidPoints.Select(p => p.Viscosity));
+                // Side 1 of the X-range duty in the user fluid calculates: its flow carries the load
+                // with the table's heat capacity (3.4 kJ/kg-K at 50 degC).
+                Ui.Find<ComboBox>(screen, "cbFluid1").SelectedItem = "Coolant J10";
+                using (Timer failed = new Timer { Interval = 50 })
+                {
+                    // A failed design says so in a message box.
+                    failed.Tick += (s, e) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm")?.Close();
+                    failed.Start();
+                    XRangeDesign(screen);
+                }
+                Assert.NotEmpty(Ui.Find<DataGridView>(screen, "DataGridViewSelection").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow));
+                Assert.InRange(double.Parse(Ui.Find<Control>(screen, "mtbFlowSide1").Text) * 3.4 * 20 / 3600, 98, 102);
             }));
         }
     
