@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -25,17 +24,7 @@ namespace IxsaTia.Tests
             Messages.Clear();
             Ui.Run(() =>
             {
-                Timer boxes = new Timer { Interval = 50 };
-                boxes.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
-                    {
-                        FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        Messages.Add(box.Text + ": " + text?.GetValue(box));
-                        box.Controls.OfType<Button>().First().PerformClick();
-                    }
-                };
-                boxes.Start();
+                Timer boxes = Ui.AnswerMessageBoxes(Messages);
                 FormMain main = new FormMain();
                 try
                 {
@@ -112,8 +101,7 @@ namespace IxsaTia.Tests
             {
                 TreeView tree = Ui.Find<TreeView>(form, "treeViewTechProduct");
                 TreeNode product = tree.Nodes["XG"].Nodes["XG10H-1"];
-                typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(product, MouseButtons.Left, 1, 0, 0) });
+                Ui.Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(product, MouseButtons.Left, 1, 0, 0));
                 Ui.Pump();
                 ComboBox plant = Ui.Find<ComboBox>(form, "cbTechPlant");
                 Assert.Equal(new[] { "Kamnik", "Anshan" }, plant.Items.Cast<string>());

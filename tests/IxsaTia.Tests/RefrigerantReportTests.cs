@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using CalculationLibrary;
@@ -43,17 +42,7 @@ namespace IxsaTia.Tests
             Timer timer = null;
             Ui.Run(() =>
             {
-                timer = new Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
-                    {
-                        FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        Messages.Add(box.Text + ": " + text?.GetValue(box));
-                        box.Controls.OfType<Button>().First().PerformClick();
-                    }
-                };
-                timer.Start();
+                timer = Ui.AnswerMessageBoxes(Messages);
             });
             try
             {
@@ -80,30 +69,6 @@ namespace IxsaTia.Tests
             DataGridView grid = Get<DataGridView>(screen, "DataGridViewSelection");
             Assert.True(grid.SelectedRows.Count == 1, string.Join("; ", Messages));
             return grid.Columns.Cast<DataGridViewColumn>().ToDictionary(c => c.Name, c => Convert.ToString(grid.SelectedRows[0].Cells[c.Index].Value));
-        }
-
-        private static void Command(FormMain main, string item)
-        {
-            ToolStripMenuItem tools = (ToolStripMenuItem)main.MainMenuStrip.Items["toolsToolStripMenuItem"];
-            tools.DropDownItems[item].PerformClick();
-            Ui.Pump();
-        }
-
-        /// <summary>Answers the next file dialog with that file, as the user types its name and presses Open.</summary>
-        private static void ChooseFile(string file)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
-                if (dialog == null) return;
-                timer.Dispose();
-                BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-                object owner = dialog.GetType().GetField("owner", flags).GetValue(dialog);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(owner)).Text = file;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(owner)).PerformClick();
-            };
-            timer.Start();
         }
 
         /// <summary>Runs the steps with the Office stand-ins showing their documents in a folder of their own, and returns those files.</summary>
@@ -140,7 +105,7 @@ namespace IxsaTia.Tests
             string[] shown = Shown(() => Open<FormHeatExchanger>(type, (main, screen) =>
             {
                 row = Calculate(screen);
-                Command(main, "reportToolStripMenuItem");
+                Ui.Command(main, "reportToolStripMenuItem");
             }));
             Dictionary<string, string> marks = Bookmarks(Path.Combine("Template", name + ".dot"), shown.Single());
             // Only a Reynolds number of a two-phase side is left out, and the sub-heading of the template's other layout.
@@ -168,11 +133,11 @@ namespace IxsaTia.Tests
             Open<FormHeatExchanger>(type, (main, screen) =>
             {
                 saved.Add(Calculate(screen));
-                Command(main, "savingInExcelToolStripMenuItem");
+                Ui.Command(main, "savingInExcelToolStripMenuItem");
                 MaskedTextBox load = Get<MaskedTextBox>(screen, "mtbLoad");
                 load.Text = (Number(load.Text) * 1.5).ToString(CultureInfo.CurrentCulture);
                 saved.Add(Calculate(screen));
-                Command(main, "savingInExcelToolStripMenuItem");
+                Ui.Command(main, "savingInExcelToolStripMenuItem");
             });
             Assert.True(Messages.Count(m => m.StartsWith("Save in Excel")) == 2, string.Join("; ", Messages));
 
@@ -207,7 +172,7 @@ namespace IxsaTia.Tests
                 Get<Button>(dialog, "btnMultiSet").PerformClick();
                 Get<Button>(dialog, "btnMultiClose").PerformClick();
             });
-            Command(main, "multiCalcSettingsToolStripMenuItem");
+            Ui.Command(main, "multiCalcSettingsToolStripMenuItem");
         }
 
         [Theory]
@@ -237,7 +202,7 @@ namespace IxsaTia.Tests
                     second.GetCell(load).SetCellValue((Number(second.GetCell(load).StringCellValue) * 1.5).ToString(CultureInfo.CurrentCulture));
                     using (FileStream stream = File.Create(template)) book.Write(stream);
 
-                    ChooseFile(template);
+                    Ui.ChooseFile(template);
                     Get<Button>(batch, "buttonImport").PerformClick();
                     Get<Button>(batch, "buttonRun").PerformClick();
                     Get<Button>(batch, "buttonExport").PerformClick();
@@ -249,7 +214,7 @@ namespace IxsaTia.Tests
                     lines = grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => string.Join("\t", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value)).TrimEnd('\t')).ToArray();
                     batch.Close();
                 });
-                Command(main, "multiCalcToolStripMenuItem");
+                Ui.Command(main, "multiCalcToolStripMenuItem");
                 ChooseBatchColumns(main);
             }));
             Assert.True(rows != null && rows.Count == 2, string.Join("; ", Messages));
@@ -298,7 +263,7 @@ namespace IxsaTia.Tests
                     // A brazed plate of the tree: its channel types; the steeper H channel passes less flow for the same pressure drop than L.
                     TreeView tree = Get<TreeView>(dialog, "treeViewHeatExchanger");
                     TreeNode plate = tree.Nodes["BPHE"].Nodes[0];
-                    typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(plate, MouseButtons.Left, 1, 0, 0) });
+                    Ui.Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(plate, MouseButtons.Left, 1, 0, 0));
                     ComboBox channel = Get<ComboBox>(dialog, "comboBoxChannelType");
                     Assert.Contains("H", channel.Items.Cast<string>());
                     Assert.Contains("L", channel.Items.Cast<string>());
@@ -311,7 +276,7 @@ namespace IxsaTia.Tests
                     Assert.All(Enumerable.Range(0, high.Length), i => Assert.True(high[i] > 0 && high[i] < low[i], high[i] + " " + low[i]));
                     dialog.Close();
                 });
-                Command(main, "pressureDropToolStripMenuItem");
+                Ui.Command(main, "pressureDropToolStripMenuItem");
             }));
 
             // Rows: total pressure drop, flow rate, channel and port pressure drops, one column per total.
@@ -364,7 +329,7 @@ namespace IxsaTia.Tests
                     Assert.Equal(new[] { "D062L-40" }, find().Select(r => r[0]));
                     dialog.Close();
                 });
-                Command(main, "stockFilterToolStripMenuItem");
+                Ui.Command(main, "stockFilterToolStripMenuItem");
             });
         }
     }

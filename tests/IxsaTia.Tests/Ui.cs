@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -92,6 +94,60 @@ namespace IxsaTia.Tests
         public static T Find<T>(Control form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Answers every message box from now on (on the UI thread): the button of the preferred text
+        /// where it has one, else its first, noting "caption: text" of each in messages. Dispose the
+        /// timer to stop.
+        /// </summary>
+        public static System.Windows.Forms.Timer AnswerMessageBoxes(List<string> messages, string preferred = null)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    messages.Add(box.Text + ": " + text?.GetValue(box));
+                    Button[] buttons = box.Controls.OfType<Button>().ToArray();
+                    (buttons.FirstOrDefault(b => b.Text == preferred) ?? buttons.First()).PerformClick();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>Answers the next file dialog with that file, as the user types its name and presses Open.</summary>
+        public static void ChooseFile(string file)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                if (dialog == null) return;
+                timer.Dispose();
+                BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                object owner = dialog.GetType().GetField("owner", flags).GetValue(dialog);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(owner)).Text = file;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(owner)).PerformClick();
+            };
+            timer.Start();
+        }
+
+        /// <summary>Presses an item of FormMain's Tools menu.</summary>
+        public static void Command(FormMain main, string item)
+        {
+            ToolStripMenuItem tools = (ToolStripMenuItem)main.MainMenuStrip.Items["toolsToolStripMenuItem"];
+            tools.DropDownItems[item].PerformClick();
+            Pump();
+        }
+
+        /// <summary>Calls a control's protected On... method, as the user's click or key does.</summary>
+        public static void Raise(Control control, string method, EventArgs e)
+        {
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null)
+                .Invoke(control, new object[] { e });
         }
 
         /// <summary>

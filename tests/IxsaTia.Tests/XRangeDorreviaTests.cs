@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -15,22 +14,6 @@ namespace IxsaTia.Tests
     public class XRangeDorreviaTests
     {
         private static T Get<T>(Control screen, string name) where T : Control => Ui.Find<T>(screen, name);
-
-        private static void Raise(Control control, string method, EventArgs e)
-        {
-            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null)
-                .Invoke(control, new object[] { e });
-        }
-
-        /// <summary>Clicks the plate combo and then the plate in the tree it opens.</summary>
-        private static void Pick(Control screen, string plate)
-        {
-            Raise(Get<ComboBox>(screen, "cbHeatExchanger"), "OnClick", EventArgs.Empty);
-            List<TreeNode> nodes = new List<TreeNode>();
-            Stack<TreeNodeCollection> open = new Stack<TreeNodeCollection>(new[] { Get<TreeView>(screen, "treeViewHeatExchanger").Nodes });
-            while (open.Count > 0) foreach (TreeNode n in open.Pop()) { nodes.Add(n); open.Push(n.Nodes); }
-            Raise(Get<TreeView>(screen, "treeViewHeatExchanger"), "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(nodes.First(n => n.Text == plate), MouseButtons.Left, 1, 0, 0));
-        }
 
         private static double Detail(Control screen, string label, int column)
         {
@@ -49,9 +32,9 @@ namespace IxsaTia.Tests
                     ("mtbLoad", "400"), ("mtbFlowSide1", ""), ("mtbFlowSide2", ""), ("mtbPressDrop1", "50"), ("mtbPressDrop2", "50"), ("mtbMargin", "") })
                     Get<Control>(screen, input.Item1).Text = input.Item2;
                 screen.allowedMixedChannel = true;
-                Pick(screen, "XB51");
+                XRangeScreenTests.Pick(screen, "XB51");
                 Get<CheckBox>(screen, "checkBoxStandardPN").Checked = false;
-                Pick(screen, "D062");
+                XRangeScreenTests.Pick(screen, "D062");
                 Get<Button>(screen, "btnCalc").PerformClick();
                 Ui.Pump();
                 DataGridView grid = Get<DataGridView>(screen, "DataGridViewSelection");

@@ -4,7 +4,6 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CalculationLibrary;
 using NPOI.HSSF.UserModel;
@@ -29,18 +28,7 @@ namespace IxsaTia.Tests
             Timer timer = null;
             Ui.Run(() =>
             {
-                timer = new Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
-                    {
-                        FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        Messages.Add(box.Text + ": " + text?.GetValue(box));
-                        Button[] buttons = box.Controls.OfType<Button>().ToArray();
-                        (buttons.FirstOrDefault(b => b.Text == "No") ?? buttons.First()).PerformClick();
-                    }
-                };
-                timer.Start();
+                timer = Ui.AnswerMessageBoxes(Messages, "No");
             });
             try
             {
@@ -74,16 +62,9 @@ namespace IxsaTia.Tests
             DataGridView grid = row.DataGridView;
             grid.ClearSelection();
             row.Selected = true;
-            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(2, row.Index) });
+            Ui.Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(2, row.Index));
             Ui.Pump();
             return row;
-        }
-
-        private static void Command(FormMain main, string item)
-        {
-            ToolStripMenuItem tools = (ToolStripMenuItem)main.MainMenuStrip.Items["toolsToolStripMenuItem"];
-            tools.DropDownItems[item].PerformClick();
-            Ui.Pump();
         }
 
         /// <summary>Side 1 water 70 °C, 3000 kg/h heats 1500 kg/h water 10 -> 55 °C in two stages, 40 % of the load in the second, each in its own unit.</summary>
@@ -96,23 +77,6 @@ namespace IxsaTia.Tests
                 Type(screen, input.Item1, input.Item2);
             Get<CheckBox>(screen, "checkBoxConfig2AC1HEX").Checked = true;
             Get<CheckBox>(screen, "checkBoxConfig2AC2HEX").Checked = true;
-        }
-
-        /// <summary>Answers the next file dialog with that file, as the user types its name and presses Open.</summary>
-        private static void ChooseFile(string file)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
-                if (dialog == null) return;
-                timer.Dispose();
-                BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-                object owner = dialog.GetType().GetField("owner", flags).GetValue(dialog);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(owner)).Text = file;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(owner)).PerformClick();
-            };
-            timer.Start();
         }
 
         /// <summary>Runs the steps with the Office stand-ins showing their workbooks in a folder of their own, and returns the workbooks' text.</summary>
@@ -183,7 +147,7 @@ namespace IxsaTia.Tests
                     Type(dialog, "mtbproCustomer", "Customer J39");
                     Get<Button>(dialog, "btnproPrint").PerformClick();
                 });
-                Command(main, "reportToolStripMenuItem");
+                Ui.Command(main, "reportToolStripMenuItem");
                 Assert.True(Messages.Count == 1, string.Join("; ", Messages));
                 string file = Directory.GetFiles(folder, "*.xls").Single();
                 Assert.Contains(name.Replace("/", " "), file);
@@ -217,9 +181,9 @@ namespace IxsaTia.Tests
             {
                 DataGridViewRow last = Calculate(screen);
                 DataGridViewRow first = Select(screen, last.DataGridView.Rows[0]);
-                Command(main, "savingInExcelToolStripMenuItem");
+                Ui.Command(main, "savingInExcelToolStripMenuItem");
                 Select(screen, last);
-                Command(main, "savingInExcelToolStripMenuItem");
+                Ui.Command(main, "savingInExcelToolStripMenuItem");
                 Assert.True(Messages.Count(m => m.StartsWith("Save in Excel")) == 2, string.Join("; ", Messages));
 
                 // The stand-in's workbook: a header row, then one row per save.
@@ -259,14 +223,14 @@ namespace IxsaTia.Tests
                     second.GetCell(twoStage ? 38 : 13).SetCellValue(twoStage ? "1800" : "150");
                     using (FileStream stream = File.Create(template)) book.Write(stream);
 
-                    ChooseFile(template);
+                    Ui.ChooseFile(template);
                     Get<Button>(batch, "buttonImport").PerformClick();
                     Get<Button>(batch, "buttonRunAndReportOut").PerformClick();
                     Get<Button>(batch, "buttonExport").PerformClick();
                     rows = batch.ShownGrid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
                     batch.Close();
                 });
-                Command(main, "multiCalcToolStripMenuItem");
+                Ui.Command(main, "multiCalcToolStripMenuItem");
             }));
 
             Assert.Equal(2, rows.Count);
@@ -309,14 +273,14 @@ namespace IxsaTia.Tests
                 {
                     TreeView tree = Get<TreeView>(dialog, "treeViewHeatExchanger");
                     TreeNode plate = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text == "XB51");
-                    typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(plate, MouseButtons.Left, 1, 0, 0) });
+                    Ui.Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(plate, MouseButtons.Left, 1, 0, 0));
                     Type(dialog, "textBoxChannelNumber", "10");
                     Get<Button>(dialog, "buttonCalc").PerformClick();
                     Get<Button>(dialog, "buttonExport").PerformClick();
                     grid = Get<DataGridView>(dialog, "dataGridViewResults");
                     dialog.Close();
                 });
-                Command(main, "pressureDropToolStripMenuItem");
+                Ui.Command(main, "pressureDropToolStripMenuItem");
             }));
 
             // Rows: total pressure drop, flow rate, channel and port pressure drops, one column per total.

@@ -26,18 +26,7 @@ namespace IxsaTia.Tests
             Timer timer = null;
             Ui.Run(() =>
             {
-                timer = new Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
-                    {
-                        FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        Messages.Add(box.Text + ": " + text?.GetValue(box));
-                        Button[] buttons = box.Controls.OfType<Button>().ToArray();
-                        (buttons.FirstOrDefault(b => b.Text == "No") ?? buttons.First()).PerformClick();
-                    }
-                };
-                timer.Start();
+                timer = Ui.AnswerMessageBoxes(Messages, "No");
             });
             try
             {
@@ -61,20 +50,13 @@ namespace IxsaTia.Tests
             Ui.Pump();
         }
 
-        /// <summary>Calls a control's protected On... method, as the user's click or key does.</summary>
-        private static void Raise(Control control, string method, EventArgs e)
-        {
-            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null)
-                .Invoke(control, new object[] { e });
-        }
-
         /// <summary>Clicks the plate combo and then the plate in the tree it opens.</summary>
-        private static void Pick(Control screen, string plate)
+        internal static void Pick(Control screen, string plate)
         {
-            Raise(Get<ComboBox>(screen, "cbHeatExchanger"), "OnClick", EventArgs.Empty);
+            Ui.Raise(Get<ComboBox>(screen, "cbHeatExchanger"), "OnClick", EventArgs.Empty);
             TreeView tree = Get<TreeView>(screen, "treeViewHeatExchanger");
             TreeNode node = Flat(tree.Nodes).First(n => n.Text == plate);
-            Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+            Ui.Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
         }
 
         private static IEnumerable<TreeNode> Flat(TreeNodeCollection nodes)
@@ -211,7 +193,7 @@ namespace IxsaTia.Tests
                 Duty(screen, "rdbDesign", 100);
                 Type(screen, "mtbOutletTemp2", "");
                 Type(screen, "mtbFlowSide2", "8000");
-                Raise(Get<Control>(screen, "mtbFlowSide2"), "OnLeave", EventArgs.Empty);
+                Ui.Raise(Get<Control>(screen, "mtbFlowSide2"), "OnLeave", EventArgs.Empty);
                 // Load, three temperatures and one flow given: side 1's flow and side 2's outlet follow.
                 Assert.Equal(MassFlow(100, 4.18, 20), Number(screen, "mtbFlowSide1"), MassFlow(100, 4.18, 20) * 0.01);
                 Assert.Equal(20 + 100 * 3600 / 8000.0 / 4.18, Number(screen, "mtbOutletTemp2"), 0.1);
@@ -232,7 +214,7 @@ namespace IxsaTia.Tests
                 DataGridViewRow last = Candidates(screen).Last();
                 grid.ClearSelection();
                 last.Selected = true;
-                Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(2, last.Index));
+                Ui.Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(2, last.Index));
                 Ui.Pump();
                 string name = Convert.ToString(last.Cells["clmHeatExchanger"].Value);
                 Assert.Equal(name, Detail(screen, "Heat exchanger", 1));
@@ -506,7 +488,7 @@ namespace IxsaTia.Tests
                 DataGridViewRow row = Candidates(screen).Last();
                 grid.ClearSelection();
                 row.Selected = true;
-                Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(2, row.Index));
+                Ui.Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(2, row.Index));
                 Ui.Pump();
                 double price = Cell(row, "clmPrice"), margin = Cell(row, "clmMargin");
                 ComboBox material = Get<ComboBox>(screen, "cbMCPlateMaterial");
@@ -519,7 +501,7 @@ namespace IxsaTia.Tests
 
                 DataGridView accessories = Get<DataGridView>(screen, "DataGridViewAccessories");
                 accessories.Rows[1].Cells[3].Value = "2.6";
-                Raise(accessories, "OnCellEndEdit", new DataGridViewCellEventArgs(3, 1));
+                Ui.Raise(accessories, "OnCellEndEdit", new DataGridViewCellEventArgs(3, 1));
                 Assert.Equal("3", Convert.ToString(accessories.Rows[1].Cells[3].Value));
             });
         }
