@@ -38,25 +38,12 @@ namespace IxsaTia.Tests
         /// <summary>Opens a screen with its duty typed in, answers every message box (its first button) and notes its text.</summary>
         private static void Open<T>(HeatExchangerFormType type, Action<FormMain, T> steps) where T : Form
         {
-            Messages.Clear();
-            Timer timer = null;
-            Ui.Run(() =>
+            string[] duty = Duties[type];
+            Ui.Screen<T>(type, duty[0], duty[1], Messages, null, (main, screen) =>
             {
-                timer = Ui.AnswerMessageBoxes(Messages);
+                for (int i = 2; i < duty.Length; i += 2) Get<Control>(screen, duty[i]).Text = duty[i + 1];
+                steps(main, screen);
             });
-            try
-            {
-                string[] duty = Duties[type];
-                Ui.Screen<T>(type, duty[0], duty[1], (main, screen) =>
-                {
-                    for (int i = 2; i < duty.Length; i += 2) Get<Control>(screen, duty[i]).Text = duty[i + 1];
-                    steps(main, screen);
-                });
-            }
-            finally
-            {
-                Ui.Run(() => timer.Dispose());
-            }
         }
 
         private static T Get<T>(Control form, string name) where T : Control => Ui.Find<T>(form, name);

@@ -90,6 +90,25 @@ namespace IxsaTia.Tests
             });
         }
 
+        /// <summary>
+        /// Opens the screen as Screen does while every message box is answered (the preferred
+        /// button where it has one, else its first) and its text noted in messages.
+        /// </summary>
+        public static void Screen<T>(HeatExchangerFormType type, string applicationType, string applicationName, List<string> messages, string preferred, Action<FormMain, T> steps) where T : Form
+        {
+            messages.Clear();
+            System.Windows.Forms.Timer timer = null;
+            Run(() => timer = AnswerMessageBoxes(messages, preferred));
+            try
+            {
+                Screen(type, applicationType, applicationName, steps);
+            }
+            finally
+            {
+                Run(() => timer.Dispose());
+            }
+        }
+
         /// <summary>The control of that name on the form, wherever it sits.</summary>
         public static T Find<T>(Control form, string name) where T : Control
         {

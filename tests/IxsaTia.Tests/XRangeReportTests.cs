@@ -22,23 +22,8 @@ namespace IxsaTia.Tests
         private static readonly List<string> Messages = new List<string>();
 
         /// <summary>Opens an X External screen of that range, answers every message box ("No" where asked) and notes its text.</summary>
-        private static void Open(string product, Action<FormMain, FormTMDutyScreen> steps)
-        {
-            Messages.Clear();
-            Timer timer = null;
-            Ui.Run(() =>
-            {
-                timer = Ui.AnswerMessageBoxes(Messages, "No");
-            });
-            try
-            {
-                Ui.Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", product, steps);
-            }
-            finally
-            {
-                Ui.Run(() => timer.Dispose());
-            }
-        }
+        private static void Open(string product, Action<FormMain, FormTMDutyScreen> steps) =>
+            Ui.Screen(HeatExchangerFormType.DENSinglePhase, "X External", product, Messages, "No", steps);
 
         private static T Get<T>(Control form, string name) where T : Control => Ui.Find<T>(form, name);
 

@@ -20,23 +20,8 @@ namespace IxsaTia.Tests
         /// <summary>Opens the screen, answers every message box it shows ("No" where asked) and notes its text.</summary>
         private static void Open(string product, Action<FormMain, FormTMDutyScreen> steps) => Open(product, "X External", steps);
 
-        private static void Open(string product, string appType, Action<FormMain, FormTMDutyScreen> steps)
-        {
-            Messages.Clear();
-            Timer timer = null;
-            Ui.Run(() =>
-            {
-                timer = Ui.AnswerMessageBoxes(Messages, "No");
-            });
-            try
-            {
-                Ui.Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, appType, product, steps);
-            }
-            finally
-            {
-                Ui.Run(() => timer.Dispose());
-            }
-        }
+        private static void Open(string product, string appType, Action<FormMain, FormTMDutyScreen> steps) =>
+            Ui.Screen(HeatExchangerFormType.DENSinglePhase, appType, product, Messages, "No", steps);
 
         private static T Get<T>(Control screen, string name) where T : Control => Ui.Find<T>(screen, name);
 
