@@ -23,6 +23,14 @@ namespace eQuotationExample
             List<string> items = new DENListQuery().getItemsFromResultsHexName(product + "-" + plates);
             string hexType = new DENListQuery().heatType(product);
             int pass = Convert.ToInt32(items[2]);
+            // The unit name in the form eQuotationDll reads it: XGC10-H-40 for XGC, XB51H-1-40 for the others.
+            string name = hexType == "XGC" ? items[0] + "-" + items[1] + "-" + plates : product + "-" + plates;
+            // Rating and performance take plate material and thickness from the caller (design resolves
+            // "Auto" itself), so the product's own are passed, as the library reads product options.
+            string productName = new DENListQuery().getProductName(items[0], items[1], pass);
+            int pn = Convert.ToInt32(items[3]), pn2 = items[4] == "" ? 0 : Convert.ToInt32(items[4]);
+            string material = new DENListQuery().getconnLSPlateM(true, appID, hexType, productName, "PlateMaterial", pn, pn2)[0];
+            string thickness = new DENListQuery().getconnLSPlateM(true, appID, hexType, productName, "PlateThickness", pn, pn2)[0];
 
             // The plate data file the rating engine reads, written as the program does at start.
             HeatExchangerSolver.PrepareBPHERating();
@@ -41,7 +49,9 @@ namespace eQuotationExample
                 inputs.PlateType = items[0] + items[1];
                 inputs.PassNumber1 = pass;
                 inputs.PassNumber2 = pass;
-                inputs.heatExchangerName = product + "-" + plates;
+                inputs.heatExchangerName = name;
+                inputs.plateMaterial = material;
+                inputs.plateThickness = thickness;
                 inputs.Side1FluidName = "Water";
                 inputs.Side2FluidName = "Water";
                 inputs.InletTemp1 = 80;

@@ -101,6 +101,33 @@ namespace IxsaTia.Tests
             Assert.True(r.OutletTempSide1 < 60);
         }
 
+        // eQuotationDll reads an XGC unit as type-channel-plates; rating and performance take the plate
+        // material and thickness from the caller, who passes the product's own (design resolves them).
+        [Fact]
+        public void AnXgcUnitIsRatedAndCostsTheSameInEachMode()
+        {
+            DENListQuery query = new DENListQuery();
+            eQuotationDll eq = new eQuotationDll();
+            double designCost = 0;
+            foreach (CalculationMode mode in new[] { CalculationMode.DesignMode, CalculationMode.RatingMode, CalculationMode.PerformanceMode })
+            {
+                SinglePhaseHeatExchangerInputs inputs = Duty(mode, "XGC10-H-10");
+                inputs.HeatExchangerType = PlateHeatExchangerType.XGC;
+                inputs.compType = "XGC";
+                inputs.isstandardCalc = true;
+                inputs.PlateType = "XGC10H";
+                inputs.plateMaterial = query.getconnLSPlateM(true, "1", "XGC", "XGC10H-1", "PlateMaterial", 10, 0)[0];
+                inputs.plateThickness = query.getconnLSPlateM(true, "1", "XGC", "XGC10H-1", "PlateThickness", 10, 0)[0];
+                eq.eQuotationCalc(inputs, Environment.CurrentDirectory);
+
+                SinglePhaseHeatExchangerResults r = eq.SinglePhaseHeatExchangerObj.OutputsList.First(o => o.HeatExchangerName == "XGC10H-1-10");
+                AssertHeatBalance(r);
+                if (mode == CalculationMode.DesignMode) designCost = r.TotalCost;
+                Assert.True(r.TotalCost > 0);
+                Assert.Equal(designCost, r.TotalCost, 2);
+            }
+        }
+
         [Fact]
         public void ACrossedTemperatureProgrammeIsRefusedWithAMessage()
         {
