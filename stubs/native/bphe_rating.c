@@ -569,7 +569,8 @@ void FluidToFluidRatingCalcDLL(int *fldApri, const char *fldA, double *concA, co
     *os = NAN;
     if (!geo(&g, ptype, ln3, chtype, ln4, "", 0) || !side_liq(&A, fldA, ln1, *concA, *pA, *tinA, *toutA) ||
         !side_liq(&B, fldB, ln2, *concB, *pB, *tinB, *toutB)) return;
-    f2f(&A, &B, &g, chtype, ln4, *fldApri == 1, *np1, *np2, *nplat1, *nplat2, Q, *iflow, nser, npar, 0,
+    /* fldApri 1: A is side 1, which has the smaller half of the channels (the other half to side 2) */
+    f2f(&A, &B, &g, chtype, ln4, *fldApri != 1, *np1, *np2, *nplat1, *nplat2, Q, *iflow, nser, npar, 0,
         g.t, oa, ob, area, os, lm, us, uc);
 }
 

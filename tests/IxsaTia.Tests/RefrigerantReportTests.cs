@@ -221,27 +221,31 @@ namespace IxsaTia.Tests
             Assert.Equal(lines, export.Skip(Array.IndexOf(export, string.Join("\t", headers)) + 1));
         }
 
-        [Fact]
-        public void J28_PressureDropAgainstFlowOfTheCandidatesPlateAndItsExport()
+        [Theory]
+        [InlineData(HeatExchangerFormType.Evaporator, 2)]
+        [InlineData(HeatExchangerFormType.SinglePhase, 1)]
+        [InlineData(HeatExchangerFormType.SinglePhase, 2)]
+        public void J28_PressureDropAgainstFlowOfTheCandidatesPlateAndItsExport(HeatExchangerFormType type, int side)
         {
             double[][] values = null;
             double flow = 0, drop = 0;
             string channels = null;
-            string[] shown = Shown(() => Open<FormHeatExchanger>(HeatExchangerFormType.Evaporator, (main, screen) =>
+            string[] shown = Shown(() => Open<FormHeatExchanger>(type, (main, screen) =>
             {
                 Dictionary<string, string> row = Calculate(screen);
-                // The candidate's brine side: its channels, total pressure drop, mass flow and reference temperature.
-                channels = Regex.Match(row["clmChannels"], @"/\((\d+)").Groups[1].Value;
-                drop = Number(row["clmPressureDrop2"]);
+                // The candidate's water side (the evaporator's brine side): its channels as the screen shows them, total pressure
+                // drop, mass flow and reference temperature.
+                channels = Regex.Matches(row["clmChannels"], @"\((\d+)")[side - 1].Groups[1].Value;
+                drop = Number(row["clmPressureDrop" + side]);
                 DataGridView details = Get<DataGridView>(screen, "DataGridViewDetails");
-                Func<string, string> side2 = item => details.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[0].Value) == item).Cells[4].Value.ToString();
-                flow = Number(side2("Mass flow rate"));
+                Func<string, string> cell = item => details.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[0].Value) == item).Cells[side * 2].Value.ToString();
+                flow = Number(cell("Mass flow rate"));
                 Ui.WhenShown<FormPressureDrop>(dialog =>
                 {
                     Assert.Equal(row["clmHeatExchanger"].Split('-')[0], Get<ComboBox>(dialog, "comboBoxHeatExchanger").Text);
                     Assert.Equal("Water", Get<ComboBox>(dialog, "comboBoxFluid").Text);
                     Get<TextBox>(dialog, "textBoxChannelNumber").Text = channels;
-                    Get<TextBox>(dialog, "textBoxReferenceTemp").Text = side2("Reference temperature");
+                    Get<TextBox>(dialog, "textBoxReferenceTemp").Text = cell("Reference temperature");
                     Get<Button>(dialog, "buttonCalc").PerformClick();
                     Get<Button>(dialog, "buttonExport").PerformClick();
                     Func<double[][]> table = () => Get<DataGridView>(dialog, "dataGridViewResults").Rows.Cast<DataGridViewRow>()
@@ -273,7 +277,7 @@ namespace IxsaTia.Tests
                 Assert.Equal(values[0][i], values[2][i] + values[3][i], values[0][i] * 0.01 + 0.01);
                 if (i > 0) Assert.True(values[1][i] > values[1][i - 1], string.Join(" ", values[1]));
             }
-            // The candidate's brine flow lies where the table reaches the candidate's pressure drop (pressure drop ~ flow^n between two points).
+            // The candidate's flow lies where the table reaches the candidate's pressure drop (pressure drop ~ flow^n between two points).
             int k = Array.FindIndex(values[0], v => v > drop);
             double interpolated = values[1][k - 1] * Math.Pow(drop / values[0][k - 1], Math.Log(values[1][k] / values[1][k - 1]) / Math.Log(values[0][k] / values[0][k - 1]));
             Assert.Equal(flow, interpolated, flow * 0.03);
