@@ -4,6 +4,7 @@ using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 using CalculationLibrary;
 using IxsaTia.UserActivities;
 using IxsaTia.UserActivitiesWebservice;
@@ -153,19 +154,29 @@ namespace IxsaTia.Tests
             Assert.Contains(record, File.ReadAllText(stub.RecordsFile));
         }
 
-        // J14: a newer version on the update site is found and its files are downloaded into update/,
-        // the local Update.xml taking the new version and the file list.
+        // J14: the update site as start.sh serves it (stubs/Server/update) has the program's version:
+        // Help > Check for updates says so. A newer version there is found and its files are downloaded
+        // into update/, the local Update.xml taking the new version and the file list.
         [Fact]
         public void NewerVersionOnTheUpdateSiteIsFoundAndDownloaded()
         {
-            string local = File.ReadAllText("Update.xml");
+            string local = File.ReadAllText("Update.xml"), site = File.ReadAllText("../../../stubs/Server/update/Update.xml");
             try
             {
-                File.WriteAllText(Path.Combine(stub.UpdateDir, "Update.xml"), local);
-                Assert.False(UpdateProvider.IsAvailable());
+                File.WriteAllText(Path.Combine(stub.UpdateDir, "Update.xml"), site);
+                List<string> messages = new List<string>();
+                Ui.Run(() =>
+                {
+                    FormMain main = new FormMain();
+                    System.Windows.Forms.Timer timer = Ui.AnswerMessageBoxes(messages);
+                    ((ToolStripMenuItem)main.MainMenuStrip.Items["helpToolStripMenuItem"]).DropDownItems["updateToolStripMenuItem"].PerformClick();
+                    timer.Dispose();
+                    main.Dispose();
+                });
+                Assert.Equal(new[] { "IxsaTia: The program is up to date." }, messages);
                 Directory.CreateDirectory(Path.Combine(stub.UpdateDir, "files", "template"));
                 File.WriteAllText(Path.Combine(stub.UpdateDir, "files", "template", "notes.txt"), "new notes");
-                File.WriteAllText(Path.Combine(stub.UpdateDir, "Update.xml"), local.Replace("<version tag=\"1.0\" />", "<version tag=\"1.1\" />")
+                File.WriteAllText(Path.Combine(stub.UpdateDir, "Update.xml"), site.Replace("<version tag=\"1.0\" />", "<version tag=\"1.1\" />")
                     .Replace("<files />", "<files><file path=\"template/notes.txt\" size=\"9\" md5=\"abc\" /></files>"));
 
                 Assert.True(UpdateProvider.IsAvailable());
