@@ -4631,7 +4631,7 @@ namespace IxsaTia
             tmpStr = FormHeatExchanger.tmpTransferInfo[12];
             if (tmpStr != "")
             {
-                tmpStr = GetFluidLanguage(tmpStr, Language.CurrentLanguageSystem);
+                tmpStr = GetFluidLanguage(query_Bri.getBriName(query_Ref.getRefName(tmpStr)), Language.CurrentLanguageSystem);
                 this.cbSide1Fluid.Text = tmpStr;
             }
             
@@ -4639,7 +4639,7 @@ namespace IxsaTia
             tmpStr = FormHeatExchanger.tmpTransferInfo[13];
             if (tmpStr != "")
             {
-                tmpStr = GetFluidLanguage(tmpStr, Language.CurrentLanguageSystem);
+                tmpStr = GetFluidLanguage(query_Bri.getBriName(query_Ref.getRefName(tmpStr)), Language.CurrentLanguageSystem);
                 this.cbSide2Fluid.Text = tmpStr;
             }
 

@@ -927,14 +927,14 @@ namespace IxsaTia
             string dtFluid1 = dt.Fluid1;
             if (dtFluid1 != null && dtFluid1 != "")
             {
-                dtFluid1 = GetFluidLanguage(dtFluid1, Language.CurrentLanguageSystem);
+                dtFluid1 = GetFluidLanguage(query_Bri.getBriName(query_Ref.getRefName(dtFluid1)), Language.CurrentLanguageSystem);
                 cbSide1Fluid.Text = dtFluid1;
             }
 
             dtFluid1 = dt.Fluid2;
             if (dtFluid1!=null && dtFluid1!="")
             {
-                dtFluid1 = GetFluidLanguage(dtFluid1, Language.CurrentLanguageSystem);
+                dtFluid1 = GetFluidLanguage(query_Bri.getBriName(query_Ref.getRefName(dtFluid1)), Language.CurrentLanguageSystem);
                 cbSide2Fluid.Text = dtFluid1;
             }
 

@@ -161,6 +161,7 @@ namespace IxsaTia.Tests
         {
             Screen<FormEvaporator>(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", (main, screen) =>
             {
+                Ui.Find<ComboBox>(screen, "cbSide1Fluid").SelectedItem = "R407C";
                 ChoosePlate(screen, "Optimum-BPHE");
                 DataGridView grid = Calculate(screen, "rdbDesign");
                 Pick(grid, 0);
@@ -173,6 +174,7 @@ namespace IxsaTia.Tests
                 // The chosen brazed unit comes over as a condenser to check in performance.
                 FormCondenser condenser = Assert.IsType<FormCondenser>(main.ActiveMdiChild);
                 Assert.StartsWith("Chiller-Condenser", condenser.Text);
+                Assert.Equal("R407C", Ui.Find<ComboBox>(condenser, "cbSide1Fluid").Text);
                 Assert.True(Ui.Find<RadioButton>(condenser, "rdbPerformance").Checked);
                 Assert.StartsWith(Ui.Find<ComboBox>(condenser, "cbHeatExchanger").Text, unit);
                 Assert.Equal(Cell(grid, 0, "clmPlateNumber").ToString(), Ui.Find<MaskedTextBox>(condenser, "mtbPlateNumber").Text);

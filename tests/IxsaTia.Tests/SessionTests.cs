@@ -162,9 +162,12 @@ namespace IxsaTia.Tests
             string[] evaporatorInputs = { "cbSide1Fluid", "cbSide2Fluid", "mtbLoad", "mtbInletTemp", "mtbOutletTemp", "mtbEvapTemp", "mtbSuperheat" };
             Screen<FormEvaporator>(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", (main, screen) =>
             {
+                // A blend: its saved ID (R407C.mix) is not the name the list shows.
+                Ui.Find<ComboBox>(screen, "cbSide1Fluid").SelectedItem = "R407C";
                 Ui.Find<Button>(screen, "btnCalc").PerformClick();
                 DataGridView grid = Ui.Find<DataGridView>(screen, "DataGridViewSelection");
                 Assert.True(grid.Rows.Count > 0);
+                string[][] candidates = Rows(grid);
                 // The user picks the candidate as the solution; its details show.
                 grid.CurrentCell = grid.Rows[0].Cells[1];
                 Ui.Pump();
@@ -172,8 +175,10 @@ namespace IxsaTia.Tests
                 string[] solution = Row(grid, 0);
                 string[][] details = Rows(Ui.Find<DataGridView>(screen, "DataGridViewDetails"));
                 FormEvaporator opened = SaveCloseOpen(main, screen, file);
+                Assert.Equal("R407C", inputs[0]);
                 Assert.Equal(inputs, Texts(opened, evaporatorInputs));
                 DataGridView again = Ui.Find<DataGridView>(opened, "DataGridViewSelection");
+                Assert.Equal(candidates, Rows(again));
                 Assert.Equal(solution, Row(again, again.SelectedRows.Cast<DataGridViewRow>().Single().Index));
                 Assert.Equal(details, Rows(Ui.Find<DataGridView>(opened, "DataGridViewDetails")));
             });
