@@ -4616,8 +4616,8 @@ namespace IxsaTia
             tmpStr = FormHeatExchanger.tmpTransferInfo[11];
             if (tmpStr != "")
             {
-                // "0" selects counter flow, and any other value selects co-current.
-                if (tmpStr == "0")
+                // saveTransferInfo sends "1" for counter flow; any other value selects co-current.
+                if (tmpStr == "1")
                 {
                     this.rdbCounter.Checked = true;
                 }

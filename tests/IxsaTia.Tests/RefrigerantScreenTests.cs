@@ -176,6 +176,7 @@ namespace IxsaTia.Tests
                 Assert.StartsWith("Chiller-Condenser", condenser.Text);
                 Assert.Equal("R407C", Ui.Find<ComboBox>(condenser, "cbSide1Fluid").Text);
                 Assert.True(Ui.Find<RadioButton>(condenser, "rdbPerformance").Checked);
+                Assert.Equal(Ui.Find<RadioButton>(screen, "rdbCounter").Checked, Ui.Find<RadioButton>(condenser, "rdbCounter").Checked);
                 Assert.StartsWith(Ui.Find<ComboBox>(condenser, "cbHeatExchanger").Text, unit);
                 Assert.Equal(Cell(grid, 0, "clmPlateNumber").ToString(), Ui.Find<MaskedTextBox>(condenser, "mtbPlateNumber").Text);
                 Ui.Find<Button>(condenser, "btnCalc").PerformClick();
