@@ -270,6 +270,7 @@ namespace IxsaTia
         /// Opens the duty already read into Duty.GetInstance() from filePath in the screen of its
         /// DutyType, "AppType(HeatExchangerType)" as SetupSaveDuty writes it; the screen reads the
         /// duty because its FilePath is set. Types that are no HeatExchangerFormType are X-range.
+        /// Only an application the New dialog offers under the licence opens.
         /// </summary>
         public Form OpenDuty(string dutyType, string filePath)
         {
@@ -277,6 +278,14 @@ namespace IxsaTia
             if (bracket <= 0)
             {
                 return null;
+            }
+            using (FormNewAppDialog dialog = new FormNewAppDialog())
+            {
+                if (!dialog.OffersApplication(dutyType.Substring(0, bracket)))
+                {
+                    MessageBox.Show(this, "The licence does not include " + dutyType.Substring(0, bracket) + ".", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return null;
+                }
             }
             string hexType = dutyType.Substring(bracket + 1).TrimEnd(')');
             HeatExchangerFormType type;

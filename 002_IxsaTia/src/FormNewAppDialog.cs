@@ -148,6 +148,12 @@ namespace IxsaTia
 
         }
 
+        /// <summary>True when a tab page the licence keeps has that caption, the application type a job is saved with.</summary>
+        public bool OffersApplication(string applicationType)
+        {
+            return tabApp.TabPages.Cast<TabPage>().Any(page => page.Text == applicationType);
+        }
+
 		private void btnEvaporator_Click(object sender, System.EventArgs e)
 		{
 			DialogResult = DialogResult.OK;

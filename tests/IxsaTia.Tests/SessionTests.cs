@@ -115,7 +115,8 @@ namespace IxsaTia.Tests
 
         /// <summary>
         /// Saves the screen's job through File > Save As (answering the file dialog with file),
-        /// closes the screen and opens the file through File > Open; returns the screen that opens.
+        /// closes the screen, sees File > Open refuse the file under the refusing licence and opens
+        /// it behind the check, as File > Open does; returns the screen that opens.
         /// </summary>
         static T SaveCloseOpen<T>(FormMain main, T screen, string file) where T : Form
         {
@@ -126,7 +127,13 @@ namespace IxsaTia.Tests
             screen.Close();
             Assert.Empty(main.MdiChildren);
             AnswerFileDialog(file);
+            Answer("OK");
             Menu(main, "fileToolStripMenuItem", "openToolStripMenuItem").PerformClick();
+            Assert.StartsWith("The licence does not include", Told);
+            Assert.Empty(main.MdiChildren);
+            Duty.GetInstance().Open(file);
+            string[] job = Duty.GetInstance().DutyType.TrimEnd(')').Split('(');
+            main.OpenApplication(screen is FormEvaporator ? HeatExchangerFormType.Evaporator : HeatExchangerFormType.DENSinglePhase, job[0], job[1], "", "", "", file);
             Ui.Pump();
             File.Delete(file);
             return main.MdiChildren.OfType<T>().Single();
@@ -249,9 +256,14 @@ namespace IxsaTia.Tests
                     typeof(DataGridView).GetMethod("OnCellMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(basic, new object[] { new DataGridViewCellMouseEventArgs(1, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)) });
                     edited = Cell(Ui.Find<DataGridView>(dialog, "dgvBasic"), "InletTemp1");
+                    Answer("OK");
                     Ui.Find<Button>(dialog, "btnLoad").PerformClick();
                 });
                 Menu(main, "fileToolStripMenuItem", "loadDutyToolStripMenuItem").PerformClick();
+                // The refusing licence offers no application: the duty opens behind the check.
+                Assert.StartsWith("The licence does not include", Told);
+                Assert.Single(main.MdiChildren);
+                main.OpenApplication(HeatExchangerFormType.DENSinglePhase, "X External", "XB", "", "", "", Duty.GetInstance().DutyFileLocation);
                 Ui.Pump();
                 Assert.Equal("60", preview);
                 Assert.Equal("62", edited);

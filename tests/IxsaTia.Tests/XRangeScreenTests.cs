@@ -496,6 +496,8 @@ namespace IxsaTia.Tests
         {
             Open("XG", (main, screen) =>
             {
+                // Hidden on a new screen; FormMain shows it when the licence sets TauEnable.
+                Assert.False(Get<Button>(screen, "btnTauCalc").Visible);
                 screen.EnableTauCalculation();
                 Assert.True(Get<Button>(screen, "btnTauCalc").Visible);
                 Duty(screen, "rdbRating", 100);
