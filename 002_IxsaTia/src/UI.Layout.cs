@@ -612,6 +612,9 @@ namespace IxsaTia
                 if (solutionHeatMain != "")
                 {
                     isLoadFileWithSolution = true;
+                    // Mono keeps row 0 selected beside the saved row despite MultiSelect = false;
+                    // disposing the form would then run the selection handler on the second row.
+                    DataGridViewSelection.ClearSelection();
                     if (duty.result2Hex == "1")
                     {
                         string result2HexProductName = duty.resultHex2ProductName.Substring(0, duty.resultHex2ProductName.LastIndexOf('-'));

@@ -158,12 +158,22 @@ namespace IxsaTia.Tests
             {
                 XRangeDesign(screen);
                 DataGridView grid = Ui.Find<DataGridView>(screen, "DataGridViewSelection");
-                Assert.True(grid.Rows.Count > 0);
+                Assert.True(grid.Rows.Count > 2);
+                // The user picks the third candidate, another plate than the first, as the solution.
+                grid.CurrentCell = grid.Rows[2].Cells[1];
+                Ui.Pump();
                 string[] inputs = Texts(screen, tmInputs);
                 string[][] results = Rows(grid);
                 FormTMDutyScreen opened = SaveCloseOpen(main, screen, file);
                 Assert.Equal(inputs, Texts(opened, tmInputs));
                 Assert.Equal(results, Rows(Ui.Find<DataGridView>(opened, "DataGridViewSelection")));
+                Assert.Equal(2, Ui.Find<DataGridView>(opened, "DataGridViewSelection").SelectedRows.Cast<DataGridViewRow>().Single().Index);
+                // Closing the reopened job leaves File > New's screens working.
+                opened.Close();
+                Assert.Empty(main.MdiChildren);
+                FormTMDutyScreen next = (FormTMDutyScreen)main.OpenApplication(HeatExchangerFormType.DENSinglePhase, "X External", "XB", "", "", "");
+                XRangeDesign(next);
+                Assert.Equal(results, Rows(Ui.Find<DataGridView>(next, "DataGridViewSelection")));
             });
 
             string[] evaporatorInputs = { "cbSide1Fluid", "cbSide2Fluid", "mtbLoad", "mtbInletTemp", "mtbOutletTemp", "mtbEvapTemp", "mtbSuperheat" };
