@@ -293,6 +293,7 @@ INSERT INTO NewRouting VALUES ('XGM032',1,120,'Auto','Auto',12,8,25,0,0.8,15,20,
 -- ---------------------------------------------------------------- RC plates (refrigeration BPHE B3-..., MPHE D0..)
 -- Flag columns: BPHE by duty; MPHE "{first letter of AppType}_{duty}" (R = "RC General", G = "General",
 -- H = "Heat pump", C = "Chiller", P = "Pre Released"); DCS = plates added for AppID 5.
+-- Height and Width in m, as the design size limit compares them.
 -- An MPHE type holds one channel, named after a dash (D62-X) or M without one, as X-range results read it back;
 -- MPHE rows with IsTransfer = 1 list the condensers an evaporator result is carried into.
 CREATE TABLE BPHEList (PlateType TEXT, PlateCode TEXT, QuotationName TEXT, PicName TEXT, ConnPicName TEXT,
@@ -300,8 +301,8 @@ CREATE TABLE BPHEList (PlateType TEXT, PlateCode TEXT, QuotationName TEXT, PicNa
  W0 REAL, W1 REAL, C10 REAL, C20 REAL, C1 TEXT, C2 TEXT, threadConnMax TEXT, solderConnMax TEXT, H INTEGER, M INTEGER,
  L INTEGER, DCS INTEGER, Single INTEGER, Condenser INTEGER, Evaporator INTEGER, EvaporatorN INTEGER, Thermosyphon INTEGER, Cascadecondenser INTEGER);
 INSERT INTO BPHEList VALUES
- ('B3-027','B3-027','B3-027','B3-027','B3-027C',30,100,310,111,0.027,24,24,9,2.3,0.7,0.06,0.05,0.05,'Inlet','Outlet','1"','7/8"',1,0,1,1,1,1,1,1,0,1),
- ('B3-052','B3-052','B3-052','B3-052','B3-052C',30,150,526,119,0.052,33,33,9,2.3,1.3,0.11,0.09,0.09,'Inlet','Outlet','1 1/4"','1 1/8"',1,0,1,1,1,1,1,1,0,1);
+ ('B3-027','B3-027','B3-027','B3-027','B3-027C',30,100,0.310,0.111,0.027,24,24,9,2.3,0.7,0.06,0.05,0.05,'Inlet','Outlet','1"','7/8"',1,0,1,1,1,1,1,1,0,1),
+ ('B3-052','B3-052','B3-052','B3-052','B3-052C',30,150,0.526,0.119,0.052,33,33,9,2.3,1.3,0.11,0.09,0.09,'Inlet','Outlet','1 1/4"','1 1/8"',1,0,1,1,1,1,1,1,0,1);
 CREATE TABLE MPHEList (PlateType TEXT, PlateCode TEXT, QuotationName TEXT, PicName TEXT, ConnPicName TEXT,
  IsTransfer INTEGER, PhaseOut INTEGER, Thermosyphon INTEGER, Dist INTEGER, MaxOpress INTEGER, MaxPlate INTEGER,
  Height REAL, Width REAL, Area REAL, ConnL REAL, portDia1 REAL, portDia2 REAL, A0 REAL, A1 REAL, AL0 REAL, AL1 REAL,
@@ -313,9 +314,9 @@ CREATE TABLE MPHEList (PlateType TEXT, PlateCode TEXT, QuotationName TEXT, PicNa
  C_Single INTEGER, C_Cond INTEGER, C_Ccond INTEGER, C_Cas INTEGER, C_Evap INTEGER, C_Cevap INTEGER, C_Hevap INTEGER,
  P_Single INTEGER, P_Cond INTEGER, P_Ccond INTEGER, P_Cas INTEGER, P_Evap INTEGER, P_Cevap INTEGER, P_Hevap INTEGER);
 INSERT INTO MPHEList VALUES
- ('D062','M-062','D062','D062','D062C',0,0,1,1,45,250,1090,390,0.62,120,100,100,10,3.5,20,3.5,180,2.9,220,3.4,0.95,0.95,
+ ('D062','M-062','D062','D062','D062C',0,0,1,1,45,250,1.090,0.390,0.62,120,100,100,10,3.5,20,3.5,180,2.9,220,3.4,0.95,0.95,
   'Inlet','Outlet','2"','2 1/8"',0,1,0,0,0,0,0,0,0,1, 1,1,1,1,1,1,1, 1,1,1,1,1,1,1, 1,1,1,1,1,1,1, 1,1,1,1,1,1,1, 1,1,1,1,1,1,1),
- ('D062','M-062','D062','D062','D062C',1,0,0,1,45,250,1090,390,0.62,120,100,100,10,3.5,20,3.5,180,2.9,220,3.4,0.95,0.95,
+ ('D062','M-062','D062','D062','D062C',1,0,0,1,45,250,1.090,0.390,0.62,120,100,100,10,3.5,20,3.5,180,2.9,220,3.4,0.95,0.95,
   'Inlet','Outlet','2"','2 1/8"',0,1,0,0,0,0,0,0,0,0, 0,1,1,0,0,0,0, 0,1,1,0,0,0,0, 0,1,1,0,0,0,0, 0,1,1,0,0,0,0, 0,1,1,0,0,0,0);
 
 -- Stock packs "{region}{application letter}"; Model = plate type [L = high pressure] - plates.

@@ -364,7 +364,7 @@ namespace IxsaTia
                 // entered.
                 DisableTextBox(mtbDewTempCond);
                 // Case 0 computes temperatures from load with both flows as results; case 1 takes
-                // the side 2 flow as input, with the evaporator outlet state as a result.
+                // the side 1 flow as input, with the evaporator outlet state as a result.
                 switch (comboBoxPerformanceMode.SelectedIndex)
                 {
                     // Calculate Condensing Temperature and Evaporating Temperature from Load.
@@ -390,14 +390,14 @@ namespace IxsaTia
                         EnableTextBox(mtbQualityInCond);
                         EnableTextBox(mtbSubcoolCond);
                         EnableTextBox(mtbQualityOutCond);
-                        DisableTextBox(mtbFlowSide1);
+                        EnableTextBox(mtbFlowSide1);
                         EnableTextBox(mtbDewTempEvap);
                         EnableTextBox(mtbLiqTempEvap);
                         EnableTextBox(mtbQualityInEvap);
                         cbOutletStateEvap.Enabled = false;
                         DisableTextBox(mtbSuperheatEvap);
                         DisableTextBox(mtbQualityOutEvap);
-                        EnableTextBox(mtbFlowSide2);
+                        DisableTextBox(mtbFlowSide2);
                         break;
                     default:
                         break;

@@ -205,7 +205,19 @@ namespace IxsaTia.Tests
                 Assert.InRange(Cell(grid, 0, "clmMargin"), -0.1, 0.1);
                 Pick(grid, 0);
                 // The larger unit condenses between the evaporating side and the designed 0 degC.
-                Assert.InRange(double.Parse(Ui.Find<MaskedTextBox>(screen, "mtbDewTempCond").Text), -9.9, -0.1);
+                double condensing = double.Parse(Ui.Find<MaskedTextBox>(screen, "mtbDewTempCond").Text);
+                Assert.InRange(condensing, -9.9, -0.1);
+
+                // Find condensing and evaporating temperature from the evaporating side's flow, typed
+                // afresh: the flow just found leaves that side 5 K superheated at the same condensing point.
+                string flow = Ui.Find<MaskedTextBox>(screen, "mtbFlowSide1").Text;
+                Ui.Find<ComboBox>(screen, "comboBoxPerformanceMode").SelectedIndex = 1;
+                Type(screen, "mtbFlowSide1", "", "mtbFlowSide1", flow);
+                grid = Calculate(screen, "rdbPerformance", 2 * plates);
+                Assert.InRange(Cell(grid, 0, "clmMargin"), -0.1, 0.1);
+                Pick(grid, 0);
+                Assert.InRange(double.Parse(Ui.Find<MaskedTextBox>(screen, "mtbDewTempCond").Text) - condensing, -0.1, 0.1);
+                Assert.InRange(Detail(screen, "Outlet temperature", 2), -5.5, -4.5);
             });
         }
 
@@ -256,9 +268,20 @@ namespace IxsaTia.Tests
         {
             Screen<FormEvaporator>(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", (main, screen) =>
             {
+                // A size limit of 400 x 200 mm keeps B3-027 (310 x 111 mm) and drops B3-052 (526 x 119 mm).
+                ChoosePlate(screen, "Optimum-BPHE");
+                Func<DataGridView, string> units = g => string.Join(" ", g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["clmHeatExchanger"].Value));
+                Assert.Contains("B3-052", units(Calculate(screen, "rdbDesign")));
+                Ui.Find<CheckBox>(screen, "cbSizeLimitation").Checked = true;
+                Type(screen, "mtbHeightLimitation", "400", "mtbWidthLimitation", "200");
+                DataGridView grid = Calculate(screen, "rdbDesign");
+                Assert.StartsWith("B3-027", units(grid));
+                Assert.DoesNotContain("B3-052", units(grid));
+                Ui.Find<CheckBox>(screen, "cbSizeLimitation").Checked = false;
+
                 Ui.Find<ComboBox>(screen, "cbSide2Fluid").Text = "Ethylene glycol";
                 Type(screen, "mtbSide2FluidConcentration", "80");
-                DataGridView grid = Calculate(screen, "rdbDesign");
+                grid = Calculate(screen, "rdbDesign");
                 Assert.Equal(0, grid.Rows.Count);
                 MaskedTextBox box = Ui.Find<MaskedTextBox>(screen, "mtbSide2FluidConcentration");
                 Assert.Equal(Color.Red, box.BackColor);
