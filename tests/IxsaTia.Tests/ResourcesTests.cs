@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using CalculationLibrary;
@@ -13,7 +14,8 @@ namespace IxsaTia.Tests
     {
         // Every form of the jobs, opened once as its opener creates it, fails here on a missing
         // resource: no embedded .resources (MissingManifestResourceException) or a string or object
-        // InitializeComponent uses that is not there.
+        // InitializeComponent uses that is not there; and on a caption that only spells out its
+        // control's name.
         private static bool ResourceFault(Exception ex)
         {
             for (; ex != null; ex = ex.InnerException)
@@ -21,10 +23,31 @@ namespace IxsaTia.Tests
             return false;
         }
 
+        // A caption that only spells out its control's name, as "Lblp surname" for lblpSurname: the
+        // name cut into words where its case changes or its digits start.
+        private static bool SpellsOutName(string caption, string name)
+        {
+            string spelled = string.Join(" ", Regex.Matches(name, "[A-Z]+(?![a-z])|[A-Z]?[a-z]+|[0-9]+").Cast<Match>().Select(m => m.Value));
+            return spelled != "" && string.Equals(caption, spelled, StringComparison.OrdinalIgnoreCase);
+        }
+
+        private static IEnumerable<string> NamedCaptions(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (SpellsOutName(child.Text, child.Name)) yield return child.Name + " '" + child.Text + "'";
+                if (child is DataGridView grid && grid.ColumnHeadersVisible)
+                    foreach (DataGridViewColumn column in grid.Columns)
+                        if (column.Visible && SpellsOutName(column.HeaderText, column.Name)) yield return column.Name + " '" + column.HeaderText + "'";
+                foreach (string caption in NamedCaptions(child)) yield return caption;
+            }
+        }
+
         [Fact]
         public void EveryFormOfTheJobsOpensWithItsResources()
         {
             List<string> failures = new List<string>();
+            List<string> named = new List<string>();
             string folder = Environment.CurrentDirectory;
             Ui.Run(() =>
             {
@@ -88,6 +111,7 @@ namespace IxsaTia.Tests
                     try
                     {
                         form = opener.Value();
+                        if (form != null) named.AddRange(NamedCaptions(form).Select(c => opener.Key + ": " + c));
                         if (form != null && !form.Visible && form.MdiParent == null) form.Show(form == main ? null : main);
                         Ui.Pump();
                     }
@@ -108,6 +132,7 @@ namespace IxsaTia.Tests
             // FormHeatExchanger's Load moves the working folder to Application.StartupPath (the test runner's).
             Environment.CurrentDirectory = folder;
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.True(named.Count == 0, "Captions that spell out their control's name: " + string.Join(", ", named));
         }
     }
 }
