@@ -891,6 +891,8 @@ namespace IxsaTia
             resources.ApplyResources(rdbCoCurrent, rdbCoCurrent.Name);
             resources.ApplyResources(this.lblSide1, this.lblSide1.Name);
             resources.ApplyResources(this.lblSide2, this.lblSide2.Name);
+            resources.ApplyResources(this.groupBoxSide1, this.groupBoxSide1.Name);
+            resources.ApplyResources(this.groupBoxSide2, this.groupBoxSide2.Name);
             resources.ApplyResources(this.lblFluid, this.lblFluid.Name);
             resources.ApplyResources(this.lblPhase, this.lblPhase.Name);
             resources.ApplyResources(this.lblPressure, this.lblPressure.Name);

@@ -98,6 +98,7 @@ namespace IxsaTia
             resources.ApplyResources(btnShoworHideOptions, "btnShoworHideOptions");
             resources.ApplyResources(btnShoworHideConfig, "btnShoworHideConfig");
             resources.ApplyResources(btnShoworHideResults, "btnShoworHideResults");
+            resources.ApplyResources(btnShoworHide2AC, "btnShoworHide2AC");
             resources.ApplyResources(cbPassNumber1, "cbPassNumber1");
             resources.ApplyResources(cbPassNumber2, "cbPassNumber2");
             resources.ApplyResources(cbPerformanceMode, "cbPerformanceMode");
@@ -137,6 +138,7 @@ namespace IxsaTia
             resources.ApplyResources(checkBoxConfig2AC1HEX, "checkBoxConfig2AC1HEX");
             resources.ApplyResources(checkBoxConfig2AC2HEX, "checkBoxConfig2AC2HEX");
 
+            resources.ApplyResources(gbConfigChType, "gbConfigChType");
             resources.ApplyResources(gbConfigHex1, "gbConfigHex1");
             resources.ApplyResources(gbConfigHex2, "gbConfigHex2");
 
@@ -204,6 +206,8 @@ namespace IxsaTia
 
             //two-cir-heating
             resources.ApplyResources(gb2ACSimple, "gb2ACSimple");
+            resources.ApplyResources(gb2ACeachMargin, "gb2ACeachMargin");
+            resources.ApplyResources(gb2ACCalcMode, "gb2ACCalcMode");
             resources.ApplyResources(lblFlowRateAC, "lblFlowRateAC");
             resources.ApplyResources(lblMaxPressDropAC, "lblMaxPressDropAC");
             resources.ApplyResources(checkBox2ACeachDP, "checkBox2ACeachDP");
@@ -291,6 +295,10 @@ namespace IxsaTia
             resources.ApplyResources(lblMCConnections, "lblMCConnections");
             resources.ApplyResources(lblMCConnType, "lblMCConnType");
             resources.ApplyResources(lblMCConnSize, "lblMCConnSize");
+            resources.ApplyResources(lblMCUnitDP, "lblMCUnitDP");
+            resources.ApplyResources(lblMCPackingType, "lblMCPackingType");
+            resources.ApplyResources(lblPacking, "lblPacking");
+            resources.ApplyResources(lblMCFrameMaterial, "lblMCFrameMaterial");
 
             //ttableLayoutPanelMCTopDim
             foreach (DataGridViewTextBoxColumn dataGridViewCol in this.dataGridViewDimTitle.Columns)

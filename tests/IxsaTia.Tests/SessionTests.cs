@@ -284,7 +284,8 @@ namespace IxsaTia.Tests
                 XRangeDesign(screen);
                 FormEvaporator evaporator = Evaporator(main);
                 Func<Form, string[]> labels = form => Ui.Find<DataGridView>(form, "DataGridViewDetails").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).ToArray();
-                Func<string[]> texts = () => new[] { Menu(main, "fileToolStripMenuItem").Text, main.LanguageLabel, Ui.Find<DataGridView>(screen, "DataGridViewSelection").Columns["clmTotalArea"].HeaderText }
+                Func<string[]> texts = () => new[] { Menu(main, "fileToolStripMenuItem").Text, main.LanguageLabel, Ui.Find<DataGridView>(screen, "DataGridViewSelection").Columns["clmTotalArea"].HeaderText,
+                    Ui.Find<Label>(screen, "lblInletTemp").Text, Ui.Find<Label>(evaporator, "lblOutletTemp").Text }
                     .Concat(labels(screen)).Concat(labels(evaporator)).ToArray();
                 Menu(main, "currencyToolStripMenuItem", "usdToolStripMenuItem").PerformClick();
                 string[] english = texts();
@@ -296,6 +297,9 @@ namespace IxsaTia.Tests
                 Assert.Equal("&Datei", german[0]);
                 Assert.Equal("Deutsch", german[1]);
                 Assert.StartsWith("Gesamtfläche", german[2]);
+                // The screens' own labels.
+                Assert.Equal("Eintrittstemperatur", german[3]);
+                Assert.Equal("Austrittstemperatur", german[4]);
                 Assert.Contains("Viskosität", german);
                 Assert.Contains("Verdampfungstemperatur", german);
                 Assert.Equal(english, texts());
