@@ -262,85 +262,21 @@ namespace IxsaTia
             // 
             this.mtbQualityOut.ForeColor = System.Drawing.SystemColors.WindowText;
             // 
-            // HeatExchangerSplitContainer
-            // 
-            this.HeatExchangerSplitContainer.Size = new System.Drawing.Size(918, 709);
-            // 
-            // ResultSplitContainer
-            // 
-            this.ResultSplitContainer.Size = new System.Drawing.Size(436, 709);
-            // 
-            // btnCalc
-            // 
-            this.btnCalc.Location = new System.Drawing.Point(230, 660);
-            // 
-            // comboBoxFlowRateSelection2
-            // 
-            this.comboBoxFlowRateSelection2.Location = new System.Drawing.Point(336, 548);
-            // 
-            // comboBoxFlowRateSelection1
-            // 
-            this.comboBoxFlowRateSelection1.Location = new System.Drawing.Point(176, 548);
-            // 
             // mtbGasPressure2
             // 
             this.mtbGasPressure2.BackColor = System.Drawing.SystemColors.Control;
-            // 
-            // lblPlateNumber
-            // 
-            this.lblPlateNumber.Location = new System.Drawing.Point(6, 551);
-            // 
-            // lblDp2Unit
-            // 
-            this.lblDp2Unit.Location = new System.Drawing.Point(419, 601);
-            // 
-            // mtbPressDrop2
-            // 
-            this.mtbPressDrop2.Location = new System.Drawing.Point(369, 598);
-            // 
-            // lblDp1Unit
-            // 
-            this.lblDp1Unit.Location = new System.Drawing.Point(259, 601);
             // 
             // mtbSide2FluidConcentration
             // 
             this.mtbSide2FluidConcentration.BackColor = System.Drawing.SystemColors.Control;
             // 
-            // lblMaxPressDrop
-            // 
-            this.lblMaxPressDrop.Location = new System.Drawing.Point(6, 526);
-            // 
-            // mtbPressDrop1
-            // 
-            this.mtbPressDrop1.Location = new System.Drawing.Point(209, 598);
-            // 
             // mtbSide1FluidConcentration
             // 
             this.mtbSide1FluidConcentration.BackColor = System.Drawing.SystemColors.Control;
             // 
-            // lblFlowSide2Unit
-            // 
-            this.lblFlowSide2Unit.Location = new System.Drawing.Point(419, 576);
-            // 
-            // mtbFlowSide2
-            // 
-            this.mtbFlowSide2.Location = new System.Drawing.Point(369, 573);
-            // 
-            // lblFlowSide1Unit
-            // 
-            this.lblFlowSide1Unit.Location = new System.Drawing.Point(259, 576);
-            // 
-            // lblFlowRate
-            // 
-            this.lblFlowRate.Location = new System.Drawing.Point(6, 576);
-            // 
             // mtbFoulingFactor
             // 
             this.mtbFoulingFactor.ForeColor = System.Drawing.SystemColors.WindowText;
-            // 
-            // mtbFlowSide1
-            // 
-            this.mtbFlowSide1.Location = new System.Drawing.Point(209, 573);
             // 
             // mtbLoad
             // 
@@ -356,10 +292,6 @@ namespace IxsaTia
             this.lblSide1.Size = new System.Drawing.Size(109, 17);
             this.lblSide1.Text = "Evaporating side";
             // 
-            // TabControlDetails
-            // 
-            this.TabControlDetails.Size = new System.Drawing.Size(432, 495);
-            // 
             // tabPage1
             // 
             this.tabPage1.Size = new System.Drawing.Size(538, 462);
@@ -374,7 +306,6 @@ namespace IxsaTia
             // 
             // FormEconomizer
             // 
-            this.ClientSize = new System.Drawing.Size(918, 709);
             this.Name = "FormEconomizer";
             this.Controls.SetChildIndex(this.HeatExchangerSplitContainer, 0);
             this.HeatExchangerSplitContainer.Panel1.ResumeLayout(false);

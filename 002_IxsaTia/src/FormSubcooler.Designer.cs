@@ -58,30 +58,6 @@ namespace IxsaTia
             // 
             this.mtbInletTemp1.ForeColor = System.Drawing.SystemColors.WindowText;
             // 
-            // HeatExchangerSplitContainer
-            // 
-            this.HeatExchangerSplitContainer.Size = new System.Drawing.Size(914, 669);
-            // 
-            // ResultSplitContainer
-            // 
-            this.ResultSplitContainer.Size = new System.Drawing.Size(432, 669);
-            // 
-            // btnCalc
-            // 
-            this.btnCalc.Location = new System.Drawing.Point(223, 634);
-            // 
-            // panelInputs
-            // 
-            this.panelInputs.Size = new System.Drawing.Size(600, 624);
-            // 
-            // lblPlateNumber
-            // 
-            this.lblPlateNumber.Location = new System.Drawing.Point(6, 551);
-            // 
-            // lblMaxPressDrop
-            // 
-            this.lblMaxPressDrop.Location = new System.Drawing.Point(6, 526);
-            // 
             // mtbFoulingFactor
             // 
             this.mtbFoulingFactor.ForeColor = System.Drawing.SystemColors.WindowText;
@@ -89,31 +65,6 @@ namespace IxsaTia
             // mtbLoad
             // 
             this.mtbLoad.ForeColor = System.Drawing.SystemColors.WindowText;
-            // 
-            // lblSide2
-            // 
-            this.lblSide2.Location = new System.Drawing.Point(340, 202);
-            // 
-            // lblSide1
-            // 
-            this.lblSide1.Location = new System.Drawing.Point(176, 202);
-            // 
-            // FlowGroupBox
-            // 
-            this.FlowGroupBox.Location = new System.Drawing.Point(3, 158);
-            this.FlowGroupBox.Size = new System.Drawing.Size(410, 45);
-            // 
-            // rdbCounter
-            // 
-            this.rdbCounter.Location = new System.Drawing.Point(6, 19);
-            // 
-            // rdbCoCurrent
-            // 
-            this.rdbCoCurrent.Location = new System.Drawing.Point(205, 19);
-            // 
-            // TabControlDetails
-            // 
-            this.TabControlDetails.Size = new System.Drawing.Size(428, 455);
             // 
             // tabPage1
             // 
@@ -130,7 +81,6 @@ namespace IxsaTia
             // 
             // FormSubcooler
             // 
-            this.ClientSize = new System.Drawing.Size(914, 669);
             this.Name = "FormSubcooler";
             this.Controls.SetChildIndex(this.HeatExchangerSplitContainer, 0);
             this.HeatExchangerSplitContainer.Panel1.ResumeLayout(false);
