@@ -14,11 +14,22 @@ namespace IxsaTia.Tests
     /// </summary>
     public class RefrigerantScreenTests
     {
+        /// <summary>
+        /// Types as the user does: each field is on screen (shown, enabled, inside the input
+        /// panel, which lies inside its side of the window), takes the focus and the text, and is
+        /// left for the next field.
+        /// </summary>
         private static void Type(Form screen, params string[] nameAndText)
         {
+            Panel inputs = Ui.Find<Panel>(screen, "panelInputs");
             for (int i = 0; i < nameAndText.Length; i += 2)
             {
-                Ui.Find<Control>(screen, nameAndText[i]).Text = nameAndText[i + 1];
+                Control field = Ui.Find<Control>(screen, nameAndText[i]);
+                Assert.True(field.Visible && field.Enabled && inputs.ClientRectangle.Contains(field.Bounds)
+                    && inputs.Parent.ClientRectangle.Contains(inputs.Bounds), nameAndText[i] + " is out of the user's reach");
+                field.Focus();
+                field.Text = nameAndText[i + 1];
+                screen.SelectNextControl(field, true, true, true, true);
             }
             Ui.Pump();
         }

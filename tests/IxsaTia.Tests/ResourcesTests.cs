@@ -90,6 +90,19 @@ namespace IxsaTia.Tests
                         form = opener.Value();
                         if (form != null && !form.Visible && form.MdiParent == null) form.Show(form == main ? null : main);
                         Ui.Pump();
+                        // A refrigerant / brine screen shows its inputs in every mode: each one
+                        // inside the input panel, none over another.
+                        if (form is FormHeatExchanger)
+                            foreach (string mode in new[] { "rdbDesign", "rdbRating", "rdbPerformance" })
+                            {
+                                Ui.Find<RadioButton>(form, mode).Checked = true;
+                                Ui.Pump();
+                                Panel inputs = Ui.Find<Panel>(form, "panelInputs");
+                                Control[] shown = inputs.Controls.Cast<Control>().Where(c => c.Visible).ToArray();
+                                if (inputs.Height <= 0) failures.Add(opener.Key + ": the input panel has no height");
+                                foreach (Control c in shown.Where(c => !inputs.ClientRectangle.Contains(c.Bounds) || shown.Any(o => o != c && o.Bounds.IntersectsWith(c.Bounds))))
+                                    failures.Add(opener.Key + " " + mode + ": " + c.Name + " lies outside the input panel or over another input");
+                            }
                     }
                     catch (Exception ex)
                     {
