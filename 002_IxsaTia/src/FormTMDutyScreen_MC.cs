@@ -332,14 +332,12 @@ namespace IxsaTia
                     lblPacking.Visible = false;
                 }
 
-                // For Kamnik XG units the unit design pressure box takes the screen position of
-                // the frame material controls.
+                // Kamnik XG units show the unit design pressure, in its own row below the frame
+                // material.
                 if (result.plantName.Contains("Kamnik") && result.HeatExchangerType == "XG")
                 {
                     this.lblMCUnitDP.Visible = true;
                     this.mtbMCUnitDP.Visible = true;
-                    lblMCUnitDP.Location = lblMCFrameMaterial.Location;
-                    mtbMCUnitDP.Location = cbMCFrameMaterial.Location;
                     mtbMCUnitDP.Text = result.maxOpress;
                 }
                 else

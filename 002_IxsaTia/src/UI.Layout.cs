@@ -582,6 +582,8 @@ namespace IxsaTia
                 allowedMixedChannel = true;
             }
             ShoworHideConfig(false);
+            // The 2AC panel shows its stage values on this circuit drawing.
+            Paint2ACDrawing();
             // A non-empty FilePath means a saved project is being reopened.
             isLoadFile = FilePath.Length > 0;
             Saved = false;
