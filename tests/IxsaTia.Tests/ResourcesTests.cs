@@ -14,8 +14,8 @@ namespace IxsaTia.Tests
     {
         // Every form of the jobs, opened once as its opener creates it, fails here on a missing
         // resource: no embedded .resources (MissingManifestResourceException) or a string or object
-        // InitializeComponent uses that is not there; and on a caption that only spells out its
-        // control's name.
+        // InitializeComponent uses that is not there; on a caption that only spells out its
+        // control's name; and on a shown button outside its container.
         private static bool ResourceFault(Exception ex)
         {
             for (; ex != null; ex = ex.InnerException)
@@ -43,11 +43,22 @@ namespace IxsaTia.Tests
             }
         }
 
+        private static IEnumerable<string> ButtonsOutside(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (!child.Visible) continue;
+                if (child is Button && !control.ClientRectangle.Contains(child.Bounds)) yield return child.Name;
+                foreach (string name in ButtonsOutside(child)) yield return name;
+            }
+        }
+
         [Fact]
         public void EveryFormOfTheJobsOpensWithItsResources()
         {
             List<string> failures = new List<string>();
             List<string> named = new List<string>();
+            List<string> outside = new List<string>();
             string folder = Environment.CurrentDirectory;
             Ui.Run(() =>
             {
@@ -114,6 +125,7 @@ namespace IxsaTia.Tests
                         if (form != null) named.AddRange(NamedCaptions(form).Select(c => opener.Key + ": " + c));
                         if (form != null && !form.Visible && form.MdiParent == null) form.Show(form == main ? null : main);
                         Ui.Pump();
+                        if (form != null && !form.IsDisposed) outside.AddRange(ButtonsOutside(form).Select(b => opener.Key + ": " + b));
                     }
                     catch (Exception ex)
                     {
@@ -133,6 +145,7 @@ namespace IxsaTia.Tests
             Environment.CurrentDirectory = folder;
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
             Assert.True(named.Count == 0, "Captions that spell out their control's name: " + string.Join(", ", named));
+            Assert.True(outside.Count == 0, "Buttons outside their container: " + string.Join(", ", outside));
         }
     }
 }
