@@ -1033,6 +1033,7 @@ namespace IxsaTia
                 dataGridViewResults.Rows[2].Cells[i].Value = strHelp.stringConverttoDouble(Pdrop.ToString(FormUnits.FormatPressure));
                 dataGridViewResults.Rows[3].Cells[i].Value = strHelp.stringConverttoDouble(Pp.ToString(FormUnits.FormatPressure));
             }
+            dataGridViewResults.AutoResizeColumns();
         }
 
         protected virtual void UpdateFluidState()

@@ -571,7 +571,7 @@ namespace IxsaTia
                 }
 
                 UpdateSelectionListItems(DataGridViewSelection, dgvRow, tmpResult, true, isMultiCalc);
-                clmHeatExchanger.Width = clmHeatExchanger.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
+                DataGridViewSelection.AutoResizeColumn(clmHeatExchanger.Index);
             }
 
             //2 side results
@@ -611,8 +611,9 @@ namespace IxsaTia
                 clmHexNo.Width = tmpWidth;
                 clmHexNo1.Width = clmHexNo.Width;
 
-                tmpWidth = clmHeatExchanger.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
-                tmpWidth1 = clmHeatExchanger1.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
+                DataGridViewSelection1.AutoResizeColumn(clmHeatExchanger1.Index);
+                tmpWidth = clmHeatExchanger.Width;
+                tmpWidth1 = clmHeatExchanger1.Width;
                 tmpWidth = Math.Max(tmpWidth, tmpWidth1);
                 clmHeatExchanger.Width = tmpWidth;
                 clmHeatExchanger1.Width = clmHeatExchanger.Width;

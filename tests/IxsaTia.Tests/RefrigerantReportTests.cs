@@ -250,6 +250,7 @@ namespace IxsaTia.Tests
                     Get<Button>(dialog, "buttonExport").PerformClick();
                     Func<double[][]> table = () => Get<DataGridView>(dialog, "dataGridViewResults").Rows.Cast<DataGridViewRow>()
                         .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToDouble(c.Value)).ToArray()).ToArray();
+                    Assert.All(Get<DataGridView>(dialog, "dataGridViewResults").Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()), Ui.Readable);
                     values = table();
                     // A brazed plate of the tree: its channel types; the steeper H channel passes less flow for the same pressure drop than L.
                     TreeView tree = Get<TreeView>(dialog, "treeViewHeatExchanger");

@@ -154,6 +154,14 @@ namespace IxsaTia.Tests
             timer.Start();
         }
 
+        /// <summary>The cell's column is as wide as the text the cell shows, so the user reads it whole.</summary>
+        public static void Readable(DataGridViewCell cell)
+        {
+            string text = Convert.ToString(cell.FormattedValue);
+            int width = TextRenderer.MeasureText(text, cell.InheritedStyle.Font).Width;
+            Assert.True(cell.OwningColumn.Width >= width, "'" + text + "' (" + width + " px) in a column of " + cell.OwningColumn.Width + " px");
+        }
+
         /// <summary>Presses an item of FormMain's Tools menu.</summary>
         public static void Command(FormMain main, string item)
         {

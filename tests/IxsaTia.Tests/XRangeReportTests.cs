@@ -263,6 +263,7 @@ namespace IxsaTia.Tests
                     Get<Button>(dialog, "buttonCalc").PerformClick();
                     Get<Button>(dialog, "buttonExport").PerformClick();
                     grid = Get<DataGridView>(dialog, "dataGridViewResults");
+                    Assert.All(grid.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()), Ui.Readable);
                     dialog.Close();
                 });
                 Ui.Command(main, "pressureDropToolStripMenuItem");

@@ -106,6 +106,7 @@ namespace IxsaTia.Tests
                     Assert.InRange(Cell(row, "clmMargin"), 0, 2000);
                     Assert.InRange(Cell(row, "clmPressureDrop1"), 0.01, 50);
                     Assert.InRange(Cell(row, "clmPressureDrop2"), 0.01, 50);
+                    Ui.Readable(row.Cells["clmHeatExchanger"]);
                     // Standard and tailor-made gasketed and brazed units carry a price (TR tailor-made is not costed).
                     if (product != "TR") Assert.True(Cell(row, "clmPrice") > 0, Convert.ToString(row.Cells["clmHeatExchanger"].Value));
                 }
@@ -246,6 +247,7 @@ namespace IxsaTia.Tests
                 Assert.NotEmpty(one);
                 Assert.All(one, r => Assert.Equal("1-1", Convert.ToString(r.Cells["clmHexNo"].Value)));
                 Assert.All(one, r => Assert.Contains("+", Convert.ToString(r.Cells["clmGrouping"].Value)));
+                Assert.All(one, r => Ui.Readable(r.Cells["clmHeatExchanger"]));
 
                 Get<CheckBox>(screen, "checkBoxConfig2AC2HEX").Checked = true;
                 Press(screen, "btnCalc");
@@ -255,6 +257,8 @@ namespace IxsaTia.Tests
                 Assert.NotEmpty(second);
                 Assert.All(second, r => Assert.Equal("2-2", Convert.ToString(r.Cells["clmHexNo1"].Value)));
                 Assert.All(second, r => Assert.True(Cell(r, "clmMargin1") >= 0));
+                Assert.All(Candidates(screen), r => Ui.Readable(r.Cells["clmHeatExchanger"]));
+                Assert.All(second, r => Ui.Readable(r.Cells["clmHeatExchanger1"]));
             });
         }
 
