@@ -893,6 +893,10 @@ namespace IxsaTia
             resources.ApplyResources(this.lblSide2, this.lblSide2.Name);
             resources.ApplyResources(this.groupBoxSide1, this.groupBoxSide1.Name);
             resources.ApplyResources(this.groupBoxSide2, this.groupBoxSide2.Name);
+            resources.ApplyResources(this.rdbP1, this.rdbP1.Name);
+            resources.ApplyResources(this.rdbTs1, this.rdbTs1.Name);
+            resources.ApplyResources(this.rdbP2, this.rdbP2.Name);
+            resources.ApplyResources(this.rdbTs2, this.rdbTs2.Name);
             resources.ApplyResources(this.lblFluid, this.lblFluid.Name);
             resources.ApplyResources(this.lblPhase, this.lblPhase.Name);
             resources.ApplyResources(this.lblPressure, this.lblPressure.Name);

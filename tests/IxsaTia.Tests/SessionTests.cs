@@ -313,6 +313,7 @@ namespace IxsaTia.Tests
                 Func<Form, string[]> labels = form => Ui.Find<DataGridView>(form, "DataGridViewDetails").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).ToArray();
                 Func<string[]> texts = () => new[] { Menu(main, "fileToolStripMenuItem").Text, main.LanguageLabel, Ui.Find<DataGridView>(screen, "DataGridViewSelection").Columns["clmTotalArea"].HeaderText,
                     Ui.Find<Label>(screen, "lblInletTemp").Text, Ui.Find<Label>(evaporator, "lblOutletTemp").Text }
+                    .Concat(new[] { "rdbP1", "rdbTs1", "rdbP2", "rdbTs2" }.Select(n => Ui.Find<RadioButton>(evaporator, n).Text))
                     .Concat(labels(screen)).Concat(labels(evaporator)).ToArray();
                 Menu(main, "currencyToolStripMenuItem", "usdToolStripMenuItem").PerformClick();
                 string[] english = texts();
@@ -327,6 +328,7 @@ namespace IxsaTia.Tests
                 // The screens' own labels.
                 Assert.Equal("Eintrittstemperatur", german[3]);
                 Assert.Equal("Austrittstemperatur", german[4]);
+                Assert.Equal(new[] { "Druck", "Sättigungstemp.", "Druck", "Sättigungstemp." }, german.Skip(5).Take(4));
                 Assert.Contains("Viskosität", german);
                 Assert.Contains("Verdampfungstemperatur", german);
                 Assert.Equal(english, texts());
@@ -468,6 +470,19 @@ namespace IxsaTia.Tests
                 ToolStripItem settings = Menu(main, "toolsToolStripMenuItem", "personalSettingsToolStripMenuItem");
                 Ui.WhenShown<FormPersonalSettings>(dialog =>
                 {
+                    // Each group reads top-down in tab order, each label on its field's row, from
+                    // Company name and Surname; OK sits at the bottom right.
+                    Panel panel = Ui.Find<Panel>(dialog, "panelPersonalSettings");
+                    Button ok = Ui.Find<Button>(dialog, "btnPersonalOk");
+                    string[] first = panel.Controls.OfType<GroupBox>().OrderBy(g => g.Left).Select(group =>
+                    {
+                        Control[] fields = group.Controls.Cast<Control>().Where(c => !(c is Label)).OrderBy(c => c.TabIndex).ToArray();
+                        Assert.Equal(fields.OrderBy(c => c.Top), fields);
+                        Assert.All(fields, f => Assert.InRange(Ui.Find<Label>(group, "lblp" + f.Name.Substring(f.Name.IndexOf('p') + 1)).Top - f.Top, 0, 5));
+                        return fields[0].Name;
+                    }).ToArray();
+                    Assert.Equal(new[] { "cbpRegion", "mtbpCompanyName", "mtbpSurname" }, first);
+                    Assert.All(panel.Controls.Cast<Control>().Where(c => c != ok), c => Assert.True(c.Bottom < ok.Top && c.Right <= ok.Right, c.Name));
                     Type(dialog, "mtbpSurname", "Berger", "mtbpGivenName", "Anna", "mtbpEMail", "anna.berger@example.org", "mtbpCompanyName", "Berger Kälte", "mtbpInitial", "ABE");
                     Ui.Find<ComboBox>(dialog, "cbpCountry").Text = "Austria";
                     // OK goes on to a new job: the New dialog follows.
