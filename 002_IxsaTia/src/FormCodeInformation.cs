@@ -1018,6 +1018,15 @@ namespace IxsaTia
                 var img1 = new Bitmap(myTableLayoutPanel.Width, myTableLayoutPanel.Height);
                 myTableLayoutPanel.DrawToBitmap(img1,
                     new Rectangle(0, 0, myTableLayoutPanel.Width, myTableLayoutPanel.Height));
+                // Mono's DrawToBitmap paints neither the child controls nor a label's border, so each
+                // child is drawn at its place and each label gets its box, as the panel shows them.
+                using (var graphics = Graphics.FromImage(img1))
+                    foreach (Control item in myTableLayoutPanel.Controls)
+                    {
+                        item.DrawToBitmap(img1, item.Bounds);
+                        if (item is Label)
+                            graphics.DrawRectangle(Pens.Black, item.Left, item.Top, item.Width - 1, item.Height - 1);
+                    }
                 // The name has a timestamp to the second. FormClosed finds these files by the
                 // "hexacttempCodepaddrawing" part.
                 saveTempPADFile = Path.Combine(Environment.GetEnvironmentVariable("TEMP"), "hexacttempCodepaddrawing" +

@@ -1873,7 +1873,7 @@ namespace IxsaTia
         /// <summary>
         /// Passes the visible texts and grids to ExcelReport. The plant header and value are passed
         /// empty when the plant box is hidden. The frame and gasket titles are passed empty when
-        /// their grid holds no more than the header row.
+        /// their grid is hidden or holds no more than the header row.
         /// </summary>
         private void btnPrintExcel_Click(object sender, EventArgs e)
         {
@@ -1884,8 +1884,8 @@ namespace IxsaTia
             string dimensionName = lblTechDimInfo.Text;
             string connectionName = lblTechConnection.Text;
             string plateName = lblTechPlateData.Text;
-            string framedName = dgvTechFrameData.Rows.Count > 1 ? lblTechFrameData.Text : "";
-            string gasketName = dgvTechGasketData.Rows.Count > 1 ? lblTechGasketData.Text : "";
+            string framedName = dgvTechFrameData.Visible && dgvTechFrameData.Rows.Count > 1 ? lblTechFrameData.Text : "";
+            string gasketName = dgvTechGasketData.Visible && dgvTechGasketData.Rows.Count > 1 ? lblTechGasketData.Text : "";
             SavingInputsValue sivUserName = new SavingInputsValue();
             string currentUserName = sivUserName.getUserName();
             ExcelReport excelReport = new ExcelReport();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -79,7 +80,9 @@ namespace IxsaTia.Tests
                 Assert.Equal(6, punch.Columns.Count);
                 Assert.Equal("40", Cell(punch, punch.Rows.Count - 1, 0));
                 Assert.All(punch.Rows.Cast<DataGridViewRow>().Skip(1), r => Assert.StartsWith("004P10H6", Convert.ToString(r.Cells[4].Value)));
-                Assert.NotNull(Ui.Find<PictureBox>(form, "picBoxCodePAD").Image);
+                // The PAD drawing's labels are in the picture, not only its white background.
+                Bitmap pad = new Bitmap(Ui.Find<PictureBox>(form, "picBoxCodePAD").Image);
+                Assert.Contains(Enumerable.Range(0, pad.Width * pad.Height), i => pad.GetPixel(i % pad.Width, i / pad.Width).GetBrightness() < 0.5);
 
                 Ui.Find<Button>(form, "btnPrintExcel").PerformClick();
                 string book = Saved(Path.Combine("Code Info", "004L1201"));
@@ -122,6 +125,19 @@ namespace IxsaTia.Tests
                 Assert.StartsWith("#sheet\tXG10H-1", book);
                 Assert.Contains("\tAnshan", book);
                 Assert.Contains("\t004F1016\t", book);
+
+                // An XB and an XGC product exported after it carry no frame or gasket table.
+                foreach (string[] other in new[] { new[] { "XB", "XB51H-1" }, new[] { "XGC", "XGC10H-1" } })
+                {
+                    Ui.Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(tree.Nodes[other[0]].Nodes[other[1]], MouseButtons.Left, 1, 0, 0));
+                    Ui.Pump();
+                    Ui.Find<Button>(form, "btnPrintExcel").PerformClick();
+                    book = Saved(Path.Combine("Technical Data", other[1]));
+                    Assert.StartsWith("#sheet\t" + other[1], book);
+                    Assert.DoesNotContain(Ui.Find<Label>(form, "lblTechFrameData").Text, book);
+                    Assert.DoesNotContain(Ui.Find<Label>(form, "lblTechGasketData").Text, book);
+                    Assert.DoesNotContain("\t004F1016\t", book);
+                }
             });
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -141,8 +142,10 @@ namespace IxsaTia.Tests
                 {
                     HSSFWorkbook book = new HSSFWorkbook(stream);
                     texts = Texts(book.GetSheetAt(0));
-                    // The unit's dimension drawing and its PAD drawing.
+                    // The unit's dimension drawing and its PAD drawing, whose labels are in the picture.
                     Assert.Equal(2, book.GetAllPictures().Count);
+                    Bitmap pad = new Bitmap(new MemoryStream(((HSSFPictureData)book.GetAllPictures()[1]).Data));
+                    Assert.Contains(Enumerable.Range(0, pad.Width * pad.Height), i => pad.GetPixel(i % pad.Width, i / pad.Width).GetBrightness() < 0.5);
                 }
                 Assert.Contains("Customer J39", texts);
                 Assert.Contains(name, texts);
