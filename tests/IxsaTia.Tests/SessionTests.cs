@@ -314,6 +314,7 @@ namespace IxsaTia.Tests
                 Func<string[]> texts = () => new[] { Menu(main, "fileToolStripMenuItem").Text, main.LanguageLabel, Ui.Find<DataGridView>(screen, "DataGridViewSelection").Columns["clmTotalArea"].HeaderText,
                     Ui.Find<Label>(screen, "lblInletTemp").Text, Ui.Find<Label>(evaporator, "lblOutletTemp").Text }
                     .Concat(new[] { "rdbP1", "rdbTs1", "rdbP2", "rdbTs2" }.Select(n => Ui.Find<RadioButton>(evaporator, n).Text))
+                    .Concat(new[] { Caption<FormPersonalSettings>(main, "personalSettingsToolStripMenuItem"), Caption<FormMultiCalcSetting>(main, "multiCalcSettingsToolStripMenuItem"), Caption<FormSavingInExcelSetting>(main, "savingInExcelSettingsToolStripMenuItem") })
                     .Concat(labels(screen)).Concat(labels(evaporator)).ToArray();
                 Menu(main, "currencyToolStripMenuItem", "usdToolStripMenuItem").PerformClick();
                 string[] english = texts();
@@ -329,10 +330,21 @@ namespace IxsaTia.Tests
                 Assert.Equal("Eintrittstemperatur", german[3]);
                 Assert.Equal("Austrittstemperatur", german[4]);
                 Assert.Equal(new[] { "Druck", "Sättigungstemp.", "Druck", "Sättigungstemp." }, german.Skip(5).Take(4));
+                // The dialogs of the Tools menu opened in German.
+                Assert.Equal(new[] { "Persönliche Einstellungen", "Einstellungen der Mehrfachberechnung", "Einstellungen für Excel" }, german.Skip(9).Take(3));
                 Assert.Contains("Viskosität", german);
                 Assert.Contains("Verdampfungstemperatur", german);
                 Assert.Equal(english, texts());
             });
+        }
+
+        /// <summary>The caption of the dialog the Tools menu item opens.</summary>
+        static string Caption<T>(FormMain main, string item) where T : Form
+        {
+            string caption = null;
+            Ui.WhenShown<T>(dialog => { caption = dialog.Text; dialog.Close(); });
+            Menu(main, "toolsToolStripMenuItem", item).PerformClick();
+            return caption;
         }
 
         /// <summary>An evaporator opened beside, calculated with its own defaults, its candidate picked.</summary>
