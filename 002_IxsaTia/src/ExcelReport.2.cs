@@ -93,9 +93,9 @@ namespace IxsaTia
                     eWorkSheet.Cells[row, column++] = resHeat.GetString("InletTemp") + "1 [" + text + "]";
                     eWorkSheet.Cells[row, column++] = resHeat.GetString("OutletTemp") + "1 [" + text + "]";
                     text = FormUnits.UnitsSystemList["MassFlowRate"];
-                    eWorkSheet.Cells[row, column++] = resHeat.GetString("MassFlowrate") + "1 [" + text + "]";
+                    eWorkSheet.Cells[row, column++] = resHeat.GetString("MassFlowRate") + "1 [" + text + "]";
                     text = FormUnits.UnitsSystemList["VolumetricFlowRate"];
-                    eWorkSheet.Cells[row, column++] = resHeat.GetString("VolumetricFlowrate") + "1 [" + text + "]";
+                    eWorkSheet.Cells[row, column++] = resHeat.GetString("VolumetricFlowRate") + "1 [" + text + "]";
                     text = FormUnits.UnitsSystemList["PressureDrop"];
                     eWorkSheet.Cells[row, column++] = resHeat.GetString("MaxPD") + "1 [" + text + "]";
                     eWorkSheet.Cells[row, column++] = resHeat.GetString("PassNum") + "1";
@@ -103,9 +103,9 @@ namespace IxsaTia
                     eWorkSheet.Cells[row, column++] = resHeat.GetString("InletTemp") + "2 [" + text + "]";
                     eWorkSheet.Cells[row, column++] = resHeat.GetString("OutletTemp") + "2 [" + text + "]";
                     text = FormUnits.UnitsSystemList["MassFlowRate"];
-                    eWorkSheet.Cells[row, column++] = resHeat.GetString("MassFlowrate") + "2 [" + text + "]";
+                    eWorkSheet.Cells[row, column++] = resHeat.GetString("MassFlowRate") + "2 [" + text + "]";
                     text = FormUnits.UnitsSystemList["VolumetricFlowRate"];
-                    eWorkSheet.Cells[row, column++] = resHeat.GetString("VolumetricFlowrate") + "2 [" + text + "]";
+                    eWorkSheet.Cells[row, column++] = resHeat.GetString("VolumetricFlowRate") + "2 [" + text + "]";
                     text = FormUnits.UnitsSystemList["PressureDrop"];
                     eWorkSheet.Cells[row, column++] = resHeat.GetString("MaxPD") + "2 [" + text + "]";
                     eWorkSheet.Cells[row, column++] = resHeat.GetString("PassNum") + "2";

@@ -93,14 +93,14 @@ namespace IxsaTia
                     eWorkSheet.Cells[currentrow, currentcolumn++] = resHeat.GetString("OutletTemp") + "-" + resHeat.GetString("RefSide") + " [" + FormUnits.UnitsSystemList["Temp"] + "]";
 
                     temp = FormUnits.UnitsSystemList["MassFlowRate"];
-                    eWorkSheet.Cells[currentrow, currentcolumn++] = resHeat.GetString("MassFlowrate") + "-" + resHeat.GetString("RefSide") + " [" + temp + "]";
+                    eWorkSheet.Cells[currentrow, currentcolumn++] = resHeat.GetString("MassFlowRate") + "-" + resHeat.GetString("RefSide") + " [" + temp + "]";
                     temp = FormUnits.UnitsSystemList["PressureDrop"];
                     eWorkSheet.Cells[currentrow, currentcolumn++] = resHeat.GetString("MaxPD") + "-" + resHeat.GetString("RefSide") + " [" + temp + "]";
                     temp = FormUnits.UnitsSystemList["Temp"];
                     eWorkSheet.Cells[currentrow, currentcolumn++] = resHeat.GetString("InletTemp") + "-" + resHeat.GetString("BriSide") + " [" + temp + "]";
                     eWorkSheet.Cells[currentrow, currentcolumn++] = resHeat.GetString("OutletTemp") + "-" + resHeat.GetString("BriSide") + " [" + temp + "]";
                     temp = FormUnits.UnitsSystemList["MassFlowRate"];
-                    eWorkSheet.Cells[currentrow, currentcolumn++] = resHeat.GetString("MassFlowrate") + "-" + resHeat.GetString("BriSide") + " [" + temp + "]";
+                    eWorkSheet.Cells[currentrow, currentcolumn++] = resHeat.GetString("MassFlowRate") + "-" + resHeat.GetString("BriSide") + " [" + temp + "]";
                     temp = FormUnits.UnitsSystemList["PressureDrop"];
                     eWorkSheet.Cells[currentrow, currentcolumn++] = resHeat.GetString("MaxPD") + "-" + resHeat.GetString("BriSide") + " [" + temp + "]";
 

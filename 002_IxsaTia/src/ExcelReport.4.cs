@@ -78,14 +78,14 @@ namespace IxsaTia
                     eWorkSheet.Cells[irow, icol++] = resHeat.GetString("Qout") + "-" + resHeat.GetString("RefSide");
                     eWorkSheet.Cells[irow, icol++] = resHeat.GetString("OutletTemp") + "-" + resHeat.GetString("RefSide") + " [" + FormUnits.UnitsSystemList["Temp"] + "]";
                     unit = FormUnits.UnitsSystemList["MassFlowRate"];
-                    eWorkSheet.Cells[irow, icol++] = resHeat.GetString("MassFlowrate") + "-" + resHeat.GetString("RefSide") + " [" + unit + "]";
+                    eWorkSheet.Cells[irow, icol++] = resHeat.GetString("MassFlowRate") + "-" + resHeat.GetString("RefSide") + " [" + unit + "]";
                     unit = FormUnits.UnitsSystemList["PressureDrop"];
                     eWorkSheet.Cells[irow, icol++] = resHeat.GetString("MaxPD") + "-" + resHeat.GetString("RefSide") + " [" + unit + "]";
                     unit = FormUnits.UnitsSystemList["Temp"];
                     eWorkSheet.Cells[irow, icol++] = resHeat.GetString("InletTemp") + "-" + resHeat.GetString("BriSide") + " [" + unit + "]";
                     eWorkSheet.Cells[irow, icol++] = resHeat.GetString("OutletTemp") + "-" + resHeat.GetString("BriSide") + " [" + unit + "]";
                     unit = FormUnits.UnitsSystemList["MassFlowRate"];
-                    eWorkSheet.Cells[irow, icol++] = resHeat.GetString("MassFlowrate") + "-" + resHeat.GetString("BriSide") + " [" + unit + "]";
+                    eWorkSheet.Cells[irow, icol++] = resHeat.GetString("MassFlowRate") + "-" + resHeat.GetString("BriSide") + " [" + unit + "]";
                     unit = FormUnits.UnitsSystemList["PressureDrop"];
                     eWorkSheet.Cells[irow, icol++] = resHeat.GetString("MaxPD") + "-" + resHeat.GetString("BriSide") + " [" + unit + "]";
                     eWorkSheet.Cells[irow, icol++] = resHeat.GetString("Parallel");

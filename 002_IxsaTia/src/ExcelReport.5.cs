@@ -82,7 +82,7 @@ namespace IxsaTia
                     eWorkSheet.Cells[nLastRow, nCol++] = resHeat.GetString("Subcooling") + " [" + sUnit + "]";
                     eWorkSheet.Cells[nLastRow, nCol++] = resHeat.GetString("Qout") + "-" + resHeat.GetString("CondSide");
                     sUnit = FormUnits.UnitsSystemList["MassFlowRate"];
-                    eWorkSheet.Cells[nLastRow, nCol++] = resHeat.GetString("MassFlowrate") + "-" + resHeat.GetString("CondSide") + " [" + sUnit + "]";
+                    eWorkSheet.Cells[nLastRow, nCol++] = resHeat.GetString("MassFlowRate") + "-" + resHeat.GetString("CondSide") + " [" + sUnit + "]";
                     sUnit = FormUnits.UnitsSystemList["PressureDrop"]; //Based on units system convert unit.
                     eWorkSheet.Cells[nLastRow, nCol++] = resHeat.GetString("MaxPD") + "-" + resHeat.GetString("CondSide") + " [" + sUnit + "]";
                     sUnit = FormUnits.UnitsSystemList["Temp"];
@@ -95,7 +95,7 @@ namespace IxsaTia
                     eWorkSheet.Cells[nLastRow, nCol++] = resHeat.GetString("SuperHeating") + " [" + sUnit + "]";
                     eWorkSheet.Cells[nLastRow, nCol++] = resHeat.GetString("Qout") + "-" + resHeat.GetString("EvapSide");
                     sUnit = FormUnits.UnitsSystemList["MassFlowRate"]; //Based on units system convert unit.
-                    eWorkSheet.Cells[nLastRow, nCol++] = resHeat.GetString("MassFlowrate") + "-" + resHeat.GetString("EvapSide") + " [" + sUnit + "]";
+                    eWorkSheet.Cells[nLastRow, nCol++] = resHeat.GetString("MassFlowRate") + "-" + resHeat.GetString("EvapSide") + " [" + sUnit + "]";
                     sUnit = FormUnits.UnitsSystemList["PressureDrop"]; //Based on units system convert unit.
                     eWorkSheet.Cells[nLastRow, nCol++] = resHeat.GetString("MaxPD") + "-" + resHeat.GetString("EvapSide") + " [" + sUnit + "]";
                     eWorkSheet.Cells[nLastRow, nCol++] = resHeat.GetString("Parallel");

@@ -370,11 +370,11 @@ namespace IxsaTia
             {
                 // When isRofCalc is set, the flows are computed results, so the label adds the
                 // "Actual" suffix.
-                DataGridViewDetails.Rows[index].Cells[0].Value = resHeat.GetString("MassFlowrate") + " (" + resHeat.GetString("Actual") + ")";
+                DataGridViewDetails.Rows[index].Cells[0].Value = resHeat.GetString("MassFlowRate") + " (" + resHeat.GetString("Actual") + ")";
             }
             else
             {
-                DataGridViewDetails.Rows[index].Cells[0].Value = resHeat.GetString("MassFlowrate");
+                DataGridViewDetails.Rows[index].Cells[0].Value = resHeat.GetString("MassFlowRate");
             }
             strUnits = FormUnits.UnitsSystemList["MassFlowRate"];
             DataGridViewDetails.Rows[index].Cells[1].Value = strUnits;
@@ -441,11 +441,11 @@ namespace IxsaTia
             //体积流量
             if (resultsRow.isRofCalc)
             {
-                DataGridViewDetails.Rows[index].Cells[0].Value = resHeat.GetString("VolumetricFlowrate") + " (" + resHeat.GetString("Actual") + ")";
+                DataGridViewDetails.Rows[index].Cells[0].Value = resHeat.GetString("VolumetricFlowRate") + " (" + resHeat.GetString("Actual") + ")";
             }
             else
             {
-                DataGridViewDetails.Rows[index].Cells[0].Value = resHeat.GetString("VolumetricFlowrate");
+                DataGridViewDetails.Rows[index].Cells[0].Value = resHeat.GetString("VolumetricFlowRate");
             }
 
             strUnits = FormUnits.UnitsSystemList["VolumetricFlowRate"];

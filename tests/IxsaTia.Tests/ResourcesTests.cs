@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Resources;
 using System.Text.RegularExpressions;
@@ -15,7 +17,8 @@ namespace IxsaTia.Tests
         // Every form of the jobs, opened once as its opener creates it, fails here on a missing
         // resource: no embedded .resources (MissingManifestResourceException) or a string or object
         // InitializeComponent uses that is not there; on a caption that only spells out its
-        // control's name; and on a shown button outside its container.
+        // control's name; and on a shown button outside its container. The program's captions and
+        // messages (FormLanguage) fail on a key German lacks, or a batch column whose key they lack.
         private static bool ResourceFault(Exception ex)
         {
             for (; ex != null; ex = ex.InnerException)
@@ -156,6 +159,11 @@ namespace IxsaTia.Tests
             });
             // FormHeatExchanger's Load moves the working folder to Application.StartupPath (the test runner's).
             Environment.CurrentDirectory = folder;
+            ResourceManager language = new System.ComponentModel.ComponentResourceManager(typeof(FormLanguage));
+            Func<CultureInfo, IEnumerable<string>> keys = c => language.GetResourceSet(c, true, false).Cast<DictionaryEntry>().Select(e => (string)e.Key);
+            failures.AddRange(keys(CultureInfo.InvariantCulture).Except(keys(new CultureInfo("de"))).Select(k => "FormLanguage.de lacks " + k));
+            failures.AddRange(new[] { "TMDutyScreen", "Single", "Condenser", "Evaporator", "CascadeCondenser" }.SelectMany(a => new SavingInputsValue().getMultiSetting(a))
+                .Select(item => item.Split(';')[1]).Distinct().Except(keys(CultureInfo.InvariantCulture)).Select(k => "FormLanguage lacks the batch column " + k));
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
             Assert.True(named.Count == 0, "Captions that spell out their control's name: " + string.Join(", ", named));
             Assert.True(outside.Count == 0, "Buttons outside their container: " + string.Join(", ", outside));

@@ -313,11 +313,22 @@ namespace IxsaTia.Tests
                 Func<Form, string[]> labels = form => Ui.Find<DataGridView>(form, "DataGridViewDetails").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).ToArray();
                 Func<string[]> texts = () => new[] { Menu(main, "fileToolStripMenuItem").Text, main.LanguageLabel, Ui.Find<DataGridView>(screen, "DataGridViewSelection").Columns["clmTotalArea"].HeaderText,
                     Ui.Find<Label>(screen, "lblInletTemp").Text, Ui.Find<Label>(evaporator, "lblOutletTemp").Text }
-                    .Concat(labels(screen)).Concat(labels(evaporator)).ToArray();
+                    .Concat(labels(screen)).Concat(labels(evaporator))
+                    .Concat(new[] { "comboBoxPerformanceMode", "cbInletState" }.SelectMany(c => Ui.Find<ComboBox>(evaporator, c).Items.Cast<object>().Select(Convert.ToString))).ToArray();
                 Menu(main, "currencyToolStripMenuItem", "usdToolStripMenuItem").PerformClick();
                 string[] english = texts();
                 ((ToolStripMenuItem)main.languageToolStripSplitButton.DropDownItems["germanToolStripMenuItem"]).PerformClick();
                 string[] german = texts();
+                // A design made in German saves and opens again with its choices: side 2 by volume.
+                FormEvaporator byVolume = (FormEvaporator)main.OpenApplication(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", "", "", "");
+                Ui.Find<ComboBox>(byVolume, "comboBoxFlowRateSelection2").SelectedIndex = 1;
+                string file = Path.Combine(Path.GetTempPath(), "ixsatia-j6.dat");
+                AnswerFileDialog(file);
+                Menu(main, "fileToolStripMenuItem", "saveAsToolStripMenuItem").PerformClick();
+                Duty.GetInstance().Open(file);
+                Form reopened = main.OpenApplication(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", "", "", "", file);
+                File.Delete(file);
+                string flow = Ui.Find<ComboBox>(reopened, "comboBoxFlowRateSelection2").Text;
                 // The status bar still names the currency in use.
                 Assert.Equal("USD", main.CurrencyLabel);
                 ((ToolStripMenuItem)main.languageToolStripSplitButton.DropDownItems["englishToolStripMenuItem"]).PerformClick();
@@ -329,6 +340,13 @@ namespace IxsaTia.Tests
                 Assert.Equal("Austrittstemperatur", german[4]);
                 Assert.Contains("Viskosität", german);
                 Assert.Contains("Verdampfungstemperatur", german);
+                // The evaporator's result rows and combo entries.
+                Assert.Contains("Stoffwerte", german);
+                Assert.Contains("Viskosität (Flüssigkeit)", german);
+                Assert.Contains("Verteiler-Druckverlust", german);
+                Assert.Contains("Flüssigkeitsdurchfluss bestimmen", german);
+                Assert.Contains("Flüssigkeitstemperatur vor dem Ventil", german);
+                Assert.Equal("Volumen", flow);
                 Assert.Equal(english, texts());
             });
         }
@@ -574,15 +592,19 @@ namespace IxsaTia.Tests
 
                     // PED on, total area off; the rows show the item texts of FormLanguage.
                     string totalArea = new System.ComponentModel.ComponentResourceManager(typeof(FormLanguage)).GetString("TotalArea");
+                    string[] items = null;
                     Ui.WhenShown<FormMultiCalcSetting>(dialog =>
                     {
                         DataGridView left = Ui.Find<DataGridView>(dialog, "dgvMultiCalcSetting");
+                        items = left.Rows.Cast<DataGridViewRow>().Concat(Ui.Find<DataGridView>(dialog, "dgvMultiCalcSetting2").Rows.Cast<DataGridViewRow>()).Select(r => Convert.ToString(r.Cells[0].Value)).ToArray();
                         left.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[0].Value) == "PED").Cells[1].Value = true;
                         left.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[0].Value) == totalArea).Cells[1].Value = false;
                         Ui.Find<Button>(dialog, "btnMultiSet").PerformClick();
                         Ui.Find<Button>(dialog, "btnMultiClose").PerformClick();
                     });
                     Menu(main, "toolsToolStripMenuItem", "multiCalcSettingsToolStripMenuItem").PerformClick();
+                    Assert.Contains("Mass flow rate", items);
+                    Assert.Contains("Volumetric flow rate", items);
                     string[] after = batchColumns();
                     Assert.Contains("clmPED", after);
                     Assert.DoesNotContain("clmTotalArea", after);
