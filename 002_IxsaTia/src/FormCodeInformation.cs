@@ -1018,15 +1018,7 @@ namespace IxsaTia
                 var img1 = new Bitmap(myTableLayoutPanel.Width, myTableLayoutPanel.Height);
                 myTableLayoutPanel.DrawToBitmap(img1,
                     new Rectangle(0, 0, myTableLayoutPanel.Width, myTableLayoutPanel.Height));
-                // Mono's DrawToBitmap paints neither the child controls nor a label's border, so each
-                // child is drawn at its place and each label gets its box, as the panel shows them.
-                using (var graphics = Graphics.FromImage(img1))
-                    foreach (Control item in myTableLayoutPanel.Controls)
-                    {
-                        item.DrawToBitmap(img1, item.Bounds);
-                        if (item is Label)
-                            graphics.DrawRectangle(Pens.Black, item.Left, item.Top, item.Width - 1, item.Height - 1);
-                    }
+                DrawPADChildren(myTableLayoutPanel, img1);
                 // The name has a timestamp to the second. FormClosed finds these files by the
                 // "hexacttempCodepaddrawing" part.
                 saveTempPADFile = Path.Combine(Environment.GetEnvironmentVariable("TEMP"), "hexacttempCodepaddrawing" +
@@ -1060,6 +1052,23 @@ namespace IxsaTia
         /// <summary>
         ///     Form loading, set the default value
         /// </summary>
+        /// <summary>
+        ///     Draws a PAD panel's children into the bitmap the panel's DrawToBitmap made. Mono's
+        ///     DrawToBitmap paints neither the child controls nor a label's border, so each child is
+        ///     drawn at its place and each label gets its box, as the panel shows them. The datasheet's
+        ///     PAD picture (FormTMDutyScreen) is drawn the same way.
+        /// </summary>
+        internal static void DrawPADChildren(Control panel, Bitmap bitmap)
+        {
+            using (var graphics = Graphics.FromImage(bitmap))
+                foreach (Control item in panel.Controls)
+                {
+                    item.DrawToBitmap(bitmap, item.Bounds);
+                    if (item is Label)
+                        graphics.DrawRectangle(Pens.Black, item.Left, item.Top, item.Width - 1, item.Height - 1);
+                }
+        }
+
         private void FormCodeInformation_Load(object sender, EventArgs e)
         {
             // The tree must exist before a radio button is checked, because

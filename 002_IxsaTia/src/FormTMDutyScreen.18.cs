@@ -225,15 +225,7 @@ namespace IxsaTia
                 tmp.dgvPAD = dataGridViewPAD;
                 Bitmap bitmap = new Bitmap(panelPADDrawing.Width, panelPADDrawing.Height);
                 panelPADDrawing.DrawToBitmap(bitmap, new Rectangle(0, 0, panelPADDrawing.Width, panelPADDrawing.Height));
-                // Mono's DrawToBitmap paints neither the child controls nor a label's border, so each
-                // child is drawn at its place and each label gets its box, as the panel shows them.
-                using (Graphics graphics = Graphics.FromImage(bitmap))
-                    foreach (Control item in panelPADDrawing.Controls)
-                    {
-                        item.DrawToBitmap(bitmap, item.Bounds);
-                        if (item is Label)
-                            graphics.DrawRectangle(Pens.Black, item.Left, item.Top, item.Width - 1, item.Height - 1);
-                    }
+                FormCodeInformation.DrawPADChildren(panelPADDrawing, bitmap);
                 // Fixed file name in the TEMP folder, so each report overwrites the drawing of the
                 // previous one.
                 string tempdrawingPath = System.IO.Path.Combine(System.Environment.GetEnvironmentVariable("TEMP"), "hexacttemppaddrawing.jpg");
