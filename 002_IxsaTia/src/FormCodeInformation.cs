@@ -1050,9 +1050,6 @@ namespace IxsaTia
         }
 
         /// <summary>
-        ///     Form loading, set the default value
-        /// </summary>
-        /// <summary>
         ///     Draws a PAD panel's children into the bitmap the panel's DrawToBitmap made. Mono's
         ///     DrawToBitmap paints neither the child controls nor a label's border, so each child is
         ///     drawn at its place and each label gets its box, as the panel shows them. The datasheet's
@@ -1069,6 +1066,9 @@ namespace IxsaTia
                 }
         }
 
+        /// <summary>
+        ///     Form loading, set the default value
+        /// </summary>
         private void FormCodeInformation_Load(object sender, EventArgs e)
         {
             // The tree must exist before a radio button is checked, because

@@ -134,13 +134,21 @@ namespace IxsaTia
             {
                 return;
             }
-            // The line break puts the unit on a second header line. Header height is AutoSize, so
-            // it grows to fit.
+            // The line break puts the unit on a second header line.
             ColumnTemp.HeaderText = _resHeat.GetString("Temp") + "\n[" + _unitSignArray[unitIndex, 0] + "]";
             ColumnViscosity.HeaderText = _resHeat.GetString("Viscosity") + "\n[" + _unitSignArray[unitIndex, 1] + "]";
             ColumnDensity.HeaderText = _resHeat.GetString("Density") + "\n[" + _unitSignArray[unitIndex, 2] + "]";
             ColumnHeatCapacity.HeaderText = _resHeat.GetString("HeatCp") + "\n[" + _unitSignArray[unitIndex, 3] + "]";
             ColumnConductivity.HeaderText = _resHeat.GetString("ThermCond") + "\n[" + _unitSignArray[unitIndex, 4] + "]";
+            // Mono keeps the AutoSize header row one line high and repaints no changed header text,
+            // so the row is set to the tallest (wrapped) header and drawn again.
+            var headerHeight = 0;
+            foreach (DataGridViewColumn column in dataGridViewProperties.Columns)
+            {
+                headerHeight = Math.Max(headerHeight, TextRenderer.MeasureText(column.HeaderText, dataGridViewProperties.Font, new System.Drawing.Size(column.Width - 6, 0), TextFormatFlags.WordBreak).Height);
+            }
+            dataGridViewProperties.ColumnHeadersHeight = headerHeight + 8;
+            dataGridViewProperties.Invalidate();
         }
 
         /// <summary>

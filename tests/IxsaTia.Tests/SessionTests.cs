@@ -331,6 +331,7 @@ namespace IxsaTia.Tests
                 Form reopened = main.OpenApplication(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", "", "", "", file);
                 File.Delete(file);
                 string flow = Ui.Find<ComboBox>(reopened, "comboBoxFlowRateSelection2").Text;
+                string title = main.OpenApplication(HeatExchangerFormType.DENSinglePhase, "X External", "XB", "", "", "").Text;
                 // The status bar still names the currency in use.
                 Assert.Equal("USD", main.CurrencyLabel);
                 ((ToolStripMenuItem)main.languageToolStripSplitButton.DropDownItems["englishToolStripMenuItem"]).PerformClick();
@@ -343,6 +344,8 @@ namespace IxsaTia.Tests
                 Assert.Equal(new[] { "Druck", "Sättigungstemp.", "Druck", "Sättigungstemp." }, german.Skip(5).Take(4));
                 // The dialogs of the Tools menu opened in German.
                 Assert.Equal(new[] { "Persönliche Einstellungen", "Einstellungen der Mehrfachberechnung", "Einstellungen für Excel" }, german.Skip(9).Take(3));
+                // A screen opened in German has a German title.
+                Assert.Equal("Auslegung", title);
                 Assert.Contains("Viskosität", german);
                 Assert.Contains("Verdampfungstemperatur", german);
                 // The evaporator's result rows and combo entries.
@@ -551,6 +554,7 @@ namespace IxsaTia.Tests
             {
                 FormEvaporator evaporator = (FormEvaporator)main.OpenApplication(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", "", "", "");
                 string[] listed = null;
+                double headerLines = 0;
                 Ui.WhenShown<FormUserDefinedFluidEditor>(editor =>
                 {
                     Ui.WhenShown<FormNewFluid>(fluid =>
@@ -558,6 +562,7 @@ namespace IxsaTia.Tests
                         Ui.Find<Control>(fluid, "mtbFluidName").Text = "Coolant J10";
                         Ui.Find<ComboBox>(fluid, "comboBoxPoints").SelectedIndex = 1;
                         DataGridView table = Ui.Find<DataGridView>(fluid, "dataGridViewProperties");
+                        headerLines = table.ColumnHeadersHeight / (double)table.Font.Height;
                         double[][] points = { new[] { 20.0, 3, 1050, 3.2, 0.45 }, new[] { 80.0, 1, 1010, 3.6, 0.42 } };
                         for (int i = 0; i < 2; i++) for (int j = 0; j < 5; j++) table.Rows[i].Cells[j].Value = points[i][j].ToString();
                         Ui.Find<Button>(fluid, "buttonSave").PerformClick();
@@ -568,6 +573,8 @@ namespace IxsaTia.Tests
                 });
                 Menu(main, "toolsToolStripMenuItem", "userDefinedFluidsToolStripMenuItem").PerformClick();
                 Assert.Contains("Coolant J10", listed);
+                // The header row is tall enough for the captions with their units below them.
+                Assert.True(headerLines > 2, headerLines.ToString());
                 Assert.Contains("Coolant J10", main.UserDefinedFluidListLiquid);
                 Assert.Contains("Coolant J10", Ui.Find<ComboBox>(screen, "cbFluid1").Items.Cast<object>().Select(Convert.ToString));
                 Assert.Contains("Coolant J10", Ui.Find<ComboBox>(screen, "cbFluid2").Items.Cast<object>().Select(Convert.ToString));
