@@ -1080,7 +1080,8 @@ namespace IxsaTia
         private void SetConfigMainrdbChecked()
         {
             gbConfig2AC.Visible = rdbConfig2AC.Checked;
-            // The pass number set below must not rebuild the plate tree through its own handler.
+            // The pass number set below must not rebuild the plate tree through its own handler;
+            // a second exchanger shown here gets its plate tree once the choice is applied.
             followChangewithrdbConfig2AC = true;
             SetConfigHex();
             followChangewithrdbConfig2AC = false;
@@ -1088,6 +1089,7 @@ namespace IxsaTia
             SetDutyBackColorfor2AC();
             if (!initialForm)
             {
+                if (cbHeatExchanger2.Visible) SetPlateTypeTree(2, false);
                 Setcb2ACCalcModeItems(false, false);
                 SetConfigSubrdbChecked();
                 UpdateafterSubrdbCheckedChange();

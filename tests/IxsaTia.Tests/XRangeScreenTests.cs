@@ -259,6 +259,13 @@ namespace IxsaTia.Tests
                 Assert.All(second, r => Assert.True(Cell(r, "clmMargin1") >= 0));
                 Assert.All(Candidates(screen), r => Ui.Readable(r.Cells["clmHeatExchanger"]));
                 Assert.All(second, r => Ui.Readable(r.Cells["clmHeatExchanger1"]));
+
+                // The second exchanger alone: its plate list is filled when it shows, so both stages list units again.
+                Get<CheckBox>(screen, "checkBoxConfig2AC1HEX").Checked = false;
+                Press(screen, "btnCalc");
+                Assert.DoesNotContain(Candidates(screen), r => Convert.ToString(r.Cells["clmHexNo"].Value) == "1-1");
+                Assert.Contains(Candidates(screen), r => Convert.ToString(r.Cells["clmHexNo"].Value) == "2-1");
+                Assert.NotEmpty(Candidates(screen, "DataGridViewSelection1"));
             });
         }
 
