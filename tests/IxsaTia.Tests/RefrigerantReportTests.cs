@@ -6,8 +6,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using CalculationLibrary;
-using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
 using Xunit;
 
 namespace IxsaTia.Tests
@@ -59,15 +57,7 @@ namespace IxsaTia.Tests
         }
 
         /// <summary>Runs the steps with the Office stand-ins showing their documents in a folder of their own, and returns those files.</summary>
-        private static string[] Shown(Action steps)
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "RefrigerantReportTests");
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
-            Environment.SetEnvironmentVariable("OFFICE_REPORTS_DIR", folder);
-            try { steps(); }
-            finally { Environment.SetEnvironmentVariable("OFFICE_REPORTS_DIR", null); }
-            return Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
-        }
+        private static string[] Shown(Action steps) => Ui.Shown("RefrigerantReportTests", steps);
 
         private static double Number(string text, CultureInfo culture = null) => double.Parse(text, culture ?? CultureInfo.CurrentCulture);
 
@@ -178,19 +168,12 @@ namespace IxsaTia.Tests
                 ChooseBatchColumns(main, "LMTD");
                 Ui.WhenShown<FormMultiCalcNew>(batch =>
                 {
-                    File.Delete(template);
-                    Get<Button>(batch, "btnSetMultiDoc").PerformClick();
                     // The user adds a second duty to the template: half as much load again.
-                    XSSFWorkbook book;
-                    using (FileStream stream = File.OpenRead(template)) book = new XSSFWorkbook(stream);
-                    ISheet sheet = book.GetSheetAt(0);
-                    int load = sheet.GetRow(0).Cells.First(c => c.StringCellValue.StartsWith("Heat load")).ColumnIndex;
-                    IRow second = sheet.GetRow(1).CopyRowTo(2);
-                    second.GetCell(load).SetCellValue((Number(second.GetCell(load).StringCellValue) * 1.5).ToString(CultureInfo.CurrentCulture));
-                    using (FileStream stream = File.Create(template)) book.Write(stream);
-
-                    Ui.ChooseFile(template);
-                    Get<Button>(batch, "buttonImport").PerformClick();
+                    Ui.ImportTemplateWithSecondDuty(batch, template, (sheet, second) =>
+                    {
+                        int load = sheet.GetRow(0).Cells.First(c => c.StringCellValue.StartsWith("Heat load")).ColumnIndex;
+                        second.GetCell(load).SetCellValue((Number(second.GetCell(load).StringCellValue) * 1.5).ToString(CultureInfo.CurrentCulture));
+                    });
                     Get<Button>(batch, "buttonRun").PerformClick();
                     Get<Button>(batch, "buttonExport").PerformClick();
                     DataGridView grid = batch.ShownGrid;

@@ -394,64 +394,54 @@ namespace IxsaTia.Tests
         [Fact]
         public void J7_UnitSystemsConvertTheOpenScreensAndAUserDefinedSetIsStoredAndApplied()
         {
-            string db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserDefinedSettings.db");
-            File.Copy(db, db + ".j7", true);
-            try
+            Keeping("UserDefinedSettings.db", () => Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
             {
-                Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
+                XRangeDesign(screen);
+                FormEvaporator evaporator = Evaporator(main);
+                DataGridView grid = Ui.Find<DataGridView>(screen, "DataGridViewSelection");
+                // Inputs and results in base units, each text read in the unit its label shows.
+                Func<double[]> values = () => Shown(screen, "mtbInletTemp1", "lblInletTemp1Unit", "mtbLoad", "lblLoadUnit", "mtbFlowSide1", "lblFlowSide1Unit", "mtbPressDrop1", "lblDp1Unit")
+                    .Concat(Shown(evaporator, "mtbInletTemp", "lblInletTempUnit", "mtbEvapTemp", "lblEvapTempUnit", "mtbLoad", "lblLoadUnit", "mtbFlowSide1", "lblFlowSide1Unit", "mtbPressDrop1", "lblDp1Unit"))
+                    .Concat(new[] { Convert.ToDouble(grid.Rows[0].Cells["clmTotalArea"].Value) }).ToArray();
+                double[] si = values();
+
+                main.ToolStripMenuItemUnitsUS.PerformClick();
+                Assert.Equal(new[] { "°F", "Btu/h", "lb/h", "Psi" }, Texts(screen, "lblInletTemp1Unit", "lblLoadUnit", "lblFlowSide1Unit", "lblDp1Unit"));
+                Assert.Equal(new[] { "°F", "°F", "Btu/h", "lb/h", "Psi" }, Texts(evaporator, "lblInletTempUnit", "lblEvapTempUnit", "lblLoadUnit", "lblFlowSide1Unit", "lblDp1Unit"));
+                Assert.EndsWith("(ft^2)", grid.Columns["clmTotalArea"].HeaderText);
+                double[] us = values();
+                us[us.Length - 1] *= 0.09290304;
+                main.ToolStripMenuItemUnitsSI.PerformClick();
+                double[] back = values();
+                for (int i = 0; i < si.Length; i++)
                 {
-                    XRangeDesign(screen);
-                    FormEvaporator evaporator = Evaporator(main);
-                    DataGridView grid = Ui.Find<DataGridView>(screen, "DataGridViewSelection");
-                    // Inputs and results in base units, each text read in the unit its label shows.
-                    Func<double[]> values = () => Shown(screen, "mtbInletTemp1", "lblInletTemp1Unit", "mtbLoad", "lblLoadUnit", "mtbFlowSide1", "lblFlowSide1Unit", "mtbPressDrop1", "lblDp1Unit")
-                        .Concat(Shown(evaporator, "mtbInletTemp", "lblInletTempUnit", "mtbEvapTemp", "lblEvapTempUnit", "mtbLoad", "lblLoadUnit", "mtbFlowSide1", "lblFlowSide1Unit", "mtbPressDrop1", "lblDp1Unit"))
-                        .Concat(new[] { Convert.ToDouble(grid.Rows[0].Cells["clmTotalArea"].Value) }).ToArray();
-                    double[] si = values();
+                    Assert.True(Math.Abs(us[i] - si[i]) <= 0.01 + 0.005 * Math.Abs(si[i]), si[i] + " shown in US units as " + us[i]);
+                    Assert.True(Math.Abs(back[i] - si[i]) <= 0.01 + 0.005 * Math.Abs(si[i]), si[i] + " came back as " + back[i]);
+                }
 
-                    main.ToolStripMenuItemUnitsUS.PerformClick();
-                    Assert.Equal(new[] { "°F", "Btu/h", "lb/h", "Psi" }, Texts(screen, "lblInletTemp1Unit", "lblLoadUnit", "lblFlowSide1Unit", "lblDp1Unit"));
-                    Assert.Equal(new[] { "°F", "°F", "Btu/h", "lb/h", "Psi" }, Texts(evaporator, "lblInletTempUnit", "lblEvapTempUnit", "lblLoadUnit", "lblFlowSide1Unit", "lblDp1Unit"));
-                    Assert.EndsWith("(ft^2)", grid.Columns["clmTotalArea"].HeaderText);
-                    double[] us = values();
-                    us[us.Length - 1] *= 0.09290304;
-                    main.ToolStripMenuItemUnitsSI.PerformClick();
-                    double[] back = values();
-                    for (int i = 0; i < si.Length; i++)
-                    {
-                        Assert.True(Math.Abs(us[i] - si[i]) <= 0.01 + 0.005 * Math.Abs(si[i]), si[i] + " shown in US units as " + us[i]);
-                        Assert.True(Math.Abs(back[i] - si[i]) <= 0.01 + 0.005 * Math.Abs(si[i]), si[i] + " came back as " + back[i]);
-                    }
-
-                    // A user-defined set: temperatures in °F, the rest as stored.
-                    Ui.WhenShown<FormUserDefinedUnits>(dialog =>
-                    {
-                        Ui.Find<ComboBox>(dialog, "cbTemperature").Text = "°F";
-                        Answer("OK");
-                        Ui.Find<Button>(dialog, "btnSet").PerformClick();
-                        dialog.Close();
-                    });
-                    Menu(main, "unitsToolStripMenuItem", "userDefinedToolStripMenuItem").PerformClick();
-                    Assert.Equal(main.userDefinedToolStripMenuItem.Text, main.UnitLabel);
-                    Assert.Equal(si[0] * 1.8 + 32, Number(screen, "mtbInletTemp1"), 2);
-                    Assert.Equal(si[4] * 1.8 + 32, Number(evaporator, "mtbInletTemp"), 2);
-                    string stored = null;
-                    Ui.WhenShown<FormUserDefinedUnits>(dialog =>
-                    {
-                        stored = Ui.Find<ComboBox>(dialog, "cbTemperature").Text;
-                        dialog.Close();
-                    });
-                    Menu(main, "unitsToolStripMenuItem", "userDefinedToolStripMenuItem").PerformClick();
-                    Assert.Equal("°F", stored);
-                    main.ToolStripMenuItemUnitsSI.PerformClick();
-                    Assert.Equal(si[0], Number(screen, "mtbInletTemp1"), 2);
+                // A user-defined set: temperatures in °F, the rest as stored.
+                Ui.WhenShown<FormUserDefinedUnits>(dialog =>
+                {
+                    Ui.Find<ComboBox>(dialog, "cbTemperature").Text = "°F";
+                    Answer("OK");
+                    Ui.Find<Button>(dialog, "btnSet").PerformClick();
+                    dialog.Close();
                 });
-            }
-            finally
-            {
-                File.Copy(db + ".j7", db, true);
-                File.Delete(db + ".j7");
-            }
+                Menu(main, "unitsToolStripMenuItem", "userDefinedToolStripMenuItem").PerformClick();
+                Assert.Equal(main.userDefinedToolStripMenuItem.Text, main.UnitLabel);
+                Assert.Equal(si[0] * 1.8 + 32, Number(screen, "mtbInletTemp1"), 2);
+                Assert.Equal(si[4] * 1.8 + 32, Number(evaporator, "mtbInletTemp"), 2);
+                string stored = null;
+                Ui.WhenShown<FormUserDefinedUnits>(dialog =>
+                {
+                    stored = Ui.Find<ComboBox>(dialog, "cbTemperature").Text;
+                    dialog.Close();
+                });
+                Menu(main, "unitsToolStripMenuItem", "userDefinedToolStripMenuItem").PerformClick();
+                Assert.Equal("°F", stored);
+                main.ToolStripMenuItemUnitsSI.PerformClick();
+                Assert.Equal(si[0], Number(screen, "mtbInletTemp1"), 2);
+            }));
         }
     
 
@@ -602,58 +592,48 @@ namespace IxsaTia.Tests
         [Fact]
         public void J11_ChosenBatchColumnsAreStoredAndMakeTheBatchGridAndTheSaveInExcelSettingsOpen()
         {
-            string db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserDefinedSettings.db");
-            File.Copy(db, db + ".j11", true);
-            try
+            Keeping("UserDefinedSettings.db", () => Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
             {
-                Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
+                XRangeDesign(screen);
+                Func<string[]> batchColumns = () =>
                 {
-                    XRangeDesign(screen);
-                    Func<string[]> batchColumns = () =>
+                    string[] names = null;
+                    Ui.WhenShown<FormMultiCalcNew>(batch =>
                     {
-                        string[] names = null;
-                        Ui.WhenShown<FormMultiCalcNew>(batch =>
-                        {
-                            names = batch.ShownGrid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name).ToArray();
-                            batch.Close();
-                        });
-                        Menu(main, "toolsToolStripMenuItem", "multiCalcToolStripMenuItem").PerformClick();
-                        return names;
-                    };
-                    string[] before = batchColumns();
-                    Assert.Contains("clmTotalArea", before);
-                    Assert.DoesNotContain("clmPED", before);
-
-                    // PED on, total area off; the rows show the item texts of FormLanguage.
-                    string totalArea = new System.ComponentModel.ComponentResourceManager(typeof(FormLanguage)).GetString("TotalArea");
-                    string[] items = null;
-                    Ui.WhenShown<FormMultiCalcSetting>(dialog =>
-                    {
-                        DataGridView left = Ui.Find<DataGridView>(dialog, "dgvMultiCalcSetting");
-                        items = left.Rows.Cast<DataGridViewRow>().Concat(Ui.Find<DataGridView>(dialog, "dgvMultiCalcSetting2").Rows.Cast<DataGridViewRow>()).Select(r => Convert.ToString(r.Cells[0].Value)).ToArray();
-                        left.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[0].Value) == "PED").Cells[1].Value = true;
-                        left.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[0].Value) == totalArea).Cells[1].Value = false;
-                        Ui.Find<Button>(dialog, "btnMultiSet").PerformClick();
-                        Ui.Find<Button>(dialog, "btnMultiClose").PerformClick();
+                        names = batch.ShownGrid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name).ToArray();
+                        batch.Close();
                     });
-                    Menu(main, "toolsToolStripMenuItem", "multiCalcSettingsToolStripMenuItem").PerformClick();
-                    Assert.Contains("Mass flow rate", items);
-                    Assert.Contains("Volumetric flow rate", items);
-                    string[] after = batchColumns();
-                    Assert.Contains("clmPED", after);
-                    Assert.DoesNotContain("clmTotalArea", after);
+                    Menu(main, "toolsToolStripMenuItem", "multiCalcToolStripMenuItem").PerformClick();
+                    return names;
+                };
+                string[] before = batchColumns();
+                Assert.Contains("clmTotalArea", before);
+                Assert.DoesNotContain("clmPED", before);
 
-                    bool opened = false;
-                    Ui.WhenShown<FormSavingInExcelSetting>(dialog => { opened = true; dialog.Close(); });
-                    Menu(main, "toolsToolStripMenuItem", "savingInExcelSettingsToolStripMenuItem").PerformClick();
-                    Assert.True(opened);
+                // PED on, total area off; the rows show the item texts of FormLanguage.
+                string totalArea = new System.ComponentModel.ComponentResourceManager(typeof(FormLanguage)).GetString("TotalArea");
+                string[] items = null;
+                Ui.WhenShown<FormMultiCalcSetting>(dialog =>
+                {
+                    DataGridView left = Ui.Find<DataGridView>(dialog, "dgvMultiCalcSetting");
+                    items = left.Rows.Cast<DataGridViewRow>().Concat(Ui.Find<DataGridView>(dialog, "dgvMultiCalcSetting2").Rows.Cast<DataGridViewRow>()).Select(r => Convert.ToString(r.Cells[0].Value)).ToArray();
+                    left.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[0].Value) == "PED").Cells[1].Value = true;
+                    left.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[0].Value) == totalArea).Cells[1].Value = false;
+                    Ui.Find<Button>(dialog, "btnMultiSet").PerformClick();
+                    Ui.Find<Button>(dialog, "btnMultiClose").PerformClick();
                 });
-            }
-            finally
-            {
-                File.Copy(db + ".j11", db, true);
-                File.Delete(db + ".j11");
-            }
+                Menu(main, "toolsToolStripMenuItem", "multiCalcSettingsToolStripMenuItem").PerformClick();
+                Assert.Contains("Mass flow rate", items);
+                Assert.Contains("Volumetric flow rate", items);
+                string[] after = batchColumns();
+                Assert.Contains("clmPED", after);
+                Assert.DoesNotContain("clmTotalArea", after);
+
+                bool opened = false;
+                Ui.WhenShown<FormSavingInExcelSetting>(dialog => { opened = true; dialog.Close(); });
+                Menu(main, "toolsToolStripMenuItem", "savingInExcelSettingsToolStripMenuItem").PerformClick();
+                Assert.True(opened);
+            }));
         }
     
 

@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -135,6 +138,34 @@ namespace IxsaTia.Tests
             };
             timer.Start();
             return timer;
+        }
+
+        /// <summary>Runs the steps with the Office stand-ins showing their documents in a folder of that name, and returns those files.</summary>
+        public static string[] Shown(string name, Action steps)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), name);
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Environment.SetEnvironmentVariable("OFFICE_REPORTS_DIR", folder);
+            try { steps(); }
+            finally { Environment.SetEnvironmentVariable("OFFICE_REPORTS_DIR", null); }
+            return Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
+        }
+
+        /// <summary>
+        /// In the open batch dialog the user writes the template, adds a second duty to it (the first
+        /// row copied, then changed) and imports it.
+        /// </summary>
+        public static void ImportTemplateWithSecondDuty(Form batch, string template, Action<ISheet, IRow> change)
+        {
+            File.Delete(template);
+            Find<Button>(batch, "btnSetMultiDoc").PerformClick();
+            XSSFWorkbook book;
+            using (FileStream stream = File.OpenRead(template)) book = new XSSFWorkbook(stream);
+            ISheet sheet = book.GetSheetAt(0);
+            change(sheet, sheet.GetRow(1).CopyRowTo(2));
+            using (FileStream stream = File.Create(template)) book.Write(stream);
+            ChooseFile(template);
+            Find<Button>(batch, "buttonImport").PerformClick();
         }
 
         /// <summary>Answers the next file dialog with that file, as the user types its name and presses Open.</summary>

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using CalculationLibrary;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
 using Xunit;
 
 namespace IxsaTia.Tests
@@ -66,15 +65,8 @@ namespace IxsaTia.Tests
         }
 
         /// <summary>Runs the steps with the Office stand-ins showing their workbooks in a folder of their own, and returns the workbooks' text.</summary>
-        private static string[] Shown(Action steps)
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "XRangeReportTests");
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
-            Environment.SetEnvironmentVariable("OFFICE_REPORTS_DIR", folder);
-            try { steps(); }
-            finally { Environment.SetEnvironmentVariable("OFFICE_REPORTS_DIR", null); }
-            return Directory.Exists(folder) ? Directory.GetFiles(folder, "Book*.txt").Select(File.ReadAllText).ToArray() : new string[0];
-        }
+        private static string[] Shown(Action steps) =>
+            Ui.Shown("XRangeReportTests", steps).Where(f => Path.GetFileName(f).StartsWith("Book") && f.EndsWith(".txt")).Select(File.ReadAllText).ToArray();
 
         private static string Value(DataGridViewRow row, string column) =>
             Convert.ToString(row.Cells[row.DataGridView.Columns.Cast<DataGridViewColumn>().Last(c => c.Name == column).Index].Value);
@@ -201,18 +193,8 @@ namespace IxsaTia.Tests
                 if (twoStage) Duty2AC(screen); else Calculate(screen);
                 Ui.WhenShown<FormMultiCalcNew>(batch =>
                 {
-                    File.Delete(template);
-                    Get<Button>(batch, "btnSetMultiDoc").PerformClick();
                     // The user adds a second duty to the template: more load, or more tap water in two stages.
-                    XSSFWorkbook book;
-                    using (FileStream stream = File.OpenRead(template)) book = new XSSFWorkbook(stream);
-                    ISheet sheet = book.GetSheetAt(0);
-                    IRow second = sheet.GetRow(1).CopyRowTo(2);
-                    second.GetCell(twoStage ? 38 : 13).SetCellValue(twoStage ? "1800" : "150");
-                    using (FileStream stream = File.Create(template)) book.Write(stream);
-
-                    Ui.ChooseFile(template);
-                    Get<Button>(batch, "buttonImport").PerformClick();
+                    Ui.ImportTemplateWithSecondDuty(batch, template, (sheet, second) => second.GetCell(twoStage ? 38 : 13).SetCellValue(twoStage ? "1800" : "150"));
                     Get<Button>(batch, "buttonRunAndReportOut").PerformClick();
                     Get<Button>(batch, "buttonExport").PerformClick();
                     rows = batch.ShownGrid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
