@@ -453,9 +453,9 @@ namespace CalculationLibrary {
                     if (ACMarginCalc > 0) break;
                 }//在进行迭代时，外层方法跳过这些结果的设定
                 outputs.Clear();
-                // A rating failure returns an empty list. Callers that index [0] on the result
-                // rely on this not happening.
-                if (!TMRatingCalcF2F.RatingCalcFld2Fld(input0)) return outputs;
+                // A rating failure returns the rater's one placeholder result, with an empty
+                // PlateType and its message, so callers that index [0] on the result still find one.
+                if (!TMRatingCalcF2F.RatingCalcFld2Fld(input0)) return TMRatingCalcF2F.OutputsList;
                 outputs = TMRatingCalcF2F.OutputsList;
                 if (input0.isRealOutletCalc) {
                     // The rated margin, in percent, is turned into a fraction. The required margin
@@ -895,10 +895,10 @@ namespace CalculationLibrary {
                         in0.HeatExchangerLoad = in0.Side1MassFlow * cp1 * (in0.OutletTemp1 - in0.InletTemp1);
                     }
                     else {
-                        // The cold inlet is kept at least 1 K below the cold outlet, so the load
-                        // stays positive. For example, a guess of 55 against an outlet of 50
-                        // becomes 49.
-                        in0.InletTemp2 = Math.Min(TT2, in0.OutletTemp2 - 1);//shell inlet temperature must be less than shell outlet temperature
+                        // When the cold outlet is given, the cold inlet is kept at least 1 K below
+                        // it, so the load stays positive. For example, a guess of 55 against an
+                        // outlet of 50 becomes 49.
+                        in0.InletTemp2 = input0.PerformanceMode == 2 ? TT2 : Math.Min(TT2, in0.OutletTemp2 - 1);//shell inlet temperature must be less than shell outlet temperature
                         if (input0.PerformanceMode == 0)//shell inlet温度设置为: shell outlet temperature与circular tuble inlet temperature TT2之间的较小值。
                         {
                             Tave1 = 0.5 * (in0.InletTemp2 + in0.OutletTemp2);
@@ -953,7 +953,7 @@ namespace CalculationLibrary {
                         in1.Side2MassFlow = massFlow2;  //需要重新赋值 
                     }
                     else {
-                        massFlow2 = in1.Side1MassFlow;
+                        massFlow2 = in1.Side2MassFlow;
                     }//在第一次计算的时，二次侧算法不需要经过计算来得出m1
                     //计算ACHEX2的流量
                     outputs1.Clear();
@@ -980,8 +980,9 @@ namespace CalculationLibrary {
 
                 } while (Math.Abs(old_TCool - old_massFlow2) > tolerance);
             }
-            // outputs and outputs1 each hold one result by this point. Every loop rates at least
-            // one exchanger before it can exit.
+            // outputs and outputs1 must each hold one result by this point. A loop that exits
+            // before both exchangers are rated counts as a failed calculation.
+            if (outputs.Count == 0 || outputs1.Count == 0) return false;
             outputs[0].Side1isHotter = input0.Side1isHotter;
             outputs1[0].Side1isHotter = input0.Side1isHotter;
             outputs[0].AC2Hex = input0.AC2hex;
