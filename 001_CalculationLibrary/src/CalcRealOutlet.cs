@@ -924,6 +924,7 @@ namespace CalculationLibrary
                     withinDP3Limit = true; withinDP4Limit = true;
                     withinDP1Limit = (dbprevDP3 == 0 || pressresult1 <= dbprevDP3) ? true : false;
                     withinDP2Limit = (dbprevDP4 == 0 || pressresult2 <= dbprevDP4) ? true : false;
+                    withinDP5Limit = (dbprevDP5 == 0 || pressresult5 <= dbprevDP5) ? true : false;
                     withinDP6Limit = (dbprevDP6 == 0 || pressresult6 <= dbprevDP6) ? true : false;
                 }
                 else//if overall pressure drop both sides
@@ -932,6 +933,7 @@ namespace CalculationLibrary
                     withinDP2Limit = (dbprevDP2 == 0 || pressresult4 <= dbprevDP2) ? true : false;
                     withinDP3Limit = true;
                     withinDP4Limit = true;
+                    withinDP5Limit = true;
                     withinDP6Limit = true;
                 }
 
@@ -939,7 +941,7 @@ namespace CalculationLibrary
                     if (withinDP2Limit)
                         if (withinDP3Limit)
                             if (withinDP4Limit)
-                                if (withinDP3Limit) //always true, not used
+                                if (withinDP5Limit)
                                     if (withinDP6Limit)
                                     {
                                         // The outlet comes from the second exchanger's result when
