@@ -1138,8 +1138,8 @@ namespace CalculationLibrary
                             else
                             {
                                 // With the count fitting in one frame, the total is redistributed
-                                // over the current unit count using integer division.
-                                Inputs.PlateNumber = num * unitNum / Inputs.UnitConnectNumber;
+                                // over the current unit count using ceiling division.
+                                Inputs.PlateNumber = num / Inputs.UnitConnectNumber + (num % Inputs.UnitConnectNumber > 0 ? 1 : 0);
                             }
                         }
 
