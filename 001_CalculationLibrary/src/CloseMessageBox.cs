@@ -33,9 +33,10 @@ namespace CalculationLibrary
             // The thread start only takes one object, so the title and count are packed into a
             // string array and the count is sent as text to be parsed back.
             ParameterizedThreadStart pts = new ParameterizedThreadStart(closeWindowThread);
-            // The thread is a foreground thread, so with a count of -1 its endless loop keeps the
-            // process alive after the main window closes.
+            // The thread is a background thread, so with a count of -1 its endless loop does not
+            // keep the process alive after the main window closes.
             Thread myThread = new Thread(pts);
+            myThread.IsBackground = true;
             string[] obj = { title, times.ToString() };
             myThread.Start(obj);
         }
