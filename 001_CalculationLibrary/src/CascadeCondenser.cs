@@ -666,9 +666,10 @@ namespace CalculationLibrary
                                             if (FanRateByUnitNum > maxParallelNum)
                                             {
                                                 // Running out of units on the last model in the
-                                                // range ends the whole design with an error. Earlier
-                                                // models are simply skipped.
-                                                if (i2 == i1 - 1)
+                                                // range, with no candidate found, ends the whole
+                                                // design with an error. Earlier models are simply
+                                                // skipped.
+                                                if (i2 == i1 - 1 && inputsList.Count == 0)
                                                 {
                                                     OutputsList.Clear();
                                                     OutputsList.Add(new CascadeCondenserResults());
@@ -783,7 +784,7 @@ namespace CalculationLibrary
 
                                     if (FanRateByUnitNum > maxParallelNum)
                                     {
-                                        if (i2 == i1 - 1)
+                                        if (i2 == i1 - 1 && inputsList.Count == 0)
                                         {
                                             OutputsList.Clear();
                                             OutputsList.Add(new CascadeCondenserResults());

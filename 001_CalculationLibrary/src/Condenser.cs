@@ -639,9 +639,9 @@ namespace CalculationLibrary
                                         if (Unit > Conn1)
                                         {
                                             // If even the last model in the range needs more units
-                                            // than allowed, the whole design fails. Earlier models
-                                            // are only skipped.
-                                            if (indexP == iPlate2 - 1)
+                                            // than allowed and no candidate was found, the whole
+                                            // design fails. Earlier models are only skipped.
+                                            if (indexP == iPlate2 - 1 && CondInputsList.Count == 0)
                                             {
                                                 OutputsList.Clear();
                                                 OutputsList.Add(new CondenserResults());
@@ -751,7 +751,7 @@ namespace CalculationLibrary
                                 Unit = max_nP_nPR / plateMax + (max_nP_nPR % plateMax > 0 ? 1 : 0);
                                 if (Unit > Conn1)
                                 {
-                                    if (indexP == iPlate2 - 1)
+                                    if (indexP == iPlate2 - 1 && CondInputsList.Count == 0)
                                     {
                                         OutputsList.Clear();
                                         OutputsList.Add(new CondenserResults());
@@ -1079,8 +1079,8 @@ namespace CalculationLibrary
                         else
                         {
                             // When the total fits one unit, it is redistributed over the current
-                            // unit count, scaled by the unit count from the last rating.
-                            Inputs.PlateNumber = stock_number_now * Unit / Inputs.UnitConnectNumber;
+                            // unit count.
+                            Inputs.PlateNumber = stock_number_now / Inputs.UnitConnectNumber + (stock_number_now % Inputs.UnitConnectNumber > 0 ? 1 : 0);
                         }
 
 

@@ -727,7 +727,7 @@ namespace CalculationLibrary
 
                                 if (UnitConnNumber > maxConn)
                                 {
-                                    if (plateCounter == j - 1)
+                                    if (plateCounter == j - 1 && _InputsList.Count == 0)
                                     {
                                         OutputsList.Clear();
                                         OutputsList.Add(new EvaporatorResults());

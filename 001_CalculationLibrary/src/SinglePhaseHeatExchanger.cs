@@ -1465,9 +1465,9 @@ namespace CalculationLibrary
                                         if (maxConnectNum > maxUnitConnect)  // 板片超出最大范围
                                         {
                                             // A plate size that needs too many units is dropped.
-                                            // Only the last size in the list ends the whole design
-                                            // with an error.
-                                            if (i != len - 1)  // 找到下一个尺寸
+                                            // Only the last size in the list, with no candidate
+                                            // found, ends the whole design with an error.
+                                            if (i != len - 1 || tmpList.Count > 0)  // 找到下一个尺寸
                                             {
                                                 break;
                                             }
@@ -1605,7 +1605,7 @@ namespace CalculationLibrary
                                 maxConnectNum = PlateNum1 / maxPlateNum_pDrop + ((PlateNum1 % maxPlateNum_pDrop) > 0 ? 1 : 0);
                                 if (maxConnectNum > maxUnitConnect)  // 板片超出最大范围
                                 {
-                                    if (i == len - 1)  // 最后一个尺寸，提示板片过多
+                                    if (i == len - 1 && tmpList.Count == 0)  // 最后一个尺寸，提示板片过多
                                     {
                                         OutputsList.Clear();
                                         OutputsList.Add(new SinglePhaseHeatExchangerResults());
