@@ -272,9 +272,8 @@ namespace CalculationLibrary
                 plateCost += strHelp.stringConverttoDouble(gpl[i]) * value[i];
             }
             // A zero price on the first row, the first plate match, makes the whole cost 0 and
-            // discards the other parts. If the query returns no rows at all, gpl[0] throws instead
-            // of returning 0.
-            if (strHelp.stringConverttoDouble(gpl[0]) == 0) return 0;
+            // discards the other parts. If the query returns no rows at all, the cost is also 0.
+            if (gpl.Count == 0 || strHelp.stringConverttoDouble(gpl[0]) == 0) return 0;
 
             return plateCost;
         }
@@ -501,8 +500,8 @@ namespace CalculationLibrary
             {
                 plateCost += strHelp.stringConverttoDouble(gpl[i]) * value[i];
             }
-            // As in getTMPlateCost, a zero first price returns 0, and an empty result throws.
-            if (strHelp.stringConverttoDouble(gpl[0]) == 0) return 0;
+            // As in getTMPlateCost, a zero first price returns 0, and an empty result also returns 0.
+            if (gpl.Count == 0 || strHelp.stringConverttoDouble(gpl[0]) == 0) return 0;
 
             return plateCost;
         }
