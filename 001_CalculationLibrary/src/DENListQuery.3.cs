@@ -202,13 +202,13 @@ namespace CalculationLibrary
             {
                 if (plateNumber < 60)
                 {
-                    ConTypeList.Remove("Flange unlined");
-                    ConSizeList.Remove("DN 50");
+                    ConTypeList.RemoveAll(x => x == "Flange unlined");
+                    ConSizeList.RemoveAll(x => x == "DN 50");
                 }
                 else
                 {
-                    ConTypeList.Remove("Thread");
-                    ConSizeList.Remove("G 2");
+                    ConTypeList.RemoveAll(x => x == "Thread");
+                    ConSizeList.RemoveAll(x => x == "G 2");
                 }
 
             }
