@@ -668,7 +668,7 @@ namespace CalculationLibrary
                         }
                         if (conLength != 0 && productName.Contains("XB"))
                         {
-                            sqlSelectSTR.Append(string.Format(" and ConLength = {0}", conLength));
+                            sqlSelectSTR.Append(string.Format(" and ConLength = {0}", conLength.ToString(CultureInfo.InvariantCulture)));
                         }
                         if (maxOpress != "Auto" && maxOpress != null && maxOpress != "Auto/Auto")
                         {
