@@ -584,8 +584,8 @@ namespace CalculationLibrary
                         {
                             if (!allowAsyPlate)
                             {
-                                if (reader[0].ToString() == reader[1].ToString())
-                                    break;
+                                if (reader[0].ToString() != reader[1].ToString())
+                                    continue;
                             }
                             plateNumber = string.Format("{0}/{1}", reader[0].ToString(), reader[1].ToString());
                         }
