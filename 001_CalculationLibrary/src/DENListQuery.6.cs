@@ -589,7 +589,7 @@ namespace CalculationLibrary
         }
 
         /// <summary>
-        /// Accepts "a/b", "aHbL" or a plain number. Element 1 stays 0 for a plain number.
+        /// Accepts "a/b", "aHbL", "bLaH" or a plain number. Element 1 stays 0 for a plain number.
         /// Convert.ToInt32 throws on any other text.
         /// </summary>
         public int[] getPlateNumberFromHexName(string pnHexName)
@@ -609,8 +609,8 @@ namespace CalculationLibrary
                 j = pnHexName.IndexOf("L");
                 if (i > 0 && j > 0)
                 {
-                    pnArr[0] = Convert.ToInt32(pnHexName.Substring(0, i));
-                    pnArr[1] = Convert.ToInt32(pnHexName.Substring(i + 1, j - i - 1));
+                    pnArr[0] = Convert.ToInt32((j < i) ? pnHexName.Substring(j + 1, i - j - 1) : pnHexName.Substring(0, i));
+                    pnArr[1] = Convert.ToInt32((j < i) ? pnHexName.Substring(0, j) : pnHexName.Substring(i + 1, j - i - 1));
                 }
                 else
                 {
