@@ -941,7 +941,7 @@ namespace CalculationLibrary
             // Only these two families are also matched on connection length.
             if (productName.Contains("XB37") || productName.Contains("XB12"))
             {
-                strSql += " and ConLength = " + outputconLength;
+                strSql += " and ConLength = " + outputconLength.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
 
             IDbConnection myConnection = Helper.GetConnection();

@@ -178,7 +178,7 @@ namespace CalculationLibrary
             }
             else if (productName.Contains("XB37"))
             {
-                sql = "select Cost from " + productTable + " where ProductName = @productName and PNPass1 = " + pnPass1 + " and PNPass2 = " + pnPass2 + " and ConSize = @connSize and ConLength = " + connLength;
+                sql = "select Cost from " + productTable + " where ProductName = @productName and PNPass1 = " + pnPass1 + " and PNPass2 = " + pnPass2 + " and ConSize = @connSize and ConLength = " + connLength.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 sqlParams.Add("@connSize", connSize);
             }
             else if (productName.Contains("XB70"))
