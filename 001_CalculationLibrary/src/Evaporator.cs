@@ -1006,8 +1006,8 @@ namespace CalculationLibrary
                         else
                         {
                             // Within the maximum, the total count is spread over the current unit
-                            // count, using integer division.
-                            Inputs.PlateNumber = ConnNumber * ConnNumberReserve / Inputs.UnitConnectNumber;
+                            // count, rounding up.
+                            Inputs.PlateNumber = ConnNumber / Inputs.UnitConnectNumber + ((ConnNumber % Inputs.UnitConnectNumber > 0) ? 1 : 0);
                         }
 
                         //1) Apply standard plate for Std MPHE & H55-EP only.
