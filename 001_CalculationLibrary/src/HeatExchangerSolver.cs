@@ -216,7 +216,6 @@ namespace CalculationLibrary
                     sw.Write(codedTemp + Environment.NewLine);
                 }
                 reader.Close();
-                sw.Write(codedTemp + Environment.NewLine);
                 sw.Close();
             }
 
