@@ -83,13 +83,13 @@ namespace CalculationLibrary
                     // "1234,5".
                     if (i > 0 && j > 0)
                     {
-                        if (i < j && decimalSeparator ==",")
+                        if (i < j && (decimalSeparator == "," || decimalSeparator == "."))
                         {
-                            strValue = strValue.Replace(".", "");
+                            strValue = strValue.Replace(".", "").Replace(",", decimalSeparator);
                         }
-                        else if (i > j && decimalSeparator == ".")
+                        else if (i > j && (decimalSeparator == "." || decimalSeparator == ","))
                         {
-                            strValue = strValue.Replace(",", "");
+                            strValue = strValue.Replace(",", "").Replace(".", decimalSeparator);
                         }
                     }
                 }
