@@ -10,11 +10,13 @@ namespace IxsaTia
     public class FormUnits
     {
         /// <summary>
-        /// Both current systems start at the enum default value until a setter runs, so the first
-        /// SetUnitsSystem call with that default value returns early and loads nothing.
+        /// Both current systems start at the enum default value until a setter runs;
+        /// SetUnitsSystem skips a normal call for the current system only once its units are
+        /// loaded by a normal call.
         /// </summary>
         private static CurrencySystem _CurrentCurrencySystem;
         private static UnitsSystem _CurrentUnitsSystem;
+        private static bool _LastLoadDENSI = false;
 
         #region 转化的比率值
         /// <summary>
@@ -311,13 +313,15 @@ namespace IxsaTia
         //设置当前的单位
         public static void SetUnitsSystem(UnitsSystem tmpUnits, bool isDENSI)
         {
-            if (tmpUnits == _CurrentUnitsSystem && !isDENSI)
+            if (tmpUnits == _CurrentUnitsSystem && !isDENSI && !_LastLoadDENSI
+                && UnitsSystemList != null && UnitsConvertList != null)
             {
                 return;
             }
 
             // The enum name must match a column of UnitsSystem.
             UnitsSystemList = getUnitsList(tmpUnits.ToString(),isDENSI);
+            _LastLoadDENSI = isDENSI;
 
             if (UnitsConvertList == null)
             {
