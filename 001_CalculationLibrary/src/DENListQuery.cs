@@ -441,8 +441,8 @@ namespace CalculationLibrary
                 laborCostValue = strHelp.stringConverttoDouble(reader[0].ToString()) + strHelp.stringConverttoDouble(reader[1].ToString()) * plateNumber;
             }
             
-            // The first reader is not closed before it is replaced here, so the second query runs
-            // while the first is still open on the same connection.
+            reader.Close();
+            cmd.Dispose();
             cmd = conn.CreateCommand();
             // The second band is chosen by plates per pass, using integer division. Example: 51
             // plates in 2 passes gives 25. A passNum of 0 throws DivideByZeroException.

@@ -206,6 +206,8 @@ namespace CalculationLibrary
             }
             else
             {
+                Dr.Close();
+                cmd.Dispose();
                 cmd = conn.CreateCommand();
                 cmd.CommandText = "select M from " + tableName + " where PlateType = @plateType";
                 AddParameter(cmd, "@plateType", plateType);
@@ -220,6 +222,8 @@ namespace CalculationLibrary
 
             if (BMPHE == "MPHE")
             {
+                Dr.Close();
+                cmd.Dispose();
                 cmd = conn.CreateCommand();
                 cmd.CommandText = "select EM from MPHEList where PlateType= @plateType and IsTransfer = " + isTransferInt;
                 AddParameter(cmd, "@plateType", plateType);
@@ -230,6 +234,8 @@ namespace CalculationLibrary
                     returnList.Add("EM");
                 }
 
+                Dr.Close();
+                cmd.Dispose();
                 cmd = conn.CreateCommand();
                 cmd.CommandText = "select X from MPHEList where PlateType= @plateType and IsTransfer = " + isTransferInt;
                 AddParameter(cmd, "@plateType", plateType);
@@ -240,6 +246,8 @@ namespace CalculationLibrary
                     returnList.Add("X");
                 }
 
+                Dr.Close();
+                cmd.Dispose();
                 cmd = conn.CreateCommand();
                 cmd.CommandText = "select P from MPHEList where PlateType= @plateType and IsTransfer = " + isTransferInt;
                 AddParameter(cmd, "@plateType", plateType);
@@ -249,6 +257,8 @@ namespace CalculationLibrary
                 {
                     returnList.Add("P");
                 }
+                Dr.Close();
+                cmd.Dispose();
                 cmd = conn.CreateCommand();
                 cmd.CommandText = "select U from MPHEList where PlateType= @plateType and IsTransfer = " + isTransferInt;
                 AddParameter(cmd, "@plateType", plateType);
@@ -258,6 +268,8 @@ namespace CalculationLibrary
                 {
                     returnList.Add("U");
                 }
+                Dr.Close();
+                cmd.Dispose();
                 cmd = conn.CreateCommand();
                 cmd.CommandText = "select Z from MPHEList where PlateType= @plateType and IsTransfer = " + isTransferInt;
                 AddParameter(cmd, "@plateType", plateType);
@@ -267,6 +279,8 @@ namespace CalculationLibrary
                 {
                     returnList.Add("Z");
                 }
+                Dr.Close();
+                cmd.Dispose();
                 cmd = conn.CreateCommand();
                 cmd.CommandText = "select ZB from MPHEList where PlateType= @plateType and IsTransfer = " + isTransferInt;
                 AddParameter(cmd, "@plateType", plateType);
@@ -276,6 +290,8 @@ namespace CalculationLibrary
                 {
                     returnList.Add("ZB");
                 }
+                Dr.Close();
+                cmd.Dispose();
                 cmd = conn.CreateCommand();
                 cmd.CommandText = "select ZU from MPHEList where PlateType= @plateType and IsTransfer = " + isTransferInt;
                 AddParameter(cmd, "@plateType", plateType);
@@ -288,6 +304,8 @@ namespace CalculationLibrary
             }
             else
             {
+                Dr.Close();
+                cmd.Dispose();
                 cmd = conn.CreateCommand();
                 cmd.CommandText = "select L from BPHEList where PlateType= @plateType";
                 AddParameter(cmd, "@plateType", plateType);
@@ -472,6 +490,8 @@ namespace CalculationLibrary
                 {
                     A0 = strHelp.stringConverttoDouble(Dr[0].ToString());
                 }
+                Dr.Close();
+                cmd.Dispose();
                 cmd = conn.CreateCommand();
                 cmd.CommandText = "select AL1 from MPHEList where PlateType = @plateType";
                 AddParameter(cmd, "@plateType", plateType);
@@ -494,6 +514,8 @@ namespace CalculationLibrary
                 {
                     A0 = strHelp.stringConverttoDouble(Dr[0].ToString());
                 }
+                Dr.Close();
+                cmd.Dispose();
                 cmd = conn.CreateCommand();
                 cmd.CommandText = "select A1 from " + tableName + " where PlateType = @plateType";
                 AddParameter(cmd, "@plateType", plateType);
@@ -538,6 +560,8 @@ namespace CalculationLibrary
                 {
                     A0 = strHelp.stringConverttoDouble(Dr[0].ToString());
                 }
+                Dr.Close();
+                cmd.Dispose();
                 cmd = conn.CreateCommand();
                 cmd.CommandText = "select WL1 from MPHEList where PlateType = @plateType";
                 AddParameter(cmd, "@plateType", plateType);
@@ -558,6 +582,8 @@ namespace CalculationLibrary
                 {
                     A0 = strHelp.stringConverttoDouble(Dr[0].ToString());
                 }
+                Dr.Close();
+                cmd.Dispose();
                 cmd = conn.CreateCommand();
                 cmd.CommandText = "select W1 from " + tableName + " where PlateType = @plateType";
                 AddParameter(cmd, "@plateType", plateType);
