@@ -215,9 +215,9 @@ namespace CalculationLibrary
                     {
                         // With separate margins per unit, the merge margin is passed as 0.
                         double inputMargin = Inputs.ACseparatedMargin? 0:Inputs.HeatExchangerMargin;
-                        OutputsList = Merge2ACResults(OutputsList[0],OutputsList1[0], true, false, inputMargin, false);
-                        OutputsList = UpdataRatingPerformanceResultsItems(OutputsList,Inputs);
+                        OutputsList = Merge2ACResults(OutputsList[0],OutputsList1[0], true, false, inputMargin, true);
                         OutputsList = OutputsList.Where(a=>!double.IsNaN(a.TotalCost)).ToList();
+                        OutputsList = UpdataRatingPerformanceResultsItems(OutputsList,Inputs);
                         OutputsList1 = new List<SinglePhaseHeatExchangerResults>();
                         OutputsList1.Add(new SinglePhaseHeatExchangerResults());
                     }
@@ -923,7 +923,7 @@ namespace CalculationLibrary
                     resultsList[0].InletTempSide1 = resultsList[0].ACHEX2Tin2;
                     resultsList[0].InletTempSide2 = resultsList[0].ACHEX1Tin1;
                     resultsList[0].OutletTempSide1 = resultsList[0].ACHEX1Tout2;
-                    resultsList[0].OutletTempSide2 = resultsList[0].ACHEX2Tout2;
+                    resultsList[0].OutletTempSide2 = resultsList[0].ACHEX2Tout1;
                 }
             }
 
@@ -2690,7 +2690,7 @@ namespace CalculationLibrary
                 tmpSol50.connL = 50;
                 if(tmpSolution[0].isstandardCalc)
                 {
-                    tmpSol50.TotalCost = tmpSolution[0].UnitNumber * tmpSolution[0].TotalCostXB37;
+                    tmpSol50.TotalCost = tmpSolution[0].TotalCostXB37;
                 }
                 tmpSolution.Add(tmpSol50);
             }
