@@ -865,11 +865,11 @@ namespace CalculationLibrary
                             }
                             else if (Inputs.PassNumber1 == 1)   // 主侧单流程
                             {
-                                Tto = 0.5 * (Inputs.InletTemp2 + Inputs.OutletTemp2);
+                                Tfrom = 0.5 * (Inputs.InletTemp2 + Inputs.OutletTemp2);
                             }
                             else if (Inputs.PassNumber1 == 2)   // 辅侧单流程
                             {
-                                Tto = Math.Min(Inputs.InletTemp2, (2 * Inputs.OutletTemp2 - Inputs.InletTemp1));
+                                Tfrom = Math.Min(Inputs.InletTemp2, (2 * Inputs.OutletTemp2 - Inputs.InletTemp1));
                             }                            
                         }
 
@@ -2037,7 +2037,7 @@ namespace CalculationLibrary
                     {
                         // The total is redistributed over the current unit count, with integer
                         // truncation.
-                        Inputs.PlateNumber = (maxNumber * maxUnitNumber) / Inputs.UnitConnectNumber;
+                        Inputs.PlateNumber = maxNumber / Inputs.UnitConnectNumber;
                     }
 
                     // 标准包检查库存板片数量
