@@ -1551,6 +1551,11 @@ namespace CalculationLibrary
 
                                 if (!revised_loc)
                                 {
+                                    if (tmpRevThickfinal_loc.Count == 0)
+                                    {
+                                        break;
+                                    }
+
                                     string[] parts = tmpRevThickfinal_loc[0].Split('-');
                                     input.plateThickness = parts[1];
                                     input.plateMaterial = parts[0];
@@ -2935,7 +2940,7 @@ namespace CalculationLibrary
                         return outputs;
                     }
 
-                    MidAv2 = this.GetAvailablePureSolution2AC1Hex(maxResultsNum, DesignInputsList)[0].ShallowCopy();
+                    MidAv2 = (this.GetAvailablePureSolution2AC1Hex(maxResultsNum, DesignInputsList).FirstOrDefault() ?? new SinglePhaseHeatExchangerResults()).ShallowCopy();
                     var oriChannellist = outputs[j].channelTypeList;
                     bool flag001 = true;
                     do
@@ -2950,7 +2955,7 @@ namespace CalculationLibrary
                             return outputs;
                         }
 
-                        MidAv3 = this.GetAvailablePureSolution2AC1Hex(maxResultsNum, DesignInputsList)[0].ShallowCopy();
+                        MidAv3 = (this.GetAvailablePureSolution2AC1Hex(maxResultsNum, DesignInputsList).FirstOrDefault() ?? new SinglePhaseHeatExchangerResults()).ShallowCopy();
                         this.TMRatingCalcF2F.fullResultsDown = MidAv1.ShallowCopy();
                         this.TMRatingCalcF2F.fullResultsUp = MidAv2.ShallowCopy();
                         this.TMRatingCalcF2F.fullResultsMiddle = MidAv3.ShallowCopy();
@@ -3202,6 +3207,7 @@ namespace CalculationLibrary
                 }
 
                 bool flag001 = true;
+                inputorg = inputorg.ShallowCopy();
                 inputorg.ACHEX2CTout = MidU1t;
                 inputorg = this.TMRatingCalcF2F.UpdateMiddleTemp(inputorg.ShallowCopy());
                 input1 = this.TMRatingCalcF2F.Set2AC2HexSeparatedInput(inputorg.ShallowCopy(), true, 1);
@@ -3623,7 +3629,7 @@ namespace CalculationLibrary
                     realInput.plateMaterialACHEX2 = results2[0].plateMaterial;
                     realInput.plateMaterialListACHEX2 = results2[0].plateMaterialList;
                     realInput.resultIsBlockMixedACHEX2 = results2[0].resultIsBlockMixed;
-                    realInput.resultIsMixedACHEX2 = results2[0].resultIsMixedACHEX2;
+                    realInput.resultIsMixedACHEX2 = results2[0].resultIsMixed;
                 }
 
                 if (this.TMCalcRealOutlet.RealOutletCalc2AC(realInput.ShallowCopy()))
@@ -3680,14 +3686,14 @@ namespace CalculationLibrary
                 inputMain.ACHEX2CTout = MidU1t;
                 inputMain = this.TMRatingCalcF2F.UpdateMiddleTemp(inputMain.ShallowCopy());
                 input1 = this.TMRatingCalcF2F.Set2AC2HexSeparatedInput(inputMain.ShallowCopy(), false, 1);
-                MidAv2 = this.DesignPreCalc(maxResultsNum, input1.ShallowCopy(), mixedDesign, resBasedChType)[0].ShallowCopy();
+                MidAv2 = (this.DesignPreCalc(maxResultsNum, input1.ShallowCopy(), mixedDesign, resBasedChType).FirstOrDefault() ?? new SinglePhaseHeatExchangerResults()).ShallowCopy();
                 input2 = this.TMRatingCalcF2F.Set2AC2HexSeparatedInput(inputMain.ShallowCopy(), false, 2);
                 if (input0.DENGroupingModeNum == DENGroupingMode.AsymetricalMode && MidAv2.PlateNumber % 2 == 0)
                 {
                     input2.side1MoreChannel = !input2.side1MoreChannel;
                 }
 
-                MidAv22 = this.DesignPreCalc(maxResultsNum, input2.ShallowCopy(), mixedDesign, resBasedChType)[0].ShallowCopy();
+                MidAv22 = (this.DesignPreCalc(maxResultsNum, input2.ShallowCopy(), mixedDesign, resBasedChType).FirstOrDefault() ?? new SinglePhaseHeatExchangerResults()).ShallowCopy();
                 bool flag001 = true;
                 do
                 {
@@ -3695,14 +3701,14 @@ namespace CalculationLibrary
                     inputMain.ACHEX2CTout = MidM1t;
                     inputMain = this.TMRatingCalcF2F.UpdateMiddleTemp(inputMain.ShallowCopy());
                     input1 = this.TMRatingCalcF2F.Set2AC2HexSeparatedInput(inputMain.ShallowCopy(), false, 1);
-                    MidAv3 = this.DesignPreCalc(maxResultsNum, input1.ShallowCopy(), mixedDesign, resBasedChType)[0].ShallowCopy();
+                    MidAv3 = (this.DesignPreCalc(maxResultsNum, input1.ShallowCopy(), mixedDesign, resBasedChType).FirstOrDefault() ?? new SinglePhaseHeatExchangerResults()).ShallowCopy();
                     input2 = this.TMRatingCalcF2F.Set2AC2HexSeparatedInput(inputMain.ShallowCopy(), false, 2);
                     if (input0.DENGroupingModeNum == DENGroupingMode.AsymetricalMode && MidAv3.PlateNumber % 2 == 0)
                     {
                         input2.side1MoreChannel = !input2.side1MoreChannel;
                     }
 
-                    MidAv23 = this.DesignPreCalc(maxResultsNum, input2.ShallowCopy(), mixedDesign, resBasedChType)[0].ShallowCopy();
+                    MidAv23 = (this.DesignPreCalc(maxResultsNum, input2.ShallowCopy(), mixedDesign, resBasedChType).FirstOrDefault() ?? new SinglePhaseHeatExchangerResults()).ShallowCopy();
                     this.TMRatingCalcF2F.fullResultsDown = MidAv1.ShallowCopy();
                     this.TMRatingCalcF2F.fullResultsUp = MidAv2.ShallowCopy();
                     this.TMRatingCalcF2F.fullResultsMiddle = MidAv3.ShallowCopy();
@@ -3810,7 +3816,7 @@ namespace CalculationLibrary
             input2.isRealOutletCalc = false;
             results2.Clear();
             results2 = this.MixedChannelDesignCalcPart(input2.ShallowCopy());
-            if (input0.isRealOutletCalc)
+            if (input0.isRealOutletCalc && results1.Count > 0 && results2.Count > 0)
             {
                 SinglePhaseHeatExchangerInputs realInput = new SinglePhaseHeatExchangerInputs();
                 realInput = input0.ShallowCopy();
@@ -4109,14 +4115,18 @@ namespace CalculationLibrary
                 }
                 else
                 {
-                    OutputsList = new List<SinglePhaseHeatExchangerResults>();
-                    OutputsList.Add(new SinglePhaseHeatExchangerResults());
-                    OutputsList[0].PlateType = string.Empty;
-                    OutputsList[0].Message = "Solver failed to find the solution.";
+                    if (!flag)
+                    {
+                        OutputsList = new List<SinglePhaseHeatExchangerResults>();
+                        OutputsList.Add(new SinglePhaseHeatExchangerResults());
+                        OutputsList[0].PlateType = string.Empty;
+                        OutputsList[0].Message = "Solver failed to find the solution.";
+                        flag = false;
+                    }
+
                     OutputsList1 = new List<SinglePhaseHeatExchangerResults>();
                     OutputsList1.Add(new SinglePhaseHeatExchangerResults());
                     OutputsList1[0].PlateType = string.Empty;
-                    flag = false;
                 }
             }
 
@@ -4211,14 +4221,18 @@ namespace CalculationLibrary
                 }
                 else
                 {
-                    OutputsList = new List<SinglePhaseHeatExchangerResults>();
-                    OutputsList.Add(new SinglePhaseHeatExchangerResults());
-                    OutputsList[0].PlateType = string.Empty;
-                    OutputsList[0].Message = "Solver failed to find the solution.";
+                    if (!flag)
+                    {
+                        OutputsList = new List<SinglePhaseHeatExchangerResults>();
+                        OutputsList.Add(new SinglePhaseHeatExchangerResults());
+                        OutputsList[0].PlateType = string.Empty;
+                        OutputsList[0].Message = "Solver failed to find the solution.";
+                        flag = false;
+                    }
+
                     OutputsList1 = new List<SinglePhaseHeatExchangerResults>();
                     OutputsList1.Add(new SinglePhaseHeatExchangerResults());
                     OutputsList1[0].PlateType = string.Empty;
-                    flag = false;
                 }
             }
 
