@@ -156,13 +156,13 @@ namespace CalculationLibrary
             {
                 // With Tai automatic, Power is recomputed from whichever side has all its values
                 // given. Side A is used here when none of Tbi, Tao and Tbo is automatic; side B is
-                // used below when none of m1, m2 and q is. The Power setter keeps its old value
-                // for results ≤ 0.
+                // used below when none of m1, m2 and q is. Results ≤ 0 are not written, so Power
+                // keeps its old value.
                 if (!IsAutoFields[(int)CalculationField.Tbi] && !IsAutoFields[(int)CalculationField.Tao] && !IsAutoFields[(int)CalculationField.Tbo])
                 {
                     //update power from side 1
                     tTemp = ssHeatCapA * MassflowA * (TAi - TAo);
-                    if (Math.Abs(Power - tTemp) > 0.001)
+                    if (tTemp > 0 && Math.Abs(Power - tTemp) > 0.001)
                     {
                         Power = tTemp;
                     }
@@ -195,7 +195,7 @@ namespace CalculationLibrary
                 {
                     //update power from side 2
                     tTemp = ssHeatCapB * MassflowB * (TBo - TBi);
-                    if (Math.Abs(Power - tTemp) > 0.001)
+                    if (tTemp > 0 && Math.Abs(Power - tTemp) > 0.001)
                     {
                         Power = tTemp;
                     }
@@ -1333,7 +1333,8 @@ namespace CalculationLibrary
                         SS4 -= (SS3 - SS4) * error/1000;
                         tempss = (SS3 + SS4) / 2;
                         
-                        MCh1_m = dQ / (Cp1 * Math.Abs(SS4 - SS3));
+                        Cp2 = PropertiesBrine.SpecificHeat(FluidA, ref D4, ref D5, ref tempss, FluidA.Length) / 1000;
+                        MCh1_m = dQ / (Cp2 * Math.Abs(SS4 - SS3));
                         if ((NoP % 2) > 0)
                         {
                             Mdotch1 = (MCh1_m / (NoP / 2));
@@ -1690,6 +1691,7 @@ namespace CalculationLibrary
             }
 
             TAo = old;
+            NoP = old_np;
             // Steps down by 0.1 until the count rises; reaching TBi ends with a message.
             do
             {
