@@ -430,7 +430,7 @@ namespace IxsaTia
                 // The end row must match how many channel entries the matching branch above wrote.
                 // For example, the default set writes rows 2 to 5, so it reads "$2:$5".
                 num = GetColIndexFromNum(dgvCol + 2);
-                if(appType.Contains("XGC"))
+                if(exchangerTypeList[0].Contains("XGC"))
                 {
                     exStr = "=$" + num + "$2:$" + num + "$4";
                 }
