@@ -58,7 +58,7 @@ namespace IxsaTia
             // These are the template's start rows for each section. Each section inserts rows for
             // its extra data, and every later section's start row is bumped by one per inserted
             // row so it still points at its own title.
-            int row = 7, col = 2, connectionRow=14, dataRow = 19, dataRow2 = 25, dataRow3 = 30, dataRow4 = 36;
+            int row = 7, col = 2, connectionRow=14, dataRow = 19, dataRow2 = 25, dataRow3 = 30, dataRow4 = frameDataTitle == "" ? 30 : 36;
             eWorkSheet.Cells[row, col] = dimInfoTitle;
             eWorkSheet.Cells[row, 4] = dimInfoDescrip;
             row++;
