@@ -21,11 +21,15 @@ namespace IxsaTia.ExcelWrapper
             get
             {
                 // Only text cells are read; row 3, col 2 reads NPOI row 2, cell 1.
-                return _hssfSheet.GetRow(row - 1).GetCell(col - 1).StringCellValue;
+                var sheetRow = _hssfSheet.GetRow(row - 1);
+                var cell = sheetRow == null ? null : sheetRow.GetCell(col - 1);
+                return cell == null ? null : cell.StringCellValue;
             }
             set
             {
-                _hssfSheet.GetRow(row - 1).GetCell(col - 1).SetCellValue(value.ToString());
+                var sheetRow = _hssfSheet.GetRow(row - 1) ?? _hssfSheet.CreateRow(row - 1);
+                var cell = sheetRow.GetCell(col - 1) ?? sheetRow.CreateCell(col - 1);
+                cell.SetCellValue(value.ToString());
             }
         }
 
@@ -53,9 +57,9 @@ namespace IxsaTia.ExcelWrapper
         {
             for (int i = 0; i < EndRowIndex - StartRowIndex + 1; i++)
             {
-                // Each pass removes the same 0-based row StartRowIndex, so a span of 4 rows
-                // removes that one row four times.
-                _hssfSheet.RemoveRow(_hssfSheet.GetRow(StartRowIndex));
+                // Each pass removes the next 0-based row from StartRowIndex, so a span of 4 rows
+                // removes four rows.
+                _hssfSheet.RemoveRow(_hssfSheet.GetRow(StartRowIndex + i));
             }
         }
     }
