@@ -47,6 +47,9 @@ namespace IxsaTia
                 // flow and pressure drop, condensing inlet/dew/outlet pairs, side 2 flow and
                 // pressure drop, and plate number. Every index below depends on this order.
                 int columnIndex = 0;
+                // Typed numbers are checked before they go into the text boxes, so a cell that is
+                // not a number marks its row as an error and leaves the boxes for the next rows.
+                float number;
 
                 #region Input
                 // A cell counts as user input only when it is non-blank and not in the result
@@ -274,10 +277,11 @@ namespace IxsaTia
                     if (row.Cells[columnIndex].Value != null && row.Cells[columnIndex].Style.ForeColor != resultTextBoxForeColor &&
                         row.Cells[columnIndex].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[columnIndex].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbLoad.Text = row.Cells[columnIndex].Value.ToString();
                         // float.Parse uses the current culture, so the decimal separator in the
-                        // box must match the machine's locale. Text that does not parse throws,
-                        // and nothing in this method catches it.
+                        // box must match the machine's locale. Text that does not parse was
+                        // refused by the check above.
                         row.Cells[columnIndex].Value = float.Parse(mtbLoad.Text.ToString());
                     }
                     else
@@ -298,6 +302,7 @@ namespace IxsaTia
                     if (row.Cells[columnIndex].Value != null && row.Cells[columnIndex].Style.ForeColor != resultTextBoxForeColor &&
                     row.Cells[columnIndex].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[columnIndex].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbMargin.Text = row.Cells[columnIndex].Value.ToString();
                         row.Cells[columnIndex].Value = float.Parse(mtbMargin.Text.ToString());
                     }
@@ -342,6 +347,7 @@ namespace IxsaTia
                         if (row.Cells[columnIndex].Value != null && row.Cells[columnIndex].Style.ForeColor != resultTextBoxForeColor &&
                             row.Cells[columnIndex].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(row.Cells[columnIndex].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             mtbLiqTempEvap.Text = row.Cells[columnIndex].Value.ToString();
                             row.Cells[columnIndex].Value = float.Parse(mtbLiqTempEvap.Text.ToString());
                         }
@@ -364,6 +370,7 @@ namespace IxsaTia
                         if (row.Cells[columnIndex + 1].Value != null && row.Cells[columnIndex + 1].Style.ForeColor != resultTextBoxForeColor &&
                             row.Cells[columnIndex + 1].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(row.Cells[columnIndex + 1].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             mtbQualityInEvap.Text = row.Cells[columnIndex + 1].Value.ToString();
                             row.Cells[columnIndex + 1].Value = float.Parse(mtbQualityInEvap.Text.ToString());
                         }
@@ -390,6 +397,7 @@ namespace IxsaTia
                     if (row.Cells[columnIndex].Value != null && row.Cells[columnIndex].Style.ForeColor != resultTextBoxForeColor &&
                         row.Cells[columnIndex].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[columnIndex].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbDewTempEvap.Text = row.Cells[columnIndex].Value.ToString();
                         row.Cells[columnIndex].Value = float.Parse(mtbDewTempEvap.Text.ToString());
                     }
@@ -431,6 +439,7 @@ namespace IxsaTia
                         if (row.Cells[columnIndex].Value != null && row.Cells[columnIndex].Style.ForeColor != resultTextBoxForeColor &&
                             row.Cells[columnIndex].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(row.Cells[columnIndex].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             mtbSuperheatEvap.Text = row.Cells[columnIndex].Value.ToString();
                             row.Cells[columnIndex].Value = float.Parse(mtbSuperheatEvap.Text.ToString());
                         }
@@ -453,6 +462,7 @@ namespace IxsaTia
                         if (row.Cells[columnIndex + 1].Value != null && row.Cells[columnIndex + 1].Style.ForeColor != resultTextBoxForeColor &&
                             row.Cells[columnIndex + 1].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(row.Cells[columnIndex + 1].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             mtbQualityOutEvap.Text = row.Cells[columnIndex + 1].Value.ToString();
                             row.Cells[columnIndex + 1].Value = float.Parse(mtbQualityOutEvap.Text.ToString());
                         }
@@ -477,6 +487,7 @@ namespace IxsaTia
                     if (row.Cells[columnIndex].Value != null && row.Cells[columnIndex].Style.ForeColor != resultTextBoxForeColor &&
                         row.Cells[columnIndex].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[columnIndex].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbFlowSide1.Text = row.Cells[columnIndex].Value.ToString();
                         row.Cells[columnIndex].Value = float.Parse(mtbFlowSide1.Text.ToString());
                     }
@@ -499,6 +510,7 @@ namespace IxsaTia
                     if (row.Cells[columnIndex].Value != null && row.Cells[columnIndex].Style.ForeColor != resultTextBoxForeColor &&
                         row.Cells[columnIndex].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[columnIndex].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbPressDrop1.Text = row.Cells[columnIndex].Value.ToString();
                         row.Cells[columnIndex].Value = float.Parse(mtbPressDrop1.Text.ToString());
                     }
@@ -539,6 +551,7 @@ namespace IxsaTia
                         if (row.Cells[columnIndex].Value != null && row.Cells[columnIndex].Style.ForeColor != resultTextBoxForeColor &&
                             row.Cells[columnIndex].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(row.Cells[columnIndex].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             mtbInTempCond.Text = row.Cells[columnIndex].Value.ToString();
                             row.Cells[columnIndex].Value = float.Parse(mtbInTempCond.Text.ToString());
                         }
@@ -561,6 +574,7 @@ namespace IxsaTia
                         if (row.Cells[columnIndex + 1].Value != null && row.Cells[columnIndex + 1].Style.ForeColor != resultTextBoxForeColor &&
                             row.Cells[columnIndex + 1].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(row.Cells[columnIndex + 1].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             mtbQualityInCond.Text = row.Cells[columnIndex + 1].Value.ToString();
                             row.Cells[columnIndex + 1].Value = float.Parse(mtbQualityInCond.Text.ToString());
                         }
@@ -585,6 +599,7 @@ namespace IxsaTia
                     if (row.Cells[columnIndex].Value != null && row.Cells[columnIndex].Style.ForeColor != resultTextBoxForeColor &&
                         row.Cells[columnIndex].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[columnIndex].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbDewTempCond.Text = row.Cells[columnIndex].Value.ToString();
                         row.Cells[columnIndex].Value = float.Parse(mtbDewTempCond.Text.ToString());
                     }
@@ -626,6 +641,7 @@ namespace IxsaTia
                         if (row.Cells[columnIndex].Value != null && row.Cells[columnIndex].Style.ForeColor != resultTextBoxForeColor &&
                             row.Cells[columnIndex].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(row.Cells[columnIndex].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             mtbSubcoolCond.Text = row.Cells[columnIndex].Value.ToString();
                             row.Cells[columnIndex].Value = float.Parse(mtbSubcoolCond.Text.ToString());
                         }
@@ -648,6 +664,7 @@ namespace IxsaTia
                         if (row.Cells[columnIndex + 1].Value != null && row.Cells[columnIndex + 1].Style.ForeColor != resultTextBoxForeColor &&
                             row.Cells[columnIndex + 1].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(row.Cells[columnIndex + 1].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             mtbQualityOutCond.Text = row.Cells[columnIndex + 1].Value.ToString();
                             row.Cells[columnIndex + 1].Value = float.Parse(mtbQualityOutCond.Text.ToString());
                         }
@@ -672,6 +689,7 @@ namespace IxsaTia
                     if (row.Cells[columnIndex].Value != null && row.Cells[columnIndex].Style.ForeColor != resultTextBoxForeColor &&
                         row.Cells[columnIndex].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[columnIndex].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbFlowSide2.Text = row.Cells[columnIndex].Value.ToString();
                         row.Cells[columnIndex].Value = float.Parse(mtbFlowSide2.Text.ToString());
                     }
@@ -694,6 +712,7 @@ namespace IxsaTia
                     if (row.Cells[columnIndex].Value != null && row.Cells[columnIndex].Style.ForeColor != resultTextBoxForeColor &&
                         row.Cells[columnIndex].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[columnIndex].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbPressDrop2.Text = row.Cells[columnIndex].Value.ToString();
                         row.Cells[columnIndex].Value = float.Parse(mtbPressDrop2.Text.ToString());
                     }
@@ -715,9 +734,11 @@ namespace IxsaTia
                     if (row.Cells[columnIndex].Value != null && row.Cells[columnIndex].Style.ForeColor != resultTextBoxForeColor &&
                         row.Cells[columnIndex].Value.ToString().Trim().Length > 0)
                     {
+                        int plateNumber;
+                        if (!int.TryParse(row.Cells[columnIndex].Value.ToString(), out plateNumber)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbPlateNumber.Text = row.Cells[columnIndex].Value.ToString();
-                        // The plate count is an integer, so a decimal entry such as "40.5" makes
-                        // int.Parse throw.
+                        // The plate count is an integer, so a decimal entry such as "40.5" is
+                        // refused by the check above.
                         row.Cells[columnIndex].Value = int.Parse(mtbPlateNumber.Text.ToString());
                     }
                     else
@@ -842,15 +863,15 @@ namespace IxsaTia
                     row.Cells[10].Value = float.Parse(results.EvapXqIn.ToString(FormUnits.FormatTemp));
                     row.Cells[10].Style.BackColor = Color.LightBlue;
                 }
-                if (row.Cells[11].Value == null)
-                {
-                    row.Cells[11].Value = float.Parse(results.EvapShOut.ToString(FormUnits.FormatTemp));
-                    row.Cells[11].Style.BackColor = Color.LightBlue;
-                }
                 if (row.Cells[12].Value == null)
                 {
-                    row.Cells[12].Value = float.Parse(results.EvapXqOut.ToString(FormUnits.FormatTemp));
+                    row.Cells[12].Value = float.Parse(results.EvapShOut.ToString(FormUnits.FormatTemp));
                     row.Cells[12].Style.BackColor = Color.LightBlue;
+                }
+                if (row.Cells[13].Value == null)
+                {
+                    row.Cells[13].Value = float.Parse(results.EvapXqOut.ToString(FormUnits.FormatTemp));
+                    row.Cells[13].Style.BackColor = Color.LightBlue;
                 }
                 #endregion PrintRow
             }

@@ -3186,6 +3186,9 @@ namespace IxsaTia
                 }
 
                 int i = 0;
+                // Typed numbers are checked before they go into the text boxes, so a cell that is
+                // not a number marks its row as an error and leaves the boxes for the next rows.
+                float number;
                 #region HeatExchanger Name
                 // A cell counts as user input only when it is non-empty and not in the result
                 // colour. Other cells are filled from the form and coloured as results so later
@@ -3392,6 +3395,7 @@ namespace IxsaTia
                     && r.Cells[i].Style.ForeColor != resultTextBoxForeColor
                     && r.Cells[i].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(r.Cells[i].Value.ToString(), out number)) { r.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         this.mtbSide2FluidConcentration.Text = r.Cells[i].Value.ToString();
                         r.Cells[i].Value = float.Parse(this.mtbSide2FluidConcentration.Text.ToString());
                     }
@@ -3417,6 +3421,7 @@ namespace IxsaTia
                     && r.Cells[i].Style.ForeColor != resultTextBoxForeColor
                     && r.Cells[i].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(r.Cells[i].Value.ToString(), out number)) { r.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         this.mtbLoad.Text = r.Cells[i].Value.ToString();
                         r.Cells[i].Value = float.Parse(this.mtbLoad.Text.ToString());
                     }
@@ -3441,6 +3446,7 @@ namespace IxsaTia
                     && r.Cells[i].Style.ForeColor != resultTextBoxForeColor
                     && r.Cells[i].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(r.Cells[i].Value.ToString(), out number)) { r.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         this.mtbMargin.Text = r.Cells[i].Value.ToString();
                         r.Cells[i].Value = float.Parse(this.mtbMargin.Text.ToString());
                     }
@@ -3483,6 +3489,7 @@ namespace IxsaTia
                         && r.Cells[i].Style.ForeColor != resultTextBoxForeColor
                         && r.Cells[i].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(r.Cells[i].Value.ToString(), out number)) { r.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             this.mtbRefInTemp.Text = r.Cells[i].Value.ToString();
                             r.Cells[i].Value = float.Parse(this.mtbRefInTemp.Text.ToString());
                         }
@@ -3505,6 +3512,7 @@ namespace IxsaTia
                         && r.Cells[i + 1].Style.ForeColor != resultTextBoxForeColor
                         && r.Cells[i + 1].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(r.Cells[i + 1].Value.ToString(), out number)) { r.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             this.mtbQualityIn.Text = r.Cells[i + 1].Value.ToString();
                             r.Cells[i + 1].Value = float.Parse(this.mtbQualityIn.Text.ToString());
                         }
@@ -3532,6 +3540,7 @@ namespace IxsaTia
                     && r.Cells[i].Style.ForeColor != resultTextBoxForeColor
                     && r.Cells[i].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(r.Cells[i].Value.ToString(), out number)) { r.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         this.mtbCondTemp.Text = r.Cells[i].Value.ToString();
                         r.Cells[i].Value = float.Parse(this.mtbCondTemp.Text.ToString());
                     }
@@ -3571,6 +3580,7 @@ namespace IxsaTia
                         && r.Cells[i].Style.ForeColor != resultTextBoxForeColor
                         && r.Cells[i].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(r.Cells[i].Value.ToString(), out number)) { r.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             this.mtbSubcool.Text = r.Cells[i].Value.ToString();
                             r.Cells[i].Value = float.Parse(this.mtbSubcool.Text.ToString());
                         }
@@ -3593,6 +3603,7 @@ namespace IxsaTia
                         && r.Cells[i + 1].Style.ForeColor != resultTextBoxForeColor
                         && r.Cells[i + 1].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(r.Cells[i + 1].Value.ToString(), out number)) { r.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             this.mtbQualityOut.Text = r.Cells[i + 1].Value.ToString();
                             r.Cells[i + 1].Value = float.Parse(this.mtbQualityOut.Text.ToString());
                         }
@@ -3619,6 +3630,7 @@ namespace IxsaTia
                     && r.Cells[i].Style.ForeColor != resultTextBoxForeColor
                     && r.Cells[i].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(r.Cells[i].Value.ToString(), out number)) { r.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         this.mtbFlowSide1.Text = r.Cells[i].Value.ToString();
                         r.Cells[i].Value = float.Parse(this.mtbFlowSide1.Text.ToString());
                     }
@@ -3642,6 +3654,7 @@ namespace IxsaTia
                     && r.Cells[i].Style.ForeColor != resultTextBoxForeColor
                     && r.Cells[i].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(r.Cells[i].Value.ToString(), out number)) { r.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         this.mtbPressDrop1.Text = r.Cells[i].Value.ToString();
                         r.Cells[i].Value = float.Parse(this.mtbPressDrop1.Text.ToString());
                     }
@@ -3667,6 +3680,7 @@ namespace IxsaTia
                     && r.Cells[i].Style.ForeColor != resultTextBoxForeColor
                     && r.Cells[i].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(r.Cells[i].Value.ToString(), out number)) { r.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         this.mtbInletTemp.Text = r.Cells[i].Value.ToString();
                         r.Cells[i].Value = float.Parse(this.mtbInletTemp.Text.ToString());
                     }
@@ -3691,6 +3705,7 @@ namespace IxsaTia
                     && r.Cells[i].Style.ForeColor != resultTextBoxForeColor
                     && r.Cells[i].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(r.Cells[i].Value.ToString(), out number)) { r.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         this.mtbOutletTemp.Text = r.Cells[i].Value.ToString();
                         r.Cells[i].Value = float.Parse(this.mtbOutletTemp.Text.ToString());
                     }
@@ -3720,6 +3735,7 @@ namespace IxsaTia
                     && r.Cells[i].Style.ForeColor != resultTextBoxForeColor)
                     {
                         this.comboBoxFlowRateSelection2.SelectedIndex = 0;
+                        if (!float.TryParse(r.Cells[i].Value.ToString(), out number)) { r.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         this.mtbFlowSide2.Text = r.Cells[i].Value.ToString();
                         r.Cells[i].Value = float.Parse(this.mtbFlowSide2.Text.ToString());
                     }
@@ -3728,6 +3744,7 @@ namespace IxsaTia
                     && r.Cells[i + 1].Style.ForeColor != resultTextBoxForeColor)
                     {
                         this.comboBoxFlowRateSelection2.SelectedIndex = 1;
+                        if (!float.TryParse(r.Cells[i + 1].Value.ToString(), out number)) { r.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         this.mtbFlowSide2.Text = r.Cells[i + 1].Value.ToString();
                         r.Cells[i + 1].Value = float.Parse(this.mtbFlowSide2.Text.ToString());
                     }
@@ -3766,6 +3783,7 @@ namespace IxsaTia
                         && r.Cells[i].Style.ForeColor != resultTextBoxForeColor
                         && r.Cells[i].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(r.Cells[i].Value.ToString(), out number)) { r.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             this.mtbPressDrop2.Text = r.Cells[i].Value.ToString();
                             r.Cells[i].Value = float.Parse(this.mtbPressDrop2.Text.ToString());
                         }
@@ -3795,6 +3813,8 @@ namespace IxsaTia
                     && r.Cells[i].Style.ForeColor != resultTextBoxForeColor
                     && r.Cells[i].Value.ToString().Trim().Length > 0)
                     {
+                        int plateNumber;
+                        if (!int.TryParse(r.Cells[i].Value.ToString(), out plateNumber)) { r.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         this.mtbPlateNumber.Text = r.Cells[i].Value.ToString();
                         r.Cells[i].Value = int.Parse(this.mtbPlateNumber.Text.ToString());
                     }

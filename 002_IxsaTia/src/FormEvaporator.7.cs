@@ -28,6 +28,9 @@ namespace IxsaTia
             for (int i = 0; i < dgv.Rows.Count - 1; i++)
             {
                 DataGridViewRow row = dgv.Rows[i];
+                // Typed numbers are checked before they go into the text boxes, so a cell that is
+                // not a number marks its row as an error and leaves the boxes for the next rows.
+                float number;
 
                 // Limpar as células readonly de resultado
                 foreach (DataGridViewCell cell in row.Cells)
@@ -244,9 +247,10 @@ namespace IxsaTia
                     // the cell hold the same number.
                     if (row.Cells[k].Value != null && row.Cells[k].Style.ForeColor != resultTextBoxForeColor && row.Cells[k].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[k].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbSide2FluidConcentration.Text = row.Cells[k].Value.ToString();
-                        // float.Parse throws on text it cannot read in the current culture.
-                        // Nothing here catches it, so the batch stops at that row.
+                        // Text that float.Parse cannot read in the current culture was refused
+                        // by the check above, which marks the row and goes on with the next.
                         row.Cells[k].Value = float.Parse(mtbSide2FluidConcentration.Text.ToString());
                     }
                     else if (mtbSide2FluidConcentration.Text != "" && mtbSide2FluidConcentration.ForeColor != resultTextBoxForeColor)
@@ -262,6 +266,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[k].Value != null && row.Cells[k].Style.ForeColor != resultTextBoxForeColor && row.Cells[k].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[k].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbLoad.Text = row.Cells[k].Value.ToString();
                         row.Cells[k].Value = float.Parse(mtbLoad.Text.ToString());
                     }
@@ -279,6 +284,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[k].Value != null && row.Cells[k].Style.ForeColor != resultTextBoxForeColor && row.Cells[k].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[k].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbMargin.Text = row.Cells[k].Value.ToString();
                         row.Cells[k].Value = float.Parse(mtbMargin.Text.ToString());
                     }
@@ -310,6 +316,7 @@ namespace IxsaTia
                     {
                         if (row.Cells[k].Value != null && row.Cells[k].Style.ForeColor != resultTextBoxForeColor && row.Cells[k].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(row.Cells[k].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             mtbCondTemp.Text = row.Cells[k].Value.ToString();
                             row.Cells[k].Value = float.Parse(mtbCondTemp.Text.ToString());
                         }
@@ -327,6 +334,7 @@ namespace IxsaTia
                     {
                         if (row.Cells[k + 1].Value != null && row.Cells[k + 1].Style.ForeColor != resultTextBoxForeColor && row.Cells[k + 1].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(row.Cells[k + 1].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             mtbQualityIn.Text = row.Cells[k + 1].Value.ToString();
                             row.Cells[k + 1].Value = float.Parse(mtbQualityIn.Text.ToString());
                         }
@@ -347,6 +355,7 @@ namespace IxsaTia
 
                     if (row.Cells[k].Value != null && row.Cells[k].Style.ForeColor != resultTextBoxForeColor && row.Cells[k].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[k].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbEvapTemp.Text = row.Cells[k].Value.ToString();
                         row.Cells[k].Value = float.Parse(mtbEvapTemp.Text.ToString());
                     }
@@ -377,6 +386,7 @@ namespace IxsaTia
                     {
                         if (row.Cells[k].Value != null && row.Cells[k].Style.ForeColor != resultTextBoxForeColor && row.Cells[k].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(row.Cells[k].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             mtbSuperheat.Text = row.Cells[k].Value.ToString();
                             row.Cells[k].Value = float.Parse(mtbSuperheat.Text.ToString());
                         }
@@ -394,6 +404,7 @@ namespace IxsaTia
                     {
                         if (row.Cells[k + 1].Value != null && row.Cells[k + 1].Style.ForeColor != resultTextBoxForeColor && row.Cells[k + 1].Value.ToString().Trim().Length > 0)
                         {
+                            if (!float.TryParse(row.Cells[k + 1].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                             mtbQualityOut.Text = row.Cells[k + 1].Value.ToString();
                             row.Cells[k + 1].Value = float.Parse(mtbQualityOut.Text.ToString());
                         }
@@ -413,6 +424,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[k].Value != null && row.Cells[k].Style.ForeColor != resultTextBoxForeColor && row.Cells[k].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[k].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbFlowSide1.Text = row.Cells[k].Value.ToString();
                         row.Cells[k].Value = float.Parse(mtbFlowSide1.Text.ToString());
                     }
@@ -430,6 +442,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[k].Value != null && row.Cells[k].Style.ForeColor != resultTextBoxForeColor && row.Cells[k].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[k].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbPressDrop1.Text = row.Cells[k].Value.ToString();
                         row.Cells[k].Value = float.Parse(mtbPressDrop1.Text.ToString());
                     }
@@ -447,6 +460,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[k].Value != null && row.Cells[k].Style.ForeColor != resultTextBoxForeColor && row.Cells[k].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[k].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbInletTemp.Text = row.Cells[k].Value.ToString();
                         row.Cells[k].Value = float.Parse(mtbInletTemp.Text.ToString());
                     }
@@ -464,6 +478,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[k].Value != null && row.Cells[k].Style.ForeColor != resultTextBoxForeColor && row.Cells[k].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[k].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbOutletTemp.Text = row.Cells[k].Value.ToString();
                         row.Cells[k].Value = float.Parse(mtbOutletTemp.Text.ToString());
                     }
@@ -486,12 +501,14 @@ namespace IxsaTia
                     if (row.Cells[k].Value != null && row.Cells[k].Value.ToString().Trim().Length > 0 && row.Cells[k].Style.ForeColor != resultTextBoxForeColor)
                     {
                         comboBoxFlowRateSelection2.SelectedIndex = 0;
+                        if (!float.TryParse(row.Cells[k].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbFlowSide2.Text = row.Cells[k].Value.ToString();
                         row.Cells[k].Value = float.Parse(mtbFlowSide2.Text.ToString());
                     }
                     else if (row.Cells[k + 1].Value != null && row.Cells[k + 1].Value.ToString().Trim().Length > 0 && row.Cells[k + 1].Style.ForeColor != resultTextBoxForeColor)
                     {
                         comboBoxFlowRateSelection2.SelectedIndex = 1;
+                        if (!float.TryParse(row.Cells[k + 1].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbFlowSide2.Text = row.Cells[k + 1].Value.ToString();
                         row.Cells[k + 1].Value = float.Parse(mtbFlowSide2.Text.ToString());
                     }
@@ -524,6 +541,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[k].Value != null && row.Cells[k].Style.ForeColor != resultTextBoxForeColor && row.Cells[k].Value.ToString().Trim().Length > 0)
                     {
+                        if (!float.TryParse(row.Cells[k].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbPressDrop2.Text = row.Cells[k].Value.ToString();
                         row.Cells[k].Value = float.Parse(mtbPressDrop2.Text.ToString());
                     }
@@ -541,9 +559,11 @@ namespace IxsaTia
                 {
                     if (row.Cells[k].Value != null && row.Cells[k].Style.ForeColor != resultTextBoxForeColor && row.Cells[k].Value.ToString().Trim().Length > 0)
                     {
+                        int plateNumber;
+                        if (!int.TryParse(row.Cells[k].Value.ToString(), out plateNumber)) { row.HeaderCell.Value = resHeat.GetString("error"); continue; }
                         mtbPlateNumber.Text = row.Cells[k].Value.ToString();
-                        // The plate number is parsed as an integer, so text with decimals throws
-                        // here.
+                        // The plate number is parsed as an integer, so text with decimals is
+                        // refused by the check above.
                         row.Cells[k].Value = int.Parse(mtbPlateNumber.Text.ToString());
                     }
                     else if (mtbPlateNumber.Text != "" && mtbPlateNumber.ForeColor != resultTextBoxForeColor)
