@@ -141,7 +141,7 @@ namespace IxsaTia
                 }
                 else if (nameTrim == "SuperHeating")
                 {
-                    unitName = FormUnits.UnitsSystemList["Temp"];
+                    unitName = FormUnits.UnitsSystemList["TempDiff"];
                     // Superheat has only one value, so the side suffix on this column is ignored.
                     value_double = tmpResultsItem.EvapShOut;
                     unitConvertedValue = FormUnits.ConvertFromBase(value_double, unitName);
@@ -149,7 +149,7 @@ namespace IxsaTia
                 }
                 else if (nameTrim == "Subcooling")
                 {
-                    unitName = FormUnits.UnitsSystemList["Temp"];
+                    unitName = FormUnits.UnitsSystemList["TempDiff"];
                     // Subcooling also has only one value, and the side suffix is ignored here too.
                     value_double = tmpResultsItem.CondScOut;
                     unitConvertedValue = FormUnits.ConvertFromBase(value_double, unitName);
