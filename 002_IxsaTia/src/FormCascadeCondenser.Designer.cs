@@ -937,7 +937,7 @@ namespace IxsaTia
 
                 // check temperature heat balance
                 else if (!((TInCond + TOutCond - (TInEvap + TOutEvap)) > 0 &&
-                    (TOutEvap - TInEvap) > 0 &&
+                    (TOutEvap - TInEvap) >= 0 &&
                     (TOutCond - TInCond) <= 0))
                 {
                     InputsOK = false;
