@@ -559,11 +559,11 @@ namespace IxsaTia
             }
             else
             {
-                // With no matching selection this falls back to the first MPHE child, which
-                // requires at least one MPHE model; if the MPHE list is empty, the node is a
-                // detached empty TreeNode and Nodes[0] throws.
-                cbHeatExchanger.Items.Add(treeNodeMPHE.Nodes[0].Text);
-                cbHeatExchanger.Text = treeNodeMPHE.Nodes[0].Text;
+                // With no matching selection this falls back to the first MPHE child, or to the
+                // first BPHE child when no MPHE model is listed.
+                TreeNode fallbackNode = treeNodeMPHE.Nodes.Count > 0 ? treeNodeMPHE : treeNodeBPHE;
+                cbHeatExchanger.Items.Add(fallbackNode.Nodes[0].Text);
+                cbHeatExchanger.Text = fallbackNode.Nodes[0].Text;
             }
         }
     }
