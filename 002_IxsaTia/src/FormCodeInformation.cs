@@ -586,6 +586,7 @@ namespace IxsaTia
             dgvCodeInfo.Columns[2].DefaultCellStyle.BackColor = SystemColors.Control;
             dgvCodeInfo.Columns[3].Width = 150;
 
+            saveDimDrawingFile = "";
             var PNSearch = query_DENCh.getValueformCharactInfo("Kamnik", strPNumber, "ProductName", "PicName");
             if (PNSearch != null)
             {
@@ -1044,6 +1045,7 @@ namespace IxsaTia
             }
             else
             {
+                saveTempPADFile = "";
                 if (tabControlCode.TabPages.Contains(tpCodePAD))
                     tabControlCode.TabPages.Remove(tpCodePAD);
             }
