@@ -491,11 +491,14 @@ namespace IxsaTia
             }
             else
             {
-                // With no selection, the first MPHE child is used. This requires the MPHE root to
-                // have children: if the MPHE list was empty, MPHERootNode is a bare node and
-                // Nodes[0] throws.
-                this.cbHeatExchanger.Items.Add(MPHERootNode.Nodes[0].Text);
-                this.cbHeatExchanger.Text = MPHERootNode.Nodes[0].Text;
+                // With no selection, the first MPHE child is used, or the first BPHE child when
+                // no MPHE plate is listed.
+                TreeNode tmpDefaultRoot = (MPHERootNode.Nodes.Count > 0) ? MPHERootNode : BPHERootNode;
+                if (tmpDefaultRoot.Nodes.Count > 0)
+                {
+                    this.cbHeatExchanger.Items.Add(tmpDefaultRoot.Nodes[0].Text);
+                    this.cbHeatExchanger.Text = tmpDefaultRoot.Nodes[0].Text;
+                }
             }
         }
         #endregion
@@ -4030,7 +4033,7 @@ namespace IxsaTia
                 }
                 else if (resultName == "Subcooling")
                 {
-                    tmpStr = FormUnits.UnitsSystemList["Temp"];
+                    tmpStr = FormUnits.UnitsSystemList["TempDiff"];
 
                     tmpDouble = tmpResultsItem.dTsc;
                     tmpTransferDouble = FormUnits.ConvertFromBase(tmpDouble, tmpStr);
@@ -4140,9 +4143,9 @@ namespace IxsaTia
                     }
                     else
                     {
+                        tmpDouble = tmpResultsItem.PortVelocity2;
                         tmpTransferDouble = FormUnits.ConvertFromBase(tmpDouble, tmpStr);
                         resultValue = tmpTransferDouble.ToString(FormUnits.FormatVelocity);
-                        tmpDouble = tmpResultsItem.PortVelocity2;
                     }
                 }
                 else if (resultName == "ChannelDP")
