@@ -1057,7 +1057,7 @@ namespace IxsaTia
             CascadeCondenserObj.Inputs.EvapShOut = ShOutEvap;
             CascadeCondenserObj.Inputs.EvapXqOut = QualityOutEvap;
             ((CalculationLibrary.HeatExchangerInputs)CascadeCondenserObj.Inputs).Side1MassFlow = MassFlowEvap;
-            if (comboBoxFlowRateSelection1.SelectedIndex == 1)
+            if (comboBoxFlowRateSelection1.SelectedIndex == 1 && mtbFlowSide1.Text != "")
             {
                 ((CalculationLibrary.HeatExchangerInputs)CascadeCondenserObj.Inputs).Side1VolumetricFlow = FormUnits.ConvertToBase(strHelp.stringConverttoDouble((mtbFlowSide1.Text)), lblFlowSide1Unit.Text);
             }

@@ -1338,7 +1338,7 @@ namespace IxsaTia
             CondenserObj.Inputs.RefXqOut = refXqOut;
             HeatExchangerInputsObj.Side1MassFlow = side1MassFlow;
             
-            if (comboBoxFlowRateSelection1.SelectedIndex == 1)
+            if (comboBoxFlowRateSelection1.SelectedIndex == 1 && mtbFlowSide1.Text != "")
             {
                 HeatExchangerInputsObj.Side1VolumetricFlow = FormUnits.ConvertToBase(strHelp.stringConverttoDouble(mtbFlowSide1.Text), lblFlowSide1Unit.Text);
             }

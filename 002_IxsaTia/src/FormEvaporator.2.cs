@@ -935,7 +935,7 @@ namespace IxsaTia
             // RefXqOut holds either an outlet quality or the superheat marker 2.
             EvaporatorObj.Inputs.RefXqOut = superheatOut;//qualityout
             ((HeatExchangerInputs)EvaporatorObj.Inputs).Side1MassFlow = flowside1;
-            if (comboBoxFlowRateSelection1.SelectedIndex == 1)
+            if (comboBoxFlowRateSelection1.SelectedIndex == 1 && mtbFlowSide1.Text != "")
             {
                 ((HeatExchangerInputs)EvaporatorObj.Inputs).Side1VolumetricFlow = FormUnits.ConvertToBase(strHelp.stringConverttoDouble(mtbFlowSide1.Text), lblFlowSide1Unit.Text);
             }
