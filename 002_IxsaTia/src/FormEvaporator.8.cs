@@ -139,8 +139,9 @@ namespace IxsaTia
                 }
                 else if (tmpCustomType == "EvapTemp")
                 {
-                    // Evaporating temperature and superheat are converted with the Temp unit but
-                    // formatted with FormatLoad, so they show the load's number of decimals.
+                    // Evaporating temperature is converted with the Temp unit, superheat with the
+                    // TempDiff unit, and both are formatted with FormatLoad, so they show the
+                    // load's number of decimals.
                     tmpUnitsSystem = FormUnits.UnitsSystemList["Temp"];
                     tmpCalcResult = tmpResultsItem.TempEvap;
                     tmpDisplayed = FormUnits.ConvertFromBase(tmpCalcResult, tmpUnitsSystem);
@@ -148,11 +149,9 @@ namespace IxsaTia
                 }
                 else if (tmpCustomType == "SuperHeating")
                 {
-                    tmpUnitsSystem = FormUnits.UnitsSystemList["Temp"];
-                    // Superheat is a temperature difference yet goes through the "Temp" unit
-                    // rather than "TempDiff", as LMTD does below. When the chosen temperature unit
-                    // has an offset, the displayed value depends on how ConvertFromBase handles
-                    // that.
+                    tmpUnitsSystem = FormUnits.UnitsSystemList["TempDiff"];
+                    // Superheat is a temperature difference, so it goes through the "TempDiff"
+                    // unit, as LMTD does below.
                     tmpCalcResult = tmpResultsItem.dTsh;
                     tmpDisplayed = FormUnits.ConvertFromBase(tmpCalcResult, tmpUnitsSystem);
                     tmpText = tmpDisplayed.ToString(FormUnits.FormatLoad);
