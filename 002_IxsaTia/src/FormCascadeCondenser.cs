@@ -214,7 +214,7 @@ namespace IxsaTia
             }
             else
             {
-                TSat1 = CascadeCondenserObj.Inputs.CondDewTemp;
+                TSat1 = FormUnits.ConvertFromBase(CascadeCondenserObj.Inputs.CondDewTemp, units);
             }
             // Outlet quality above 0 means the outlet is still two-phase, so saturation ends at
             // the outlet temperature; at 0 it ends at the dew temperature.
@@ -224,7 +224,7 @@ namespace IxsaTia
             }
             else
             {
-                TSat0 = CascadeCondenserObj.Inputs.CondDewTemp;
+                TSat0 = FormUnits.ConvertFromBase(CascadeCondenserObj.Inputs.CondDewTemp, units);
             }
 
             // The condenser temperature unit label is reused for the evaporator, since both sides
@@ -258,7 +258,7 @@ namespace IxsaTia
             }
             else
             {
-                TSat1Evap = this.CascadeCondenserObj.Inputs.EvapDewTemp;
+                TSat1Evap = FormUnits.ConvertFromBase(this.CascadeCondenserObj.Inputs.EvapDewTemp, units);
             }
 
             diff_left = THighLeft - TLowLeft;

@@ -239,7 +239,7 @@ namespace IxsaTia
             }
             else
             {
-                TSat1 = CondenserObj.Inputs.RefTempCond;
+                TSat1 = FormUnits.ConvertFromBase(CondenserObj.Inputs.RefTempCond, tmpStrTempUnit);
             }
 
             //TSat0
@@ -249,7 +249,7 @@ namespace IxsaTia
             }
             else
             {
-                TSat0 = CondenserObj.Inputs.RefTempCond;
+                TSat0 = FormUnits.ConvertFromBase(CondenserObj.Inputs.RefTempCond, tmpStrTempUnit);
             }
 
             string tmpTempBriIn = tbriIn.ToString(FormUnits.FormatTemp) + " " + lblRefInTempUnit.Text;

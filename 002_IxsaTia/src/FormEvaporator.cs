@@ -378,7 +378,7 @@ namespace IxsaTia
             }
             else
             {
-                TSat1 = EvaporatorObj.Inputs.RefTempEvap;
+                TSat1 = FormUnits.ConvertFromBase(EvaporatorObj.Inputs.RefTempEvap, UnitsSteam);
             }
 
             string templow_in = Thigh_in.ToString(FormUnits.FormatTemp) + " " + lblEvapTempUnit.Text;
@@ -498,7 +498,7 @@ namespace IxsaTia
                         if (cbHeatExchanger.Text == mphe[i])
                         {
                             cbHeatExchangerText = mphe[i];
-                            treeViewHeatExchanger.SelectedNode = preSolderNode.Nodes[i];
+                            treeViewHeatExchanger.SelectedNode = preSolderNode.LastNode;
                         }
 
                     }
@@ -540,7 +540,7 @@ namespace IxsaTia
                             if (cbHeatExchanger.Text == bphe[j])
                             {
                                 cbHeatExchangerText = bphe[j];
-                                treeViewHeatExchanger.SelectedNode = blockHeatNode.Nodes[j];
+                                treeViewHeatExchanger.SelectedNode = blockHeatNode.LastNode;
                             }
                         }
                     }          
@@ -568,7 +568,7 @@ namespace IxsaTia
                         if (cbHeatExchanger.Text == phaseout[i])
                         {
                             cbHeatExchangerText = phaseout[i];
-                            treeViewHeatExchanger.SelectedNode = phaseOutNode.Nodes[i];
+                            treeViewHeatExchanger.SelectedNode = phaseOutNode.LastNode;
                         }
                     }
                 }
@@ -583,7 +583,7 @@ namespace IxsaTia
                 this.cbHeatExchanger.Items.Add(cbHeatExchangerText);
                 this.cbHeatExchanger.Text = cbHeatExchangerText;
             }
-            else
+            else if (preSolderNode.Nodes.Count > 0)
             {
                 // With no matched model, the first child of the MPHE group is shown, which is the
                 // first Optimum entry when those were added.
