@@ -153,8 +153,8 @@ namespace IxsaTia
 
             for (int i = 0; i < HeatExchangerResultsList.Count; i++)
             {
-                // Each grid row is added in step with this list index, and the cells below address
-                // rows by i.
+                // A grid row is added only for a valid result, and the cells below address that
+                // row by the index returned when it is added.
                 tmpResultsItem = (HeatExchangerResults)HeatExchangerResultsList[i];
 
                 // An empty PlateType marks a result with no selectable unit.
@@ -191,7 +191,7 @@ namespace IxsaTia
                 }
                 else
                 {
-                    DataGridViewSelection.Rows.Add();
+                    int row = DataGridViewSelection.Rows.Add();
 
                     if (showWarning)
                     {
@@ -205,7 +205,7 @@ namespace IxsaTia
                         }
                     }
 
-                    DataGridViewCell status = DataGridViewSelection.Rows[i].Cells["clmStatus"];
+                    DataGridViewCell status = DataGridViewSelection.Rows[row].Cells["clmStatus"];
                     status.Value = "●";
                     status.Style.Font = warningFont;
                     status.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -272,35 +272,35 @@ namespace IxsaTia
 
                     tmpResultsItem.HeatExchangerName = heatExchangerName;
                     tmpResultsItem.CoCurrent = HeatExchangerInputsObj.CoCurrent;
-                    DataGridViewSelection.Rows[i].Cells["clmHeatExchanger"].Value = tmpResultsItem.HeatExchangerName;
-                    DataGridViewSelection.Rows[i].Cells["clmMargin"].Value = strHelp.stringConverttoDouble(tmpResultsItem.HeatExchangerMargin.ToString(FormUnits.FormatMargin));
+                    DataGridViewSelection.Rows[row].Cells["clmHeatExchanger"].Value = tmpResultsItem.HeatExchangerName;
+                    DataGridViewSelection.Rows[row].Cells["clmMargin"].Value = strHelp.stringConverttoDouble(tmpResultsItem.HeatExchangerMargin.ToString(FormUnits.FormatMargin));
                     // In performance mode a margin beyond ±0.02 is shown in red. For example,
                     // -0.03 turns red and 0.015 does not.
                     if (rdbPerformance.Checked && Math.Abs(tmpResultsItem.HeatExchangerMargin) > 0.02)
                     {
-                        DataGridViewSelection["clmMargin", i].Style.ForeColor = Color.Red;
-                        DataGridViewSelection["clmMargin", i].ToolTipText = resHeat.GetString("warningMargin");
+                        DataGridViewSelection["clmMargin", row].Style.ForeColor = Color.Red;
+                        DataGridViewSelection["clmMargin", row].ToolTipText = resHeat.GetString("warningMargin");
                     }
 
                     // A second plate count above zero is added to the first for display. For
                     // example, 40 + 20 shows as 60.
                     if (tmpResultsItem.PlateNumber2 > 0)
                     {
-                        DataGridViewSelection.Rows[i].Cells["clmPlateNumber"].Value = strHelp.stringConverttoDouble((tmpResultsItem.PlateNumber + tmpResultsItem.PlateNumber2).ToString());
+                        DataGridViewSelection.Rows[row].Cells["clmPlateNumber"].Value = strHelp.stringConverttoDouble((tmpResultsItem.PlateNumber + tmpResultsItem.PlateNumber2).ToString());
                     }
                     else
                     {
-                        DataGridViewSelection.Rows[i].Cells["clmPlateNumber"].Value = strHelp.stringConverttoDouble(tmpResultsItem.PlateNumber.ToString());
+                        DataGridViewSelection.Rows[row].Cells["clmPlateNumber"].Value = strHelp.stringConverttoDouble(tmpResultsItem.PlateNumber.ToString());
                     }
 
-                    DataGridViewSelection.Rows[i].Cells["clmChannels"].Value = GetResultsChannels(tmpResultsItem.Side1Channels, tmpResultsItem.Side2Channels, tmpResultsItem.ChannelType);
-                    DataGridViewSelection.Rows[i].Cells["clmUnitNumber"].Value = strHelp.stringConverttoDouble(tmpResultsItem.UnitNumber.ToString());
-                    DataGridViewSelection.Rows[i].Cells["clmUnitNumber"].ToolTipText = (tmpResultsItem.UnitConnection).ToString();
+                    DataGridViewSelection.Rows[row].Cells["clmChannels"].Value = GetResultsChannels(tmpResultsItem.Side1Channels, tmpResultsItem.Side2Channels, tmpResultsItem.ChannelType);
+                    DataGridViewSelection.Rows[row].Cells["clmUnitNumber"].Value = strHelp.stringConverttoDouble(tmpResultsItem.UnitNumber.ToString());
+                    DataGridViewSelection.Rows[row].Cells["clmUnitNumber"].ToolTipText = (tmpResultsItem.UnitConnection).ToString();
 
                     tmpSpeedUnit = FormUnits.UnitsSystemList["Area"];
                     tmpSpeedValue = tmpResultsItem.HeatExchangerArea;
                     tmpSpeedValue_Converted = FormUnits.ConvertFromBase(tmpSpeedValue, tmpSpeedUnit);
-                    DataGridViewSelection.Rows[i].Cells["clmTotalArea"].Value = strHelp.stringConverttoDouble(tmpSpeedValue_Converted.ToString(FormUnits.FormatArea));
+                    DataGridViewSelection.Rows[row].Cells["clmTotalArea"].Value = strHelp.stringConverttoDouble(tmpSpeedValue_Converted.ToString(FormUnits.FormatArea));
 
                     tmpSpeedUnit = FormUnits.UnitsSystemList["HTC"];
                     tmpSpeedValue = tmpResultsItem.AvailableHeatTransferCoefficient;
@@ -308,20 +308,20 @@ namespace IxsaTia
                     tmpDisplayValue = tmpSpeedValue_Converted.ToString(FormUnits.FormatHTC) + "/";
                     tmpSpeedValue = tmpResultsItem.RequiredHeatTransferCoefficient;
                     tmpSpeedValue_Converted = FormUnits.ConvertFromBase(tmpSpeedValue, tmpSpeedUnit);
-                    DataGridViewSelection.Rows[i].Cells["clmOverallHTC"].Value = (tmpDisplayValue + tmpSpeedValue_Converted.ToString(FormUnits.FormatHTC));
+                    DataGridViewSelection.Rows[row].Cells["clmOverallHTC"].Value = (tmpDisplayValue + tmpSpeedValue_Converted.ToString(FormUnits.FormatHTC));
 
                     tmpSpeedUnit = FormUnits.UnitsSystemList["PressureDrop"];
                     tmpSpeedValue = tmpResultsItem.PressureDropSide1;
                     tmpSpeedValue_Converted = FormUnits.ConvertFromBase(tmpSpeedValue, tmpSpeedUnit);
-                    DataGridViewSelection.Rows[i].Cells["clmPressureDrop1"].Value = strHelp.stringConverttoDouble(tmpSpeedValue_Converted.ToString(FormUnits.FormatPressure));
+                    DataGridViewSelection.Rows[row].Cells["clmPressureDrop1"].Value = strHelp.stringConverttoDouble(tmpSpeedValue_Converted.ToString(FormUnits.FormatPressure));
                     tmpSpeedValue = tmpResultsItem.PressureDropSide2;
                     tmpSpeedValue_Converted = FormUnits.ConvertFromBase(tmpSpeedValue, tmpSpeedUnit);
-                    DataGridViewSelection.Rows[i].Cells["clmPressureDrop2"].Value = strHelp.stringConverttoDouble(tmpSpeedValue_Converted.ToString(FormUnits.FormatPressure));
+                    DataGridViewSelection.Rows[row].Cells["clmPressureDrop2"].Value = strHelp.stringConverttoDouble(tmpSpeedValue_Converted.ToString(FormUnits.FormatPressure));
 
                     tmpSpeedUnit = FormUnits.UnitsSystemList["Foul"];
                     tmpSpeedValue = tmpResultsItem.FoulingFactor;
                     tmpSpeedValue_Converted = FormUnits.ConvertFromBase(tmpSpeedValue, tmpSpeedUnit);
-                    DataGridViewSelection.Rows[i].Cells["clmFoul"].Value = strHelp.stringConverttoDouble(tmpSpeedValue_Converted.ToString(FormUnits.FormatFoul));
+                    DataGridViewSelection.Rows[row].Cells["clmFoul"].Value = strHelp.stringConverttoDouble(tmpSpeedValue_Converted.ToString(FormUnits.FormatFoul));
 
                     tmpSpeedValue = tmpResultsItem.TotalCost;
                     // The cost column is shown only when the list holds more than one entry, and
@@ -329,7 +329,7 @@ namespace IxsaTia
                     if (HeatExchangerResultsList.Count > 1)//大于1个的时候才显示列
                     {
                         clmQuotation.Visible = true;
-                        DataGridViewSelection.Rows[i].Cells["clmQuotation"].Value = strHelp.stringConverttoDouble(tmpSpeedValue.ToString(FormUnits.FormatCost));
+                        DataGridViewSelection.Rows[row].Cells["clmQuotation"].Value = strHelp.stringConverttoDouble(tmpSpeedValue.ToString(FormUnits.FormatCost));
                     }
                     else
                     {//如果只有一个或者所有PlateType=""时，都不显示这一列
@@ -344,7 +344,7 @@ namespace IxsaTia
                     if(this.cbHeatExchanger.Text.Contains(OptimumStandardReplaceResourceString) || this.cbHeatExchanger.Text.Contains(OptimumNamStdReplaceResourceString))
                     {
                         clmDorreviaCode.Visible = true;
-                        DataGridViewSelection.Rows[i].Cells["clmDorreviaCode"].Value = tmpResultsItem.DENTypeCode;
+                        DataGridViewSelection.Rows[row].Cells["clmDorreviaCode"].Value = tmpResultsItem.DENTypeCode;
                     }
                     else
                     {
