@@ -704,8 +704,7 @@ namespace IxsaTia
         public void SaveHeatExchangerFile(bool isSaveAs)
         {
             // An unchanged job is written only on Save As. Without a path, or on Save As, the user
-            // is asked for a file. If the dialog is cancelled with no existing path, nothing is
-            // written.
+            // is asked for a file. If the dialog is cancelled, nothing is written.
             if (!Saved || isSaveAs)
             {
                 if (FilePath.Length < 1 || isSaveAs)
@@ -717,6 +716,10 @@ namespace IxsaTia
                     if (SaveFileDialog1.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                     {
                         FilePath = SaveFileDialog1.FileName;
+                    }
+                    else
+                    {
+                        return;
                     }
                 }
                 if (FilePath.Length > 0)

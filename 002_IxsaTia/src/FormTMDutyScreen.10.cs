@@ -525,6 +525,10 @@ namespace IxsaTia
                     {
                         FilePath = saveFileDialog1.FileName;
                     }
+                    else
+                    {
+                        return;
+                    }
                 }
                 if (FilePath.Length > 0)
                 {
