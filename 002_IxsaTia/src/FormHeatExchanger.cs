@@ -20,15 +20,12 @@ namespace IxsaTia
         #region -- designer winform
         /// <summary>
         /// The parameterless constructor chains to the five-string one, which already calls
-        /// InitializeComponent and InitializeFormControl. Both therefore run twice on this path.
+        /// InitializeComponent and InitializeFormControl. Both therefore run once on this path.
         /// </summary>
         public FormHeatExchanger()
 			:this("","","","","")
 		{
-			// Required for Windows Form Designer support
-			InitializeComponent();
-
-			InitializeFormControl();
+			// Designer support initialization is done by the chained constructor.
 		}
 		protected bool saveInputOk = true;
         protected Helper strHelp = new Helper();
