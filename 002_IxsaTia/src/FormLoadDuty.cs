@@ -91,7 +91,7 @@ namespace IxsaTia
 
             foreach (string d in dirs)
             {
-                duties.Add(Path.GetFileNameWithoutExtension(d));
+                duties.Add(Path.GetFileName(d));
             }
             return duties;
         }

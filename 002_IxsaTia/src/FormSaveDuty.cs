@@ -50,7 +50,7 @@ namespace IxsaTia
 
             foreach (string path in folders)
             {
-                dutiesFolders.Add(Path.GetFileNameWithoutExtension(path)); ;
+                dutiesFolders.Add(Path.GetFileName(path)); ;
             }
 
             return dutiesFolders;
