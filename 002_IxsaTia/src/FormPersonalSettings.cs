@@ -438,7 +438,7 @@ namespace IxsaTia
             // Chinese, while elsewhere 0 means Bulgarian.
             int languageIndex = cbpLanguage.Items.IndexOf(cbpLanguage.Text);
             _inputs.setPersonalValue("Language", languageIndex.ToString());
-            _inputs.setPersonalValue("Region", _resHeat.GetString(cbpRegion.Text));
+            _inputs.setPersonalValue("Region", cbpRegion.SelectedIndex == 1 ? "China" : "Europe");
 
             // close Form
             Close();
