@@ -153,11 +153,13 @@ namespace IxsaTia
                 comboBoxChannelType.Visible = true;
                 channelList = query_RC.GetChannelType(HeatAppType, tmpPlateCode, false, "BPHE");
 
-                if (channelList != null)
+                if (channelList != null && channelList.Count > 0)
+                {
                     tmpList.AddRange(channelList);
 
-                comboBoxChannelType.Items.AddRange(channelList.ToArray());
-                comboBoxChannelType.Text = tmpList[0];
+                    comboBoxChannelType.Items.AddRange(channelList.ToArray());
+                    comboBoxChannelType.Text = tmpList[0];
+                }
             }
             else
             {
@@ -775,7 +777,7 @@ namespace IxsaTia
             string tmpStr = "";
             //-----pressure start
 
-            btmpStr = labelReferenceTempUnit.Text;
+            btmpStr = labelPressureUnit.Text;
             atmpStr = FormUnits.UnitsSystemList["Pressure"];
 
             if (btmpStr.Length > 0)
