@@ -162,6 +162,7 @@ namespace IxsaTia
             cbDutyFolder.FormattingEnabled = true;
             resources.ApplyResources(cbDutyFolder, "cbDutyFolder");
             cbDutyFolder.Name = "cbDutyFolder";
+            cbDutyFolder.TextChanged += new EventHandler(tbDutyName_TextChanged);
 
             resources.ApplyResources(this, "$this");
             AutoScaleMode = AutoScaleMode.Font;
