@@ -660,8 +660,9 @@ namespace IxsaTia
             }
             else
             {
-                cbHeatExchanger.Items.Add(MPHEnode.Nodes[0].Text);
-                cbHeatExchanger.Text = MPHEnode.Nodes[0].Text;
+                TreeNode firstNode = MPHEnode.Nodes.Count > 0 ? MPHEnode : BPHEnode;
+                cbHeatExchanger.Items.Add(firstNode.Nodes[0].Text);
+                cbHeatExchanger.Text = firstNode.Nodes[0].Text;
             }
         }
 
