@@ -488,8 +488,8 @@ namespace IxsaTia
 					rowValues.Cells[0 + (xCol)].Value = null;
 					rowValues.Cells[1 + (xCol)].Value = null;
 				}
-				// Only one increment here; the extra step over the second flow column is in the
-				// block that follows.
+				// Two steps move past both side 1 flow columns.
+				xCol++;
 				xCol++;
 				
 				// Pressure Drop 1
@@ -507,9 +507,7 @@ namespace IxsaTia
 				} else {
 					rowValues.Cells[0 + (xCol)].Value = null;
 				}
-				// Three steps: past the second flow column and the two columns after pressure drop
-				// 1 that are not read back as inputs.
-				xCol++;
+				// Two steps skip the column after pressure drop 1.
 				xCol++;
 				xCol++;
 				
@@ -547,28 +545,28 @@ namespace IxsaTia
 				xCol++;
 				
 				// Flow Sides 2
-				if (mtbFlowSide1.Visible && mtbFlowSide1.Enabled) {
+				if (mtbFlowSide2.Visible && mtbFlowSide2.Enabled) {
 					if (rowValues.Cells[0 + (xCol)].Value != null &&
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0 &&
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor) {
 						comboBoxFlowRateSelection2.SelectedIndex = 0;
-						mtbFlowSide1.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
-						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbFlowSide1.Text.ToString());
+						mtbFlowSide2.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
+						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbFlowSide2.Text.ToString());
 					} else if (rowValues.Cells[1 + (xCol)].Value != null &&
 					           rowValues.Cells[1 + (xCol)].Value.ToString().Trim().Length > 0 &&
 					           rowValues.Cells[1 + (xCol)].Style.ForeColor != resultTextBoxForeColor) {
 						comboBoxFlowRateSelection2.SelectedIndex = 1;
-						mtbFlowSide1.Text = rowValues.Cells[1 + (xCol)].Value.ToString();
-						rowValues.Cells[1 + (xCol)].Value = float.Parse(mtbFlowSide1.Text.ToString());
-					} else if (mtbFlowSide1.Text != "" &&
-					           mtbFlowSide1.ForeColor != resultTextBoxForeColor){
+						mtbFlowSide2.Text = rowValues.Cells[1 + (xCol)].Value.ToString();
+						rowValues.Cells[1 + (xCol)].Value = float.Parse(mtbFlowSide2.Text.ToString());
+					} else if (mtbFlowSide2.Text != "" &&
+					           mtbFlowSide2.ForeColor != resultTextBoxForeColor){
 						if (comboBoxFlowRateSelection2.SelectedIndex == 0) {
-							rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbFlowSide1.Text.ToString());
+							rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbFlowSide2.Text.ToString());
 							rowValues.Cells[1 + (xCol)].Value = "";
 							rowValues.Cells[0 + (xCol)].Style.ForeColor = resultTextBoxForeColor;
 						} else {
 							rowValues.Cells[0 + (xCol)].Value = "";
-							rowValues.Cells[1 + (xCol)].Value = float.Parse(mtbFlowSide1.Text.ToString());
+							rowValues.Cells[1 + (xCol)].Value = float.Parse(mtbFlowSide2.Text.ToString());
 							rowValues.Cells[1 + (xCol)].Style.ForeColor = resultTextBoxForeColor;
 						}
 					}
@@ -673,15 +671,14 @@ namespace IxsaTia
 								rowValues.Cells[17].Value = float.Parse(results.InletTempSide1.ToString(FormUnits.FormatTemp));
 								rowValues.Cells[17].Style.BackColor = Color.LightBlue;
 							}
-							// Column 22 is also read as the side 1 pass number at the top of the
-							// loop, and that pass number is written into it whenever it is blank.
-							if ((rowValues.Cells[22].Value == null) || (rowValues.Cells[22].Value.ToString() == "")) {
-								rowValues.Cells[22].Value = float.Parse(results.InletTempSide2.ToString(FormUnits.FormatTemp));
-								rowValues.Cells[22].Style.BackColor = Color.LightBlue;
-							}
+							// Columns 23 and 24 hold the side 2 inlet and outlet temperatures.
 							if ((rowValues.Cells[23].Value == null) || (rowValues.Cells[23].Value.ToString() == "")) {
-								rowValues.Cells[23].Value = float.Parse(results.OutletTempSide2.ToString(FormUnits.FormatTemp));
+								rowValues.Cells[23].Value = float.Parse(results.InletTempSide2.ToString(FormUnits.FormatTemp));
 								rowValues.Cells[23].Style.BackColor = Color.LightBlue;
+							}
+							if ((rowValues.Cells[24].Value == null) || (rowValues.Cells[24].Value.ToString() == "")) {
+								rowValues.Cells[24].Value = float.Parse(results.OutletTempSide2.ToString(FormUnits.FormatTemp));
+								rowValues.Cells[24].Style.BackColor = Color.LightBlue;
 							}
 						}
 					}
