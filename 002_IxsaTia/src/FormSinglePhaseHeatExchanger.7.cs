@@ -893,9 +893,9 @@ namespace IxsaTia
                     {
                         //# calculate LMTD
                         if (InletDiff / OutletDiff > 2)
-                            LMTD = (InletDiff - OutletDiff) / Math.Log((InletDiff) / (OutletDiff));
+                            LMTD = Math.Abs((InletDiff - OutletDiff) / Math.Log((InletDiff) / (OutletDiff)));
                         else if (OutletDiff / InletDiff > 2)
-                            LMTD = (OutletDiff - InletDiff) / Math.Log((OutletDiff) / (InletDiff));
+                            LMTD = Math.Abs((OutletDiff - InletDiff) / Math.Log((OutletDiff) / (InletDiff)));
                         else
                             LMTD = Math.Abs((InletDiff + OutletDiff) / 2);
 

@@ -929,9 +929,9 @@ namespace IxsaTia
                     // so LMTD = (30 - 10) / ln 3 ≈ 18.2 K. Ends of 15 and 10 K give a ratio of
                     // 1.5, so the mean 12.5 K is used, where the log form would give about 12.3 K.
                     if (d_side1toside2C1 / d_side1toside2C2 >= 2)
-                        LMTD = (d_side1toside2C1 - d_side1toside2C2) / Math.Log(d_side1toside2C1 / d_side1toside2C2);
+                        LMTD = Math.Abs((d_side1toside2C1 - d_side1toside2C2) / Math.Log(d_side1toside2C1 / d_side1toside2C2));
                     else if (d_side1toside2C2 / d_side1toside2C1 >= 2)
-                        LMTD = (d_side1toside2C2 - d_side1toside2C1) / Math.Log(d_side1toside2C2 / d_side1toside2C1);
+                        LMTD = Math.Abs((d_side1toside2C2 - d_side1toside2C1) / Math.Log(d_side1toside2C2 / d_side1toside2C1));
                     else LMTD = Math.Abs((d_side1toside2C1 + d_side1toside2C2) * 0.5);
 
                     // The pinch warning threshold depends on the application type: below 2 K for
