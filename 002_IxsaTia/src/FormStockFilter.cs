@@ -71,6 +71,11 @@ namespace IxsaTia
             // raises comboBoxHeatExchanger_SelectedIndexChanged, which reads comboBoxLocation.
             comboBoxHeatExchanger.Items.Clear();
             SetComboboxValue(limitedHeatTypes.ToArray(), comboBoxHeatExchanger);
+            if (comboBoxHeatExchanger.SelectedItem == null)
+            {
+                comboBoxPlateNumber.Items.Clear();
+                return;
+            }
 
             String tmpType = comboBoxHeatExchanger.SelectedItem.ToString();
             List<string> plateNumList = null;
@@ -115,6 +120,11 @@ namespace IxsaTia
 
             comboBoxHeatExchanger.Items.Clear();
             SetComboboxValue(limitedHeatTypes.ToArray(), comboBoxHeatExchanger);
+            if (comboBoxHeatExchanger.SelectedItem == null)
+            {
+                comboBoxPlateNumber.Items.Clear();
+                return;
+            }
 
             String tmpType = comboBoxHeatExchanger.SelectedItem.ToString();
             List<string> plateNumList = null;
