@@ -136,7 +136,7 @@ namespace IxsaTia
             strOldNumber = resHeat.GetString("Auto");
             strNewNumber = "";
             strTmp = "";
-            strNewNumber = cbConfigHEX1Side1Pass1.SelectedText;
+            strNewNumber = cbConfigHEX1Side1Pass1.Text;
             if (strNewNumber == strOldNumber)
             {
                 strNewNumber = "Auto";
@@ -158,7 +158,7 @@ namespace IxsaTia
             strTmp = "";
             if (cbConfigHEX1Side1Type1.Enabled && cbConfigHEX1Side1Type1.Text != "")
             {
-                strTmp = cbConfigHEX1Side1Type1.SelectedText;
+                strTmp = cbConfigHEX1Side1Type1.Text;
             }
             saveInputOk = save_Inputs.setInputsValue(AppType, HeatExchangerType, 3, "HEX1Side1Type1", strTmp);
 
@@ -166,7 +166,7 @@ namespace IxsaTia
             strOldNumber = "";
             if (cbConfigHEX1Side1Pass2.Visible)
             {
-                strOldNumber = cbConfigHEX1Side1Pass2.SelectedText;
+                strOldNumber = cbConfigHEX1Side1Pass2.Text;
             }
 
             if (strOldNumber == resHeat.GetString("Auto"))
@@ -191,7 +191,7 @@ namespace IxsaTia
             strTmp = "";
             if (cbConfigHEX1Side1Type2.Enabled && cbConfigHEX1Side1Type2.Visible && cbConfigHEX1Side1Type2.Text != "")
             {
-                strTmp = cbConfigHEX1Side1Type2.SelectedText;
+                strTmp = cbConfigHEX1Side1Type2.Text;
             }
             saveInputOk = save_Inputs.setInputsValue(AppType, HeatExchangerType, 3, "HEX1Side1Type2", strTmp);
 
@@ -201,7 +201,7 @@ namespace IxsaTia
             strOldNumber = resHeat.GetString("Auto");
             strNewNumber = "";
             strTmp = "";
-            strNewNumber = cbConfigHEX1Side2Pass1.SelectedText;
+            strNewNumber = cbConfigHEX1Side2Pass1.Text;
             if (strNewNumber == strOldNumber)
             {
                 strNewNumber = "Auto";
@@ -223,7 +223,7 @@ namespace IxsaTia
             strTmp = "";
             if (cbConfigHEX1Side2Type1.Enabled && cbConfigHEX1Side2Type1.Text != "")
             {
-                strTmp = cbConfigHEX1Side2Type1.SelectedText;
+                strTmp = cbConfigHEX1Side2Type1.Text;
             }
             saveInputOk = save_Inputs.setInputsValue(AppType, HeatExchangerType, 3, "HEX1Side2Type1", strTmp);
 
@@ -231,7 +231,7 @@ namespace IxsaTia
             strOldNumber = "";
             if (cbConfigHEX1Side2Pass2.Visible)
             {
-                strOldNumber = cbConfigHEX1Side2Pass2.SelectedText;
+                strOldNumber = cbConfigHEX1Side2Pass2.Text;
             }
 
             if (strOldNumber == resHeat.GetString("Auto"))
@@ -256,7 +256,7 @@ namespace IxsaTia
             strTmp = "";
             if (cbConfigHEX1Side2Type2.Enabled && cbConfigHEX1Side2Type2.Visible && cbConfigHEX1Side2Type2.Text != "")
             {
-                strTmp = cbConfigHEX1Side2Type2.SelectedText;
+                strTmp = cbConfigHEX1Side2Type2.Text;
             }
             saveInputOk = save_Inputs.setInputsValue(AppType, HeatExchangerType, 3, "HEX1Side2ype2", strTmp);
 
@@ -269,7 +269,7 @@ namespace IxsaTia
             strTmp = "";
             if (gbConfigHex2.Visible)
             {
-                strNewNumber = cbConfigHEX2Side1Pass1.SelectedText;
+                strNewNumber = cbConfigHEX2Side1Pass1.Text;
             }
             if (strNewNumber == strOldNumber)
             {
@@ -293,7 +293,7 @@ namespace IxsaTia
             strTmp = "";
             if (gbConfigHex2.Visible && cbConfigHEX2Side1Type1.Enabled && cbConfigHEX2Side1Type1.Text != "")
             {
-                strTmp = cbConfigHEX2Side1Type1.SelectedText;
+                strTmp = cbConfigHEX2Side1Type1.Text;
             }
             saveInputOk = save_Inputs.setInputsValue(AppType, HeatExchangerType, 3, "HEX2Side1Type1", strTmp);
 
@@ -301,7 +301,7 @@ namespace IxsaTia
             strOldNumber = "";
             if (gbConfigHex2.Visible && cbConfigHEX2Side1Pass2.Visible)
             {
-                strOldNumber = cbConfigHEX2Side1Pass2.SelectedText;
+                strOldNumber = cbConfigHEX2Side1Pass2.Text;
             }
 
             if (strOldNumber == resHeat.GetString("Auto"))
@@ -327,7 +327,7 @@ namespace IxsaTia
             strTmp = "";
             if (gbConfigHex2.Visible && cbConfigHEX2Side1Type2.Enabled && cbConfigHEX2Side1Type2.Visible && cbConfigHEX2Side1Type2.Text != "")
             {
-                strTmp = cbConfigHEX2Side1Type2.SelectedText;
+                strTmp = cbConfigHEX2Side1Type2.Text;
             }
             saveInputOk = save_Inputs.setInputsValue(AppType, HeatExchangerType, 3, "HEX2Side1Type2", strTmp);
 
@@ -340,7 +340,7 @@ namespace IxsaTia
             strTmp = "";
             if (gbConfigHex2.Visible)
             {
-                strNewNumber = cbConfigHEX2Side2Pass1.SelectedText;
+                strNewNumber = cbConfigHEX2Side2Pass1.Text;
             }
             if (strNewNumber == resHeat.GetString("Auto"))
             {
@@ -361,7 +361,7 @@ namespace IxsaTia
             strTmp = "";
             if (gbConfigHex2.Visible && cbConfigHEX2Side2Type1.Enabled && cbConfigHEX2Side2Type1.Text != "")
             {
-                strTmp = cbConfigHEX2Side2Type1.SelectedText;
+                strTmp = cbConfigHEX2Side2Type1.Text;
             }
             saveInputOk = save_Inputs.setInputsValue(AppType, HeatExchangerType, 3, "HEX2Side2Type1", strTmp);
 
@@ -369,7 +369,7 @@ namespace IxsaTia
             strOldNumber = "";
             if (gbConfigHex2.Visible && cbConfigHEX2Side2Pass2.Visible)
             {
-                strOldNumber = cbConfigHEX2Side2Pass2.SelectedText;
+                strOldNumber = cbConfigHEX2Side2Pass2.Text;
             }
 
             if (strOldNumber == resHeat.GetString("Auto"))
@@ -395,7 +395,7 @@ namespace IxsaTia
             strTmp = "";
             if (gbConfigHex2.Visible && cbConfigHEX2Side2Type2.Enabled && cbConfigHEX2Side2Type2.Visible && cbConfigHEX2Side2Type2.Text != "")
             {
-                strTmp = cbConfigHEX2Side2Type2.SelectedText;
+                strTmp = cbConfigHEX2Side2Type2.Text;
             }
             saveInputOk = save_Inputs.setInputsValue(AppType, HeatExchangerType, 3, "HEX2Side2ype2", strTmp);
 
