@@ -88,12 +88,11 @@ namespace IxsaTia
 					TailorModeObj.Inputs.ACHEX2PlateNumber2 = plateNumACHEX2[1];
 					if (!isDCS)
 					{
-						// This call is given the form's plateMaterial/plateThickness fields rather
-						// than the strPmaterial/strPthickness parameters used for the first heat
-						// exchanger.
+						// This call is given the strPmaterial/strPthickness parameters, as for the
+						// first heat exchanger.
 						inputsToStock = TailorModeObj.TMRatingCalcF2F.getHeatExchangerPropertiesPlateThicknessMaterial(inputsToStock,
 							TailorModeObj.Inputs.ACHEX2PlateType, TailorModeObj.Inputs.ACHEX2ChannelType, 1, TailorModeObj.Inputs.ACHEX2PlateNumber, TailorModeObj.Inputs.ACHEX2PlateNumber2, deConcept,
-							plateMaterial, plateThickness,
+							strPmaterial, strPthickness,
 							gasketMaterial, gasketAchment, maxOpress, conType, strConSize, dConnL, TailorModeObj.Inputs.concernPrice, TailorModeObj.Inputs.wPrice2);
 					}
 
