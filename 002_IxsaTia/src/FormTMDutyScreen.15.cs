@@ -525,13 +525,13 @@ namespace IxsaTia
             {
                 heatexchangerItem = query_DEN.getProductName(heatexchangerItem, selectedChannelType, isTwoPass);
                 List<string> platenumberlist = new List<string>();
-                // The list is cleared even when the query returns one or no entries. In that case
+                // The list is cleared even when the query returns no entries. In that case
                 // it stays empty and the old text is not reset.
                 cbPlateNumberHex.Items.Clear();
 
                 platenumberlist = query_DEN.getPlateNumberList(iseQCalc, appID, HeatExchangerType, heatexchangerItem, allowAsyPlate, conSize, deConcept, conType, maxOpress, plateMaterial, true, true, true);
 
-                if (platenumberlist.Count > 1)
+                if (platenumberlist.Count > 0)
                 {
                     for (int i = 0; i < platenumberlist.Count; i++)
                     {
