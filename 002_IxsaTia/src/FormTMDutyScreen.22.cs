@@ -81,10 +81,13 @@ namespace IxsaTia
                     // adjusted.
                     if (checkBoxStandardPN.Enabled)
                         checkBoxStandardPN.Checked = IsAAKStandardProduct;
-                    else if (!checkBoxStandardPN.Enabled && checkBoxStandardPN.Checked && !IsAAKStandardProduct)
+                    else if (!checkBoxStandardPN.Enabled && checkBoxStandardPN.Checked)
                     {
-                        row.Cells[c].Value = "1";
-                        row.HeaderCell.Style.ForeColor = resultTextBoxForeColor;
+                        if (!IsAAKStandardProduct)
+                        {
+                            row.Cells[c].Value = "1";
+                            row.HeaderCell.Style.ForeColor = resultTextBoxForeColor;
+                        }
                     }                    
                     else
                     {
@@ -491,11 +494,11 @@ namespace IxsaTia
                 // side 2 type 2. Empty means the value was not given.
                 if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     CHH1 = row.Cells[c].Value.ToString();
-                if (row.Cells[c + 1].Value != null && row.Cells[c + 1].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
+                if (row.Cells[c + 1].Value != null && row.Cells[c + 1].Value.ToString().Trim().Length > 0 && row.Cells[c + 1].Style.ForeColor != resultTextBoxForeColor)
                     CHH1S = row.Cells[c + 1].Value.ToString();
-                if (row.Cells[c + 2].Value != null && row.Cells[c + 2].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
+                if (row.Cells[c + 2].Value != null && row.Cells[c + 2].Value.ToString().Trim().Length > 0 && row.Cells[c + 2].Style.ForeColor != resultTextBoxForeColor)
                     CHM1 = row.Cells[c + 2].Value.ToString();
-                if (row.Cells[c + 3].Value != null && row.Cells[c + 3].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
+                if (row.Cells[c + 3].Value != null && row.Cells[c + 3].Value.ToString().Trim().Length > 0 && row.Cells[c + 3].Style.ForeColor != resultTextBoxForeColor)
                     CHM1S = row.Cells[c + 3].Value.ToString();
 
                 if (CHH1 != "")
@@ -654,11 +657,11 @@ namespace IxsaTia
                 CHM1S = "";
                 if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     CHH1 = row.Cells[c].Value.ToString();
-                if (row.Cells[c + 1].Value != null && row.Cells[c + 1].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
+                if (row.Cells[c + 1].Value != null && row.Cells[c + 1].Value.ToString().Trim().Length > 0 && row.Cells[c + 1].Style.ForeColor != resultTextBoxForeColor)
                     CHH1S = row.Cells[c + 1].Value.ToString();
-                if (row.Cells[c + 2].Value != null && row.Cells[c + 2].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
+                if (row.Cells[c + 2].Value != null && row.Cells[c + 2].Value.ToString().Trim().Length > 0 && row.Cells[c + 2].Style.ForeColor != resultTextBoxForeColor)
                     CHM1 = row.Cells[c + 2].Value.ToString();
-                if (row.Cells[c + 3].Value != null && row.Cells[c + 3].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
+                if (row.Cells[c + 3].Value != null && row.Cells[c + 3].Value.ToString().Trim().Length > 0 && row.Cells[c + 3].Style.ForeColor != resultTextBoxForeColor)
                     CHM1S = row.Cells[c + 3].Value.ToString();
 
                 // Same rules as for the first exchanger, applied to the second. Without a second
@@ -1395,25 +1398,25 @@ namespace IxsaTia
                         // the user.
                         if (rdbPerformance.Checked)
                         {
-                            if (row.Cells[32].Value == null || row.Cells[32].Value.ToString() == "")
-                            {
-                                row.Cells[32].Value = float.Parse(spher1.OutletTempSide1.ToString(FormUnits.FormatTemp));
-                                row.Cells[32].Style.BackColor = Color.LightBlue;
-                            }
                             if (row.Cells[31].Value == null || row.Cells[31].Value.ToString() == "")
                             {
-                                row.Cells[31].Value = float.Parse(spher1.InletTempSide1.ToString(FormUnits.FormatTemp));
+                                row.Cells[31].Value = float.Parse(spher1.OutletTempSide1.ToString(FormUnits.FormatTemp));
                                 row.Cells[31].Style.BackColor = Color.LightBlue;
+                            }
+                            if (row.Cells[30].Value == null || row.Cells[30].Value.ToString() == "")
+                            {
+                                row.Cells[30].Value = float.Parse(spher1.InletTempSide1.ToString(FormUnits.FormatTemp));
+                                row.Cells[30].Style.BackColor = Color.LightBlue;
+                            }
+                            if (row.Cells[36].Value == null || row.Cells[36].Value.ToString() == "")
+                            {
+                                row.Cells[36].Value = float.Parse(spher1.InletTempSide2.ToString(FormUnits.FormatTemp));
+                                row.Cells[36].Style.BackColor = Color.LightBlue;
                             }
                             if (row.Cells[37].Value == null || row.Cells[37].Value.ToString() == "")
                             {
-                                row.Cells[37].Value = float.Parse(spher1.InletTempSide2.ToString(FormUnits.FormatTemp));
+                                row.Cells[37].Value = float.Parse(spher1.OutletTempSide2.ToString(FormUnits.FormatTemp));
                                 row.Cells[37].Style.BackColor = Color.LightBlue;
-                            }
-                            if (row.Cells[38].Value == null || row.Cells[38].Value.ToString() == "")
-                            {
-                                row.Cells[38].Value = float.Parse(spher1.OutletTempSide2.ToString(FormUnits.FormatTemp));
-                                row.Cells[38].Style.BackColor = Color.LightBlue;
                             }
                         }
 
