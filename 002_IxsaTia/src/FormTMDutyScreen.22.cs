@@ -556,9 +556,15 @@ namespace IxsaTia
                             else productPN = productPN + "/" + productValue[1].ToString();
                         }
                         // The text is set only if the composed plate number is already a listed
-                        // item. An unlisted value leaves the previous plate number in place.
+                        // item. An unlisted value flags the row as an error and skips it.
                         if (cbPlateNumber.Items.Contains(productPN))
                             cbPlateNumber.Text = productPN;
+                        else
+                        {
+                            row.HeaderCell.Value = resHeat.GetString("error");
+                            row.HeaderCell.Style.ForeColor = resultTextBoxForeColor;
+                            continue;
+                        }
                     }
                     else if (mtbConfigHEX1Side1Ch1.Enabled)
                     {
@@ -604,9 +610,9 @@ namespace IxsaTia
 
                     if (CHM1 != "")
                     {
-                        // A type-2 count equal to the type-1 count is not pushed, because it adds
-                        // nothing for a symmetric setup. Type-2 fields take values only when the
-                        // asymmetric or mixed option is enabled.
+                        // A type-2 count equal to the type-1 count is only copied into its box.
+                        // Other type-2 values are taken only when the asymmetric or mixed option
+                        // is enabled.
                         if (CHM1 != CHH1)
                         {
                             if (mtbConfigHEX1Side1Ch2.Enabled && (rdbConfigAsyChType.Enabled || rdbConfigMixedChType.Enabled))
@@ -620,6 +626,10 @@ namespace IxsaTia
                                 row.Cells[c + 2].Style.ForeColor = resultTextBoxForeColor;
                             }
                         }
+                        else if (mtbConfigHEX1Side1Ch2.Enabled)
+                        {
+                            mtbConfigHEX1Side1Ch2.Text = CHM1;
+                        }
                     }
                     else if (mtbConfigHEX1Side1Ch2.Text != "" && mtbConfigHEX1Side1Ch2.ForeColor != resultTextBoxForeColor)
                     {
@@ -629,7 +639,7 @@ namespace IxsaTia
                     if (CHM1S != "")
                     {
                         // The second type-2 count is pushed if either type-2 count differs from
-                        // its type-1 counterpart.
+                        // its type-1 counterpart. An equal pair is only copied into its box.
                         if ((CHM1 != CHH1 || CHM1S != CHH1S))
                         {
                             if (mtbConfigHEX1Side2Ch2.Enabled && (rdbConfigAsyChType.Enabled || rdbConfigMixedChType.Enabled))
@@ -637,6 +647,10 @@ namespace IxsaTia
                                 mtbConfigHEX1Side2Ch2.Text = CHM1S;
                                 row.Cells[c + 3].Value = int.Parse(mtbConfigHEX1Side2Ch2.Text.ToString());
                             }
+                        }
+                        else if (mtbConfigHEX1Side2Ch2.Enabled)
+                        {
+                            mtbConfigHEX1Side2Ch2.Text = CHM1S;
                         }
                     }
                     else if (mtbConfigHEX1Side2Ch2.Text != "" && mtbConfigHEX1Side2Ch2.ForeColor != resultTextBoxForeColor)
@@ -713,6 +727,12 @@ namespace IxsaTia
                             }
                             if (cbPlateNumber2.Items.Contains(productPN))
                                 cbPlateNumber2.Text = productPN;
+                            else
+                            {
+                                row.HeaderCell.Value = resHeat.GetString("error");
+                                row.HeaderCell.Style.ForeColor = resultTextBoxForeColor;
+                                continue;
+                            }
                         }
                         else if (mtbConfigHEX2Side1Ch1.Enabled)
                         {
@@ -767,6 +787,10 @@ namespace IxsaTia
                                     row.Cells[c + 2].Style.ForeColor = resultTextBoxForeColor;
                                 }
                             }
+                            else if (mtbConfigHEX2Side1Ch2.Enabled)
+                            {
+                                mtbConfigHEX2Side1Ch2.Text = CHM1;
+                            }
                         }
                         else if (mtbConfigHEX2Side1Ch2.Text != "" && mtbConfigHEX2Side1Ch2.ForeColor != resultTextBoxForeColor)
                         {
@@ -782,6 +806,10 @@ namespace IxsaTia
                                     mtbConfigHEX2Side2Ch2.Text = CHM1S;
                                     row.Cells[c + 3].Value = int.Parse(mtbConfigHEX2Side2Ch2.Text.ToString());
                                 }
+                            }
+                            else if (mtbConfigHEX2Side2Ch2.Enabled)
+                            {
+                                mtbConfigHEX2Side2Ch2.Text = CHM1S;
                             }
                         }
                         else if (mtbConfigHEX2Side2Ch2.Text != "" && mtbConfigHEX2Side2Ch2.ForeColor != resultTextBoxForeColor)

@@ -376,19 +376,18 @@ namespace IxsaTia
                 j++;
 
                 // The next four cells hold channel counts: side 1 and side 2 for type 1, then side
-                // 1 and side 2 for type 2. The three later reads test the colour of the first
-                // cell, not the colour of the cell being read.
+                // 1 and side 2 for type 2. Each read tests the colour of the cell being read.
                 string buf1 = "";
                 string buf2 = "";
                 string buf3 = "";
                 string buf4 = "";
                 if (row.Cells[j].Value != null && row.Cells[j].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
                     buf1 = row.Cells[j].Value.ToString();
-                if (row.Cells[j + 1].Value != null && row.Cells[j + 1].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
+                if (row.Cells[j + 1].Value != null && row.Cells[j + 1].Value.ToString().Trim().Length > 0 && row.Cells[j + 1].Style.ForeColor != resultTextBoxForeColor)
                     buf2 = row.Cells[j + 1].Value.ToString();
-                if (row.Cells[j + 2].Value != null && row.Cells[j + 2].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
+                if (row.Cells[j + 2].Value != null && row.Cells[j + 2].Value.ToString().Trim().Length > 0 && row.Cells[j + 2].Style.ForeColor != resultTextBoxForeColor)
                     buf3 = row.Cells[j + 2].Value.ToString();
-                if (row.Cells[j + 3].Value != null && row.Cells[j + 3].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
+                if (row.Cells[j + 3].Value != null && row.Cells[j + 3].Value.ToString().Trim().Length > 0 && row.Cells[j + 3].Style.ForeColor != resultTextBoxForeColor)
                     buf4 = row.Cells[j + 3].Value.ToString();
                 if (buf1 != "")
                 {
@@ -442,8 +441,8 @@ namespace IxsaTia
                         string plateNumber = platepn[0].ToString();
                         // A non-zero second plate figure makes a combined label. The pair 40 and
                         // 10 becomes "40/10", or "40H10L" for an XB51 with LH chevrons. When the
-                        // label is not one of the combo's items, the plate number is left as it
-                        // is.
+                        // label is not one of the combo's items, the row is flagged as an error
+                        // and skipped.
                         if (platepn[1] != 0)
                         {
                             if (chevronP1 == "LH" && hxTypeName == "XB51")
@@ -455,6 +454,12 @@ namespace IxsaTia
                         if (cbPlateNumber.Items.Contains(plateNumber))
                         {
                             cbPlateNumber.Text = plateNumber;
+                        }
+                        else
+                        {
+                            row.HeaderCell.Value = resHeat.GetString("error");
+                            row.HeaderCell.Style.ForeColor = resultTextBoxForeColor;
+                            continue;
                         }
                     }
                     else if (mtbConfigHEX1Side1Ch1.Enabled)
@@ -508,8 +513,8 @@ namespace IxsaTia
 
                     if (buf3 != "")
                     {
-                        // A type 2 count equal to the type 1 count is ignored, so symmetric rows
-                        // leave the second channel box as it is.
+                        // A type 2 count equal to the type 1 count is only copied into the second
+                        // channel box, and the cell is left as it is.
                         if (buf3 != buf1)
                         {
                             if (mtbConfigHEX1Side1Ch2.Enabled)
@@ -531,6 +536,10 @@ namespace IxsaTia
                                 row.Cells[j + 2].Style.ForeColor = resultTextBoxForeColor;
                             }
                         }
+                        else if (mtbConfigHEX1Side1Ch2.Enabled)
+                        {
+                            mtbConfigHEX1Side1Ch2.Text = buf3;
+                        }
                     }
                     else
                     {
@@ -543,12 +552,17 @@ namespace IxsaTia
 
                     if (buf4 != "")
                     {
-                        // Type 2 side 2 is applied only when the type 2 pair differs from the type
-                        // 1 pair and asymmetric or mixed channels are allowed.
+                        // Type 2 side 2 is applied when the type 2 pair differs from the type 1
+                        // pair and asymmetric or mixed channels are allowed. An equal pair is only
+                        // copied into the box.
                         if ((buf3 != buf1 || buf4 != buf2) && mtbConfigHEX1Side2Ch2.Enabled && (rdbConfigAsyChType.Enabled || rdbConfigMixedChType.Enabled))
                         {
                             mtbConfigHEX1Side2Ch2.Text = buf4;
                             row.Cells[j + 3].Value = int.Parse(mtbConfigHEX1Side2Ch2.Text.ToString());
+                        }
+                        else if (buf3 == buf1 && buf4 == buf2 && mtbConfigHEX1Side2Ch2.Enabled)
+                        {
+                            mtbConfigHEX1Side2Ch2.Text = buf4;
                         }
                     }
                     else
