@@ -128,6 +128,10 @@ namespace IxsaTia
                 if (SelectedResultTmp != null && SelectedResultTmp.accessoriesGPL != null)
                 {
                     accGPL = SelectedResultTmp.accessoriesGPL;
+                    if (isXGS)
+                    {
+                        ExchangeRatio = query_ERate.getCurrencyRateData(resHeat.GetString(usedCurrent), SelectedResultTmp.defaultCurrent, RMBtoEUR, USDtoEUR, GBPtoEUR);
+                    }
                 }
 
                 // Row 0 of the accessories grid is not priced. The loop starts at 1 and reads
@@ -138,7 +142,7 @@ namespace IxsaTia
                     {
                         string pricestr = accGPL[j - 1];
                         // Entries of exactly "0" are left unconverted. For XGS the ratio used here
-                        // is whatever the last result row in the loops left behind.
+                        // is the selected result's.
                         if (pricestr != "0")
                         {
                             double priceAcc = strHelp.stringConverttoDouble(pricestr) * ExchangeRatio;
@@ -338,7 +342,7 @@ namespace IxsaTia
         {
             MaskedTextBox curmtb = (MaskedTextBox)sender;
 
-            if (curmtb.BackColor != Color.LightBlue)
+            if (curmtb.BackColor != Color.LightBlue && mtbDesignPressureMax1.BackColor != Color.LightBlue)
             {
                 mtbDesignPressureMax_Leave(sender, e);
             }
