@@ -295,11 +295,11 @@ namespace IxsaTia
         private void mtbMCCustomerPainting_Leave(object sender, System.EventArgs e)
         {
             mtbMCCustomerPainting.BackColor = NormalTextBoxBackColor;
-            SelectedResult.frameColor = mtbMCCustomerPainting.Text;
+            string frameColor = mtbMCCustomerPainting.Text;
             if (dgvSelectIndex == 1)
-                SelectedResult.frameColor = string.Format("{0}({1})", SelectedResult.frameColor, SelectedResult.frameColor);
+                SelectedResult.frameColor = string.Format("{0}({1})", frameColor, frameColor);
             else
-                SelectedResult1.frameColor = string.Format("{0}({1})", SelectedResult.frameColor, SelectedResult1.frameColor);
+                SelectedResult1.frameColor = string.Format("{0}({1})", frameColor, frameColor);
         }
 
         /// <summary>
@@ -582,7 +582,7 @@ namespace IxsaTia
             if (this.side1isHotter)
             {
                 fluidNameH = cbFluid1.Text;
-                if (mtbGasPressure1.Enabled && mtbGasPressure2.ForeColor != resultTextBoxForeColor && mtbGasPressure1.Text.Length > 0)
+                if (mtbGasPressure1.Enabled && mtbGasPressure1.ForeColor != resultTextBoxForeColor && mtbGasPressure1.Text.Length > 0)
                 {
                     pfldH = FormUnits.ConvertToBase(strHelp.stringConverttoDouble(mtbGasPressure1.Text), lblGasPressure1Unit.Text);
                 }
@@ -612,7 +612,7 @@ namespace IxsaTia
                     concH = strHelp.stringConverttoDouble(mtbConcentration2.Text);
                 }
                 fluidNameC = cbFluid1.Text;
-                if (mtbGasPressure1.Enabled && mtbGasPressure2.ForeColor != resultTextBoxForeColor && mtbGasPressure1.Text.Length > 0)
+                if (mtbGasPressure1.Enabled && mtbGasPressure1.ForeColor != resultTextBoxForeColor && mtbGasPressure1.Text.Length > 0)
                 {
                     pfldC = FormUnits.ConvertToBase(strHelp.stringConverttoDouble(mtbGasPressure1.Text), lblGasPressure1Unit.Text);
                 }
