@@ -276,19 +276,27 @@ namespace IxsaTia
 
             duty.Margin = tempStr6;
 
-            // The temperatures, unlike Load and the flows, are assigned only for user input. A
-            // result-coloured or empty box leaves the previous value on the record.
+            // The temperatures, like Load and the flows, keep only user input. A result-coloured
+            // or empty box saves "" and clears the previous value on the record.
             if (this.mtbInletTemp1.Text != "" && this.mtbInletTemp1.ForeColor != resultTextBoxForeColor)
                 duty.InletTemp1 = this.mtbInletTemp1.Text;
+            else
+                duty.InletTemp1 = "";
 
             if (this.mtbInletTemp2.Text != "" && this.mtbInletTemp2.ForeColor != resultTextBoxForeColor)
                 duty.InletTemp2 = this.mtbInletTemp2.Text;
+            else
+                duty.InletTemp2 = "";
 
             if (this.mtbOutletTemp1.Text != "" && this.mtbOutletTemp1.ForeColor != resultTextBoxForeColor)
                 duty.OutletTemp1 = this.mtbOutletTemp1.Text;
+            else
+                duty.OutletTemp1 = "";
 
             if (this.mtbOutletTemp2.Text != "" && this.mtbOutletTemp2.ForeColor != resultTextBoxForeColor)
                 duty.OutletTemp2 = this.mtbOutletTemp2.Text;
+            else
+                duty.OutletTemp2 = "";
 
             duty.IsMassFlowRate1 = this.cbFlowRate1.SelectedIndex.ToString();
             duty.IsMassFlowRate2 = this.cbFlowRate2.SelectedIndex.ToString();
