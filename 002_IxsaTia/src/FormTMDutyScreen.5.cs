@@ -22,10 +22,9 @@ namespace IxsaTia
             string strUnits = "";
             string strValue = "";
 
-            // Only the popular grid's selection is tested here, even when the all-selection grid
-            // is the active source. In that case the all-selection grid is read at index 0 of its
+            // Only the active grid's selection is tested here. That grid is read at index 0 of its
             // selected rows further down.
-            if (DataGridViewSelection.SelectedRows.Count < 1)
+            if ((dgvSelectIndex == 1 ? DataGridViewSelection : DataGridViewSelection1).SelectedRows.Count < 1)
             {
                 return;
             }
