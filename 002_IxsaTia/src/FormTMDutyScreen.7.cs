@@ -557,9 +557,10 @@ namespace IxsaTia
                 SelectedResultTemp.frameMaxPN = punchBomPad.frameMaxPN;
             }
             //Add sentense "For transportation packing: Wooden box"
-            if (SelectedResultTemp.HeatExchangerType == "XGS" && SelectedResultTemp.packing != "")
+            if (SelectedResultTemp.HeatExchangerType == "XGS" && SelectedResultTemp.packing != "" && !BOMDescription.Contains(resHeat.GetString(SelectedResultTemp.packing) + resHeat.GetString("PackWaring")))
             {
-                // Appends a packing line to the BOM lists for XGS units that have packing set.
+                // Appends a packing line to the BOM lists for XGS units that have packing set,
+                // unless that line is already listed.
                 BOMCode.Add("0000");
                 BOMCategory.Add("Others");
                 BOMDescription.Add(resHeat.GetString(SelectedResultTemp.packing) + resHeat.GetString("PackWaring"));
