@@ -275,9 +275,10 @@ namespace IxsaTia
                     }
                     else
                     {
-                        // The counter wraps once every picture edge has been used, so the comment
-                        // labels start again from the first pack after the pad-code labels.
-                        if (padCodeNum == listBomPADX.Count)
+                        // The counter wraps once every picture edge has been used, and restarts at
+                        // the first label of each row (X = 140), so the comment labels start again
+                        // from the first pack after the pad-code labels.
+                        if (padCodeNum == listBomPADX.Count || item.Location.X == 140)
                             padCodeNum = 0;
 
                         if (padCodeNum == 0)
