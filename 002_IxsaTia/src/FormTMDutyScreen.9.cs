@@ -156,19 +156,18 @@ namespace IxsaTia
 
 					//换热面积
 					unitNew1 = FormUnits.UnitsSystemList["Area"];
-					// Unlike the first grid, these cells are read without a null check, so every
-					// row here must already hold area and pressure-drop values or ToString throws.
-					var vOld1 = DataGridViewSelection1.Rows[i].Cells["clmTotalArea1"].Value.ToString();
+					// As in the first grid, a null cell becomes an empty string before conversion.
+					var vOld1 = DataGridViewSelection1.Rows[i].Cells["clmTotalArea1"].Value != null ? DataGridViewSelection1.Rows[i].Cells["clmTotalArea1"].Value.ToString() : "";
 					vNew1 = FormUnits.ConvertFromBase(FormUnits.ConvertToBase(strHelp.stringConverttoDouble(vOld1), areaOld), unitNew1);
 					DataGridViewSelection1.Rows[i].Cells["clmTotalArea1"].Value =(strHelp.stringConverttoDouble(vNew1.ToString(FormUnits.FormatArea)));
 
 					//潜压差
 					unitNew1 = FormUnits.UnitsSystemList["PressureDrop"];
-					vOld1 = DataGridViewSelection1.Rows[i].Cells["clmPressureDrop11"].Value.ToString();
+					vOld1 = DataGridViewSelection1.Rows[i].Cells["clmPressureDrop11"].Value != null ? DataGridViewSelection1.Rows[i].Cells["clmPressureDrop11"].Value.ToString() : "";
 					vNew1 = FormUnits.ConvertFromBase(FormUnits.ConvertToBase(strHelp.stringConverttoDouble(vOld1), dpOld), unitNew1);
 					DataGridViewSelection1.Rows[i].Cells["clmPressureDrop11"].Value = (strHelp.stringConverttoDouble(vNew1.ToString(FormUnits.FormatPressure)));
 
-					vOld1 = DataGridViewSelection1.Rows[i].Cells["clmPressureDrop12"].Value.ToString();
+					vOld1 = DataGridViewSelection1.Rows[i].Cells["clmPressureDrop12"].Value != null ? DataGridViewSelection1.Rows[i].Cells["clmPressureDrop12"].Value.ToString() : "";
 					vNew1 = FormUnits.ConvertFromBase(FormUnits.ConvertToBase(strHelp.stringConverttoDouble(vOld1), dpOld), unitNew1);
 					DataGridViewSelection1.Rows[i].Cells["clmPressureDrop12"].Value = (strHelp.stringConverttoDouble(vNew1.ToString(FormUnits.FormatPressure)));
 
@@ -454,14 +453,14 @@ namespace IxsaTia
 			}
 			saveInputOk = save_Inputs.setInputsValue(AppType, HeatExchangerType, 1, "PassNumber2", pass1);
 			string plateNumber = "";
-			// The plate number is stored only when its list is visible and SelectedText is not
+			// The plate number is stored only when its list is visible and its text is not
 			// empty.
-			if (this.cbPlateNumber.Visible == true && this.cbPlateNumber.SelectedText != "") {
+			if (this.cbPlateNumber.Visible == true && this.cbPlateNumber.Text != "") {
 				plateNumber = this.cbPlateNumber.Text;
 			}
 			saveInputOk = save_Inputs.setInputsValue(AppType, HeatExchangerType, 1, "PlateNumber", plateNumber);
 			plateNumber = "";
-			if (this.cbPlateNumber2.Visible == true && this.cbPlateNumber2.SelectedText != "") {
+			if (this.cbPlateNumber2.Visible == true && this.cbPlateNumber2.Text != "") {
 				plateNumber = this.cbPlateNumber2.Text;
 			}
 			saveInputOk = save_Inputs.setInputsValue(AppType, HeatExchangerType, 1, "PlateNumber2", plateNumber);
