@@ -50,10 +50,11 @@ namespace IxsaTia
                 else
                 {
                     // With grid 2 chosen, SelectedResult1 is the main unit and SelectedResult is
-                    // always taken as the second unit, with no AC2Hex check. SelectedResult is not
-                    // null-checked on this path, so a null there throws at ShallowCopy.
+                    // always taken as the second unit, with no AC2Hex check. A null SelectedResult
+                    // leaves the fresh second-unit object in place.
                     mainResult = this.SelectedResult1.ShallowCopy();
-                    twoHex = this.SelectedResult.ShallowCopy();
+                    if (this.SelectedResult != null)
+                        twoHex = this.SelectedResult.ShallowCopy();
                 }
 
                 // Flags are stored as the strings "1"/"0" rather than bool. Readers of Duty must
