@@ -123,7 +123,7 @@ namespace IxsaTia
                 savedResult.maxOpress = (isSelected ? duty.resultMCDesignPressure : duty.resultHex2MCDesignPressure);
             }
 
-            double extention = (isSelected ? Convert.ToDouble(duty.resultMCExtension) : Convert.ToDouble(duty.resultHex2MCExtension));
+            double extention = (isSelected ? (string.IsNullOrEmpty(duty.resultMCExtension) ? 0 : Convert.ToDouble(duty.resultMCExtension)) : (string.IsNullOrEmpty(duty.resultHex2MCExtension) ? 0 : Convert.ToDouble(duty.resultHex2MCExtension)));
             if (isSelected && cbMCExtension.Enabled && duty.resultMCExtension != null && duty.resultMCExtension != "" && extention != savedResult.frameExtention ||
                 !isSelected && duty.resultHex2MCExtension != null && duty.resultHex2MCExtension != "" && extention != savedResult.frameExtention)
             {
