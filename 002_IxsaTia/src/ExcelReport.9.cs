@@ -268,7 +268,7 @@ namespace IxsaTia
                 }
             }
             //添加详细设计图的图片
-            if (fileDim.Length > 0 && File.Exists(fileDim))
+            if (!string.IsNullOrEmpty(fileDim) && File.Exists(fileDim))
             {
                 eRange = eWorkSheet.get_Range(connectionSource.ToString() + ":" + connectionSource.ToString(), System.Reflection.Missing.Value);
                 double height = strHelp.stringConverttoDouble(eRange.RowHeight.ToString());

@@ -380,7 +380,7 @@ namespace IxsaTia
                 }
                 // Without the file the picture box is hidden, and every dimension table uses its
                 // narrower layout without letter columns.
-                if (dimDrawingFile.Length > 0 && System.IO.File.Exists(dimDrawingFile))
+                if (!string.IsNullOrEmpty(dimDrawingFile) && System.IO.File.Exists(dimDrawingFile))
                 {
                     picBoxTechDrawing.Visible = true;
                     // Image.FromFile keeps the file open for as long as the image is alive.
@@ -800,13 +800,15 @@ namespace IxsaTia
                         npassLang = passNum.ToString();
                         nopLang = numOfPlateList[nop];
                         codeLang = plateNumList[nop];
+                        string rowC3 = C3;
+                        string rowD3 = D3;
                         if (hasDrawing) {
                             // XB12 rows whose connection size starts with "G 1" use fixed C and D
                             // values instead of the product values. consizeList must line up with
                             // numOfPlateList here.
                             if ((productName.Contains("XB12")) && (consizeList[nop].StartsWith("G 1"))) {
-                                C3 = 235.ToString();
-                                D3 = 65.ToString();
+                                rowC3 = 235.ToString();
+                                rowD3 = 65.ToString();
                             }
                             E2 = query_DENCh.getValueformCharactInfo(plantName, productName, x + y, plateThickLDF[nop], "DimensionE0", "DimensionE1").ToString();
                             // F is the connection length looked up by the code of this row.
@@ -816,7 +818,7 @@ namespace IxsaTia
                         maxOtempLang = $"{maxOtempList[nop]} / {minOtempList[nop]}";
                         weightLang = query_DENCh.getValueformCharactInfo(plantName, productName, x + y, plateThickLDF[nop], "W0", "W1").ToString();
                         deConceptLang = plateModelList[nop];
-                        string[] rown = !hasDrawing ? new string[] { npassLang, nopLang, codeLang, maxOpressLang, maxOtempLang, weightLang, deConceptLang } : new string[] { npassLang, nopLang, codeLang, A3, B3, C3, D3, E2, F2, maxOpressLang, maxOtempLang, weightLang, deConceptLang };
+                        string[] rown = !hasDrawing ? new string[] { npassLang, nopLang, codeLang, maxOpressLang, maxOtempLang, weightLang, deConceptLang } : new string[] { npassLang, nopLang, codeLang, A3, B3, rowC3, rowD3, E2, F2, maxOpressLang, maxOtempLang, weightLang, deConceptLang };
                         dt.Rows.Add(rown);
                     }
                 }
@@ -1047,7 +1049,7 @@ namespace IxsaTia
                         H2 = A2heoc.Replace(" A ", " H ");
                         G2 = A2heoc.Replace(" A ", " Lmax ");
                     }
-                    string[] row1 = !hasDrawing ? new string[] { npassLang, nopLang, codeLang, maxOpressLang, maxOtempLang, weightLang, deConceptLang } : new string[] { npassLang, nopLang, codeLang, F2max, F2min, B2, C2, D2, F2, H2, G2, maxOpressLang, maxOtempLang, weightLang, deConceptLang };
+                    string[] row1 = !hasDrawing ? new string[] { npassLang, nopLang, codeLang, maxOpressLang, maxOtempLang, weightLang, deConceptLang } : new string[] { npassLang, nopLang, codeLang, F2min, F2max, B2, C2, D2, F2, H2, G2, maxOpressLang, maxOtempLang, weightLang, deConceptLang };
                     dt.Rows.Add(row1);
                     npassLang = passNum.ToString();
                     nopLang = "";
