@@ -608,7 +608,7 @@ namespace IxsaTia
                 }
                 // This keeps the name up to its last hyphen, so "AB-12-3" becomes "AB-12". The
                 // prefix is then matched with Contains, and the first row that contains it wins.
-                string solutionHeatMain = duty.solutionProductName.Substring(0, duty.solutionProductName.LastIndexOf('-'));
+                string solutionHeatMain = duty.solutionProductName.Substring(0, Math.Max(0, duty.solutionProductName.LastIndexOf('-')));
                 // An empty prefix would match every row, so selection is restored only when
                 // something precedes the hyphen.
                 if (solutionHeatMain != "")
@@ -619,7 +619,7 @@ namespace IxsaTia
                     DataGridViewSelection.ClearSelection();
                     if (duty.result2Hex == "1")
                     {
-                        string result2HexProductName = duty.resultHex2ProductName.Substring(0, duty.resultHex2ProductName.LastIndexOf('-'));
+                        string result2HexProductName = duty.resultHex2ProductName.Substring(0, Math.Max(0, duty.resultHex2ProductName.LastIndexOf('-')));
                         // With IsSolutionHex1 "1", the second unit's name is looked up in the
                         // second grid and list, and the main solution in the first. The other
                         // branch swaps the two.
