@@ -171,6 +171,7 @@ namespace IxsaTia
                     if (md5SameElement != servermd5)
                     {
                         UpdateProvider.DownloadFile(baseurl + "/" + serverfilepath, UpdateProvider.GetUpdateFilePath(serverfilepath), ud);
+                        UpdateProvider.VerifyFileMd5(UpdateProvider.GetUpdateFilePath(serverfilepath), servermd5);
 
                         eleSame.SetAttribute("md5", servermd5);
                         xdLocal.Save("Update.xml");
@@ -179,6 +180,7 @@ namespace IxsaTia
                 else
                 {
                     UpdateProvider.DownloadFile(baseurl + "/" + serverfilepath, UpdateProvider.GetUpdateFilePath(serverfilepath), ud);
+                    UpdateProvider.VerifyFileMd5(UpdateProvider.GetUpdateFilePath(serverfilepath), servermd5);
 
                     XmlElement eleNew = xdLocal.CreateElement("file");
                     eleNew.SetAttribute("path", serverfilepath);
@@ -206,6 +208,21 @@ namespace IxsaTia
                 throw new Exception("Invalid update file path: " + serverfilepath);
             }
             return "update/" + serverfilepath;
+        }
+
+        private static void VerifyFileMd5(string filename, string expectedMd5)
+        {
+            string actual;
+            using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+            using (FileStream fs = File.OpenRead(filename))
+            {
+                actual = BitConverter.ToString(md5.ComputeHash(fs)).Replace("-", "");
+            }
+            if (!string.Equals(actual, expectedMd5, StringComparison.OrdinalIgnoreCase))
+            {
+                File.Delete(filename);
+                throw new Exception("Error: " + filename);
+            }
         }
 
         private static void DownloadFile(string url, string filename, DownloadDelegate ud)

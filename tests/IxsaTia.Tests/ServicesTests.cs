@@ -177,7 +177,7 @@ namespace IxsaTia.Tests
                 Directory.CreateDirectory(Path.Combine(stub.UpdateDir, "files", "template"));
                 File.WriteAllText(Path.Combine(stub.UpdateDir, "files", "template", "notes.txt"), "new notes");
                 File.WriteAllText(Path.Combine(stub.UpdateDir, "Update.xml"), site.Replace("<version tag=\"1.0\" />", "<version tag=\"1.1\" />")
-                    .Replace("<files />", "<files><file path=\"template/notes.txt\" size=\"9\" md5=\"abc\" /></files>"));
+                    .Replace("<files />", "<files><file path=\"template/notes.txt\" size=\"9\" md5=\"238b06916b993e2ef57d96711f5477f0\" /></files>"));
 
                 Assert.True(UpdateProvider.IsAvailable());
                 Assert.True(UpdateProvider.Download((file, downloaded, total) => { }));
