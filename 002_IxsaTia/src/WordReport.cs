@@ -248,9 +248,9 @@ namespace IxsaTia
             AddContent("FluidVaporizedCap", resHeat.GetString("Vaporized"));
             AddContent("FluidVapUnit", sUnits);
             AddContent("FluidVapColon", ":");
-            // Vaporized mass flow here = side 1 mass flow × inlet quality, e.g. 0.30 × 0.25 =
-            // 0.075.
-            valu = Result.MassFlowSide1 * Result.EvapXqIn;
+            // Vaporized mass flow here = side 1 mass flow × quality rise, e.g. 0.30 × (1.00 − 0.25) =
+            // 0.225.
+            valu = Result.MassFlowSide1 * (Result.EvapXqOut - Result.EvapXqIn);
             xval = FormUnits.ConvertFromBase(valu, sUnits);
             strCont = xval.ToString(FormUnits.FormatMassFlowRate);
             AddContent("FluidVaporized1", strCont);
