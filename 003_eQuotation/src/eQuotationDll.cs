@@ -37,6 +37,7 @@ namespace eQuotation
            
             heatExchangerResultsList = new ArrayList();
             SinglePhaseHeatExchangerObj.OutputsList.Clear();
+            inputsOK = true;
 
             // The solver is initialized with locTxt before any mode runs, because locTxt is used
             // to find the picture location.
@@ -942,10 +943,10 @@ namespace eQuotation
                 return;
             }
 
-            // inp starts from the Side2 pressure, not the Side1 pressure. When Side1 is a gas
-            // refrigerant, its supercritical check and saturation temperature are based on the
-            // Side2 pressure value.
-            double inp = (inputs as HeatExchangerInputs).Side2FluidPress;
+            // inp starts from the Side1 pressure. When Side1 is a gas refrigerant, its
+            // supercritical check and saturation temperature are based on the Side1 pressure
+            // value.
+            double inp = (inputs as HeatExchangerInputs).Side1FluidPress;
             double press2 = (inputs as HeatExchangerInputs).Side2FluidPress;
             int len1 = s1Fluid.Length;
             int len2 = s2Fluid.Length;
@@ -1247,11 +1248,11 @@ namespace eQuotation
                 // Example: dtsA=30, dtsB=10 gives (30-10)/ln(3) ≈ 18.2, while dtsA=15, dtsB=10
                 // gives 12.5. Both differences share a sign here because a crossing was rejected
                 // above, so the log argument is positive.
-                lmtd = (dtsA - dtsB) / Math.Log(dtsA / dtsB);
+                lmtd = Math.Abs((dtsA - dtsB) / Math.Log(dtsA / dtsB));
             }
             else if (dtsB / dtsA > 2)
             {
-                lmtd = (dtsB - dtsA) / Math.Log(dtsB / dtsA);
+                lmtd = Math.Abs((dtsB - dtsA) / Math.Log(dtsB / dtsA));
             }
             else
             {
