@@ -441,6 +441,17 @@ namespace IxsaTia.Tests
                 Assert.Equal("°F", stored);
                 main.ToolStripMenuItemUnitsSI.PerformClick();
                 Assert.Equal(si[0], Number(screen, "mtbInletTemp1"), 2);
+
+                // SI picked on the X-range screen shows flows in kg/h; picked then on the
+                // evaporator, the evaporator shows SI's own mass-flow unit.
+                screen.Activate();
+                Ui.Pump();
+                main.ToolStripMenuItemUnitsSI.PerformClick();
+                Assert.Equal("kg/h", Ui.Find<Control>(screen, "lblFlowSide1Unit").Text);
+                evaporator.Activate();
+                Ui.Pump();
+                main.ToolStripMenuItemUnitsSI.PerformClick();
+                Assert.Equal("kg/s", Ui.Find<Control>(evaporator, "lblFlowSide1Unit").Text);
             }));
         }
     
