@@ -529,6 +529,30 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
+        public void J43_WithTaiAutomaticASideBOutletAtOrBelowItsInletKeepsTheLoad()
+        {
+            Open("XG", (main, screen) =>
+            {
+                screen.EnableTauCalculation();
+                Duty(screen, "rdbRating", 100);
+                TauCalculation tau = null;
+                Ui.WhenShown<FormForTau>(form =>
+                {
+                    tau = (TauCalculation)form.Controls.OfType<PropertyGrid>().Single().SelectedObject;
+                    bool[] auto = (bool[])tau.IsAutoFields.Clone();
+                    auto[(int)CalculationField.Tai] = true;
+                    tau.IsAutoFields = auto;
+                    // Side B would then give no load (or a negative one): the load entered stays.
+                    tau.TBo = 15;
+                    form.Close();
+                });
+                Press(screen, "btnTauCalc");
+                Assert.Equal(100, tau.Power, 6);
+                Assert.Equal(100 / 4.18 / 20, tau.MassflowA, 0.02);
+            });
+        }
+
+        [Fact]
         public void AMarginOutOfRangeIsMarkedWithItsMessageAndNothingIsCalculated()
         {
             Open("XB", (main, screen) =>
