@@ -139,6 +139,11 @@ namespace IxsaTia.Tests
             Assert.False(eq.inputsOK);
             Assert.Contains("crossing", inputs.errMessage);
             Assert.Empty(eq.SinglePhaseHeatExchangerObj.OutputsList);
+
+            // The caller corrects the duty and rates a model with the same object.
+            eq.eQuotationCalc(Duty(CalculationMode.RatingMode, "XB51H-1-20"), Environment.CurrentDirectory);
+            Assert.True(eq.inputsOK);
+            Assert.Equal("XB51H-1-20", eq.SinglePhaseHeatExchangerObj.OutputsList.Single().HeatExchangerName);
         }
     }
 }
