@@ -95,6 +95,13 @@ namespace IxsaTia.Tests
             double htc = Number(row["clmOverallHTC"].Split('/')[0]);
             Assert.Equal(Number(marks["HeatLoad"]), htc * Number(marks["HeatTransArea"]) * Number(marks["LMTD"]) / 1000 / (1 + Number(marks["OverSurf"]) / 100), 0);
             Assert.Contains("Image", marks["Drawing"]);
+            if (type == HeatExchangerFormType.Evaporator || type == HeatExchangerFormType.CascadeCondenser)
+            {
+                // Vaporized flow = evaporating side's mass flow x quality rise (outlet - inlet quality).
+                string[] quality = marks["VapourQualityValue1"].Split('/');
+                double flow = Number(marks["MFRate1"]);
+                Assert.InRange(Number(marks["FluidVaporized1"]) - flow * (Number(quality[1]) - Number(quality[0])), -0.01 * flow - 0.001, 0.01 * flow + 0.001);
+            }
         }
 
         [Theory]
