@@ -138,6 +138,13 @@ namespace IxsaTia.Tests
                     Assert.DoesNotContain(Ui.Find<Label>(form, "lblTechGasketData").Text, book);
                     Assert.DoesNotContain("\t004F1016\t", book);
                 }
+
+                // A one-pass XGS product with its drawing: the column headed Amin holds the smaller length, Amax the larger.
+                Ui.Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(tree.Nodes["XGS"].Nodes["XGS90H-1"], MouseButtons.Left, 1, 0, 0));
+                Ui.Pump();
+                Assert.Contains("Amin", Cell(dims, 0, 3));
+                Assert.Contains("Amax", Cell(dims, 0, 4));
+                Assert.Equal(new[] { "(coef - 0.15) * Nop", "coef * Nop" }, new[] { Cell(dims, 1, 3), Cell(dims, 1, 4) });
             });
         }
 
