@@ -301,6 +301,42 @@ namespace IxsaTia.Tests
             });
             Directory.Delete(Path.Combine(Application.StartupPath, "Duties", folder), true);
         }
+
+        [Fact]
+        public void J5_ALibraryFolderWithADotInItsNameIsOfferedAndListedWhole()
+        {
+            string folder = "J5 v1.2 " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
+            {
+                XRangeDesign(screen);
+                Ui.WhenShown<FormSaveDuty>(dialog =>
+                {
+                    Ui.Find<ComboBox>(dialog, "cbDutyFolder").Text = folder;
+                    Ui.Find<TextBox>(dialog, "tbDutyName").Text = "duty one";
+                    Ui.Find<Button>(dialog, "btnSave").PerformClick();
+                });
+                Menu(main, "fileToolStripMenuItem", "saveDutyToolStripMenuItem").PerformClick();
+                bool offered = false;
+                Ui.WhenShown<FormSaveDuty>(dialog =>
+                {
+                    offered = Ui.Find<ComboBox>(dialog, "cbDutyFolder").Items.Contains(folder);
+                    Ui.Find<Button>(dialog, "btnCancel").PerformClick();
+                });
+                Menu(main, "fileToolStripMenuItem", "saveDutyToolStripMenuItem").PerformClick();
+                string listed = null;
+                Ui.WhenShown<FormLoadDuty>(dialog =>
+                {
+                    ComboBox folders = Ui.Find<ComboBox>(dialog, "cbDutyFolder");
+                    folders.SelectedIndex = folders.Items.IndexOf(folder);
+                    listed = Ui.Find<ComboBox>(dialog, "cbDuties").Text;
+                    Ui.Find<Button>(dialog, "btnCancel").PerformClick();
+                });
+                Menu(main, "fileToolStripMenuItem", "loadDutyToolStripMenuItem").PerformClick();
+                Assert.True(offered);
+                Assert.Equal("duty one", listed);
+            });
+            Directory.Delete(Path.Combine(Application.StartupPath, "Duties", folder), true);
+        }
     
 
         [Fact]
