@@ -212,6 +212,38 @@ namespace IxsaTia.Tests
         }
 
         [Theory]
+        [InlineData(HeatExchangerFormType.Evaporator)]
+        [InlineData(HeatExchangerFormType.Condenser)]
+        [InlineData(HeatExchangerFormType.CascadeCondenser)]
+        public void J27_BatchRowWithTextForItsLoadIsMarkedAndTheOtherRowsRun(HeatExchangerFormType type)
+        {
+            string template = Path.GetFullPath(Path.Combine("Project Saving", "MultiCalcTemplate.xlsx"));
+            string[] headers = null, loads = null;
+            Shown(() => Open<FormHeatExchanger>(type, (main, screen) =>
+            {
+                Calculate(screen);
+                ChooseBatchColumns(main);
+                Ui.WhenShown<FormMultiCalcNew>(batch =>
+                {
+                    Ui.ImportTemplateWithSecondDuty(batch, template, (sheet, second) => { });
+                    DataGridView grid = batch.ShownGrid;
+                    // The user types a word instead of a number into the first row's load.
+                    grid.Rows[0].Cells["clmLoad"].Value = "abc";
+                    Get<Button>(batch, "buttonRun").PerformClick();
+                    headers = grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => Convert.ToString(r.HeaderCell.Value)).ToArray();
+                    loads = grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => Convert.ToString(r.Cells["clmHeatLoad"].Value)).ToArray();
+                    batch.Close();
+                });
+                Ui.Command(main, "multiCalcToolStripMenuItem");
+            }));
+            Assert.True(headers != null && headers.Length == 2, string.Join("; ", Messages));
+            Assert.NotEqual("", headers[0]);
+            Assert.Equal("", loads[0]);
+            Assert.Equal("", headers[1]);
+            Assert.True(Number(loads[1]) > 0);
+        }
+
+        [Theory]
         [InlineData(HeatExchangerFormType.Evaporator, 2)]
         [InlineData(HeatExchangerFormType.SinglePhase, 1)]
         [InlineData(HeatExchangerFormType.SinglePhase, 2)]
