@@ -275,6 +275,13 @@ namespace IxsaTia.Tests
                 Type(screen, "mtbLoad", "10", "mtbGasPressure1", "1000", "mtbInletTemp1", "85", "mtbOutletTemp1", "65", "mtbInletTemp2", "40", "mtbOutletTemp2", "45");
                 run(screen, 0.55, 0.48);
             });
+            // Side 2 the hot side, end differences 15 and 40 K: the log mean 25 / ln(40 / 15) = 25.5 K and both NTU are positive.
+            Screen<FormSinglePhaseHeatExchanger>(HeatExchangerFormType.SinglePhase, "General", "Single phase", (main, screen) =>
+            {
+                Type(screen, "mtbLoad", "60", "mtbInletTemp1", "20", "mtbOutletTemp1", "30", "mtbInletTemp2", "70", "mtbOutletTemp2", "35");
+                Assert.InRange(double.Parse(Ui.Find<MaskedTextBox>(screen, "mtbLMTD").Text), 25.4, 25.6);
+                Assert.True(double.Parse(Ui.Find<MaskedTextBox>(screen, "mtbNTU1").Text) > 0 && double.Parse(Ui.Find<MaskedTextBox>(screen, "mtbNTU2").Text) > 0);
+            });
         }
 
         [Fact]
