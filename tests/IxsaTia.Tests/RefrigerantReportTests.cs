@@ -211,6 +211,45 @@ namespace IxsaTia.Tests
             Assert.Equal(lines, export.Skip(Array.IndexOf(export, string.Join("\t", headers)) + 1));
         }
 
+        [Fact]
+        public void J27_SinglePhasePerformanceBatchTakesEachRowsSide2FlowAndShowsItsOutlets()
+        {
+            string template = Path.GetFullPath(Path.Combine("Project Saving", "MultiCalcTemplate.xlsx"));
+            List<Dictionary<string, string>> rows = null;
+            Open<FormHeatExchanger>(HeatExchangerFormType.SinglePhase, (main, screen) =>
+            {
+                string plates = Calculate(screen)["clmPlateNumber"];
+                // Performance of the designed unit for given flows (kg/s): the outlets are worked out.
+                Get<RadioButton>(screen, "rdbPerformance").Checked = true;
+                Ui.Pump();
+                Get<ComboBox>(screen, "comboBoxPerformanceMode").SelectedIndex = 2;
+                Get<Control>(screen, "mtbFlowSide1").Text = FormUnits.ConvertFromBase(0.7, Get<Label>(screen, "lblFlowSide1Unit").Text).ToString();
+                Get<Control>(screen, "mtbFlowSide2").Text = FormUnits.ConvertFromBase(1.4, Get<Label>(screen, "lblFlowSide2Unit").Text).ToString();
+                Get<Control>(screen, "mtbPlateNumber").Text = plates;
+                Calculate(screen);
+                Ui.WhenShown<FormMultiCalcNew>(batch =>
+                {
+                    // The user doubles the side 2 flow of the second duty.
+                    int flow2 = batch.ShownGrid.Columns["clmMassFlowRate2"].Index;
+                    Ui.ImportTemplateWithSecondDuty(batch, template, (sheet, second) =>
+                        second.GetCell(flow2).SetCellValue((Number(second.GetCell(flow2).StringCellValue) * 2).ToString(CultureInfo.CurrentCulture)));
+                    Get<Button>(batch, "buttonRun").PerformClick();
+                    DataGridView grid = batch.ShownGrid;
+                    rows = grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => grid.Columns.Cast<DataGridViewColumn>()
+                        .GroupBy(c => c.Name).ToDictionary(g => g.Key, g => Convert.ToString(r.Cells[g.First().Index].Value))).ToList();
+                    batch.Close();
+                });
+                Ui.Command(main, "multiCalcToolStripMenuItem");
+            });
+            Assert.True(rows != null && rows.Count == 2, string.Join("; ", Messages));
+            // Each row's worked-out side 2 outlet lies between the side 2 inlet and the side 1 inlet.
+            foreach (Dictionary<string, string> row in rows)
+                Assert.InRange(Number(row["clmTout2"]), Number(row["clmTin2"]), Number(row["clmTin1"]));
+            Assert.Equal(2, Number(rows[1]["clmMassFlowRate2"]) / Number(rows[0]["clmMassFlowRate2"]), 3);
+            // Twice the side 2 flow warms side 2 less.
+            Assert.True(Number(rows[1]["clmTout2"]) < Number(rows[0]["clmTout2"]));
+        }
+
         [Theory]
         [InlineData(HeatExchangerFormType.Evaporator)]
         [InlineData(HeatExchangerFormType.Condenser)]
