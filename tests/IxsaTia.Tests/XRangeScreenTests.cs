@@ -471,6 +471,38 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
+        public void J35_TheChosenChannelTypesAreSavedAsDefaultConfiguration()
+        {
+            try
+            {
+                Open("XG", (main, screen) =>
+                {
+                    Duty(screen, "rdbDesign", 100);
+                    Pick(screen, "XG10");
+                    Get<RadioButton>(screen, "rdbConfigAsyChType").Checked = true;
+                    Get<ComboBox>(screen, "cbConfigHEX1Side1Type1").Text = "H";
+                    Get<ComboBox>(screen, "cbConfigHEX1Side1Type2").Text = "L";
+                    if (!Get<Button>(screen, "btnConfigSaveAsDefault").Visible) Press(screen, "btnShoworHideConfig");
+                    Press(screen, "btnConfigSaveAsDefault");
+                    Get<ComboBox>(screen, "cbConfigHEX1Side1Type1").Text = "L";
+                    if (!Get<Button>(screen, "btnConfigSaveAsDefault").Visible) Press(screen, "btnShoworHideConfig");
+                    Press(screen, "btnConfigUsetheDefault");
+                    Assert.Equal("H", Get<ComboBox>(screen, "cbConfigHEX1Side1Type1").Text);
+                    Assert.Equal("L", Get<ComboBox>(screen, "cbConfigHEX1Side1Type2").Text);
+                });
+            }
+            finally
+            {
+                Open("XG", (main, screen) =>
+                {
+                    Get<RadioButton>(screen, "rdbConfigStChType").Checked = true;
+                    if (!Get<Button>(screen, "btnConfigSaveAsDefault").Visible) Press(screen, "btnShoworHideConfig");
+                    Press(screen, "btnConfigSaveAsDefault");
+                });
+            }
+        }
+
+        [Fact]
         public void J38_ChangingTheSelectedUnitsMaterialReRatesAndRePricesItAndAccessoryCountsAreKept()
         {
             Open("XG", (main, screen) =>
