@@ -285,6 +285,27 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
+        public void J21_SinglePhasePerformanceFindsTheColdSide1OutletWithUnequalPasses()
+        {
+            Screen<FormSinglePhaseHeatExchanger>(HeatExchangerFormType.SinglePhase, "General", "Single phase", (main, screen) =>
+            {
+                // Side 1 is the cold side, one pass against two on the hot side 2.
+                Type(screen, "mtbLoad", "60", "mtbInletTemp1", "40", "mtbOutletTemp1", "50", "mtbInletTemp2", "100", "mtbOutletTemp2", "80",
+                    "comboBoxPassNumber1", "1", "comboBoxPassNumber2", "2");
+                DataGridView grid = Calculate(screen, "rdbDesign");
+                int plates = (int)Cell(grid, 0, "clmPlateNumber");
+
+                // Find the side 1 outlet of the larger unit: it lies between the inlets, beyond 50 degC.
+                Ui.Find<RadioButton>(screen, "rdbPerformance").Checked = true;
+                Ui.Find<ComboBox>(screen, "comboBoxPerformanceMode").SelectedIndex = 0;
+                grid = Calculate(screen, "rdbPerformance", 2 * plates);
+                Pick(grid, 0);
+                Assert.InRange(Detail(screen, "Outlet temperature", 2), 50.1, 99.9);
+                Assert.InRange(SideHeat(screen, 2) / SideHeat(screen, 4), 0.98, 1.02);
+            });
+        }
+
+        [Fact]
         public void J22_ConcentrationOutsideTheFluidRangeIsMarkedNotCalculated()
         {
             Screen<FormEvaporator>(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", (main, screen) =>
