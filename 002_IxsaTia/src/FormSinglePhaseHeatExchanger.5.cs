@@ -19,6 +19,9 @@ namespace IxsaTia
 			DataGridViewRow rowValues;
 			Color cellForeColor = dgv.DefaultCellStyle.ForeColor;
 			Int32 xCol;
+			// Typed numbers are checked before they go into the text boxes, so a cell that is
+			// not a number marks its row as an error and leaves the boxes for the next rows.
+			float number;
 			foreach (DataGridViewRow iRow in dgv.Rows) {
 				// The last row is skipped because it is the grid's new-row placeholder, which
 				// holds no case.
@@ -245,9 +248,9 @@ namespace IxsaTia
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor &&
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0) {
 						// Numeric entries go through the text box first and are then stored back
-						// as float, so the cell holds the parsed number; float.Parse throws on
-						// text that is not a number in the current culture, which stops the whole
-						// batch rather than marking the row.
+						// as float, so the cell holds the parsed number; text that is not a number
+						// in the current culture is refused by the check below, which marks the row.
+						if (!float.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbSide1FluidConcentration.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbSide1FluidConcentration.Text.ToString());
 					} else if (mtbSide1FluidConcentration.Text != "" &&
@@ -266,6 +269,7 @@ namespace IxsaTia
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor&&
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0) {
 						selectedOption = rowValues.Cells[0 + (xCol)].Value.ToString().Trim();
+						if (!float.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbGasPressure1.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbGasPressure1.Text.ToString());
 					} else if (mtbGasPressure1.Text != "" &&
@@ -283,6 +287,7 @@ namespace IxsaTia
 					if (rowValues.Cells[0 + (xCol)].Value != null &&
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor&&
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0) {
+						if (!float.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbTs1.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbTs1.Text.ToString());
 					} else if (mtbTs1.Text != "" &&
@@ -340,6 +345,7 @@ namespace IxsaTia
 					if (rowValues.Cells[0 + (xCol)].Value != null &&
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor&&
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0) {
+						if (!float.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbGasPressure2.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbGasPressure2.Text.ToString());
 					} else if (mtbGasPressure2.Text != "" &&
@@ -358,6 +364,7 @@ namespace IxsaTia
 					if (rowValues.Cells[0 + (xCol)].Value != null &&
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor&&
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0) {
+						if (!float.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbTs2.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbTs2.Text.ToString());
 					} else if (mtbTs2.Text != "" &&
@@ -375,6 +382,7 @@ namespace IxsaTia
 					if (rowValues.Cells[0 + (xCol)].Value != null &&
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor &&
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0) {
+						if (!float.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbSide2FluidConcentration.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbSide2FluidConcentration.Text.ToString());
 					} else if (mtbSide2FluidConcentration.Text != "" &&
@@ -393,6 +401,7 @@ namespace IxsaTia
 					if (rowValues.Cells[0 + (xCol)].Value != null &&
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor &&
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0) {
+						if (!float.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbLoad.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbLoad.Text.ToString());
 					} else if (mtbLoad.Text != "" && mtbLoad.ForeColor != resultTextBoxForeColor) {
@@ -410,6 +419,7 @@ namespace IxsaTia
 					if (rowValues.Cells[0 + (xCol)].Value != null &&
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor&&
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0) {
+						if (!float.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbMargin.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbMargin.Text.ToString());
 					} else if (mtbMargin.Text != "" &&
@@ -427,6 +437,7 @@ namespace IxsaTia
 					if (rowValues.Cells[0 + (xCol)].Value != null &&
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor&&
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0) {
+						if (!float.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbInletTemp1.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbInletTemp1.Text.ToString());
 					} else if (mtbInletTemp1.Text != "" &&
@@ -443,6 +454,7 @@ namespace IxsaTia
 					if (rowValues.Cells[0 + (xCol)].Value != null &&
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor &&
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0) {
+						if (!float.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbOutletTemp1.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbOutletTemp1.Text.ToString());
 					} else if (mtbOutletTemp1.Text != "" &&
@@ -464,12 +476,14 @@ namespace IxsaTia
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0 &&
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor) {
 						comboBoxFlowRateSelection1.SelectedIndex = 0;
+						if (!float.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbFlowSide1.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbFlowSide1.Text.ToString());
 					} else if (rowValues.Cells[1 + (xCol)].Value != null &&
 					           rowValues.Cells[1 + (xCol)].Value.ToString().Trim().Length > 0 &&
 					           rowValues.Cells[1 + (xCol)].Style.ForeColor != resultTextBoxForeColor) {
 						comboBoxFlowRateSelection1.SelectedIndex = 1;
+						if (!float.TryParse(rowValues.Cells[1 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbFlowSide1.Text = rowValues.Cells[1 + (xCol)].Value.ToString();
 						rowValues.Cells[1 + (xCol)].Value = float.Parse(mtbFlowSide1.Text.ToString());
 					} else if (mtbFlowSide1.Text != "" &&
@@ -497,6 +511,7 @@ namespace IxsaTia
 					if (rowValues.Cells[0 + (xCol)].Value != null &&
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor&&
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0) {
+						if (!float.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbPressDrop1.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbPressDrop1.Text.ToString());
 					} else if (mtbPressDrop1.Text != "" &&
@@ -516,6 +531,7 @@ namespace IxsaTia
 					if (rowValues.Cells[0 + (xCol)].Value != null &&
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor&&
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0) {
+						if (!float.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbInletTemp2.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbInletTemp2.Text.ToString());
 					} else if (mtbInletTemp2.Text != "" &&
@@ -532,6 +548,7 @@ namespace IxsaTia
 					if (rowValues.Cells[0 + (xCol)].Value != null &&
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor &&
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0) {
+						if (!float.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbOutletTemp2.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbOutletTemp2.Text.ToString());
 					} else if (mtbOutletTemp2.Text != "" &&
@@ -550,12 +567,14 @@ namespace IxsaTia
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0 &&
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor) {
 						comboBoxFlowRateSelection2.SelectedIndex = 0;
+						if (!float.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbFlowSide2.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbFlowSide2.Text.ToString());
 					} else if (rowValues.Cells[1 + (xCol)].Value != null &&
 					           rowValues.Cells[1 + (xCol)].Value.ToString().Trim().Length > 0 &&
 					           rowValues.Cells[1 + (xCol)].Style.ForeColor != resultTextBoxForeColor) {
 						comboBoxFlowRateSelection2.SelectedIndex = 1;
+						if (!float.TryParse(rowValues.Cells[1 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbFlowSide2.Text = rowValues.Cells[1 + (xCol)].Value.ToString();
 						rowValues.Cells[1 + (xCol)].Value = float.Parse(mtbFlowSide2.Text.ToString());
 					} else if (mtbFlowSide2.Text != "" &&
@@ -582,6 +601,7 @@ namespace IxsaTia
 					if (rowValues.Cells[0 + (xCol)].Value != null &&
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor &&
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0) {
+						if (!float.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out number)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbPressDrop2.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						rowValues.Cells[0 + (xCol)].Value = float.Parse(mtbPressDrop2.Text.ToString());
 					} else if (mtbPressDrop2.Text != "" &&
@@ -601,9 +621,11 @@ namespace IxsaTia
 					if (rowValues.Cells[0 + (xCol)].Value != null &&
 					    rowValues.Cells[0 + (xCol)].Style.ForeColor != resultTextBoxForeColor &&
 					    rowValues.Cells[0 + (xCol)].Value.ToString().Trim().Length > 0) {
+						int plateNumber;
+						if (!int.TryParse(rowValues.Cells[0 + (xCol)].Value.ToString(), out plateNumber)) { rowValues.HeaderCell.Value = resHeat.GetString("error"); continue; }
 						mtbPlateNumber.Text = rowValues.Cells[0 + (xCol)].Value.ToString();
 						// The plate count is parsed as int, so a decimal entry such as "12.0"
-						// throws instead of being rounded.
+						// is refused by the check above instead of being rounded.
 						rowValues.Cells[0 + (xCol)].Value = int.Parse(mtbPlateNumber.Text.ToString());
 					} else if (mtbPlateNumber.Text != "" &&
 					           mtbPlateNumber.ForeColor != resultTextBoxForeColor){

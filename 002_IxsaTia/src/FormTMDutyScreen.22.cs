@@ -37,6 +37,10 @@ namespace IxsaTia
                 int c = 0;
                 string sVal = "";
                 row = dgv.Rows[i];
+                // Typed numbers are checked before they go into the text boxes, so a cell that is
+                // not a number marks its row as an error and leaves the boxes for the next rows.
+                float number;
+                int count;
 
                 //clean values if readonly
                 foreach (DataGridViewCell cell in row.Cells)
@@ -518,8 +522,10 @@ namespace IxsaTia
                         int CH_H_S = 0;
                         int CH_M = 0;
                         int CH_M_S = 0;
+                        if (CHH1 != "" && !int.TryParse(CHH1, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         if (CHH1 != "")
                             CH_H = Convert.ToInt32(CHH1);
+                        if (CHH1S != "" && !int.TryParse(CHH1S, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         if (CHH1S != "")
                             CH_H_S = Convert.ToInt32(CHH1S);
                         else
@@ -531,8 +537,10 @@ namespace IxsaTia
                             row.Cells[c + 1].Value = int.Parse(CH_H_S.ToString());
                             row.Cells[c + 1].Style.ForeColor = resultTextBoxForeColor;
                         }
+                        if (CHM1 != "" && !int.TryParse(CHM1, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         if (CHM1 != "")
                             CH_M = Convert.ToInt32(CHM1);
+                        if (CHM1S != "" && !int.TryParse(CHM1S, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         if (CHM1S != "")
                             CH_M_S = Convert.ToInt32(CHM1S);
 
@@ -568,6 +576,7 @@ namespace IxsaTia
                     }
                     else if (mtbConfigHEX1Side1Ch1.Enabled)
                     {
+                        if (!int.TryParse(CHH1, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbConfigHEX1Side1Ch1.Text = CHH1;
                         // The cell is reparsed from the control text, so it holds an int rather
                         // than a string afterwards.
@@ -593,6 +602,7 @@ namespace IxsaTia
                     {
                         if (mtbConfigHEX1Side2Ch1.Enabled)
                         {
+                            if (!int.TryParse(CHH1S, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                             mtbConfigHEX1Side2Ch1.Text = CHH1S;
                             row.Cells[c + 1].Value = int.Parse(mtbConfigHEX1Side2Ch1.Text.ToString());
                         }
@@ -617,6 +627,7 @@ namespace IxsaTia
                         {
                             if (mtbConfigHEX1Side1Ch2.Enabled && (rdbConfigAsyChType.Enabled || rdbConfigMixedChType.Enabled))
                             {
+                                if (!int.TryParse(CHM1, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                                 mtbConfigHEX1Side1Ch2.Text = CHM1;
                                 row.Cells[c + 2].Value = int.Parse(mtbConfigHEX1Side1Ch2.Text.ToString());
                             }
@@ -644,6 +655,7 @@ namespace IxsaTia
                         {
                             if (mtbConfigHEX1Side2Ch2.Enabled && (rdbConfigAsyChType.Enabled || rdbConfigMixedChType.Enabled))
                             {
+                                if (!int.TryParse(CHM1S, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                                 mtbConfigHEX1Side2Ch2.Text = CHM1S;
                                 row.Cells[c + 3].Value = int.Parse(mtbConfigHEX1Side2Ch2.Text.ToString());
                             }
@@ -696,8 +708,10 @@ namespace IxsaTia
                             int CH_H_S = 0;
                             int CH_M = 0;
                             int CH_M_S = 0;
+                            if (CHH1 != "" && !int.TryParse(CHH1, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                             if (CHH1 != "")
                                 CH_H = Convert.ToInt32(CHH1);
+                            if (CHH1S != "" && !int.TryParse(CHH1S, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                             if (CHH1S != "")
                                 CH_H_S = Convert.ToInt32(CHH1S);
                             else
@@ -706,8 +720,10 @@ namespace IxsaTia
                                 row.Cells[c + 1].Value = int.Parse(CH_H_S.ToString());
                                 row.Cells[c + 1].Style.ForeColor = resultTextBoxForeColor;
                             }
+                            if (CHM1 != "" && !int.TryParse(CHM1, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                             if (CHM1 != "")
                                 CH_M = Convert.ToInt32(CHM1);
+                            if (CHM1S != "" && !int.TryParse(CHM1S, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                             if (CHM1S != "")
                                 CH_M_S = Convert.ToInt32(CHM1S);
 
@@ -736,6 +752,7 @@ namespace IxsaTia
                         }
                         else if (mtbConfigHEX2Side1Ch1.Enabled)
                         {
+                            if (!int.TryParse(CHH1, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                             mtbConfigHEX2Side1Ch1.Text = CHH1;
                             row.Cells[c].Value = int.Parse(mtbConfigHEX2Side1Ch1.Text.ToString());
                         }
@@ -757,6 +774,7 @@ namespace IxsaTia
                         {
                             if (mtbConfigHEX2Side2Ch1.Enabled)
                             {
+                                if (!int.TryParse(CHH1S, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                                 mtbConfigHEX2Side2Ch1.Text = CHH1S;
                                 row.Cells[c + 1].Value = int.Parse(mtbConfigHEX2Side2Ch1.Text.ToString());
                             }
@@ -778,6 +796,7 @@ namespace IxsaTia
                             {
                                 if (mtbConfigHEX2Side1Ch2.Enabled && (rdbConfigAsyChType.Enabled || rdbConfigMixedChType.Enabled))
                                 {
+                                    if (!int.TryParse(CHM1, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                                     mtbConfigHEX2Side1Ch2.Text = CHM1;
                                     row.Cells[c + 2].Value = int.Parse(mtbConfigHEX2Side1Ch2.Text.ToString());
                                 }
@@ -803,6 +822,7 @@ namespace IxsaTia
                             {
                                 if (mtbConfigHEX2Side2Ch2.Enabled && (rdbConfigAsyChType.Enabled || rdbConfigMixedChType.Enabled))
                                 {
+                                    if (!int.TryParse(CHM1S, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                                     mtbConfigHEX2Side2Ch2.Text = CHM1S;
                                     row.Cells[c + 3].Value = int.Parse(mtbConfigHEX2Side2Ch2.Text.ToString());
                                 }
@@ -829,6 +849,7 @@ namespace IxsaTia
                 c += 4;
 
                 //CALCULATION MODE
+                if (row.Cells[c].Value != null && row.Cells[c].Style.ForeColor != resultTextBoxForeColor && row.Cells[c].Value.ToString().Trim().Length > 0 && !int.TryParse(row.Cells[c].Value.ToString(), out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                 if (row.Cells[c].Value != null && row.Cells[c].Style.ForeColor != resultTextBoxForeColor && row.Cells[c].Value.ToString().Trim().Length > 0 && cb2ACCalcMode.Items.Count > int.Parse(row.Cells[c].Value.ToString()))
                 {
                     cb2ACCalcMode.SelectedIndex = int.Parse(row.Cells[c].Value.ToString());
@@ -845,6 +866,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtb2ACHeatLoad2Per.Text = row.Cells[c].Value.ToString();
                         row.Cells[c].Value = float.Parse(mtb2ACHeatLoad2Per.Text.ToString());
                     }
@@ -874,6 +896,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtb2ACeachMargin1.Text = row.Cells[c].Value.ToString();
                         row.Cells[c].Value = float.Parse(mtb2ACeachMargin1.Text.ToString());
                     }
@@ -887,6 +910,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbMargin.Text = row.Cells[c].Value.ToString();
                         row.Cells[c].Value = float.Parse(mtbMargin.Text.ToString());
                     }
@@ -904,6 +928,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtb2ACeachMargin2.Text = row.Cells[c].Value.ToString();
                         row.Cells[c].Value = float.Parse(mtb2ACeachMargin2.Text.ToString());
                     }
@@ -963,6 +988,7 @@ namespace IxsaTia
                 c++;
                 if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                 {
+                    if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                     mtbConcentration1.Text = row.Cells[c].Value.ToString();
                     row.Cells[c].Value = float.Parse(mtbConcentration1.Text.ToString());
                 }
@@ -977,6 +1003,7 @@ namespace IxsaTia
                 {
                     sVal = row.Cells[c].Value.ToString().Trim();
 
+                    if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                     mtbGasPressure1.Text = row.Cells[c].Value.ToString();
                     row.Cells[c].Value = float.Parse(mtbGasPressure1.Text.ToString());
                 }
@@ -1032,6 +1059,7 @@ namespace IxsaTia
                 c++;
                 if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                 {
+                    if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                     mtbConcentration2.Text = row.Cells[c].Value.ToString();
                     row.Cells[c].Value = float.Parse(mtbConcentration2.Text.ToString());
                 }
@@ -1046,6 +1074,7 @@ namespace IxsaTia
                 c++;
                 if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                 {
+                    if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                     mtbGasPressure2.Text = row.Cells[c].Value.ToString();
                     row.Cells[c].Value = float.Parse(mtbGasPressure2.Text.ToString());
                 }
@@ -1063,6 +1092,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbInletTemp1.Text = row.Cells[c].Value.ToString();
                         row.Cells[c].Value = float.Parse(mtbInletTemp1.Text.ToString());
                     }
@@ -1078,6 +1108,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbOutletTemp1.Text = row.Cells[c].Value.ToString();
                         row.Cells[c].Value = float.Parse(mtbOutletTemp1.Text.ToString());
                     }
@@ -1097,12 +1128,14 @@ namespace IxsaTia
                     if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     {
                         cbFlowRate1.SelectedIndex = 0;
+                        if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbFlowSide1.Text = row.Cells[c].Value.ToString();
                         row.Cells[c].Value = float.Parse(mtbFlowSide1.Text.ToString());
                     }
                     else if (row.Cells[c + 1].Value != null && row.Cells[c + 1].Value.ToString().Trim().Length > 0 && row.Cells[c + 1].Style.ForeColor != resultTextBoxForeColor)
                     {
                         cbFlowRate1.SelectedIndex = 1;
+                        if (!float.TryParse(row.Cells[c + 1].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbFlowSide1.Text = row.Cells[c + 1].Value.ToString();
                         row.Cells[c + 1].Value = float.Parse(mtbFlowSide1.Text.ToString());
                     }
@@ -1144,6 +1177,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtb2ACHEX1HmaxDP.Text = row.Cells[c].Value.ToString();
                         row.Cells[c].Value = float.Parse(mtb2ACHEX1HmaxDP.Text.ToString());
                     }
@@ -1157,6 +1191,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbPressDrop1.Text = row.Cells[c].Value.ToString();
                         row.Cells[c].Value = float.Parse(mtbPressDrop1.Text.ToString());
                     }
@@ -1174,6 +1209,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtb2ACHEX2HmaxDP.Text = row.Cells[c].Value.ToString();
                         row.Cells[c].Value = float.Parse(mtb2ACHEX2HmaxDP.Text.ToString());
                     }
@@ -1190,6 +1226,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbInletTemp2.Text = row.Cells[c].Value.ToString();
                         row.Cells[c].Value = float.Parse(mtbInletTemp2.Text.ToString());
                     }
@@ -1205,6 +1242,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbOutletTemp2.Text = row.Cells[c].Value.ToString();
                         row.Cells[c].Value = float.Parse(mtbOutletTemp2.Text.ToString());
                     }
@@ -1221,12 +1259,14 @@ namespace IxsaTia
                     if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     {
                         cbFlowRate2.SelectedIndex = 0;
+                        if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbFlowSide2.Text = row.Cells[c].Value.ToString();
                         row.Cells[c].Value = float.Parse(mtbFlowSide2.Text.ToString());
                     }
                     else if (row.Cells[c + 1].Value != null && row.Cells[c + 1].Value.ToString().Trim().Length > 0 && row.Cells[c + 1].Style.ForeColor != resultTextBoxForeColor)
                     {
                         cbFlowRate2.SelectedIndex = 1;
+                        if (!float.TryParse(row.Cells[c + 1].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbFlowSide2.Text = row.Cells[c + 1].Value.ToString();
                         row.Cells[c + 1].Value = float.Parse(mtbFlowSide2.Text.ToString());
                     }
@@ -1255,6 +1295,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtb2ACHEX1CmaxDP.Text = row.Cells[c].Value.ToString();
                         row.Cells[c].Value = float.Parse(mtb2ACHEX1CmaxDP.Text.ToString());
                     }
@@ -1268,6 +1309,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbPressDrop2.Text = row.Cells[c].Value.ToString();
                         row.Cells[c].Value = float.Parse(mtbPressDrop2.Text.ToString());
                     }
@@ -1285,6 +1327,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtb2ACHEX2CmaxDP.Text = row.Cells[c].Value.ToString();
                         row.Cells[c].Value = float.Parse(mtb2ACHEX2CmaxDP.Text.ToString());
                     }
@@ -1300,6 +1343,7 @@ namespace IxsaTia
                 //CENTRALIZED HEATING T IN
                 if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                 {
+                    if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                     mtb2ACCenterHeatingTin.Text = row.Cells[c].Value.ToString();
                     row.Cells[c].Value = float.Parse(mtb2ACCenterHeatingTin.Text.ToString());
                 }
@@ -1313,6 +1357,7 @@ namespace IxsaTia
                 //CENTRALIZED HEATING T OUT
                 if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                 {
+                    if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                     mtb2ACCenterHeatingGin.Text = row.Cells[c].Value.ToString();
                     row.Cells[c].Value = float.Parse(mtb2ACCenterHeatingGin.Text.ToString());
                 }
@@ -1326,6 +1371,7 @@ namespace IxsaTia
                 //CIRCULATION T IN
                 if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                 {
+                    if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                     mtb2ACCirculHWTin.Text = row.Cells[c].Value.ToString();
                     row.Cells[c].Value = float.Parse(mtb2ACCirculHWTin.Text.ToString());
                 }
@@ -1339,6 +1385,7 @@ namespace IxsaTia
                 //CIRCULATION T OUT
                 if (row.Cells[c].Value != null && row.Cells[c].Value.ToString().Trim().Length > 0 && row.Cells[c].Style.ForeColor != resultTextBoxForeColor)
                 {
+                    if (!float.TryParse(row.Cells[c].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                     mtb2ACCirculHWGin.Text = row.Cells[c].Value.ToString();
                     row.Cells[c].Value = float.Parse(mtb2ACCirculHWGin.Text.ToString());
                 }

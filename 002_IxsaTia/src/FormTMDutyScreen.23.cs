@@ -30,6 +30,10 @@ namespace IxsaTia
             for (int i = 0; i < dgv.Rows.Count - 1; i++)
             {
                 row = dgv.Rows[i];
+                // Typed numbers are checked before they go into the text boxes, so a cell that is
+                // not a number marks its row as an error and leaves the boxes for the next rows.
+                float number;
+                int count;
 
                 // Read-only cells hold results from an earlier run. They are cleared first so that
                 // stale outputs from a previous pass never survive into this one.
@@ -408,8 +412,10 @@ namespace IxsaTia
                         int chevronAreaSide2 = 0;
                         int chevronAreaSide3 = 0;
                         int chevronAreaSide4 = 0;
+                        if (buf1 != "" && !int.TryParse(buf1, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         if (buf1 != "")
                             chevronAreaSide1 = Convert.ToInt32(buf1);
+                        if (buf2 != "" && !int.TryParse(buf2, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         if (buf2 != "")
                             chevronAreaSide2 = Convert.ToInt32(buf2);
                         else
@@ -420,8 +426,10 @@ namespace IxsaTia
                             row.Cells[j + 1].Value = int.Parse(chevronAreaSide2.ToString());
                             row.Cells[j + 1].Style.ForeColor = resultTextBoxForeColor;
                         }
+                        if (buf3 != "" && !int.TryParse(buf3, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         if (buf3 != "")
                             chevronAreaSide3 = Convert.ToInt32(buf3);
+                        if (buf4 != "" && !int.TryParse(buf4, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         if (buf4 != "")
                             chevronAreaSide4 = Convert.ToInt32(buf4);
 
@@ -464,10 +472,10 @@ namespace IxsaTia
                     }
                     else if (mtbConfigHEX1Side1Ch1.Enabled)
                     {
+                        if (!int.TryParse(buf1, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbConfigHEX1Side1Ch1.Text = buf1;
                         // Reading the text back through the masked box stores the count as an int
-                        // in the cell. A text that is not a number throws here and stops the whole
-                        // batch.
+                        // in the cell. A text that is not a number was refused by the check above.
                         row.Cells[j].Value = int.Parse(mtbConfigHEX1Side1Ch1.Text.ToString());
                     }
                     else
@@ -493,6 +501,7 @@ namespace IxsaTia
                     {
                         if (mtbConfigHEX1Side2Ch1.Enabled)
                         {
+                            if (!int.TryParse(buf2, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                             mtbConfigHEX1Side2Ch1.Text = buf2;
                             row.Cells[j + 1].Value = int.Parse(mtbConfigHEX1Side2Ch1.Text.ToString());
                         }
@@ -521,6 +530,7 @@ namespace IxsaTia
                             {
                                 if (rdbConfigAsyChType.Enabled || rdbConfigMixedChType.Enabled)
                                 {
+                                    if (!int.TryParse(buf3, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                                     mtbConfigHEX1Side1Ch2.Text = buf3;
                                     row.Cells[j + 2].Value = int.Parse(mtbConfigHEX1Side1Ch2.Text.ToString());
                                 }
@@ -557,6 +567,7 @@ namespace IxsaTia
                         // copied into the box.
                         if ((buf3 != buf1 || buf4 != buf2) && mtbConfigHEX1Side2Ch2.Enabled && (rdbConfigAsyChType.Enabled || rdbConfigMixedChType.Enabled))
                         {
+                            if (!int.TryParse(buf4, out count)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                             mtbConfigHEX1Side2Ch2.Text = buf4;
                             row.Cells[j + 3].Value = int.Parse(mtbConfigHEX1Side2Ch2.Text.ToString());
                         }
@@ -585,10 +596,11 @@ namespace IxsaTia
                 {
                     if (row.Cells[j].Value != null && row.Cells[j].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[j].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbLoad.Text = row.Cells[j].Value.ToString();
                         // Each numeric input is written to its masked box and then parsed back
                         // with float.Parse in the current culture. A cell that does not parse
-                        // throws, and the exception escapes the loop.
+                        // was refused by the check above, which marks the row as an error.
                         row.Cells[j].Value = float.Parse(mtbLoad.Text.ToString());
                     }
                     else if (mtbLoad.Text != "" && mtbLoad.ForeColor != resultTextBoxForeColor)
@@ -607,6 +619,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[j].Value != null && row.Cells[j].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[j].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbMargin.Text = row.Cells[j].Value.ToString();
                         row.Cells[j].Value = float.Parse(mtbMargin.Text.ToString());
                     }
@@ -683,6 +696,7 @@ namespace IxsaTia
 
                 if (row.Cells[j].Value != null && row.Cells[j].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
                 {
+                    if (!float.TryParse(row.Cells[j].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                     mtbConcentration1.Text = row.Cells[j].Value.ToString();
                     row.Cells[j].Value = float.Parse(mtbConcentration1.Text.ToString());
                 }
@@ -700,6 +714,7 @@ namespace IxsaTia
                 if (row.Cells[j].Value != null && row.Cells[j].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
                 {
                     fn = row.Cells[j].Value.ToString().Trim();
+                    if (!float.TryParse(row.Cells[j].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                     mtbGasPressure1.Text = row.Cells[j].Value.ToString();
                     row.Cells[j].Value = float.Parse(mtbGasPressure1.Text.ToString());
                 }
@@ -769,6 +784,7 @@ namespace IxsaTia
 
                 if (row.Cells[j].Value != null && row.Cells[j].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
                 {
+                    if (!float.TryParse(row.Cells[j].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                     mtbConcentration2.Text = row.Cells[j].Value.ToString();
                     row.Cells[j].Value = float.Parse(mtbConcentration2.Text.ToString());
                 }
@@ -785,6 +801,7 @@ namespace IxsaTia
 
                 if (row.Cells[j].Value != null && row.Cells[j].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
                 {
+                    if (!float.TryParse(row.Cells[j].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                     mtbGasPressure2.Text = row.Cells[j].Value.ToString();
                     row.Cells[j].Value = float.Parse(mtbGasPressure2.Text.ToString());
                 }
@@ -803,6 +820,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[j].Value != null && row.Cells[j].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[j].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbInletTemp1.Text = row.Cells[j].Value.ToString();
                         row.Cells[j].Value = float.Parse(mtbInletTemp1.Text.ToString());
                     }
@@ -822,6 +840,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[j].Value != null && row.Cells[j].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[j].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbOutletTemp1.Text = row.Cells[j].Value.ToString();
                         row.Cells[j].Value = float.Parse(mtbOutletTemp1.Text.ToString());
                     }
@@ -846,12 +865,14 @@ namespace IxsaTia
                     if (row.Cells[j].Value != null && row.Cells[j].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
                     {
                         cbFlowRate1.SelectedIndex = 0;
+                        if (!float.TryParse(row.Cells[j].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbFlowSide1.Text = row.Cells[j].Value.ToString();
                         row.Cells[j].Value = float.Parse(mtbFlowSide1.Text.ToString());
                     }
                     else if (row.Cells[j + 1].Value != null && row.Cells[j + 1].Value.ToString().Trim().Length > 0 && row.Cells[j + 1].Style.ForeColor != resultTextBoxForeColor)
                     {
                         cbFlowRate1.SelectedIndex = 1;
+                        if (!float.TryParse(row.Cells[j + 1].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbFlowSide1.Text = row.Cells[j + 1].Value.ToString();
                         row.Cells[j + 1].Value = float.Parse(mtbFlowSide1.Text.ToString());
                     }
@@ -883,6 +904,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[j].Value != null && row.Cells[j].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[j].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbPressDrop1.Text = row.Cells[j].Value.ToString();
                         row.Cells[j].Value = float.Parse(mtbPressDrop1.Text.ToString());
                     }
@@ -902,6 +924,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[j].Value != null && row.Cells[j].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[j].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbInletTemp2.Text = row.Cells[j].Value.ToString();
                         row.Cells[j].Value = float.Parse(mtbInletTemp2.Text.ToString());
                     }
@@ -921,6 +944,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[j].Value != null && row.Cells[j].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[j].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbOutletTemp2.Text = row.Cells[j].Value.ToString();
                         row.Cells[j].Value = float.Parse(mtbOutletTemp2.Text.ToString());
                     }
@@ -941,12 +965,14 @@ namespace IxsaTia
                     if (row.Cells[j].Value != null && row.Cells[j].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
                     {
                         cbFlowRate2.SelectedIndex = 0;
+                        if (!float.TryParse(row.Cells[j].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbFlowSide2.Text = row.Cells[j].Value.ToString();
                         row.Cells[j].Value = float.Parse(mtbFlowSide2.Text.ToString());
                     }
                     else if (row.Cells[j + 1].Value != null && row.Cells[j + 1].Value.ToString().Trim().Length > 0 && row.Cells[j + 1].Style.ForeColor != resultTextBoxForeColor)
                     {
                         cbFlowRate2.SelectedIndex = 1;
+                        if (!float.TryParse(row.Cells[j + 1].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbFlowSide2.Text = row.Cells[j + 1].Value.ToString();
                         row.Cells[j + 1].Value = float.Parse(mtbFlowSide2.Text.ToString());
                     }
@@ -978,6 +1004,7 @@ namespace IxsaTia
                 {
                     if (row.Cells[j].Value != null && row.Cells[j].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
                     {
+                        if (!float.TryParse(row.Cells[j].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                         mtbPressDrop2.Text = row.Cells[j].Value.ToString();
                         row.Cells[j].Value = float.Parse(mtbPressDrop2.Text.ToString());
                     }
@@ -1002,12 +1029,14 @@ namespace IxsaTia
                         if (row.Cells[j].Value != null && row.Cells[j].Value.ToString().Trim().Length > 0 && row.Cells[j].Style.ForeColor != resultTextBoxForeColor)
                         {
                             cbFlowRateAC.SelectedIndex = 0;
+                            if (!float.TryParse(row.Cells[j].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                             mtbFlowRateAC.Text = row.Cells[j].Value.ToString();
                             row.Cells[j].Value = float.Parse(mtbFlowRateAC.Text.ToString());
                         }
                         else if (row.Cells[j + 1].Value != null && row.Cells[j + 1].Value.ToString().Trim().Length > 0 && row.Cells[j + 1].Style.ForeColor != resultTextBoxForeColor)
                         {
                             cbFlowRateAC.SelectedIndex = 1;
+                            if (!float.TryParse(row.Cells[j + 1].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                             mtbFlowRateAC.Text = row.Cells[j + 1].Value.ToString();
                             row.Cells[j + 1].Value = float.Parse(mtbFlowRateAC.Text.ToString());
                         }
@@ -1037,6 +1066,7 @@ namespace IxsaTia
                     {
                         if (row.Cells[j + 2].Value != null && row.Cells[j + 2].Value.ToString().Trim().Length > 0 && row.Cells[j + 2].Style.ForeColor != resultTextBoxForeColor)
                         {
+                            if (!float.TryParse(row.Cells[j + 2].Value.ToString(), out number)) { row.HeaderCell.Value = resHeat.GetString("error"); row.HeaderCell.Style.ForeColor = resultTextBoxForeColor; continue; }
                             mtbMaxPressDropAC.Text = row.Cells[j + 2].Value.ToString();
                             row.Cells[j + 2].Value = float.Parse(mtbMaxPressDropAC.Text.ToString());
                         }
