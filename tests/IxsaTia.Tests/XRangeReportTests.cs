@@ -232,6 +232,36 @@ namespace IxsaTia.Tests
             }
         }
 
+        [Theory]
+        [InlineData(false, "clmLoad")]
+        [InlineData(true, "clmHex2HeatLoad")]
+        public void J41_BatchRowWithTextForItsLoadIsMarkedAndTheOtherRowsRun(bool twoStage, string column)
+        {
+            string template = Path.GetFullPath(Path.Combine("Project Saving", "MultiCalcTemplate.xlsx"));
+            string[] headers = null, loads = null;
+            Shown(() => Open("XB", (main, screen) =>
+            {
+                if (twoStage) Duty2AC(screen); else Calculate(screen);
+                Ui.WhenShown<FormMultiCalcNew>(batch =>
+                {
+                    Ui.ImportTemplateWithSecondDuty(batch, template, (sheet, second) => { });
+                    List<DataGridViewRow> rows = batch.ShownGrid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
+                    // The user types a word instead of a number into the first row's load.
+                    rows[0].Cells[column].Value = "abc";
+                    Get<Button>(batch, "buttonRun").PerformClick();
+                    headers = rows.Select(r => Convert.ToString(r.HeaderCell.Value)).ToArray();
+                    loads = rows.Select(r => Value(r, "clmHeatLoad")).ToArray();
+                    batch.Close();
+                });
+                Ui.Command(main, "multiCalcToolStripMenuItem");
+            }));
+            Assert.True(headers != null && headers.Length == 2, string.Join("; ", Messages));
+            Assert.NotEqual("", headers[0]);
+            Assert.Equal("", loads[0]);
+            Assert.Equal("", headers[1]);
+            Assert.NotEqual("", loads[1]);
+        }
+
         [Fact]
         public void J42_PressureDropAgainstFlowOfAnXRangePlateAndItsExport()
         {
