@@ -138,7 +138,7 @@ namespace IxsaTia
 
             string heatExchangerSeries = cbHeatExchanger.Text;
 
-            string studenthss = resHeat.GetString("Optimum");
+            string optimum = resHeat.GetString("Optimum");
             string optimumstandard = resHeat.GetString("Optimum-Standard");
             string temp1 = string.Empty, temp2 = string.Empty;
             // The longer "Optimum-Standard" text is tested first. If the shorter "Optimum" text
@@ -150,10 +150,10 @@ namespace IxsaTia
                 temp1 = heatExchangerSeries.Substring(0, optimumstandard.Length);
                 temp2 = heatExchangerSeries.Substring(optimumstandard.Length);
             }
-            else if (heatExchangerSeries.Contains(studenthss))
+            else if (heatExchangerSeries.Contains(optimum))
             {
-                temp1 = heatExchangerSeries.Substring(0, studenthss.Length);
-                temp2 = heatExchangerSeries.Substring(studenthss.Length);
+                temp1 = heatExchangerSeries.Substring(0, optimum.Length);
+                temp2 = heatExchangerSeries.Substring(optimum.Length);
             }
             if (temp2.Contains("BPHE") || temp2.Contains("MPHE") || temp2.Contains("X") || temp2.Contains("TR"))
             {
