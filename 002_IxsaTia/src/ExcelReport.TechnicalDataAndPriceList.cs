@@ -107,7 +107,7 @@ namespace IxsaTia
                     int startRow = row + 4;
                     string rowString = startRow.ToString();
                     eRange = eWorkSheet.get_Range(rowString + ":" + rowString, System.Reflection.Missing.Value);
-                    eRange.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftDown, (object)Type.Missing);
+                    eRange.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftDown, Type.Missing);
                     connectionRow++;
                     dataRow++;
                     dataRow2++;
@@ -155,7 +155,7 @@ namespace IxsaTia
                     // The row is copied before it is inserted, so Insert pastes a duplicate of the
                     // template row, formatting included, instead of a blank row.
                     eRange.Copy(System.Reflection.Missing.Value);
-                    eRange.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftDown, (object)Type.Missing);
+                    eRange.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftDown, Type.Missing);
                     dataRow++;
                     dataRow2++;
                     dataRow3++;
@@ -205,7 +205,7 @@ namespace IxsaTia
                     int startRow = dataRow + 3;
                     string rowString = startRow.ToString();
                     eRange = eWorkSheet.get_Range(rowString + ":" + rowString, System.Reflection.Missing.Value);
-                    eRange.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftDown, (object)Type.Missing);
+                    eRange.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftDown, Type.Missing);
                     dataRow2++;
                     dataRow3++;
                     dataRow4++;
@@ -242,7 +242,7 @@ namespace IxsaTia
                     int startRow = dataRow2 + 3;
                     string rowString = startRow.ToString();
                     eRange = eWorkSheet.get_Range(rowString + ":" + rowString, System.Reflection.Missing.Value);
-                    eRange.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftDown, (object)Type.Missing);
+                    eRange.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftDown, Type.Missing);
                     dataRow3++;
                     dataRow4++;
                 }
@@ -302,7 +302,7 @@ namespace IxsaTia
                         int startRow = dataRow3 + 3;
                         string rowString = startRow.ToString();
                         eRange = eWorkSheet.get_Range(rowString + ":" + rowString, System.Reflection.Missing.Value);
-                        eRange.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftDown, (object)Type.Missing);
+                        eRange.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftDown, Type.Missing);
                         dataRow4++;
                     }
                 }
@@ -345,7 +345,7 @@ namespace IxsaTia
                         int startRow = dataRow4 + 3;
                         string rowString = startRow.ToString();
                         eRange = eWorkSheet.get_Range(rowString + ":" + rowString, System.Reflection.Missing.Value);
-                        eRange.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftDown, (object)Type.Missing);
+                        eRange.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftDown, Type.Missing);
                     }
                 }
 
