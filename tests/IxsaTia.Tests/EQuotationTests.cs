@@ -6,7 +6,7 @@ using Xunit;
 
 namespace IxsaTia.Tests
 {
-    /// <summary>J47: eQuotationDll.eQuotationCalc as a caller of the library uses it (examples/eQuotationExample).</summary>
+    /// <summary>eQuotationDll.eQuotationCalc as a caller of the library uses it (examples/eQuotationExample).</summary>
     public class EQuotationTests
     {
         private const double Load = 100000;

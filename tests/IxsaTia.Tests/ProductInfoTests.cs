@@ -9,7 +9,7 @@ using Xunit;
 namespace IxsaTia.Tests
 {
     /// <summary>
-    /// X-Dorrevia product information (J44 to J46) as FormMain opens it from the New dialog's buttons
+    /// X-Dorrevia product information as FormMain opens it from the New dialog's buttons
     /// and its Product info menu: code information, technical data, price lists.
     /// </summary>
     public class ProductInfoTests

@@ -76,7 +76,7 @@ namespace IxsaTia.Tests
         [InlineData(HeatExchangerFormType.Condenser, "Condenser")]
         [InlineData(HeatExchangerFormType.CascadeCondenser, "CascadeCondenser")]
         [InlineData(HeatExchangerFormType.SinglePhase, "Single")]
-        public void J25_ReportFillsEveryBookmarkOfItsTemplateWithTheSelectedCandidate(HeatExchangerFormType type, string name)
+        public void ReportFillsEveryBookmarkOfItsTemplateWithTheSelectedCandidate(HeatExchangerFormType type, string name)
         {
             Dictionary<string, string> row = null;
             string[] shown = Shown(() => Open<FormHeatExchanger>(type, (main, screen) =>
@@ -109,7 +109,7 @@ namespace IxsaTia.Tests
         [InlineData(HeatExchangerFormType.Condenser, "CondenserSaving")]
         [InlineData(HeatExchangerFormType.CascadeCondenser, "CascadeCondenserSaving")]
         [InlineData(HeatExchangerFormType.SinglePhase, "SinglePhaseSaving")]
-        public void J26_SaveInExcelCreatesTheWorkbookOfItsKindAndAppendsEachSave(HeatExchangerFormType type, string workbook)
+        public void SaveInExcelCreatesTheWorkbookOfItsKindAndAppendsEachSave(HeatExchangerFormType type, string workbook)
         {
             string file = Path.Combine("Saving in Excel", workbook + ".xlsx");
             File.Delete(file);
@@ -164,7 +164,7 @@ namespace IxsaTia.Tests
         [InlineData(HeatExchangerFormType.Condenser)]
         [InlineData(HeatExchangerFormType.CascadeCondenser)]
         [InlineData(HeatExchangerFormType.SinglePhase)]
-        public void J27_BatchFromItsTemplateRunsEachRowAndExportsTheChosenColumns(HeatExchangerFormType type)
+        public void BatchFromItsTemplateRunsEachRowAndExportsTheChosenColumns(HeatExchangerFormType type)
         {
             string template = Path.GetFullPath(Path.Combine("Project Saving", "MultiCalcTemplate.xlsx"));
             List<Dictionary<string, string>> rows = null;
@@ -212,7 +212,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J27_SinglePhasePerformanceBatchTakesEachRowsSide2FlowAndShowsItsOutlets()
+        public void SinglePhasePerformanceBatchTakesEachRowsSide2FlowAndShowsItsOutlets()
         {
             string template = Path.GetFullPath(Path.Combine("Project Saving", "MultiCalcTemplate.xlsx"));
             List<Dictionary<string, string>> rows = null;
@@ -254,7 +254,7 @@ namespace IxsaTia.Tests
         [InlineData(HeatExchangerFormType.Evaporator)]
         [InlineData(HeatExchangerFormType.Condenser)]
         [InlineData(HeatExchangerFormType.CascadeCondenser)]
-        public void J27_BatchRowWithTextForItsLoadIsMarkedAndTheOtherRowsRun(HeatExchangerFormType type)
+        public void BatchRowWithTextForItsLoadIsMarkedAndTheOtherRowsRun(HeatExchangerFormType type)
         {
             string template = Path.GetFullPath(Path.Combine("Project Saving", "MultiCalcTemplate.xlsx"));
             string[] headers = null, loads = null;
@@ -286,7 +286,7 @@ namespace IxsaTia.Tests
         [InlineData(HeatExchangerFormType.Evaporator, 2)]
         [InlineData(HeatExchangerFormType.SinglePhase, 1)]
         [InlineData(HeatExchangerFormType.SinglePhase, 2)]
-        public void J28_PressureDropAgainstFlowOfTheCandidatesPlateAndItsExport(HeatExchangerFormType type, int side)
+        public void PressureDropAgainstFlowOfTheCandidatesPlateAndItsExport(HeatExchangerFormType type, int side)
         {
             double[][] values = null;
             double flow = 0, drop = 0;
@@ -350,7 +350,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J29_StockFilterFindsThePlatePacksOfTheScreensPlatesByRegionModelAndPlateCount()
+        public void StockFilterFindsThePlatePacksOfTheScreensPlatesByRegionModelAndPlateCount()
         {
             Open<FormHeatExchanger>(HeatExchangerFormType.Condenser, (main, screen) =>
             {

@@ -9,7 +9,7 @@ using Xunit;
 namespace IxsaTia.Tests
 {
     /// <summary>
-    /// J16-J24: the refrigerant / brine screens, opened as FormMain opens them after the New
+    /// The refrigerant / brine screens, opened as FormMain opens them after the New
     /// dialog, driven through their own inputs and Calculate.
     /// </summary>
     public class RefrigerantScreenTests
@@ -133,7 +133,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J16_EvaporatorDesignRatingPerformance()
+        public void EvaporatorDesignRatingPerformance()
         {
             Screen<FormEvaporator>(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", (main, screen) =>
             {
@@ -145,7 +145,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J17_EconomizerDesignRatingPerformance()
+        public void EconomizerDesignRatingPerformance()
         {
             Screen<FormEconomizer>(HeatExchangerFormType.Economizer, "Chiller", "Economizer", (main, screen) =>
             {
@@ -156,7 +156,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J18_CondenserDesignRatingPerformance()
+        public void CondenserDesignRatingPerformance()
         {
             Screen<FormCondenser>(HeatExchangerFormType.Condenser, "Chiller", "Condenser", (main, screen) =>
             {
@@ -168,7 +168,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J19_EvaporatorResultCarriedIntoANewCondenser()
+        public void EvaporatorResultCarriedIntoANewCondenser()
         {
             Screen<FormEvaporator>(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", (main, screen) =>
             {
@@ -199,7 +199,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J20_CascadeCondenserDesignRatingPerformance()
+        public void CascadeCondenserDesignRatingPerformance()
         {
             Screen<FormCascadeCondenser>(HeatExchangerFormType.CascadeCondenser, "General", "Cascade condenser", (main, screen) =>
             {
@@ -236,7 +236,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J21_SinglePhaseSubcoolerDesuperheaterDesignRatingPerformance()
+        public void SinglePhaseSubcoolerDesuperheaterDesignRatingPerformance()
         {
             // Flows given in kg/s, typed in the units the screen shows.
             Action<FormHeatExchanger, double, double> run = (screen, flow1, flow2) =>
@@ -285,7 +285,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J21_SinglePhasePerformanceFindsTheColdSide1OutletWithUnequalPasses()
+        public void SinglePhasePerformanceFindsTheColdSide1OutletWithUnequalPasses()
         {
             Screen<FormSinglePhaseHeatExchanger>(HeatExchangerFormType.SinglePhase, "General", "Single phase", (main, screen) =>
             {
@@ -306,7 +306,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J22_ConcentrationOutsideTheFluidRangeIsMarkedNotCalculated()
+        public void ConcentrationOutsideTheFluidRangeIsMarkedNotCalculated()
         {
             Screen<FormEvaporator>(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", (main, screen) =>
             {
@@ -334,7 +334,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J23_TemperatureCrossShowsTheProfile()
+        public void TemperatureCrossShowsTheProfile()
         {
             Screen<FormEvaporator>(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", (main, screen) =>
             {
@@ -354,7 +354,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J24_SelectedCandidateShowsDetailsDimensionsAndDrawing()
+        public void SelectedCandidateShowsDetailsDimensionsAndDrawing()
         {
             Screen<FormEvaporator>(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", (main, screen) =>
             {

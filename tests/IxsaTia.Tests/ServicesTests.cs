@@ -94,7 +94,7 @@ namespace IxsaTia.Tests
             }
         }
 
-        // J15: the X-range screen logs a datasheet print; the upload asks the licence service for the
+        // The X-range screen logs a datasheet print; the upload asks the licence service for the
         // row's machine code, is refused (no licence here) and sends nothing: the row stays pending.
         [Fact]
         public void UsageRowLoggedByTheScreenStaysPendingWhenTheLicenceServiceRefuses()
@@ -141,7 +141,7 @@ namespace IxsaTia.Tests
             }
         }
 
-        // J15: the upload call TransferData makes per row reaches the service, which holds the record.
+        // The upload call TransferData makes per row reaches the service, which holds the record.
         [Fact]
         public void UsageServiceClientFromTheConfigurationDeliversARecord()
         {
@@ -154,7 +154,7 @@ namespace IxsaTia.Tests
             Assert.Contains(record, File.ReadAllText(stub.RecordsFile));
         }
 
-        // J14: the update site as start.sh serves it (stubs/Server/update) has the program's version:
+        // The update site as start.sh serves it (stubs/Server/update) has the program's version:
         // Help > Check for updates says so. A newer version there is found and its files are downloaded
         // into update/, the local Update.xml taking the new version and the file list.
         [Fact]

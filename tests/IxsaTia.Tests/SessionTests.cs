@@ -7,7 +7,7 @@ using Xunit;
 
 namespace IxsaTia.Tests
 {
-    /// <summary>Jobs J3..J13: save and open, duty library, language, units, currency, settings, demo limit.</summary>
+    /// <summary>Save and open, duty library, language, units, currency, settings, demo limit.</summary>
     public class SessionTests
     {
         /// <summary>Answers the next file dialog (Mono shows it as a CommonDialog form) with path.</summary>
@@ -150,7 +150,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J3_JobsSavedAsDatOpenAgainWithTheirInputsAndResults()
+        public void JobsSavedAsDatOpenAgainWithTheirInputsAndResults()
         {
             string file = Path.Combine(Path.GetTempPath(), "ixsatia-j3.dat");
             string[] tmInputs = { "mtbInletTemp1", "mtbOutletTemp1", "mtbInletTemp2", "mtbOutletTemp2", "mtbLoad", "mtbFlowSide1", "mtbFlowSide2", "cbFluid1", "cbHeatExchanger" };
@@ -202,7 +202,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J4_ClosingAChangedScreenAsksToSaveAndTheXRangeScreenKeepsItsLastInputs()
+        public void ClosingAChangedScreenAsksToSaveAndTheXRangeScreenKeepsItsLastInputs()
         {
             string db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UsersDatabase.db");
             File.Copy(db, db + ".j4", true);
@@ -239,9 +239,9 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J5_DutySavedIntoTheLibraryIsListedPreviewedEditedLoadedAndDeleted()
+        public void DutySavedIntoTheLibraryIsListedPreviewedEditedLoadedAndDeleted()
         {
-            string folder = "J5 " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string folder = "Library " + Guid.NewGuid().ToString("N").Substring(0, 6);
             Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
             {
                 XRangeDesign(screen);
@@ -303,9 +303,9 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J5_ALibraryFolderWithADotInItsNameIsOfferedAndListedWhole()
+        public void ALibraryFolderWithADotInItsNameIsOfferedAndListedWhole()
         {
-            string folder = "J5 v1.2 " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string folder = "Library v1.2 " + Guid.NewGuid().ToString("N").Substring(0, 6);
             Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
             {
                 XRangeDesign(screen);
@@ -340,7 +340,7 @@ namespace IxsaTia.Tests
     
 
         [Fact]
-        public void J6_GermanChangesTheTextsOfTheMainWindowAndTheOpenScreensAndBack()
+        public void GermanChangesTheTextsOfTheMainWindowAndTheOpenScreensAndBack()
         {
             Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
             {
@@ -428,7 +428,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J7_UnitSystemsConvertTheOpenScreensAndAUserDefinedSetIsStoredAndApplied()
+        public void UnitSystemsConvertTheOpenScreensAndAUserDefinedSetIsStoredAndApplied()
         {
             Keeping("UserDefinedSettings.db", () => Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
             {
@@ -493,7 +493,7 @@ namespace IxsaTia.Tests
     
 
         [Fact]
-        public void J8_ACurrencyChangeRepricesTheXRangeCandidatesWithTheStoredRate()
+        public void ACurrencyChangeRepricesTheXRangeCandidatesWithTheStoredRate()
         {
             Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
             {
@@ -533,7 +533,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J9_PersonalSettingsAreSavedReadAgainAndPrintedOnTheDatasheet()
+        public void PersonalSettingsAreSavedReadAgainAndPrintedOnTheDatasheet()
         {
             Keeping("PersonalSettings.xml", () => Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
             {
@@ -585,7 +585,7 @@ namespace IxsaTia.Tests
     
 
         [Fact]
-        public void J10_AUserDefinedFluidWithItsPropertyTableIsListedOnTheOpenScreens()
+        public void AUserDefinedFluidWithItsPropertyTableIsListedOnTheOpenScreens()
         {
             Keeping("UserDefinedFluids.json", () => Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
             {
@@ -596,7 +596,7 @@ namespace IxsaTia.Tests
                 {
                     Ui.WhenShown<FormNewFluid>(fluid =>
                     {
-                        Ui.Find<Control>(fluid, "mtbFluidName").Text = "Coolant J10";
+                        Ui.Find<Control>(fluid, "mtbFluidName").Text = "Coolant X";
                         Ui.Find<ComboBox>(fluid, "comboBoxPoints").SelectedIndex = 1;
                         DataGridView table = Ui.Find<DataGridView>(fluid, "dataGridViewProperties");
                         headerLines = table.ColumnHeadersHeight / (double)table.Font.Height;
@@ -609,20 +609,20 @@ namespace IxsaTia.Tests
                     editor.Close();
                 });
                 Menu(main, "toolsToolStripMenuItem", "userDefinedFluidsToolStripMenuItem").PerformClick();
-                Assert.Contains("Coolant J10", listed);
+                Assert.Contains("Coolant X", listed);
                 // The header row is tall enough for the captions with their units below them.
                 Assert.True(headerLines > 2, headerLines.ToString());
-                Assert.Contains("Coolant J10", main.UserDefinedFluidListLiquid);
-                Assert.Contains("Coolant J10", Ui.Find<ComboBox>(screen, "cbFluid1").Items.Cast<object>().Select(Convert.ToString));
-                Assert.Contains("Coolant J10", Ui.Find<ComboBox>(screen, "cbFluid2").Items.Cast<object>().Select(Convert.ToString));
+                Assert.Contains("Coolant X", main.UserDefinedFluidListLiquid);
+                Assert.Contains("Coolant X", Ui.Find<ComboBox>(screen, "cbFluid1").Items.Cast<object>().Select(Convert.ToString));
+                Assert.Contains("Coolant X", Ui.Find<ComboBox>(screen, "cbFluid2").Items.Cast<object>().Select(Convert.ToString));
                 // The evaporator offers user liquids on its brine side.
-                Assert.Contains("Coolant J10", Ui.Find<ComboBox>(evaporator, "cbSide2Fluid").Items.Cast<object>().Select(Convert.ToString));
+                Assert.Contains("Coolant X", Ui.Find<ComboBox>(evaporator, "cbSide2Fluid").Items.Cast<object>().Select(Convert.ToString));
                 UserDefinedFluid saved = Newtonsoft.Json.JsonConvert.DeserializeObject<UserDefinedFluid[]>(File.ReadAllText(Path.Combine(Application.StartupPath, "UserDefinedFluids.json"))).Single();
                 Assert.Equal(new[] { 20.0, 80.0 }, saved.FluidPoints.Select(p => p.ReferenceTemperature));
                 Assert.Equal(new[] { 3.0, 1.0 }, saved.FluidPoints.Select(p => p.Viscosity));
                 // Side 1 of the X-range duty in the user fluid calculates: its flow carries the load
                 // with the table's heat capacity (3.4 kJ/kg-K at 50 degC).
-                Ui.Find<ComboBox>(screen, "cbFluid1").SelectedItem = "Coolant J10";
+                Ui.Find<ComboBox>(screen, "cbFluid1").SelectedItem = "Coolant X";
                 using (Timer failed = new Timer { Interval = 50 })
                 {
                     // A failed design says so in a message box.
@@ -637,7 +637,7 @@ namespace IxsaTia.Tests
     
 
         [Fact]
-        public void J11_ChosenBatchColumnsAreStoredAndMakeTheBatchGridAndTheSaveInExcelSettingsOpen()
+        public void ChosenBatchColumnsAreStoredAndMakeTheBatchGridAndTheSaveInExcelSettingsOpen()
         {
             Keeping("UserDefinedSettings.db", () => Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
             {
@@ -685,7 +685,7 @@ namespace IxsaTia.Tests
     
 
         [Fact]
-        public void J12_DescriptionTooltipsAreShownAndHiddenAndTheTermsAreShown()
+        public void DescriptionTooltipsAreShownAndHiddenAndTheTermsAreShown()
         {
             Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
             {
@@ -713,7 +713,7 @@ namespace IxsaTia.Tests
     
 
         [Fact]
-        public void J13_ADemoLicenceCountsEachCalculationInLicenseXmlAndStopsAfterThe20th()
+        public void ADemoLicenceCountsEachCalculationInLicenseXmlAndStopsAfterThe20th()
         {
             string license = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "license.xml");
             Keeping("license.xml", () =>

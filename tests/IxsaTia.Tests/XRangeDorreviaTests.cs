@@ -23,7 +23,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J30_DcsMpheDesignListsUnitsWhoseDetailsFollowTheSelectedOne()
+        public void DcsMpheDesignListsUnitsWhoseDetailsFollowTheSelectedOne()
         {
             Ui.Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X Dorrevia", "XB", (main, screen) =>
             {

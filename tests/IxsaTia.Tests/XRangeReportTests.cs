@@ -105,9 +105,9 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J39_ProjectDialogPrintsTheDatasheetPackageOfTheSelectedCandidateAndLogsIt()
+        public void ProjectDialogPrintsTheDatasheetPackageOfTheSelectedCandidateAndLogsIt()
         {
-            string folder = Path.Combine(Application.StartupPath, "Project Saving", "J39");
+            string folder = Path.Combine(Application.StartupPath, "Project Saving", "Datasheets");
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
             Open("XG", (main, screen) =>
             {
@@ -121,8 +121,8 @@ namespace IxsaTia.Tests
                         Assert.True(Get<CheckBox>(dialog, box).Enabled, box);
                         Get<CheckBox>(dialog, box).Checked = true;
                     }
-                    Type(dialog, "mtbproFolderName", "J39");
-                    Type(dialog, "mtbproCustomer", "Customer J39");
+                    Type(dialog, "mtbproFolderName", "Datasheets");
+                    Type(dialog, "mtbproCustomer", "Customer A");
                     Get<Button>(dialog, "btnproPrint").PerformClick();
                 });
                 Ui.Command(main, "reportToolStripMenuItem");
@@ -139,7 +139,7 @@ namespace IxsaTia.Tests
                     Bitmap pad = new Bitmap(new MemoryStream(((HSSFPictureData)book.GetAllPictures()[1]).Data));
                     Assert.Contains(Enumerable.Range(0, pad.Width * pad.Height), i => pad.GetPixel(i % pad.Width, i / pad.Width).GetBrightness() < 0.5);
                 }
-                Assert.Contains("Customer J39", texts);
+                Assert.Contains("Customer A", texts);
                 Assert.Contains(name, texts);
                 Assert.Contains(Cell(row, "clmPlateNumber"), texts);
 
@@ -153,7 +153,7 @@ namespace IxsaTia.Tests
         }
     
         [Fact]
-        public void J40_SaveInExcelAppendsEachSelectedCandidateToTheLogWorkbookAndLogsIt()
+        public void SaveInExcelAppendsEachSelectedCandidateToTheLogWorkbookAndLogsIt()
         {
             string file = Path.Combine("Saving in Excel", "SinglePhaseSaving.xlsx");
             File.Delete(file);
@@ -182,7 +182,7 @@ namespace IxsaTia.Tests
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
-        public void J41_BatchFromItsTemplateRunsEachRowWritesItsDatasheetAndExportsTheResults(bool twoStage)
+        public void BatchFromItsTemplateRunsEachRowWritesItsDatasheetAndExportsTheResults(bool twoStage)
         {
             string template = Path.GetFullPath(Path.Combine("Project Saving", "MultiCalcTemplate.xlsx"));
             // Runs started in the same second share their datasheet folder.
@@ -235,7 +235,7 @@ namespace IxsaTia.Tests
         [Theory]
         [InlineData(false, "clmLoad")]
         [InlineData(true, "clmHex2HeatLoad")]
-        public void J41_BatchRowWithTextForItsLoadIsMarkedAndTheOtherRowsRun(bool twoStage, string column)
+        public void BatchRowWithTextForItsLoadIsMarkedAndTheOtherRowsRun(bool twoStage, string column)
         {
             string template = Path.GetFullPath(Path.Combine("Project Saving", "MultiCalcTemplate.xlsx"));
             string[] headers = null, loads = null;
@@ -263,7 +263,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J42_PressureDropAgainstFlowOfAnXRangePlateAndItsExport()
+        public void PressureDropAgainstFlowOfAnXRangePlateAndItsExport()
         {
             DataGridView grid = null;
             string[] shown = Shown(() => Open("XB", (main, screen) =>

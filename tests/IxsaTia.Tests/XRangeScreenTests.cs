@@ -93,7 +93,7 @@ namespace IxsaTia.Tests
         [InlineData("XGS", "X External")]
         [InlineData("TR", "X External")]
         [InlineData("XG", "X China")]
-        public void J30_DesignListsCandidatesWithinThePressureDropsAndTheFlowsOfTheHeatBalance(string product, string application)
+        public void DesignListsCandidatesWithinThePressureDropsAndTheFlowsOfTheHeatBalance(string product, string application)
         {
             Open(product, application, (main, screen) =>
             {
@@ -116,7 +116,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J30_RatingOfAChosenModelGivesItsMarginAndPerformanceItsOutletsByTheHeatBalance()
+        public void RatingOfAChosenModelGivesItsMarginAndPerformanceItsOutletsByTheHeatBalance()
         {
             Open("XB", (main, screen) =>
             {
@@ -153,7 +153,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J31_RealOutletRecalculationGivesTheOutletsOfTheChosenUnit()
+        public void RealOutletRecalculationGivesTheOutletsOfTheChosenUnit()
         {
             Open("XB", (main, screen) =>
             {
@@ -172,7 +172,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J36_LeavingAFieldFillsTheMissingFlowAndTemperatureAndTheGraphIsDrawn()
+        public void LeavingAFieldFillsTheMissingFlowAndTemperatureAndTheGraphIsDrawn()
         {
             Open("XB", (main, screen) =>
             {
@@ -190,7 +190,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J37_SelectingACandidateFillsDetailsAccessoriesPunchListBomAndPad()
+        public void SelectingACandidateFillsDetailsAccessoriesPunchListBomAndPad()
         {
             Open("XG", (main, screen) =>
             {
@@ -220,7 +220,7 @@ namespace IxsaTia.Tests
         private static string[] Groupings(Control screen) => Candidates(screen).Select(r => Convert.ToString(r.Cells["clmGrouping"].Value)).ToArray();
 
         [Fact]
-        public void J32_TwoStageInstallationWithOneAndWithTwoExchangers()
+        public void TwoStageInstallationWithOneAndWithTwoExchangers()
         {
             Open("XB", (main, screen) =>
             {
@@ -270,7 +270,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J33_ChannelStrategiesShapeTheCandidates()
+        public void ChannelStrategiesShapeTheCandidates()
         {
             Open("XG", (main, screen) =>
             {
@@ -296,7 +296,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J33_AsymmetricChannelsGiveCandidatesOfTheChosenChannelPair()
+        public void AsymmetricChannelsGiveCandidatesOfTheChosenChannelPair()
         {
             Open("XG", (main, screen) =>
             {
@@ -334,7 +334,7 @@ namespace IxsaTia.Tests
         private static double Side(Control screen, string label, int side) => double.Parse(Detail(screen, label, side == 1 ? 2 : 4), CultureInfo.CurrentCulture);
 
         [Fact]
-        public void J33_BiggerConnectionOnSide1WidensItsPortsOnly()
+        public void BiggerConnectionOnSide1WidensItsPortsOnly()
         {
             Open("XB", "X Dorrevia", (main, screen) =>
             {
@@ -358,7 +358,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J33_BiggerGapOnSide1DeepensItsChannelsAndFlattensSide2()
+        public void BiggerGapOnSide1DeepensItsChannelsAndFlattensSide2()
         {
             Open("XB", "Pre Released", (main, screen) =>
             {
@@ -392,7 +392,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J34_OptionsAndLimitsNarrowTheCandidates()
+        public void OptionsAndLimitsNarrowTheCandidates()
         {
             Open("XG", (main, screen) =>
             {
@@ -417,7 +417,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J35_DefaultOptionsConfigurationAnd2ACSettingsAreSavedAndUsedAgain()
+        public void DefaultOptionsConfigurationAnd2ACSettingsAreSavedAndUsedAgain()
         {
             try
             {
@@ -471,7 +471,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J35_TheChosenChannelTypesAreSavedAsDefaultConfiguration()
+        public void TheChosenChannelTypesAreSavedAsDefaultConfiguration()
         {
             try
             {
@@ -503,7 +503,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J38_ChangingTheSelectedUnitsMaterialReRatesAndRePricesItAndAccessoryCountsAreKept()
+        public void ChangingTheSelectedUnitsMaterialReRatesAndRePricesItAndAccessoryCountsAreKept()
         {
             Open("XG", (main, screen) =>
             {
@@ -535,7 +535,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J43_TauCalculationComputesAndShowsItsResults()
+        public void TauCalculationComputesAndShowsItsResults()
         {
             Open("XG", (main, screen) =>
             {
@@ -561,7 +561,7 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
-        public void J43_WithTaiAutomaticASideBOutletAtOrBelowItsInletKeepsTheLoad()
+        public void WithTaiAutomaticASideBOutletAtOrBelowItsInletKeepsTheLoad()
         {
             Open("XG", (main, screen) =>
             {
