@@ -3,10 +3,10 @@
 # and update services running on 127.0.0.1:18080 while the program runs.
 set -u
 root="$(cd "$(dirname "$0")" && pwd)"
-[ -f "$root/002_IxsaTia/bin/Debug/IxsaTia.exe" ] || dotnet build "$root/IxsaTia.sln" -nologo -v q -clp:ErrorsOnly
+[ -f "$root/IxsaTia/bin/Debug/IxsaTia.exe" ] || dotnet build "$root/IxsaTia.sln" -nologo -v q -clp:ErrorsOnly
 mono "$root/stubs/Server/bin/Debug/StubServer.exe" 18080 "$root/stubs/Server/update" "$root/stubs/Server/records" > /tmp/ixsatia-stubserver.log 2>&1 &
 server=$!
-cd "$root/002_IxsaTia/bin/Debug"
+cd "$root/IxsaTia/bin/Debug"
 display=""
 [ -n "${DISPLAY:-}" ] || display="xvfb-run -a"
 TEMP="${TEMP:-/tmp}" MONO_IOMAP=all $display mono IxsaTia.exe "$@"

@@ -2,7 +2,7 @@
    design and pressure-drop code that calls it). Units: degC, kPa, kg/s, W, J/kg, uPa s.
    Plate data come from the files HeatExchangerSolver.PrepareBPHERating writes (Base64 lines):
    bpherating.txt sections Channel, Cond, Evap, EvapCond, Plate, PlateWithDist, Pri, and
-   kapcurve.csv, Meb.csv (column layout: 002_IxsaTia/database/BPHERatingDatabase.sql).
+   kapcurve.csv, Meb.csv (column layout: IxsaTia/database/BPHERatingDatabase.sql).
    Physics: heat balance per side; duty split into slices along the plate, each slice rated with
    its log-mean temperature difference and local overall U (so desuperheating, condensing,
    subcooling, evaporating and superheating zones, glide and internal pinches are handled);
