@@ -4121,7 +4121,6 @@ namespace CalculationLibrary
                         OutputsList.Add(new SinglePhaseHeatExchangerResults());
                         OutputsList[0].PlateType = string.Empty;
                         OutputsList[0].Message = "Solver failed to find the solution.";
-                        flag = false;
                     }
 
                     OutputsList1 = new List<SinglePhaseHeatExchangerResults>();
@@ -4227,7 +4226,6 @@ namespace CalculationLibrary
                         OutputsList.Add(new SinglePhaseHeatExchangerResults());
                         OutputsList[0].PlateType = string.Empty;
                         OutputsList[0].Message = "Solver failed to find the solution.";
-                        flag = false;
                     }
 
                     OutputsList1 = new List<SinglePhaseHeatExchangerResults>();
