@@ -35,6 +35,12 @@ namespace IxsaTia.Tests
             Ui.Pump();
         }
 
+        /// <summary>Opens the configuration panel unless its buttons already show; its toggle would hide them.</summary>
+        private static void ShowConfig(Control screen)
+        {
+            if (!Get<Button>(screen, "btnConfigSaveAsDefault").Visible) Press(screen, "btnShoworHideConfig");
+        }
+
         /// <summary>Clicks the plate combo and then the plate in the tree it opens.</summary>
         internal static void Pick(Control screen, string plate)
         {
@@ -429,7 +435,7 @@ namespace IxsaTia.Tests
                     Type(screen, "mtb2ACHeatLoad2Per", "35");
                     Press(screen, "btnShoworHideOptions");
                     Press(screen, "btnOptionsSaveAsDefault");
-                    Press(screen, "btnShoworHideConfig");
+                    ShowConfig(screen);
                     Press(screen, "btnConfigSaveAsDefault");
                     Press(screen, "btnShoworHide2AC");
                     Press(screen, "btn2ACSaveAsDefault");
@@ -438,7 +444,7 @@ namespace IxsaTia.Tests
                     Type(screen, "mtb2ACHeatLoad2Per", "50");
                     Press(screen, "btnShoworHideOptions");
                     Press(screen, "btnOptionsUsetheDefault");
-                    Press(screen, "btnShoworHideConfig");
+                    ShowConfig(screen);
                     Press(screen, "btnConfigUsetheDefault");
                     Press(screen, "btnShoworHide2AC");
                     Press(screen, "btn2ACUsetheDefault");
@@ -464,7 +470,7 @@ namespace IxsaTia.Tests
                     Get<CheckBox>(screen, "checkBoxOneChannelMore").Checked = false;
                     Press(screen, "btnShoworHideOptions");
                     Press(screen, "btnOptionsSaveAsDefault");
-                    Press(screen, "btnShoworHideConfig");
+                    ShowConfig(screen);
                     Press(screen, "btnConfigSaveAsDefault");
                 });
             }
@@ -482,10 +488,10 @@ namespace IxsaTia.Tests
                     Get<RadioButton>(screen, "rdbConfigAsyChType").Checked = true;
                     Get<ComboBox>(screen, "cbConfigHEX1Side1Type1").Text = "H";
                     Get<ComboBox>(screen, "cbConfigHEX1Side1Type2").Text = "L";
-                    if (!Get<Button>(screen, "btnConfigSaveAsDefault").Visible) Press(screen, "btnShoworHideConfig");
+                    ShowConfig(screen);
                     Press(screen, "btnConfigSaveAsDefault");
                     Get<ComboBox>(screen, "cbConfigHEX1Side1Type1").Text = "L";
-                    if (!Get<Button>(screen, "btnConfigSaveAsDefault").Visible) Press(screen, "btnShoworHideConfig");
+                    ShowConfig(screen);
                     Press(screen, "btnConfigUsetheDefault");
                     Assert.Equal("H", Get<ComboBox>(screen, "cbConfigHEX1Side1Type1").Text);
                     Assert.Equal("L", Get<ComboBox>(screen, "cbConfigHEX1Side1Type2").Text);
@@ -496,7 +502,7 @@ namespace IxsaTia.Tests
                 Open("XG", (main, screen) =>
                 {
                     Get<RadioButton>(screen, "rdbConfigStChType").Checked = true;
-                    if (!Get<Button>(screen, "btnConfigSaveAsDefault").Visible) Press(screen, "btnShoworHideConfig");
+                    ShowConfig(screen);
                     Press(screen, "btnConfigSaveAsDefault");
                 });
             }
