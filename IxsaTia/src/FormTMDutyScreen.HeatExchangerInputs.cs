@@ -117,11 +117,11 @@ namespace IxsaTia
             // UnitConnection keeps its earlier value.
             if (cbUnitsConnectionMode.SelectedIndex == 0)
             {
-                TailorModeObj.Inputs.UnitConnection = CalculationLibrary.UnitConnectionType.Series;
+                TailorModeObj.Inputs.UnitConnection = CalculationLibrary.UnitConnectionType.Parallel;
             }
             else if (cbUnitsConnectionMode.SelectedIndex == 1)
             {
-                TailorModeObj.Inputs.UnitConnection = CalculationLibrary.UnitConnectionType.Parallel;
+                TailorModeObj.Inputs.UnitConnection = CalculationLibrary.UnitConnectionType.Series;
             }
             else
             {

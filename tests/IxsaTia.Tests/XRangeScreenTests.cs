@@ -159,6 +159,29 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
+        public void TwoUnitsInParallelShareTheFlowsAndInSeriesEachTakesTheWholeFlow()
+        {
+            Open("XB", (main, screen) =>
+            {
+                Duty(screen, "rdbRating", 100);
+                Pick(screen, "XB51");
+                Type(screen, "mtbConfigHEX1Side1Ch1", "19");
+                Type(screen, "mtbConfigHEX1Side2Ch1", "20");
+                Press(screen, "btnCalc");
+                double single = Cell(Candidates(screen).Single(), "clmPressureDrop1");
+                Get<ComboBox>(screen, "cbUnitNumber").SelectedItem = "2";
+                Func<string, double> twoUnits = connection =>
+                {
+                    Get<ComboBox>(screen, "cbUnitsConnectionMode").SelectedItem = connection;
+                    Press(screen, "btnCalc");
+                    return Cell(Candidates(screen).Single(), "clmPressureDrop1");
+                };
+                Assert.True(twoUnits("Parallel") < single);
+                Assert.True(twoUnits("Series") > single);
+            });
+        }
+
+        [Fact]
         public void RealOutletRecalculationGivesTheOutletsOfTheChosenUnit()
         {
             Open("XB", (main, screen) =>
