@@ -98,16 +98,16 @@ namespace CalculationLibrary
             UnitNum1 = 1;
             UnitNum2 = 1;
 
-            // For series units the count goes to the second unit argument, and for parallel units
-            // it goes to the first. Both start at 1 so the side not multiplied stays at a single
-            // unit.
+            // For series units the count goes to the first unit argument (nseries), and for
+            // parallel units it goes to the second (nparall). Both start at 1 so the side not
+            // multiplied stays at a single unit.
             if (Inputs.UnitConnection == UnitConnectionType.Series)
             {
-                UnitNum2 = Inputs.UnitConnectNumber;
+                UnitNum1 = Inputs.UnitConnectNumber;
             }
             else
             {
-                UnitNum1 = Inputs.UnitConnectNumber;
+                UnitNum2 = Inputs.UnitConnectNumber;
             }
 
             plateType = Inputs.PlateCode;

@@ -236,6 +236,21 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
+        public void CascadeCondenserTwoParallelUnitsRateAsOneUnitAtHalfTheLoad()
+        {
+            Screen<FormCascadeCondenser>(HeatExchangerFormType.CascadeCondenser, "General", "Cascade condenser", (main, screen) =>
+            {
+                Type(screen, "mtbLoad", "30", "mtbDewTempEvap", "-10", "mtbLiqTempEvap", "40", "mtbSuperheatEvap", "5",
+                    "mtbInTempCond", "20", "mtbDewTempCond", "0", "mtbSubcoolCond", "5");
+                double margin = Cell(Calculate(screen, "rdbRating", 40), 0, "clmMargin");
+                Type(screen, "mtbLoad", "60");
+                Ui.Find<ComboBox>(screen, "cbUnitsConnectionMode").SelectedItem = "Parallel";
+                Ui.Find<ComboBox>(screen, "cbUnitNumber").SelectedItem = "2";
+                Assert.Equal(margin, Cell(Calculate(screen, "rdbRating", 40), 0, "clmMargin"), 0.5);
+            });
+        }
+
+        [Fact]
         public void SinglePhaseSubcoolerDesuperheaterDesignRatingPerformance()
         {
             // Flows given in kg/s, typed in the units the screen shows.
