@@ -508,7 +508,7 @@ namespace IxsaTia
 			saveInputOk = save_Inputs.setInputsValue(AppType, HeatExchangerType, 2, "IsCocurrent", isCocurrent);
 
 			string isParallel = "0";
-			// Only index 1 of the connection mode list counts as parallel.
+			// The saved value is the list index: only index 1 (series) saves "1".
 			if (cbUnitsConnectionMode.SelectedIndex == 1) {
 				isParallel = "1";
 			}
