@@ -215,6 +215,8 @@ namespace CalculationLibrary
                     {
                         // With separate margins per unit, the merge margin is passed as 0.
                         double inputMargin = Inputs.ACseparatedMargin? 0:Inputs.HeatExchangerMargin;
+                        OutputsList = UpdataRatingPerformanceResultsItems(OutputsList,Inputs);
+                        OutputsList1 = UpdataRatingPerformanceResultsItems(OutputsList1,Inputs);
                         OutputsList = Merge2ACResults(OutputsList[0],OutputsList1[0], true, false, inputMargin, true);
                         OutputsList = OutputsList.Where(a=>!double.IsNaN(a.TotalCost)).ToList();
                         OutputsList = UpdataRatingPerformanceResultsItems(OutputsList,Inputs);
