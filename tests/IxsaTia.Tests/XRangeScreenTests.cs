@@ -276,6 +276,31 @@ namespace IxsaTia.Tests
         }
 
         [Fact]
+        public void TwoStageRatingOfOneExchangerListsItWithItsPriceMarginAndLoad()
+        {
+            Open("XB", (main, screen) =>
+            {
+                Get<RadioButton>(screen, "rdbRating").Checked = true;
+                Get<RadioButton>(screen, "rdbConfig2AC").Checked = true;
+                Get<CheckBox>(screen, "checkBoxConfig2AC1HEX").Checked = true;
+                Get<CheckBox>(screen, "checkBoxConfig2AC2HEX").Checked = false;
+                Pick(screen, "XB51");
+                Get<ComboBox>(screen, "cbPlateNumber").Text = "20/20";
+                // District water 74 °C, 2400 kg/h heats 1200 kg/h tap water 9 -> 52 °C; stage 2 takes 35 % of the load.
+                foreach (var input in new[] { ("mtbInletTemp1", "74"), ("mtbOutletTemp1", ""), ("mtbInletTemp2", "9"), ("mtbOutletTemp2", "52"), ("mtbLoad", ""),
+                    ("mtbFlowSide1", "2400"), ("mtbFlowSide2", "1200"), ("mtbPressDrop1", "50"), ("mtbPressDrop2", "50"), ("mtbMargin", ""), ("mtb2ACHeatLoad2Per", "35") })
+                    Type(screen, input.Item1, input.Item2);
+                Press(screen, "btnCalc");
+                // Both stages in the one two-pass unit, priced as that catalogue unit.
+                DataGridViewRow rated = Candidates(screen).Single();
+                Assert.Equal("XB51H-2-20/20", Convert.ToString(rated.Cells["clmHeatExchanger"].Value));
+                Assert.Equal(355, Cell(rated, "clmPrice"));
+                Assert.Equal(278.8, Cell(rated, "clmMargin"), 1);
+                Assert.Equal(59.88, double.Parse(Detail(screen, "Load", 3), CultureInfo.CurrentCulture), 2);
+            });
+        }
+
+        [Fact]
         public void ChannelStrategiesShapeTheCandidates()
         {
             Open("XG", (main, screen) =>
