@@ -569,6 +569,7 @@ namespace IxsaTia
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             resources.ApplyResources(this, "$this");
             this.Load += new System.EventHandler(this.FormMain_Load);
+            this.MdiChildActivate += new System.EventHandler(this.FormMain_MdiChildActivate);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.toolStrip1.ResumeLayout(false);

@@ -213,6 +213,7 @@ namespace IxsaTia
                 hx.Tag = new string[] { applicationType, customer, reference, dorreviaRef };
                 hx.FilePath = filePath;
                 hx.MdiParent = this;
+                SetUnitsOf(hx);
                 hx.Show();
             }
             return child;
@@ -417,7 +418,6 @@ namespace IxsaTia
             ToolStripItem item = (ToolStripItem)sender;
             UnitsSystem system = item == ToolStripMenuItemUnitsUS ? UnitsSystem.US : item == ToolStripMenuItemUnitsMetric ? UnitsSystem.Metric
                 : item == ToolStripMenuItemUnitsB ? UnitsSystem.British : UnitsSystem.SI;
-            // The X-range screen shows SI mass flows in kg/h, as it sets the units itself (ShowDefaultUnit).
             FormUnits.SetUnitsSystem(system, system == UnitsSystem.SI && ActiveMdiChild is FormTMDutyScreen);
             UnitLabel = item.Text;
             ConvertFormUnits();
@@ -428,16 +428,33 @@ namespace IxsaTia
             new FormUserDefinedUnits(this).ShowDialog(this);
         }
 
+        /// <summary>Each screen is converted under its own units; the active screen's stay loaded.</summary>
         public void ConvertFormUnits()
         {
             foreach (Form child in MdiChildren)
             {
+                SetUnitsOf(child);
                 if (child is FormHeatExchanger hx)
                 {
                     hx.ConvertUnits();
                 }
                 else if (child is FormTMDutyScreen tm) tm.ConvertUnits();
             }
+            SetUnitsOf(ActiveMdiChild);
+        }
+
+        private void FormMain_MdiChildActivate(object sender, EventArgs e)
+        {
+            SetUnitsOf(ActiveMdiChild);
+        }
+
+        /// <summary>
+        /// Loads the units system in use as that screen shows it (FormUnits holds one table for
+        /// all): the X-range screen shows SI mass flows in kg/h (ShowDefaultUnit), the others kg/s.
+        /// </summary>
+        private static void SetUnitsOf(Form child)
+        {
+            FormUnits.SetUnitsSystem(FormUnits.CurrentUnitsSystem, FormUnits.CurrentUnitsSystem == UnitsSystem.SI && child is FormTMDutyScreen);
         }
 
         private void CurrencyToolStripMenuItem_Click(object sender, EventArgs e)

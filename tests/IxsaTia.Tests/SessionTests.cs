@@ -490,6 +490,31 @@ namespace IxsaTia.Tests
                 Assert.Equal("kg/s", Ui.Find<Control>(evaporator, "lblFlowSide1Unit").Text);
             }));
         }
+
+        [Fact]
+        public void EachScreenKeepsItsFlowUnitWhicheverScreenWasOpenedOrActiveLast()
+        {
+            // The evaporator opens beside an X-range screen, then a second X-range screen opens.
+            Screen<FormTMDutyScreen>(HeatExchangerFormType.DENSinglePhase, "X External", "XB", (main, screen) =>
+            {
+                FormEvaporator evaporator = (FormEvaporator)main.OpenApplication(HeatExchangerFormType.Evaporator, "Chiller", "Evaporator", "", "", "");
+                main.OpenApplication(HeatExchangerFormType.DENSinglePhase, "X External", "XB", "", "", "");
+                Ui.Pump();
+                evaporator.Activate();
+                Ui.Pump();
+                Ui.Find<Button>(evaporator, "btnCalc").PerformClick();
+                DataGridView grid = Ui.Find<DataGridView>(evaporator, "DataGridViewSelection");
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                Ui.Pump();
+                // The details name the unit of the boxes' labels and show the boxes' values.
+                string[] row = Rows(Ui.Find<DataGridView>(evaporator, "DataGridViewDetails")).First(r => r[0] == "Mass flow rate");
+                Assert.Equal(new[] { "kg/s", "kg/s", "kg/s" }, Texts(evaporator, "lblFlowSide1Unit", "lblFlowSide2Unit").Concat(new[] { row[1] }));
+                Assert.Equal(Number(evaporator, "mtbFlowSide1"), double.Parse(row[2]), 3);
+                Assert.Equal(Number(evaporator, "mtbFlowSide2"), double.Parse(row[4]), 3);
+                main.ToolStripMenuItemUnitsSI.PerformClick();
+                Assert.Equal(new[] { "kg/h", "kg/s" }, new[] { Ui.Find<Control>(screen, "lblFlowSide1Unit").Text, Ui.Find<Control>(evaporator, "lblFlowSide1Unit").Text });
+            });
+        }
     
 
         [Fact]
