@@ -75,6 +75,16 @@ namespace IxsaTia.Tests
             Type(screen, "mtbMargin", "");
         }
 
+        /// <summary>Rates an XB51 of 19/20 channels (40 plates) for the 100 kW duty.</summary>
+        private static void RateXB51(Control screen)
+        {
+            Duty(screen, "rdbRating", 100);
+            Pick(screen, "XB51");
+            Type(screen, "mtbConfigHEX1Side1Ch1", "19");
+            Type(screen, "mtbConfigHEX1Side2Ch1", "20");
+            Press(screen, "btnCalc");
+        }
+
         private static List<DataGridViewRow> Candidates(Control screen, string grid = "DataGridViewSelection")
         {
             return Get<DataGridView>(screen, grid).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
@@ -126,11 +136,7 @@ namespace IxsaTia.Tests
         {
             Open("XB", (main, screen) =>
             {
-                Duty(screen, "rdbRating", 100);
-                Pick(screen, "XB51");
-                Type(screen, "mtbConfigHEX1Side1Ch1", "19");
-                Type(screen, "mtbConfigHEX1Side2Ch1", "20");
-                Press(screen, "btnCalc");
+                RateXB51(screen);
                 DataGridViewRow rated = Candidates(screen).Single();
                 Assert.Equal(40, Cell(rated, "clmPlateNumber"));
                 double margin = Cell(rated, "clmMargin");
@@ -163,11 +169,7 @@ namespace IxsaTia.Tests
         {
             Open("XB", (main, screen) =>
             {
-                Duty(screen, "rdbRating", 100);
-                Pick(screen, "XB51");
-                Type(screen, "mtbConfigHEX1Side1Ch1", "19");
-                Type(screen, "mtbConfigHEX1Side2Ch1", "20");
-                Press(screen, "btnCalc");
+                RateXB51(screen);
                 double single = Cell(Candidates(screen).Single(), "clmPressureDrop1");
                 Get<ComboBox>(screen, "cbUnitNumber").SelectedItem = "2";
                 Func<string, double> twoUnits = connection =>
