@@ -236,6 +236,10 @@ namespace CalculationLibrary
             // This closes the outer parenthesis opened after "where", so every OR branch stays
             // grouped under one WHERE.
             strbui.Append(")");
+            // The rows are sorted into the order their quantities were added: plates (4-hole
+            // first), dividing plate, frame, gaskets (the first letter of channelType first),
+            // gasket ring, connections.
+            strbui.Append(" order by case when trim(Category) = 'Dividing Plate' then 2 when trim(Category) like '%Plate%' then (case when English like '%" + Englist[0] + "%' then 0 else 1 end) when trim(Category) like '%Frame%' then 3 when trim(Category) like '%Gasket Ring%' then 5 when trim(Category) like '%GASKET%' then 4 else 6 end, Channel not like '%' || substr(@channelType, 1, 1) || '%', rowid");
             IDbConnection connection = Helper.GetConnection();
             // A shared connection is opened only when it is closed, and it is left open for later
             // queries.
@@ -252,6 +256,7 @@ namespace CalculationLibrary
             addQueryParameter(cmd, "@gasketMaterial", gasketMaterial);
             addQueryParameter(cmd, "@gasketAttachment", gasketAttachment);
             addQueryParameter(cmd, "@designPressure", designPressureMCF);
+            addQueryParameter(cmd, "@channelType", channelType);
             addQueryParameter(cmd, "@conType", conType);
             addQueryParameter(cmd, "@conSize", conSize);
             IDataReader _reader = cmd.ExecuteReader();
@@ -263,12 +268,9 @@ namespace CalculationLibrary
             cmd.Dispose();
             for (int i = 0; i < gpl.Count; i++)
             {
-                // Each GPL row is priced by the quantity at the same position in value, so the
-                // rows must come back in the order the quantities were added: plate rows, dividing
-                // plate, frame, gasket(s), gasket ring, connections. SQL gives no row order
-                // without ORDER BY, so this pairing holds only as the table's storage order
-                // happens to follow that sequence. If more rows come back than quantities were
-                // added, value[i] throws.
+                // Each GPL row is priced by the quantity at the same position in value; the
+                // ORDER BY above returns the rows in that order. If more rows come back than
+                // quantities were added, value[i] throws.
                 plateCost += strHelp.stringConverttoDouble(gpl[i]) * value[i];
             }
             // A zero price on the first row, the first plate match, makes the whole cost 0 and
@@ -475,6 +477,9 @@ namespace CalculationLibrary
                 strbui.Append(_eqStr5);
             }
             strbui.Append(")");
+            // As in getTMPlateCost, the rows are sorted into the order of their quantities, here
+            // with the Plate+Gasket rows between the 4-hole and the end plates.
+            strbui.Append(" order by case when trim(Category) = 'Dividing Plate' then 3 when trim(Category) like '%Plate%' then (case when English like '%" + Englist[0] + "%' then 0 when English like '%" + Englist[1] + "%' then 1 else 2 end) when trim(Category) like '%Frame%' then 4 when trim(Category) like '%Gasket Ring%' then 6 when trim(Category) like '%GASKET%' then 5 else 7 end, Channel not like '%' || substr(@channelType, 1, 1) || '%', rowid");
             IDbConnection connection = Helper.GetConnection();
             if (connection.State == ConnectionState.Closed) connection.Open();
             IDbCommand cmd = connection.CreateCommand();
@@ -487,6 +492,7 @@ namespace CalculationLibrary
             addQueryParameter(cmd, "@gasketMaterial", gasketMaterial);
             addQueryParameter(cmd, "@gasketAttachment", gasketAttachment);
             addQueryParameter(cmd, "@designPressure", designPressure);
+            addQueryParameter(cmd, "@channelType", channelType);
             addQueryParameter(cmd, "@conType", conType);
             addQueryParameter(cmd, "@conSize", conSize);
             IDataReader _reader = cmd.ExecuteReader();
