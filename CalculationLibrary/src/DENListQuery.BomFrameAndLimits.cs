@@ -615,33 +615,30 @@ namespace CalculationLibrary
                 {
                     Dictionary<string, object> sqlParams = new Dictionary<string, object>();
                     string filterTableName = getFilterTable(true, "", heatExchangerType, productName);
-                    // When concernApp is set, otherConditionStr is already non-empty, so the eQ or
-                    // Hex flag is always appended with " and".
+                    // The application filter applies only when concernApp is set; the eQ or Hex
+                    // flag applies always.
                     string otherConditionStr = concernApp ? string.Format(" and (DorreviaCode in (select DorreviaCode from HEXRangeCodeNumber where AppID = {0} ) or ProductName in (select ProductName from HEXRangeCodeNumber where AppID ={0}))", toSqlNumber(appID)) : "";
 
-                    if (concernApp)
+                    if (iseQCalc)
                     {
-                        if (iseQCalc)
+                        if (otherConditionStr == "")
                         {
-                            if (otherConditionStr == "")
-                            {
-                                otherConditionStr = " and iseQProduct = 1";//判断prooduct产品是否为eQ产品
-                            }
-                            else
-                            {
-                                otherConditionStr = string.Format("{0} and iseQProduct = 1", otherConditionStr);
-                            }
+                            otherConditionStr = " and iseQProduct = 1";//判断prooduct产品是否为eQ产品
                         }
                         else
                         {
-                            if (otherConditionStr == "")
-                            {
-                                otherConditionStr = " and isHexProduct = 1";//判断是否为标准HEAT产品
-                            }
-                            else
-                            {
-                                otherConditionStr = string.Format("{0} and isHexProduct = 1", otherConditionStr);
-                            }
+                            otherConditionStr = string.Format("{0} and iseQProduct = 1", otherConditionStr);
+                        }
+                    }
+                    else
+                    {
+                        if (otherConditionStr == "")
+                        {
+                            otherConditionStr = " and isHexProduct = 1";//判断是否为标准HEAT产品
+                        }
+                        else
+                        {
+                            otherConditionStr = string.Format("{0} and isHexProduct = 1", otherConditionStr);
                         }
                     }
 
