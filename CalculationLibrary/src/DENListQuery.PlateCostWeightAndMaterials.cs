@@ -239,7 +239,7 @@ namespace CalculationLibrary
             // The rows are sorted into the order their quantities were added: plates (4-hole
             // first), dividing plate, frame, gaskets (the first letter of channelType first),
             // gasket ring, connections.
-            strbui.Append(" order by case when trim(Category) = 'Dividing Plate' then 2 when trim(Category) like '%Plate%' then (case when English like '%" + Englist[0] + "%' then 0 else 1 end) when trim(Category) like '%Frame%' then 3 when trim(Category) like '%Gasket Ring%' then 5 when trim(Category) like '%GASKET%' then 4 else 6 end, Channel not like '%' || substr(@channelType, 1, 1) || '%', rowid");
+            strbui.Append(" order by case when trim(Category) = 'Dividing Plate' then 2 when trim(Category) like '%Plate%' then (case when English like '%' || @english0 || '%' then 0 else 1 end) when trim(Category) like '%Frame%' then 3 when trim(Category) like '%Gasket Ring%' then 5 when trim(Category) like '%GASKET%' then 4 else 6 end, Channel not like '%' || substr(@channelType, 1, 1) || '%', rowid");
             IDbConnection connection = Helper.GetConnection();
             // A shared connection is opened only when it is closed, and it is left open for later
             // queries.
@@ -257,6 +257,7 @@ namespace CalculationLibrary
             addQueryParameter(cmd, "@gasketAttachment", gasketAttachment);
             addQueryParameter(cmd, "@designPressure", designPressureMCF);
             addQueryParameter(cmd, "@channelType", channelType);
+            addQueryParameter(cmd, "@english0", Englist[0]);
             addQueryParameter(cmd, "@conType", conType);
             addQueryParameter(cmd, "@conSize", conSize);
             IDataReader _reader = cmd.ExecuteReader();
@@ -479,7 +480,7 @@ namespace CalculationLibrary
             strbui.Append(")");
             // As in getTMPlateCost, the rows are sorted into the order of their quantities, here
             // with the Plate+Gasket rows between the 4-hole and the end plates.
-            strbui.Append(" order by case when trim(Category) = 'Dividing Plate' then 3 when trim(Category) like '%Plate%' then (case when English like '%" + Englist[0] + "%' then 0 when English like '%" + Englist[1] + "%' then 1 else 2 end) when trim(Category) like '%Frame%' then 4 when trim(Category) like '%Gasket Ring%' then 6 when trim(Category) like '%GASKET%' then 5 else 7 end, Channel not like '%' || substr(@channelType, 1, 1) || '%', rowid");
+            strbui.Append(" order by case when trim(Category) = 'Dividing Plate' then 3 when trim(Category) like '%Plate%' then (case when English like '%' || @english0 || '%' then 0 when English like '%' || @english1 || '%' then 1 else 2 end) when trim(Category) like '%Frame%' then 4 when trim(Category) like '%Gasket Ring%' then 6 when trim(Category) like '%GASKET%' then 5 else 7 end, Channel not like '%' || substr(@channelType, 1, 1) || '%', rowid");
             IDbConnection connection = Helper.GetConnection();
             if (connection.State == ConnectionState.Closed) connection.Open();
             IDbCommand cmd = connection.CreateCommand();
@@ -493,6 +494,8 @@ namespace CalculationLibrary
             addQueryParameter(cmd, "@gasketAttachment", gasketAttachment);
             addQueryParameter(cmd, "@designPressure", designPressure);
             addQueryParameter(cmd, "@channelType", channelType);
+            addQueryParameter(cmd, "@english0", Englist[0]);
+            addQueryParameter(cmd, "@english1", Englist[1]);
             addQueryParameter(cmd, "@conType", conType);
             addQueryParameter(cmd, "@conSize", conSize);
             IDataReader _reader = cmd.ExecuteReader();
