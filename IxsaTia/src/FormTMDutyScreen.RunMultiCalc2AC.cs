@@ -122,14 +122,14 @@ namespace IxsaTia
                     sVal = row.Cells[c].Value.ToString().Trim();
                     IsMixedChAllowed = (sVal == "1") ? true : false;
                     // When mixed channels are requested but the option is disabled, the header
-                    // shows the error text. The row is still calculated with the form's current
-                    // setting.
+                    // shows the error text and the row is skipped.
                     if (checkBoxMixedAllowed.Enabled)
                         checkBoxMixedAllowed.Checked = IsMixedChAllowed;
                     else if (IsMixedChAllowed)
                     {
                         row.HeaderCell.Value = resHeat.GetString("error");
                         row.HeaderCell.Style.ForeColor = resultTextBoxForeColor;
+                        continue;
                     }
                 }
                 else

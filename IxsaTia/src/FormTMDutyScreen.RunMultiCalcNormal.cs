@@ -133,12 +133,12 @@ namespace IxsaTia
                     else
                     {
                         // When mixed channels are requested but not allowed, the row is flagged as
-                        // an error yet calculation still goes on with the form's setting, because
-                        // there is no continue here.
+                        // an error and skipped, like an unknown model below.
                         if (isMixed == true)
                         {
                             row.HeaderCell.Value = resHeat.GetString("error");
                             row.HeaderCell.Style.ForeColor = resultTextBoxForeColor;
+                            continue;
                         }
                     }
                 }

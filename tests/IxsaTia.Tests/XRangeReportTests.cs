@@ -233,21 +233,25 @@ namespace IxsaTia.Tests
         }
 
         [Theory]
-        [InlineData(false, "clmLoad")]
-        [InlineData(true, "clmHex2HeatLoad")]
-        public void BatchRowWithTextForItsLoadIsMarkedAndTheOtherRowsRun(bool twoStage, string column)
+        [InlineData(false, "clmLoad", "abc")]
+        [InlineData(true, "clmHex2HeatLoad", "abc")]
+        [InlineData(false, "clmallowMixed", "1")]
+        [InlineData(true, "clmallowMixed", "1")]
+        public void BatchRowWithAnInputTheScreenRefusesIsMarkedAndTheOtherRowsRun(bool twoStage, string column, string text)
         {
             string template = Path.GetFullPath(Path.Combine("Project Saving", "MultiCalcTemplate.xlsx"));
             string[] headers = null, loads = null;
             Shown(() => Open("XB", (main, screen) =>
             {
                 if (twoStage) Duty2AC(screen); else Calculate(screen);
+                Assert.False(Get<CheckBox>(screen, "checkBoxMixedAllowed").Enabled);
                 Ui.WhenShown<FormMultiCalcNew>(batch =>
                 {
                     Ui.ImportTemplateWithSecondDuty(batch, template, (sheet, second) => { });
                     List<DataGridViewRow> rows = batch.ShownGrid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
-                    // The user types a word instead of a number into the first row's load.
-                    rows[0].Cells[column].Value = "abc";
+                    // The user types a word instead of a number into the first row's load, or asks for mixed
+                    // channels, which the XB plates do not offer.
+                    rows[0].Cells[column].Value = text;
                     Get<Button>(batch, "buttonRun").PerformClick();
                     headers = rows.Select(r => Convert.ToString(r.HeaderCell.Value)).ToArray();
                     loads = rows.Select(r => Value(r, "clmHeatLoad")).ToArray();
