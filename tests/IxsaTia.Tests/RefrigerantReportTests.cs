@@ -254,6 +254,7 @@ namespace IxsaTia.Tests
         [InlineData(HeatExchangerFormType.Evaporator)]
         [InlineData(HeatExchangerFormType.Condenser)]
         [InlineData(HeatExchangerFormType.CascadeCondenser)]
+        [InlineData(HeatExchangerFormType.SinglePhase)]
         public void BatchRowWithTextForItsLoadIsMarkedAndTheOtherRowsRun(HeatExchangerFormType type)
         {
             string template = Path.GetFullPath(Path.Combine("Project Saving", "MultiCalcTemplate.xlsx"));
