@@ -68,9 +68,7 @@ namespace IxsaTia
                     if (strValue.Length > 0)
                     {
                         value = strHelp.stringConverttoDouble(strValue);
-                        // fromUnit is still the empty string from its declaration at this point,
-                        // so the entered value goes to ConvertToBase with no unit label.
-                        PressureSide2 = FormUnits.ConvertToBase(value, fromUnit);
+                        PressureSide2 = FormUnits.ConvertToBase(value, lblGasPressure2Unit.Text);
                     }
 
                 }
