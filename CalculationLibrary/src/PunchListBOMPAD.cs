@@ -2041,7 +2041,7 @@ namespace CalculationLibrary
                         }
                         else if (BOMProfileList[i].ToUpper().Contains(channelPatternName2.ToUpper()))
                         {
-                            _BOMQuantity.Add(plateQuantityList[6].ToString());
+                            _BOMQuantity.Add(plateQuantityList[5].ToString());
                             plate2HoleL1 = _BOMCode[i];
                         }
 
@@ -2050,7 +2050,7 @@ namespace CalculationLibrary
                     {
                         if (BOMProfileList[i].ToUpper().Contains(channelPatternName1.ToUpper()))
                         {
-                            _BOMQuantity.Add(plateQuantityList[5].ToString());
+                            _BOMQuantity.Add(plateQuantityList[6].ToString());
                             plate2HoleH2 = _BOMCode[i];
                         }
                         else if (BOMProfileList[i].ToUpper().Contains(channelPatternName2.ToUpper()))
@@ -2321,8 +2321,8 @@ namespace CalculationLibrary
             plateQuantityList.Add(value2); // "All 4-holes plates"
             plateQuantityList.Add(value3); // "All 4-holes plates"
             plateQuantityList.Add(value4); // "All 2-holes1 plates"
-            plateQuantityList.Add(value5); // "All 2-holes2 plates";
-            plateQuantityList.Add(value6); // "All 2-holes1 plates"; 
+            plateQuantityList.Add(value5); // "All 2-holes1 plates";
+            plateQuantityList.Add(value6); // "All 2-holes2 plates"; 
             plateQuantityList.Add(value7); // "All 2-holes2 plates";
             plateQuantityList.Add(value11);  //divid plate
             plateQuantityList.Add(value9); // "All 4-holes plates";

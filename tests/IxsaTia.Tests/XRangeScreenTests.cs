@@ -248,6 +248,44 @@ namespace IxsaTia.Tests
             });
         }
     
+        /// <summary>
+        /// Rates a two-pass XG10 of the given channel counts (side 1 and side 2, first and second group): standard
+        /// channels, or asymmetric ones with H in the first group and L in the second.
+        /// </summary>
+        private static void RateTwoPassXG10(Control screen, bool asymmetric, string side1, string side2, string side1Second, string side2Second)
+        {
+            Duty(screen, "rdbRating", 100);
+            Pick(screen, "XG10");
+            Get<ComboBox>(screen, "cbPassNumber1").SelectedItem = "2";
+            Get<RadioButton>(screen, asymmetric ? "rdbConfigAsyChType" : "rdbConfigStChType").Checked = true;
+            if (asymmetric)
+            {
+                Get<ComboBox>(screen, "cbConfigHEX1Side1Type1").Text = "H";
+                Get<ComboBox>(screen, "cbConfigHEX1Side1Type2").Text = "L";
+            }
+            Type(screen, "mtbConfigHEX1Side1Ch1", side1);
+            Type(screen, "mtbConfigHEX1Side2Ch1", side2);
+            Type(screen, "mtbConfigHEX1Side1Ch2", side1Second);
+            Type(screen, "mtbConfigHEX1Side2Ch2", side2Second);
+            Press(screen, "btnCalc");
+        }
+
+        /// <summary>The plates the BOM grid lists, all kinds together.</summary>
+        private static int BomPlates(Control screen) => Get<DataGridView>(screen, "dataGridViewBOM").Rows.Cast<DataGridViewRow>()
+            .Where(r => Convert.ToString(r.Cells[2].Value) == "Plate").Sum(r => int.Parse(Convert.ToString(r.Cells[4].Value)));
+
+        [Fact]
+        public void BomOfATwoPassUnitListsEachOfItsPlates()
+        {
+            Open("XG", (main, screen) =>
+            {
+                RateTwoPassXG10(screen, false, "10", "10", "", "");
+                // Plate 1, the four-hole plates and the two-hole plates that end each pass.
+                Assert.Equal(41, Cell(Candidates(screen).Single(), "clmPlateNumber"));
+                Assert.Equal(41, BomPlates(screen));
+            });
+        }
+
         private static string[] Groupings(Control screen) => Candidates(screen).Select(r => Convert.ToString(r.Cells["clmGrouping"].Value)).ToArray();
 
         [Fact]
