@@ -1397,8 +1397,8 @@ namespace CalculationLibrary
         }
 
         /// <summary>
-        /// Builds the two-pass mixed punch list. Only the H-in setup is filled in, so side, code
-        /// and endSideCode are set only when side 1 has no more channels than side 2.
+        /// Builds the two-pass mixed punch list. H-in when side 1 has no more channels than side 2,
+        /// else L-in, which mirrors the plate sides and codes left for right.
         /// </summary>
         private void GetPunchListTwoPassMixedNew(bool XGF100ML, int numSide1High, int numSide2High, int numSide1Low, int numSide2Low)
         {
@@ -1423,6 +1423,17 @@ namespace CalculationLibrary
                 code.Add("L1234");
                 endSideCode.Add("L1004");
                 endSideCode.Add("L1004");
+            }
+            else
+            {
+                //L in
+                side.Add("Right");
+                side.Add("Left");
+                endSideCode.Add("R1234");
+                code.Add("L1234");
+                code.Add("R1234");
+                endSideCode.Add("R1004");
+                endSideCode.Add("R1004");
             }
 
             for (int i = 1; i <= plateTotal; i++)

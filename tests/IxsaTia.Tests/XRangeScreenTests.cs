@@ -286,6 +286,20 @@ namespace IxsaTia.Tests
             });
         }
 
+        [Fact]
+        public void TwoPassUnitWithTheMoreChannelsOnSide1ShowsItsPunchListAndBom()
+        {
+            Open("XG", (main, screen) =>
+            {
+                RateTwoPassXG10(screen, true, "10", "9", "10", "10");
+                // The hanging list runs to the unit's last plate, and the BOM is built.
+                int plates = (int)Cell(Candidates(screen).Single(), "clmPlateNumber");
+                DataGridViewRow last = Get<DataGridView>(screen, "dataGridViewPunch").Rows.Cast<DataGridViewRow>().Last(r => Convert.ToString(r.Cells[0].Value) != "");
+                Assert.Equal(plates.ToString(), Convert.ToString(last.Cells[0].Value));
+                Assert.Contains(Get<DataGridView>(screen, "dataGridViewBOM").Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells[2].Value) == "Frame");
+            });
+        }
+
         private static string[] Groupings(Control screen) => Candidates(screen).Select(r => Convert.ToString(r.Cells["clmGrouping"].Value)).ToArray();
 
         [Fact]
