@@ -412,7 +412,7 @@ namespace CalculationLibrary
             }
             // For fishbone mixes with M, which profile falls on odd plates depends on the order of
             // letters and on the parity of the first-pass channel count.
-            if (isFishbone)
+            else if (isFishbone)
             {
                 if (ch1 == "M" || ch2 == "M")
                 {
