@@ -412,7 +412,7 @@ namespace CalculationLibrary
             }
             // For fishbone mixes with M, which profile falls on odd plates depends on the order of
             // letters and on the parity of the first-pass channel count.
-            if (isFishbone)
+            else if (isFishbone)
             {
                 if (ch1 == "M" || ch2 == "M")
                 {
@@ -1397,8 +1397,8 @@ namespace CalculationLibrary
         }
 
         /// <summary>
-        /// Builds the two-pass mixed punch list. Only the H-in setup is filled in, so side, code
-        /// and endSideCode are set only when side 1 has no more channels than side 2.
+        /// Builds the two-pass mixed punch list. H-in when side 1 has no more channels than side 2,
+        /// else L-in, which mirrors the plate sides and codes left for right.
         /// </summary>
         private void GetPunchListTwoPassMixedNew(bool XGF100ML, int numSide1High, int numSide2High, int numSide1Low, int numSide2Low)
         {
@@ -1423,6 +1423,17 @@ namespace CalculationLibrary
                 code.Add("L1234");
                 endSideCode.Add("L1004");
                 endSideCode.Add("L1004");
+            }
+            else
+            {
+                //L in
+                side.Add("Right");
+                side.Add("Left");
+                endSideCode.Add("R1234");
+                code.Add("L1234");
+                code.Add("R1234");
+                endSideCode.Add("R1004");
+                endSideCode.Add("R1004");
             }
 
             for (int i = 1; i <= plateTotal; i++)
@@ -2041,7 +2052,7 @@ namespace CalculationLibrary
                         }
                         else if (BOMProfileList[i].ToUpper().Contains(channelPatternName2.ToUpper()))
                         {
-                            _BOMQuantity.Add(plateQuantityList[6].ToString());
+                            _BOMQuantity.Add(plateQuantityList[5].ToString());
                             plate2HoleL1 = _BOMCode[i];
                         }
 
@@ -2050,7 +2061,7 @@ namespace CalculationLibrary
                     {
                         if (BOMProfileList[i].ToUpper().Contains(channelPatternName1.ToUpper()))
                         {
-                            _BOMQuantity.Add(plateQuantityList[5].ToString());
+                            _BOMQuantity.Add(plateQuantityList[6].ToString());
                             plate2HoleH2 = _BOMCode[i];
                         }
                         else if (BOMProfileList[i].ToUpper().Contains(channelPatternName2.ToUpper()))
@@ -2321,8 +2332,8 @@ namespace CalculationLibrary
             plateQuantityList.Add(value2); // "All 4-holes plates"
             plateQuantityList.Add(value3); // "All 4-holes plates"
             plateQuantityList.Add(value4); // "All 2-holes1 plates"
-            plateQuantityList.Add(value5); // "All 2-holes2 plates";
-            plateQuantityList.Add(value6); // "All 2-holes1 plates"; 
+            plateQuantityList.Add(value5); // "All 2-holes1 plates";
+            plateQuantityList.Add(value6); // "All 2-holes2 plates"; 
             plateQuantityList.Add(value7); // "All 2-holes2 plates";
             plateQuantityList.Add(value11);  //divid plate
             plateQuantityList.Add(value9); // "All 4-holes plates";
