@@ -359,6 +359,7 @@ namespace IxsaTia
             }
             strFolder += "\\" + DateTime.Now.ToString("yyyyMMddHHmmss");
             eWorkBook.SaveAs(strFolder, oMissing, oMissing, oMissing, oMissing, oMissing, XlSaveAsAccessMode.xlNoChange, oMissing, oMissing, oMissing, oMissing, oMissing);
+            Thread.CurrentThread.CurrentCulture = oldCI;
         }
     }
 }

@@ -388,6 +388,7 @@ namespace IxsaTia
             // so the two can differ.
             fileDestination = fileDestination + "\\" + DateTime.Now.ToString("yyyyMMddHHmmss");
             this.eWorkBook.SaveAs(fileDestination, oMissing, oMissing, oMissing, oMissing, oMissing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, oMissing, oMissing, oMissing, oMissing, oMissing);
+            System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
         }
 
         //*****************************GPL****************************
@@ -417,6 +418,7 @@ namespace IxsaTia
                 Microsoft.Office.Interop.Excel.Range eRange = eWorkSheet.get_Range("A1", System.Reflection.Missing.Value);
                 eRange.Select();
             }
+            System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
         }
     }
 }

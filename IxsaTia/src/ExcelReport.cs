@@ -36,8 +36,8 @@ namespace IxsaTia
         public ExcelReport()
         {
             // The thread culture is switched to en-US before automation starts; the previous
-            // culture is kept in oldCI and is only put back on the branch where no application
-            // object was obtained.
+            // culture is kept in oldCI and is put back at the end of each report, or at once on
+            // the branch where no application object was obtained.
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             eApp = new Microsoft.Office.Interop.Excel.Application();
 

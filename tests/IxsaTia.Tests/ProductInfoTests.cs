@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -179,6 +180,45 @@ namespace IxsaTia.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("OFFICE_REPORTS_DIR", null);
+            }
+        }
+
+        [Fact]
+        public void ExportsAndPriceListsLeaveTheUsersCultureAsItWas()
+        {
+            CultureInfo german = new CultureInfo("de-DE"), before = null;
+            Ui.Run(() => { before = CultureInfo.CurrentCulture; CultureInfo.CurrentCulture = german; });
+            try
+            {
+                Open<FormCodeInformation>(main => main.OpenApplication(HeatExchangerFormType.CodeInfo, "X Dorrevia", "Code info", "", "", ""), form =>
+                {
+                    Ui.Find<MaskedTextBox>(form, "mtbCodeNum").Text = "004L1201";
+                    Ui.Pump();
+                    Ui.Find<Button>(form, "btnPrintExcel").PerformClick();
+                    Assert.Equal(german, CultureInfo.CurrentCulture);
+                });
+                Open<FormTechnicalData>(main => main.OpenApplication(HeatExchangerFormType.TechnicalData, "X Dorrevia", "Technical data", "", "", ""), form =>
+                {
+                    TreeView tree = Ui.Find<TreeView>(form, "treeViewTechProduct");
+                    Ui.Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(tree.Nodes["XG"].Nodes["XG10H-1"], MouseButtons.Left, 1, 0, 0));
+                    Ui.Pump();
+                    Ui.Find<Button>(form, "btnPrintExcel").PerformClick();
+                    Assert.Equal(german, CultureInfo.CurrentCulture);
+                });
+                Ui.Shown("ixsatia-culture", () => Ui.Run(() =>
+                {
+                    FormMain main = new FormMain();
+                    main.Show();
+                    Ui.Pump();
+                    ((ToolStripSplitButton)main.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>())
+                        .Single(i => i.Name == "ProductInfotoolStripSplitButton")).DropDownItems["gplToolStripMenuItem"].PerformClick();
+                    main.Dispose();
+                    Assert.Equal(german, CultureInfo.CurrentCulture);
+                }));
+            }
+            finally
+            {
+                Ui.Run(() => CultureInfo.CurrentCulture = before);
             }
         }
     }
