@@ -119,10 +119,10 @@ namespace IxsaTia
 
         private void CloseExcel(Microsoft.Office.Interop.Excel.Application eApp)
         {
-           eApp.Quit();
-            // The process id is taken from the application's window handle, so Hwnd has to be read
-            // on the same object that was just told to quit.
+            // The process id is taken from the application's window handle, so Hwnd is read
+            // before Quit, while the application still answers.
             IntPtr hwnd = new IntPtr(eApp.Hwnd);
+            eApp.Quit();
             // An application without a window (handle 0) has no process of its own to end.
             if (hwnd == IntPtr.Zero) return;
             int pid = 0;
