@@ -39,9 +39,16 @@ namespace IxsaTia
             // culture is kept in oldCI and is put back at the end of each report, or at once on
             // the branch where no application object was obtained.
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-            eApp = new Microsoft.Office.Interop.Excel.Application();
+            try
+            {
+                eApp = new Microsoft.Office.Interop.Excel.Application();
 
-            eApp.Visible = false;
+                eApp.Visible = false;
+            }
+            catch (COMException)
+            {
+                // The spreadsheet application is not installed: eApp stays null for the branch below.
+            }
 
             if (eApp == null)
             {
