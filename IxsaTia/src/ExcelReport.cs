@@ -178,7 +178,11 @@ namespace IxsaTia
         {
             try
             {
-                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(obj);
+                // A worksheet or workbook that was never made (OpenExcel refused or failed) is skipped.
+                if (obj != null)
+                {
+                    System.Runtime.InteropServices.Marshal.FinalReleaseComObject(obj);
+                }
 
             }
             catch (Exception ex)
