@@ -36,12 +36,19 @@ namespace IxsaTia
         public ExcelReport()
         {
             // The thread culture is switched to en-US before automation starts; the previous
-            // culture is kept in oldCI and is only put back on the branch where no application
-            // object was obtained.
+            // culture is kept in oldCI and is put back at the end of each report, or at once on
+            // the branch where no application object was obtained.
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-            eApp = new Microsoft.Office.Interop.Excel.Application();
+            try
+            {
+                eApp = new Microsoft.Office.Interop.Excel.Application();
 
-            eApp.Visible = false;
+                eApp.Visible = false;
+            }
+            catch (COMException)
+            {
+                // The spreadsheet application is not installed: eApp stays null for the branch below.
+            }
 
             if (eApp == null)
             {
@@ -119,10 +126,10 @@ namespace IxsaTia
 
         private void CloseExcel(Microsoft.Office.Interop.Excel.Application eApp)
         {
-           eApp.Quit();
-            // The process id is taken from the application's window handle, so Hwnd has to be read
-            // on the same object that was just told to quit.
+            // The process id is taken from the application's window handle, so Hwnd is read
+            // before Quit, while the application still answers.
             IntPtr hwnd = new IntPtr(eApp.Hwnd);
+            eApp.Quit();
             // An application without a window (handle 0) has no process of its own to end.
             if (hwnd == IntPtr.Zero) return;
             int pid = 0;
@@ -171,7 +178,11 @@ namespace IxsaTia
         {
             try
             {
-                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(obj);
+                // A worksheet or workbook that was never made (OpenExcel refused or failed) is skipped.
+                if (obj != null)
+                {
+                    System.Runtime.InteropServices.Marshal.FinalReleaseComObject(obj);
+                }
 
             }
             catch (Exception ex)
